@@ -1,0 +1,1234 @@
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe void* GetSafeHandle(CGdiObject* gdiObject)
+    {
+        // A null object yields a null handle rather than a dereference, so callers may pass a null
+        // GDI object.
+        void* handle = (void*)((gdiObject != null) ? *(int*)((byte*)gdiObject + 4) : 0);
+        return handle;
+    }
+
+    internal static unsafe int RedrawWnd(CWnd* wnd, tagRECT* lpRectUpdate, CRgn* prgnUpdate, uint flags)
+    {
+        // With a null rect and a null region, RedrawWindow acts on the whole client area.
+        int result = RedrawWindow((HWND__*)(*(int*)((byte*)wnd + 32)), lpRectUpdate, (HRGN__*)Module1.GetSafeHandle((CGdiObject*)prgnUpdate), flags);
+        return result;
+    }
+
+    internal static unsafe AFX_MSGMAP* GetOutputWndMessageMap(COutputWnd* outputWnd)
+    {
+        AFX_MSGMAP* result = Module1.hia();
+        return result;
+    }
+
+    internal static unsafe void OnOutputWndSize(COutputWnd* outputWnd, uint nType, int cx, int cy)
+    {
+        Module1.jve((CBasePane*)outputWnd, nType, cx, cy);
+        // The base pane handler runs first. The child at +816 then receives the new cx and cy.
+        Module1.jvd((CWnd*)((byte*)outputWnd + 816), 0, -1, -1, cx, cy, 22u);
+    }
+
+    internal static unsafe AFX_MSGMAP* GetOutputListMessageMap(COutputList* outputList)
+    {
+        AFX_MSGMAP* result = Module1.him();
+        return result;
+    }
+
+    internal static unsafe void IgnoreDockablePaneValue(CDockablePane* pane, uint value)
+    {
+    }
+
+    internal static unsafe uint GetDockablePaneTabLocation(CDockablePane* pane)
+    {
+        uint result = (uint)(*(int*)((byte*)pane + 756));
+        return result;
+    }
+
+    internal static unsafe int IsUnattached(CDockablePane* pane)
+    {
+        // The pane counts as unattached (1) unless both fields at +744 and +752 are nonzero.
+        int result = ((*(int*)((byte*)pane + 744) != 0 && *(int*)((byte*)pane + 752) != 0) ? 0 : 1);
+        return result;
+    }
+
+    internal static unsafe int IsHideInAutoHideMode(CDockablePane* pane)
+    {
+        // This reads one shared value and ignores the pane, so every pane gets the same answer.
+        int result = *egu;
+        return result;
+    }
+
+    internal static unsafe int GetAutoHideState(CDockablePane* pane)
+    {
+        int result = *(int*)((byte*)pane + 684);
+        return result;
+    }
+
+    internal static unsafe int CanAutoHide(CDockablePane* pane)
+    {
+        int result = 1;
+        return result;
+    }
+
+    internal static unsafe int CanAcceptPane(CDockablePane* pane)
+    {
+        int result = 1;
+        return result;
+    }
+
+    /// <summary>
+    /// Both rectangles are emptied, so the pane reports no tab area at the top or at the bottom.
+    /// </summary>
+    internal static unsafe void GetTabArea(CDockablePane* pane, CRect* rectTabAreaTop, CRect* rectTabAreaBottom)
+    {
+        Module1.ClearRect(rectTabAreaTop);
+        Module1.ClearRect(rectTabAreaBottom);
+    }
+
+    internal static unsafe void IgnorePaneInt(CPane* pane, int value)
+    {
+    }
+
+    internal static unsafe void IgnorePaneIntRef(CPane* pane, int* value)
+    {
+    }
+
+    internal static unsafe void OnDockablePaneUpdate(CDockablePane* pane)
+    {
+    }
+
+    internal static unsafe int OnAfterShowPaneMenu(CPane* pane, int nMenuResult)
+    {
+        int result = 1;
+        return result;
+    }
+
+    internal static unsafe int OnBeforeShowPaneMenu(CPane* pane, CMenu* menu)
+    {
+        int result = 1;
+        return result;
+    }
+
+    /// <summary>
+    /// The caller's buffer is set to 0 by 0, and the same pointer is returned.
+    /// </summary>
+    internal static unsafe CSize* CalcSize(CPane* pane, CSize* size, int bVertDock)
+    {
+        Module1.SetSize(size, 0, 0);
+        CSize* result = size;
+        return result;
+    }
+
+    internal static unsafe int GetExclusiveRowMode(CPane* pane)
+    {
+        int result = *(int*)((byte*)pane + 328);
+        return result;
+    }
+
+    internal static unsafe void SetExclusiveRowMode(CPane* pane, int bExclusive)
+    {
+        *(int*)((byte*)pane + 328) = bExclusive;
+    }
+
+    internal static unsafe int IsDockable(CPane* pane)
+    {
+        int result = 1;
+        return result;
+    }
+
+    internal static unsafe int DoesAllowSiblingBars(CPane* pane)
+    {
+        // This returns the inverse of the exclusive-row field at +328. Setting exclusive mode
+        // therefore stops sibling bars.
+        int result = ((*(int*)((byte*)pane + 328) == 0) ? 1 : 0);
+        return result;
+    }
+
+    internal static unsafe int GetResizeStep(CPane* pane)
+    {
+        // A result of -1 is returned for every pane.
+        int result = -1;
+        return result;
+    }
+
+    internal static unsafe int GetRecentRowIndex(CPane* pane)
+    {
+        int result = *(int*)((byte*)pane + 324);
+        return result;
+    }
+
+    internal static unsafe void IgnoreBasePaneFlag(CBasePane* pane, int value)
+    {
+    }
+
+    internal static unsafe int IsTabbedDocument(CDockablePane* pane)
+    {
+        int result = 0;
+        return result;
+    }
+
+    internal static unsafe int CanBeDocked(CBasePane* pane)
+    {
+        int result = 1;
+        return result;
+    }
+
+    internal static unsafe void OnRemoveFromMiniFrame(CBasePane* pane, CPaneFrameWnd* pMiniFrame)
+    {
+    }
+
+    internal static unsafe void OnAfterDockFromMiniFrame(CBasePane* pane)
+    {
+    }
+
+    /// <summary>
+    /// The caller's buffer is zeroed to 0 by 0, and the same pointer is returned whatever the
+    /// requested length.
+    /// </summary>
+    internal static unsafe CSize* StretchPane(CBasePane* pane, CSize* size, int nLength, int bVert)
+    {
+        Module1.SetSize(size, 0, 0);
+        CSize* result = size;
+        return result;
+    }
+
+    internal static unsafe void OnMovePaneDivider(CBasePane* pane, CPaneDivider* divider)
+    {
+    }
+
+    internal static unsafe void AdjustLayout(CBasePane* pane)
+    {
+    }
+
+    internal static unsafe void EnableDocking(CBasePane* pane, uint dwAlignment)
+    {
+        *(int*)((byte*)pane + 108) = (int)dwAlignment;
+    }
+
+    internal static unsafe void SetControlBarStyle(CBasePane* pane, uint dwNewStyle)
+    {
+        *(int*)((byte*)pane + 116) = (int)dwNewStyle;
+    }
+
+    internal static unsafe void SetPaneStyle(CBasePane* pane, uint dwNewStyle)
+    {
+        *(int*)((byte*)pane + 112) = (int)dwNewStyle;
+    }
+
+    /// <summary>
+    /// The mask -61441 is 0xFFFF0FFF. It clears bits 12 to 15 before the new alignment is ORed in,
+    /// so an old alignment never survives alongside the new one. For example, style 0x0000F123
+    /// becomes 0x00000123 before the OR.
+    /// </summary>
+    internal static unsafe void SetPaneAlignment(CBasePane* pane, uint dwAlignment)
+    {
+        *(int*)((byte*)pane + 112) = (*(int*)((byte*)pane + 112) & -61441);
+        *(int*)((byte*)pane + 112) = (*(int*)((byte*)pane + 112) | (int)dwAlignment);
+    }
+
+    internal static unsafe int IsAutoHideMode(CDockablePane* pane)
+    {
+        int result = *(int*)((byte*)pane + 708);
+        return result;
+    }
+
+    internal static unsafe int CanFocus(CBasePane* pane)
+    {
+        int result = 1;
+        return result;
+    }
+
+    internal static unsafe int CanBeResized(CBasePane* pane)
+    {
+        // The result is the masked bit itself (4 or 0), not 1 or 0, so callers must test for
+        // nonzero.
+        int result = *(int*)((byte*)pane + 116) & 4;
+        return result;
+    }
+
+    internal static unsafe int CanBeClosed(CBasePane* pane)
+    {
+        // The result is 8 or 0, not 1 or 0. Test it for nonzero rather than comparing to 1.
+        int result = *(int*)((byte*)pane + 116) & 8;
+        return result;
+    }
+
+    internal static unsafe uint GetControlBarStyle(CBasePane* pane)
+    {
+        uint result = (uint)(*(int*)((byte*)pane + 116));
+        return result;
+    }
+
+    internal static unsafe uint GetPaneStyle(CBasePane* pane)
+    {
+        uint result = (uint)(*(int*)((byte*)pane + 112));
+        return result;
+    }
+
+    internal static unsafe HICON__* GetPaneIcon(CBasePane* pane, int bBigIcon)
+    {
+        HICON__* result = Module1.fxp((CWnd*)pane, bBigIcon);
+        return result;
+    }
+
+    internal static unsafe void SetRecentVisibleState(CBasePane* pane, int bState)
+    {
+        *(int*)((byte*)pane + 92) = bState;
+    }
+
+    internal static unsafe int GetRecentVisibleState(CBasePane* pane)
+    {
+        int result = *(int*)((byte*)pane + 92);
+        return result;
+    }
+
+    internal static unsafe int IsRestoredFromRegistry(CBasePane* pane)
+    {
+        int result = *(int*)((byte*)pane + 88);
+        return result;
+    }
+
+    internal static unsafe CDockSite* GetParentDockSite(CBasePane* pane)
+    {
+        CDockSite* result = (CDockSite*)(*(int*)((byte*)pane + 140));
+        return result;
+    }
+
+    internal static unsafe int HasAutoHideMode(CDockablePane* pane)
+    {
+        int result = 1;
+        return result;
+    }
+
+    internal static unsafe uint GetEnabledAlignment(CBasePane* pane)
+    {
+        uint result = (uint)(*(int*)((byte*)pane + 108));
+        return result;
+    }
+
+    internal static unsafe int IsResizable(CDockablePane* pane)
+    {
+        int result = 1;
+        return result;
+    }
+
+    internal static unsafe CWnd* GetParentWnd(CWnd* wnd)
+    {
+        CWnd* result = Module1.jfk(GetParent((HWND__*)(*(int*)((byte*)wnd + 32))));
+        return result;
+    }
+
+    internal static unsafe CWnd* GetOwnerWnd(CWnd* wnd)
+    {
+        // The owner handle at +56 is used when it is set. When it is zero, the parent window
+        // stands in as the owner.
+        CWnd* result = ((*(int*)((byte*)wnd + 56) == 0) ? Module1.GetParentWnd(wnd) : Module1.jfk((HWND__*)(*(int*)((byte*)wnd + 56))));
+        return result;
+    }
+
+    internal static unsafe void OnWindowPosChanging(CWnd* wnd, tagWINDOWPOS* lpwndpos)
+    {
+        Module1.ixr(wnd);
+    }
+
+    internal static unsafe void SetWndFont(CWnd* wnd, CFont* pFont, int bRedraw)
+    {
+        // Message 48 is WM_SETFONT. A null font pointer sends a null handle, and bRedraw controls
+        // whether the control repaints at once.
+        SendMessage((HWND__*)(*(int*)((byte*)wnd + 32)), 48u, (uint)Module1.GetSafeHandle((CGdiObject*)pFont), bRedraw);
+    }
+
+    internal static unsafe int AddListString(CListBox* list, char* lpszItem)
+    {
+        // Message 384 is LB_ADDSTRING. The return value is the new item's index, or a negative
+        // error code when the add fails.
+        int result = (int)(SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 384u, 0u, (int)lpszItem));
+        return result;
+    }
+
+    internal static unsafe void SetListHorizontalExtent(CListBox* list, int cxExtent)
+    {
+        // Message 404 is LB_SETHORIZONTALEXTENT. The list scrolls sideways only when the extent
+        // exceeds the list's width.
+        SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 404u, (uint)cxExtent, 0);
+    }
+
+    internal static unsafe int GetListCount(CListBox* list)
+    {
+        // Message 395 is LB_GETCOUNT.
+        int result = (int)(SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 395u, 0u, 0));
+        return result;
+    }
+
+    internal static unsafe void ClearRect(CRect* rect)
+    {
+        SetRectEmpty((tagRECT*)rect);
+    }
+
+    internal static unsafe CPropertiesWnd* GetPropertiesWnd()
+    {
+        // The properties window is embedded in the main frame at a fixed offset, not allocated. It
+        // lives exactly as long as the frame.
+        CPropertiesWnd* result = (CPropertiesWnd*)((byte*)Module1.GetMainFrame() + 45988);
+        return result;
+    }
+
+    internal static unsafe void DisposeLineCapStartCombo(ComboBoxLineCapStart* combo)
+    {
+        Module1.jpw((DevSdk.Ct.ComboBoxLineCap*)combo);
+    }
+
+    internal static unsafe void DisposeLineCapEndCombo(ComboBoxLineCapEnd* combo)
+    {
+        Module1.jpw((DevSdk.Ct.ComboBoxLineCap*)combo);
+    }
+
+    internal static unsafe void InitComboBoxDummy(CComboBoxDummy* combo)
+    {
+    }
+
+    internal static unsafe void DisposeComboBoxDummy(CComboBoxDummy* combo)
+    {
+        Module1.izo((CComboBox*)combo);
+    }
+
+    /// <summary>
+    /// _wtof returns 0.0 for text it cannot parse, so a non-numeric entry sets a radius of 0. The
+    /// value flows rubber, then ptr, then the property's cached copy at +232, so all three end
+    /// equal.
+    /// </summary>
+    internal static unsafe void ApplyFilletRadius(PropertyGridPropertyFilletRad* property, DevSdk.File.Element2dRect* ptr, DevSdk.File.Element2dRect* rubber, CStringRef* val)
+    {
+        *(double*)((byte*)rubber + 112) = Module1._wtof(Module1.ioj((ATL.gt*)val));
+        *(double*)((byte*)ptr + 112) = *(double*)((byte*)rubber + 112);
+        *(double*)((byte*)property + 232) = *(double*)((byte*)ptr + 112);
+    }
+
+    internal static unsafe void DisposeFilletRadProperty(PropertyGridPropertyFilletRad* property)
+    {
+        Module1.hlt((PropertyGridPropertyBaseSpin*)property);
+    }
+
+    internal static unsafe void DisposePropertyBase(PropertyGridPropertyBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeAlignBase(PropertyGridPropertyAlignBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeAlignProperty(PropertyGridPropertyAlign* property)
+    {
+        Module1.DisposeAlignBase((PropertyGridPropertyAlignBase*)property);
+    }
+
+    internal static unsafe Gdiplus.StringAlignment GetLineAlignment(PropertyGridPropertyLineAlign* property, CComboBoxDummy* combo)
+    {
+        // The combo index is cast straight to StringAlignment, so the items must stay in the order
+        // Near, Center, Far (0, 1, 2).
+        Gdiplus.StringAlignment result = (Gdiplus.StringAlignment)(Module1.fco((CComboBox*)combo));
+        return result;
+    }
+
+    internal static unsafe void DisposeLineAlignProperty(PropertyGridPropertyLineAlign* property)
+    {
+        Module1.DisposeAlignBase((PropertyGridPropertyAlignBase*)property);
+    }
+
+    internal static unsafe double GetLineAlpha(PropertyGridPropertyLineAlpha* property, CComboBoxDummy* combo)
+    {
+        // The combo's selection index is used as the position in the double table at +840. The
+        // combo items must keep the same order and count as that table. Image and hatch alpha read
+        // the same table.
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.fco((CComboBox*)combo));
+        return result;
+    }
+
+    internal static unsafe void SetDefaultLineAlpha(PropertyGridPropertyLineAlpha* property, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)Module1.GetMainFrame() + 44192) = Module1.GetLineAlpha(property, combo);
+    }
+
+    internal static unsafe void ApplyLineAlpha(PropertyGridPropertyLineAlpha* property, DevSdk.File.Element2dA* ptr, DevSdk.File.Element2dA* rubber, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)rubber + 32) = Module1.GetLineAlpha(property, combo);
+        *(double*)((byte*)ptr + 32) = *(double*)((byte*)rubber + 32);
+    }
+
+    internal static unsafe void DisposeAlphaBase(PropertyGridPropertyAlphaBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeLineAlphaProperty(PropertyGridPropertyLineAlpha* property)
+    {
+        Module1.DisposeAlphaBase((PropertyGridPropertyAlphaBase*)property);
+    }
+
+    internal static unsafe void ApplyImageAlpha(PropertyGridPropertyImageAlpha* property, DevSdk.File.Element2dImage* ptr, DevSdk.File.Element2dImage* rubber, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)rubber + 160) = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.fco((CComboBox*)combo));
+        *(double*)((byte*)ptr + 160) = *(double*)((byte*)rubber + 160);
+    }
+
+    internal static unsafe void DisposeImageBase(PropertyGridPropertyImageBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeImageAlphaProperty(PropertyGridPropertyImageAlpha* property)
+    {
+        Module1.DisposeImageBase((PropertyGridPropertyImageBase*)property);
+    }
+
+    internal static unsafe double GetHatchAlpha(PropertyGridPropertyHatchAlpha* property, CComboBoxDummy* combo)
+    {
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.fco((CComboBox*)combo));
+        return result;
+    }
+
+    internal static unsafe void SetDefaultHatchAlpha(PropertyGridPropertyHatchAlpha* property, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)Module1.GetMainFrame() + 44224) = Module1.GetHatchAlpha(property, combo);
+    }
+
+    internal static unsafe void ApplyHatchAlpha(PropertyGridPropertyHatchAlpha* property, DevSdk.File.Element2dRect* ptr, DevSdk.File.Element2dRect* rubber, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)rubber + 96) = Module1.GetHatchAlpha(property, combo);
+        *(double*)((byte*)ptr + 96) = *(double*)((byte*)rubber + 96);
+    }
+
+    internal static unsafe void DisposeHatchBase(PropertyGridPropertyHatchBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeHatchAlphaProperty(PropertyGridPropertyHatchAlpha* property)
+    {
+        Module1.DisposeHatchBase((PropertyGridPropertyHatchBase*)property);
+    }
+
+    internal static unsafe double GetFontSize(PropertyGridPropertyFontSize* property, CComboBoxDummy* combo)
+    {
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 816), (uint)Module1.fco((CComboBox*)combo));
+        // Font size uses its own table at +816. Its combo order must match that table.
+        return result;
+    }
+
+    internal static unsafe void SetDefaultFontSize(PropertyGridPropertyFontSize* property, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)Module1.GetMainFrame() + 44168) = Module1.GetFontSize(property, combo);
+    }
+
+    internal static unsafe void ApplyFontSize(PropertyGridPropertyFontSize* property, DevSdk.File.Element2dTextA* ptr, DevSdk.File.Element2dTextA* rubber, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)rubber + 144) = Module1.GetFontSize(property, combo);
+        *(double*)((byte*)ptr + 144) = *(double*)((byte*)rubber + 144);
+    }
+
+    internal static unsafe void DisposeFontSizeProperty(PropertyGridPropertyFontSize* property)
+    {
+        Module1.DisposeAlignBase((PropertyGridPropertyAlignBase*)property);
+    }
+
+    internal static unsafe Gdiplus.FontStyle GetFontStyle(PropertyGridPropertyFontStyle* property, CComboBoxDummy* combo)
+    {
+        // The font style is the int stored at the start of the selected entry. The combo order
+        // must match the vector at +888.
+        Gdiplus.FontStyle result = (Gdiplus.FontStyle)(*(int*)(Module1.ValueVectorAt((ValueVector*)((byte*)Module1.GetPropertiesWnd() + 888), (uint)Module1.fco((CComboBox*)combo))));
+        return result;
+    }
+
+    internal static unsafe void SetDefaultFontStyle(PropertyGridPropertyFontStyle* property, CComboBoxDummy* combo)
+    {
+        *(int*)((byte*)Module1.GetMainFrame() + 44176) = (int)(Module1.GetFontStyle(property, combo));
+    }
+
+    internal static unsafe void ApplyFontStyle(PropertyGridPropertyFontStyle* property, DevSdk.File.Element2dTextA* ptr, DevSdk.File.Element2dTextA* rubber, CComboBoxDummy* combo)
+    {
+        *(int*)((byte*)rubber + 152) = (int)(Module1.GetFontStyle(property, combo));
+        *(int*)((byte*)ptr + 152) = *(int*)((byte*)rubber + 152);
+    }
+
+    internal static unsafe void DisposeFontStyleProperty(PropertyGridPropertyFontStyle* property)
+    {
+        Module1.DisposeAlignBase((PropertyGridPropertyAlignBase*)property);
+    }
+
+    internal static unsafe void ApplyFixedRate(PropertyGridPropertyFixedRate* property, DevSdk.File.Element2dImage* ptr, DevSdk.File.Element2dImage* rubber, CComboBoxDummy* combo)
+    {
+        // Index 0 stores 1 and every other index stores 0, so the combo's first item must be the
+        // enabled choice.
+        int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+        *(int*)((byte*)rubber + 152) = enabled;
+        *(int*)((byte*)ptr + 152) = enabled;
+    }
+
+    internal static unsafe void DisposeFixedRateProperty(PropertyGridPropertyFixedRate* property)
+    {
+        Module1.DisposeImageBase((PropertyGridPropertyImageBase*)property);
+    }
+
+    internal static unsafe double GetLineWidth(PropertyGridPropertyLineWidth* property, CComboBoxDummy* combo)
+    {
+        // Line width uses the table at +864. Line alpha is in a separate table at +840.
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 864), (uint)Module1.fco((CComboBox*)combo));
+        return result;
+    }
+
+    internal static unsafe void SetDefaultLineWidth(PropertyGridPropertyLineWidth* property, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)Module1.GetMainFrame() + 44200) = Module1.GetLineWidth(property, combo);
+    }
+
+    internal static unsafe void ApplyLineWidth(PropertyGridPropertyLineWidth* property, DevSdk.File.Element2dA* ptr, DevSdk.File.Element2dA* rubber, CComboBoxDummy* combo)
+    {
+        *(double*)((byte*)rubber + 16) = Module1.GetLineWidth(property, combo);
+        *(double*)((byte*)ptr + 16) = *(double*)((byte*)rubber + 16);
+    }
+
+    internal static unsafe void DisposeLineWidthProperty(PropertyGridPropertyLineWidth* property)
+    {
+        Module1.DisposeAlphaBase((PropertyGridPropertyAlphaBase*)property);
+    }
+
+    internal static unsafe void DisposeLineTypeBase(PropertyGridPropertyLineTypeBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeLineTypeProperty(PropertyGridPropertyLineType* property)
+    {
+        Module1.DisposeLineTypeBase((PropertyGridPropertyLineTypeBase*)property);
+    }
+
+    internal static unsafe void DisposeHatchPatternBase(PropertyGridPropertyHatchPatternBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeHatchPatternProperty(PropertyGridPropertyHatchPattern* property)
+    {
+        Module1.DisposeHatchPatternBase((PropertyGridPropertyHatchPatternBase*)property);
+    }
+
+    internal static unsafe void DisposeFontNameTextBase(PropertyGridPropertyFontNameTextBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeFontNameTextProperty(PropertyGridPropertyFontNameText* property)
+    {
+        Module1.DisposeFontNameTextBase((PropertyGridPropertyFontNameTextBase*)property);
+    }
+
+    internal static unsafe void DisposeFontNameBarcodeBase(PropertyGridPropertyFontNameBarcodeBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeFontNameBarcodeProperty(PropertyGridPropertyFontNameBarcode* property)
+    {
+        Module1.DisposeFontNameBarcodeBase((PropertyGridPropertyFontNameBarcodeBase*)property);
+    }
+
+    internal static unsafe void DisposeLineCapStartBase(PropertyGridPropertyLineCapStartBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeLineCapStartProperty(PropertyGridPropertyLineCapStart* property)
+    {
+        Module1.DisposeLineCapStartBase((PropertyGridPropertyLineCapStartBase*)property);
+    }
+
+    internal static unsafe void DisposeLineCapEndBase(PropertyGridPropertyLineCapEndBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeLineCapEndProperty(PropertyGridPropertyLineCapEnd* property)
+    {
+        Module1.DisposeLineCapEndBase((PropertyGridPropertyLineCapEndBase*)property);
+    }
+
+    internal static unsafe void ApplyFilletMode(PropertyGridPropertyFilletMode* property, DevSdk.File.Element2dRect* ptr, DevSdk.File.Element2dRect* rubber, CComboBoxDummy* combo)
+    {
+        // default(emFilletMode) is 0 and the switch has no default branch. Indices 0 to 2 map
+        // straight through, and any other index writes mode 0.
+        DevSdk.File.Element2dRect.emFilletMode emFilletMode = default(DevSdk.File.Element2dRect.emFilletMode);
+        int index = Module1.fco((CComboBox*)combo);
+        switch (index)
+        {
+            case 0:
+                emFilletMode = (DevSdk.File.Element2dRect.emFilletMode)0;
+                break;
+            case 1:
+                emFilletMode = (DevSdk.File.Element2dRect.emFilletMode)1;
+                break;
+            case 2:
+                emFilletMode = (DevSdk.File.Element2dRect.emFilletMode)2;
+                break;
+        }
+        *(int*)((byte*)rubber + 104) = (int)emFilletMode;
+        *(int*)((byte*)ptr + 104) = (int)emFilletMode;
+    }
+
+    internal static unsafe void DisposeFilletModeProperty(PropertyGridPropertyFilletMode* property)
+    {
+        Module1.DisposeHatchBase((PropertyGridPropertyHatchBase*)property);
+    }
+
+    internal static unsafe void ApplyFillet(PropertyGridPropertyFillet* property, DevSdk.File.Element2dRect* ptr, DevSdk.File.Element2dRect* rubber, CComboBoxDummy* combo)
+    {
+        // The value at +228 picks which of four corner flags (+120, +124, +128, +132) this
+        // property controls. A value outside 0 to 3 writes nothing at all.
+        switch (*(int*)((byte*)property + 228))
+        {
+            case 0:
+                {
+                    // Index 0 of the combo means "on": it stores 1. Every other index stores 0.
+                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    *(int*)((byte*)rubber + 120) = enabled;
+                    *(int*)((byte*)ptr + 120) = enabled;
+                    break;
+                }
+            case 1:
+                {
+                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    *(int*)((byte*)rubber + 124) = enabled;
+                    *(int*)((byte*)ptr + 124) = enabled;
+                    break;
+                }
+            case 2:
+                {
+                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    *(int*)((byte*)rubber + 128) = enabled;
+                    *(int*)((byte*)ptr + 128) = enabled;
+                    break;
+                }
+            case 3:
+                {
+                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    *(int*)((byte*)rubber + 132) = enabled;
+                    *(int*)((byte*)ptr + 132) = enabled;
+                    break;
+                }
+        }
+    }
+
+    internal static unsafe void DisposeFilletProperty(PropertyGridPropertyFillet* property)
+    {
+        Module1.DisposeHatchBase((PropertyGridPropertyHatchBase*)property);
+    }
+
+    internal static unsafe void ApplyObjectName(PropertyGridPropertyObjectName* property, DevSdk.File.Element2dA* ptr, DevSdk.File.Element2dA* rubber, CStringRef* val)
+    {
+        // The rubber name is assigned first, and that call's result feeds the assignment into ptr.
+        // Both copies receive the same text.
+        Module1.iod((CStringRef*)((byte*)ptr + 40), Module1.iod((CStringRef*)((byte*)rubber + 40), val));
+    }
+
+    internal static unsafe void DisposeObjectNameBase(PropertyGridPropertyObjectNameBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeObjectNameProperty(PropertyGridPropertyObjectName* property)
+    {
+        Module1.DisposeObjectNameBase((PropertyGridPropertyObjectNameBase*)property);
+    }
+
+    /// <summary>
+    /// Writes the designer's default line color only. The int value is reinterpreted as uint with
+    /// its bits unchanged.
+    /// </summary>
+    internal static unsafe void SetDefaultLineColor(PropertyGridColorPropertyElement2dLine* property, int value)
+    {
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)Module1.GetMainFrame() + 44184), (uint)value);
+    }
+
+    internal static unsafe void ApplyLineColor(PropertyGridColorPropertyElement2dLine* property, DevSdk.File.Element2dA* ptr, DevSdk.File.Element2dA* rubber, int value)
+    {
+        // Color writes go to ptr before rubber, unlike the numeric setters. Both receive the same
+        // value, so the order has no effect.
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)ptr + 24), (uint)value);
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)rubber + 24), (uint)value);
+    }
+
+    internal static unsafe void DisposeColorPropertyBase(PropertyGridColorPropertyBase* property)
+    {
+        Module1.kbv((CMFCPropertyGridColorProperty*)property);
+    }
+
+    internal static unsafe void DisposeLineColorProperty(PropertyGridColorPropertyElement2dLine* property)
+    {
+        Module1.DisposeColorPropertyBase((PropertyGridColorPropertyBase*)property);
+    }
+
+    internal static unsafe void SetDefaultRectForeColor(PropertyGridColorPropertyElement2dRectF* property, int value)
+    {
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)Module1.GetMainFrame() + 44212), (uint)value);
+    }
+
+    internal static unsafe void ApplyRectForeColor(PropertyGridColorPropertyElement2dRectF* property, DevSdk.File.Element2dRect* ptr, DevSdk.File.Element2dRect* rubber, int value)
+    {
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)ptr + 84), (uint)value);
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)rubber + 84), (uint)value);
+    }
+
+    internal static unsafe void DisposeColorPropertyRectBase(PropertyGridColorPropertyRectBase* property)
+    {
+        Module1.kbv((CMFCPropertyGridColorProperty*)property);
+    }
+
+    internal static unsafe void DisposeRectForeColorProperty(PropertyGridColorPropertyElement2dRectF* property)
+    {
+        Module1.DisposeColorPropertyRectBase((PropertyGridColorPropertyRectBase*)property);
+    }
+
+    internal static unsafe void SetDefaultRectBackColor(PropertyGridColorPropertyElement2dRectB* property, int value)
+    {
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)Module1.GetMainFrame() + 44216), (uint)value);
+    }
+
+    internal static unsafe void ApplyRectBackColor(PropertyGridColorPropertyElement2dRectB* property, DevSdk.File.Element2dRect* ptr, DevSdk.File.Element2dRect* rubber, int value)
+    {
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)ptr + 88), (uint)value);
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)rubber + 88), (uint)value);
+    }
+
+    internal static unsafe void DisposeRectBackColorProperty(PropertyGridColorPropertyElement2dRectB* property)
+    {
+        Module1.DisposeColorPropertyRectBase((PropertyGridColorPropertyRectBase*)property);
+    }
+
+    internal static unsafe void SetDefaultFontColor(PropertyGridColorPropertyFont* property, int value)
+    {
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)Module1.GetMainFrame() + 44180), (uint)value);
+    }
+
+    internal static unsafe void ApplyFontColor(PropertyGridColorPropertyFont* property, DevSdk.File.Element2dTextA* ptr, DevSdk.File.Element2dTextA* rubber, int value)
+    {
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)ptr + 156), (uint)value);
+        Module1.SetColorRgb((Gdiplus.Color*)((byte*)rubber + 156), (uint)value);
+    }
+
+    internal static unsafe void DisposeColorPropertyFontBase(PropertyGridColorPropertyFontBase* property)
+    {
+        Module1.kbv((CMFCPropertyGridColorProperty*)property);
+    }
+
+    internal static unsafe void DisposeFontColorProperty(PropertyGridColorPropertyFont* property)
+    {
+        Module1.DisposeColorPropertyFontBase((PropertyGridColorPropertyFontBase*)property);
+    }
+
+    internal static unsafe void ApplyText(PropertyGridPropertyText* property, DevSdk.File.Element2dTextA* ptr, DevSdk.File.Element2dTextA* rubber, CStringRef* val)
+    {
+        // The same chained assignment as the object name: rubber first, then ptr from that call's
+        // result.
+        Module1.iod((CStringRef*)((byte*)ptr + 136), Module1.iod((CStringRef*)((byte*)rubber + 136), val));
+    }
+
+    internal static unsafe void DisposeTextBase(PropertyGridPropertyTextBase* property)
+    {
+        Module1.kbz((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void DisposeTextProperty(PropertyGridPropertyText* property)
+    {
+        Module1.DisposeTextBase((PropertyGridPropertyTextBase*)property);
+    }
+
+    internal static unsafe void DisposePropertiesToolBar(CPropertiesToolBar* toolBar)
+    {
+        Module1.kbq((CMFCToolBar*)toolBar);
+    }
+
+    internal static unsafe void DisposeValueEntry(ValueEntry* entry)
+    {
+        // Only the string at +4 is released. The style int needs no cleanup.
+        Module1.ion((CStringRef*)((byte*)entry + 4));
+    }
+
+    internal static unsafe AFX_MSGMAP* GetPropertiesWndMessageMap(CPropertiesWnd* propertiesWnd)
+    {
+        AFX_MSGMAP* result = Module1.hrb();
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsDefaultsSelected(CPropertiesWnd* propertiesWnd)
+    {
+        // Only index 0 counts as defaults. Every other index, including one that is not a valid
+        // item, counts as element mode.
+        bool result = (Module1.fco((CComboBox*)((byte*)propertiesWnd + 920)) == 0);
+        return result;
+    }
+
+    internal static unsafe void ShowSelectedElementProperties(CPropertiesWnd* propertiesWnd)
+    {
+        KReportDoc* doc = Module1.fcp();
+        if (doc != null)
+        {
+            // Type 0 means nothing is selected. The list is then left with no element groups
+            // added.
+            int selectedType = (int)Module1.fyf((std.ann*)((byte*)doc + 452));
+            if (selectedType == 0)
+            {
+                return;
+            }
+            int hxzType = Module1.hxz();
+            int hyaType = Module1.hya();
+            int hybType = Module1.hyb();
+            int hycType = Module1.hyc();
+            int hydFlag = Module1.hyd();
+            int hyeFlag = Module1.hye();
+            // The result of hyf is not kept.
+            Module1.hyf();
+            int hygType = Module1.hyg();
+            int hyhType = Module1.hyh();
+            int hyiType = Module1.hyi();
+            int hyjType = Module1.hyj();
+            int hykType = Module1.hyk();
+            int hylType = Module1.hyl();
+            int hymType = Module1.hym();
+            int hynType = Module1.hyn();
+            int hyoType = Module1.hyo();
+            // From here on, the hsb group is matched against hyg's value minus hyh's, not against
+            // hyg's own result.
+            hygType -= hyhType;
+            // hry runs before any group is added, whatever the selected type.
+            Module1.hry(propertiesWnd);
+            // A nonzero hyeFlag suppresses both the hrs group and the hrt group below.
+            if (hyeFlag == 0)
+            {
+                Module1.hrs(propertiesWnd);
+            }
+            // These checks are independent ifs, not else-ifs, so one selected type can receive
+            // several groups.
+            if (hybType == selectedType)
+            {
+                Module1.hrw(propertiesWnd);
+            }
+            if (hycType == selectedType && hyeFlag == 0)
+            {
+                Module1.hrt(propertiesWnd);
+            }
+            // hrz needs both flags to be zero in addition to the type match.
+            if (hycType == selectedType && hyeFlag == 0 && hydFlag == 0)
+            {
+                Module1.hrz(propertiesWnd);
+            }
+            if (hyaType == selectedType)
+            {
+                Module1.hru(propertiesWnd);
+                Module1.hrv(propertiesWnd);
+            }
+            if (hxzType == selectedType)
+            {
+                Module1.hrx(propertiesWnd);
+            }
+            if (hygType == selectedType)
+            {
+                Module1.hsb(propertiesWnd);
+            }
+            if (hyhType == selectedType)
+            {
+                Module1.hsc(propertiesWnd);
+            }
+            if (hyiType == selectedType)
+            {
+                Module1.hsd(propertiesWnd);
+            }
+            if (hyjType == selectedType)
+            {
+                Module1.hse(propertiesWnd);
+            }
+            if (hykType == selectedType)
+            {
+                Module1.hsf(propertiesWnd);
+            }
+            if (hylType == selectedType)
+            {
+                Module1.hsg(propertiesWnd);
+            }
+            if (hymType == selectedType)
+            {
+                Module1.hsh(propertiesWnd);
+            }
+            if (hynType == selectedType)
+            {
+                Module1.hsi(propertiesWnd);
+            }
+            if (hyoType == selectedType)
+            {
+                Module1.hsj(propertiesWnd);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Defaults mode always shows the same four groups and ignores the type and flag checks used
+    /// for a selection.
+    /// </summary>
+    internal static unsafe void ShowDefaultProperties(CPropertiesWnd* propertiesWnd)
+    {
+        Module1.hrs(propertiesWnd);
+        Module1.hrt(propertiesWnd);
+        Module1.hrw(propertiesWnd);
+        Module1.hrv(propertiesWnd);
+    }
+
+    internal static unsafe void RefreshPropertyList(CPropertiesWnd* propertiesWnd)
+    {
+        // The grid is processed and repainted before the new groups are added, and the whole pane
+        // is repainted after them. 261 is RDW_INVALIDATE | RDW_ERASE | RDW_UPDATENOW, so each
+        // repaint happens immediately.
+        Module1.kbp((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080));
+        Module1.RedrawWnd((CWnd*)((byte*)propertiesWnd + 4080), null, null, 261u);
+        // Combo index 0 at +920 means defaults mode. IsDefaultsSelected and GetPropertyMode use
+        // the same test.
+        if (Module1.fco((CComboBox*)((byte*)propertiesWnd + 920)) == 0)
+        {
+            Module1.ShowDefaultProperties(propertiesWnd);
+        }
+        else
+        {
+            Module1.ShowSelectedElementProperties(propertiesWnd);
+        }
+        Module1.RedrawWnd((CWnd*)propertiesWnd, null, null, 261u);
+    }
+
+    internal static unsafe void OnExpandAllProperties(CPropertiesWnd* propertiesWnd)
+    {
+        Module1.kbi((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080), 1);
+    }
+
+    internal static unsafe void OnUpdateExpandAllProperties(CPropertiesWnd* propertiesWnd, CCmdUI* pCmdUI)
+    {
+    }
+
+    internal static unsafe void OnSortProperties(CPropertiesWnd* propertiesWnd)
+    {
+        // The sort state is inverted: a zero result from imn turns sorting on, and any nonzero
+        // result turns it off.
+        int toggled = ((Module1.imn((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080)) == 0) ? 1 : 0);
+        Module1.kbh((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080), toggled);
+    }
+
+    internal static unsafe void OnProperties1(CPropertiesWnd* propertiesWnd)
+    {
+    }
+
+    internal static unsafe void OnUpdateProperties1(CPropertiesWnd* propertiesWnd, CCmdUI* pCmdUI)
+    {
+    }
+
+    internal static unsafe void OnProperties2(CPropertiesWnd* propertiesWnd)
+    {
+    }
+
+    internal static unsafe void OnUpdateProperties2(CPropertiesWnd* propertiesWnd, CCmdUI* pCmdUI)
+    {
+    }
+
+    internal static unsafe void OnPropertiesWndSetFocus(CPropertiesWnd* propertiesWnd, CWnd* pOldWnd)
+    {
+        Module1.kaz((CDockablePane*)propertiesWnd, pOldWnd);
+        Module1.iwe((CWnd*)((byte*)propertiesWnd + 4080));
+    }
+
+    internal static unsafe void OnPropertiesWndSettingChange(CPropertiesWnd* propertiesWnd, uint uFlags, char* lpszSection)
+    {
+        Module1.kay((CDockablePane*)propertiesWnd, uFlags, lpszSection);
+        Module1.hsm(propertiesWnd);
+    }
+
+    internal static unsafe enumProperty GetPropertyMode(CPropertiesWnd* propertiesWnd)
+    {
+        // Defaults mode maps to 0. Every other combo index maps to 1.
+        return (enumProperty)((Module1.fco((CComboBox*)((byte*)propertiesWnd + 920)) == 0) ? 0 : 1);
+    }
+
+    internal static unsafe uint GetValueVectorSize(ValueVector* vector)
+    {
+        // Each entry takes 8 bytes: a 4-byte font style followed by a 4-byte string reference at
+        // +4. The count is therefore (end - begin) >> 3. For example, begin 0x1000 and end 0x1018
+        // span 24 bytes, which is 3 entries.
+        uint result = (uint)(*(int*)((byte*)vector + 16) - *(int*)((byte*)vector + 12) >> 3);
+        return result;
+    }
+
+    internal static unsafe ValueEntry* ValueVectorAt(ValueVector* vector, uint _Pos)
+    {
+        // Positions equal to or past the count are rejected before the address is formed, so an
+        // index of 3 on a 3-entry vector does not reach the pointer arithmetic.
+        if (_Pos >= Module1.GetValueVectorSize(vector))
+        {
+            Module1._invalid_parameter_noinfo();
+        }
+        // The entry address is begin + pos * 8. For example, position 2 on a vector beginning at
+        // 0x1000 yields 0x1010.
+        ValueEntry* result = (ValueEntry*)(*(int*)((byte*)vector + 12) + (int)_Pos * 8);
+        return result;
+    }
+
+    internal static unsafe ValueEntry* ConstructValueEntry(ValueEntry* entry, Gdiplus.FontStyle* _Val1, CStringRef* _Val2)
+    {
+        *(int*)(byte*)entry = *(int*)_Val1;
+        Module1.iok((CStringRef*)((byte*)entry + 4), _Val2);
+        return entry;
+    }
+
+    internal static unsafe CSpinButtonCtrl* CreateSpinControl(PropertyGridPropertyBaseSpin* property, CRect rectSpin)
+    {
+        // This returns the spin control already stored at +188. The rectangle is not used.
+        CSpinButtonCtrl* result = (CSpinButtonCtrl*)(*(int*)((byte*)property + 188));
+        return result;
+    }
+
+    internal static unsafe int OnEditPropertyBase(PropertyGridPropertyBase* property, tagPOINT* pt)
+    {
+        // efp is true only between the start of an edit here and the reset in the end-edit path.
+        Module1.efp = true;
+        int result = Module1.kar((CMFCPropertyGridProperty*)property, pt);
+        return result;
+    }
+
+    internal static unsafe int OnEndEditPropertyBase(PropertyGridPropertyBase* property)
+    {
+        // hwj runs while efp is still true, and the flag is cleared before the base end-edit call.
+        Module1.hwj(property);
+        Module1.efp = false;
+        int result = Module1.kaq((CMFCPropertyGridProperty*)property);
+        return result;
+    }
+
+    internal static unsafe void ApplyAlignCombo(PropertyGridPropertyAlignBase* property, CComboBoxDummy* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectAlignCombo(PropertyGridPropertyAlignBase* property)
+    {
+        // The derived handler (hwl) runs before the base selection handling in kap. Each OnSelect
+        // method below follows this order.
+        Module1.hwl(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyAlphaCombo(PropertyGridPropertyAlphaBase* property, CComboBoxDummy* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectAlphaCombo(PropertyGridPropertyAlphaBase* property)
+    {
+        Module1.hwm(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyImageCombo(PropertyGridPropertyImageBase* property, CComboBoxDummy* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectImageCombo(PropertyGridPropertyImageBase* property)
+    {
+        Module1.hwn(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyHatchCombo(PropertyGridPropertyHatchBase* property, CComboBoxDummy* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectHatchCombo(PropertyGridPropertyHatchBase* property)
+    {
+        Module1.hwo(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyLineTypeCombo(PropertyGridPropertyLineTypeBase* property, DevSdk.Ct.ComboBoxLineType* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectLineTypeCombo(PropertyGridPropertyLineTypeBase* property)
+    {
+        Module1.hwp(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyHatchPatternCombo(PropertyGridPropertyHatchPatternBase* property, DevSdk.Ct.ComboBoxHatch* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectHatchPatternCombo(PropertyGridPropertyHatchPatternBase* property)
+    {
+        Module1.hwq(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyFontNameTextCombo(PropertyGridPropertyFontNameTextBase* property, DevSdk.Ct.ComboBoxFontName* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectFontNameTextCombo(PropertyGridPropertyFontNameTextBase* property)
+    {
+        Module1.hwr(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyFontNameBarcodeCombo(PropertyGridPropertyFontNameBarcodeBase* property, DevSdk.Ct.ComboBoxFontName* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectFontNameBarcodeCombo(PropertyGridPropertyFontNameBarcodeBase* property)
+    {
+        Module1.hws(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyLineCapStartCombo(PropertyGridPropertyLineCapStartBase* property, ComboBoxLineCapStart* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectLineCapStartCombo(PropertyGridPropertyLineCapStartBase* property)
+    {
+        Module1.hwt(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe void ApplyLineCapEndCombo(PropertyGridPropertyLineCapEndBase* property, ComboBoxLineCapEnd* combo)
+    {
+    }
+
+    internal static unsafe void OnSelectLineCapEndCombo(PropertyGridPropertyLineCapEndBase* property)
+    {
+        Module1.hwu(property);
+        Module1.kap((CMFCPropertyGridProperty*)property);
+    }
+
+    internal static unsafe int OnEditObjectName(PropertyGridPropertyObjectNameBase* property, tagPOINT* pt)
+    {
+        Module1.efp = true;
+        int result = Module1.kar((CMFCPropertyGridProperty*)property, pt);
+        return result;
+    }
+
+    internal static unsafe int OnEndEditObjectName(PropertyGridPropertyObjectNameBase* property)
+    {
+        // hwv runs while efp is still true, and the flag is cleared before the base end-edit call.
+        Module1.hwv(property);
+        Module1.efp = false;
+        int result = Module1.kaq((CMFCPropertyGridProperty*)property);
+        return result;
+    }
+
+    internal static unsafe void ApplyColorValue(PropertyGridColorPropertyBase* property, int value)
+    {
+    }
+}
