@@ -226,10 +226,10 @@ internal unsafe partial class Module1 {
     {
         // 177 is EM_SETSEL, taking the start and end characters; the window handle is read from
         // offset 32.
-        SendMessage(*(int*)((int)self + 32), 177U, (uint)nStartChar, nEndChar);
+        SendMessage(*(HWND__**)((int)self + 32), 177U, (uint)nStartChar, nEndChar);
         // Unless scrolling is suppressed, EM_SCROLLCARET (183) brings the caret into view.
         if (0 == bNoScroll)
-            SendMessage(*(int*)((int)self + 32), 183U, 0U, 0);
+            SendMessage(*(HWND__**)((int)self + 32), 183U, 0U, 0);
 
     }
 

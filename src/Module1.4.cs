@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using std;
+using ATL;
 
 // ReSharper disable once CheckNamespace
 // ReSharper disable once InconsistentNaming
@@ -19,14 +20,14 @@ internal unsafe partial class Module1
     /// Message 370 is STM_SETIMAGE with wParam 0 (IMAGE_BITMAP); it returns the previously set
     /// bitmap handle.
     /// </summary>
-    internal static HBITMAP__* SetBitmap(CStatic* a, HBITMAP__* hBitmap) => (HBITMAP__*)SendMessage(a->m_hWnd, 370u, 0u, hBitmap);
+    internal static HBITMAP__* SetBitmap(CStatic* a, HBITMAP__* hBitmap) => (HBITMAP__*)SendMessage(a->m_hWnd, 370u, 0u, (int)hBitmap);
 
     internal static void OnShowWindowDefault(CWnd* a, int bShow, uint nStatus) => ixr(a);
 
     /// <summary>
     /// Message 330 is CB_INSERTSTRING; an index of -1 appends at the end of the list.
     /// </summary>
-    internal static int InsertString(CComboBox* a, int nIndex, char* lpszString) => SendMessage(a->m_hWnd, 330u, (uint)nIndex, lpszString);
+    internal static int InsertString(CComboBox* a, int nIndex, char* lpszString) => SendMessage(a->m_hWnd, 330u, (uint)nIndex, (int)lpszString);
 
     /// <summary>
     /// The resource ID is passed as an integer resource name, and type 2 is RT_BITMAP, so the
@@ -93,7 +94,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Message 128 is WM_SETICON; a nonzero bBigIcon selects the large icon.
     /// </summary>
-    internal static HICON__* SetIcon(CWnd* a, HICON__* hIcon, int bBigIcon) => (HICON__*)SendMessage(a->m_hWnd, 128u, (uint)bBigIcon, hIcon);
+    internal static HICON__* SetIcon(CWnd* a, HICON__* hIcon, int bBigIcon) => (HICON__*)SendMessage(a->m_hWnd, 128u, (uint)bBigIcon, (int)hIcon);
 
     /// <summary>
     /// Message 127 is WM_GETICON.
@@ -784,7 +785,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Message 368 is STM_SETICON, which takes the icon in wParam and returns the previous icon.
     /// </summary>
-    internal static HICON__* SetStaticIcon(CStatic* a, HICON__* hIcon) => (HICON__*)SendMessage(a->m_hWnd, 368u, hIcon, 0);
+    internal static HICON__* SetStaticIcon(CStatic* a, HICON__* hIcon) => (HICON__*)SendMessage(a->m_hWnd, 368u, (uint)hIcon, 0);
 
     internal static void DestroyDrag(stDrag* a) => gpi((DevSdk.File.Element2dA**)((byte*)a + 4));
 

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
-using IKdPentaDraw;
-using KReportDll.KdPenDocDll;
+using ATL;
+using DevSdk.Ut;
+using std;
 
 internal partial class Module1
 {
@@ -1087,7 +1088,7 @@ internal partial class Module1
     internal unsafe static DevSdk.File.Element2dA** GetCheckedIterator(std.aoo* _It)
     {
         std._Different_checked_iterator_base_type_tag tag = default;
-        var baseIterator = GetElement2dBase(_It, tag);
+        var baseIterator = GetElement2dBase((std.Element2dConstIterator*)_It, tag);
         return baseIterator;
     }
 

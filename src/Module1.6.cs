@@ -276,11 +276,6 @@ internal partial class Module1
         return size;
     }
 
-    internal static unsafe void SetColorArgb(Gdiplus.Color* color, uint argb)
-    {
-        *(uint*)color = argb;
-    }
-
     internal static unsafe int IsArchiveLoading(CArchive* archive)
     {
         // Bit 0 of the mode word at offset 24 marks a loading archive. The result is normalised to
@@ -555,7 +550,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyDocumentRange(std.DocumentVector* vector, CDocument** _First, CDocument** _Last)
     {
-        DeallocateDocumentRange(_First, _Last, (std.DocumentAllocator*)((byte*)vector + 8));
+        DeallocateDocumentRange(_First, _Last, (std.DocumentAllocator*)((byte*)vector + 8), default);
     }
 
     internal static unsafe void DeallocateDocuments(std.DocumentAllocator* allocator, CDocument** _Ptr, uint count)

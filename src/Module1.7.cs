@@ -541,7 +541,7 @@ internal unsafe partial class Module1
 
 	internal unsafe static void DestroyRange(std.ComboBoxVector *vector, DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last)
 	{
-		Module1.DestroyTrivialRange(_First, _Last, (std.NativePairD*)((IntPtr)vector + 8));
+		Module1.DestroyTrivialRange(_First, _Last, (std.NativePairD*)((IntPtr)vector + 8), default);
 	}
 
 	internal static void DeallocateBuffer(std.NativePairD *allocator, DevSdk.Ct.ComboBoxExEx **_Ptr, uint count)
@@ -1210,13 +1210,13 @@ internal unsafe partial class Module1
 
 	internal static uint GetToolBarButtonState(CToolBarCtrl *toolBar, uint nID)
 	{
-		uint result = (uint)Module1.SendMessage(*(int*)((IntPtr)toolBar + 32), 1049U, nID, 0);
+		uint result = (uint)Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1049U, nID, 0);
 		return result;
 	}
 
 	internal static int GetToolBarItemIndex(CToolBarCtrl *toolBar, int nIndex)
 	{
-		int result = Module1.SendMessage(*(int*)((IntPtr)toolBar + 32), 1046U, (uint)nIndex, 0);
+		int result = Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1046U, (uint)nIndex, 0);
 		return result;
 	}
 

@@ -1,4 +1,7 @@
 using System.Runtime.InteropServices;
+using ATL;
+using DevSdk.File;
+using std;
 
 internal partial class Module1
 {

@@ -180,7 +180,7 @@ internal partial class Module1
     }
     internal unsafe static void DestroyRange(std.ValueVector* pThis, std.ValueEntry* _First, std.ValueEntry* _Last)
     {
-        DestroyElements(_First, _Last, (std.NativePairE*)((int)pThis + 8));
+        DestroyElements(_First, _Last, (std.NativePairE*)((int)pThis + 8), default);
     }
     /// <summary>
     /// The matching release for AllocateBuffer.
@@ -322,7 +322,7 @@ internal partial class Module1
         }
         // The target position must stay within the start and fill pointers, fill included. The
         // check is made on the computed target before the stored pointer at +4 is changed.
-        if ((uint)(*(int*)((int)pThis + 4) + _Off * 8) > (uint)*(int*)((int)GetContainer((std._Iterator_base_aux*)pThis) + 16) || (uint)(*(int*)((int)pThis + 4) + _Off * 8) < (uint)*(int*)((int)GetContainer((std._Iterator_base_aux*)pThis) + 12))
+        if ((uint)(*(int*)((int)pThis + 4) + _Off * 8) > (uint)*(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)pThis) + 16) || (uint)(*(int*)((int)pThis + 4) + _Off * 8) < (uint)*(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)pThis) + 12))
         {
             _invalid_parameter_noinfo();
         }

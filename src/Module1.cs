@@ -796,7 +796,7 @@ internal partial class Module1
 
 	internal unsafe static void fdz(std.alk* _this, DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last)
 	{
-		Module1.fes(_First, _Last, (std.AllocatorRef*)((byte*)_this + 8));
+		Module1.fes(_First, _Last, (std.AllocatorRef*)((byte*)_this + 8), default);
 	}
 
 	internal unsafe static DevSdk.Ut.UndoUnit** fea(std.alk* _this, DevSdk.Ut.UndoUnit** _Ptr, uint _Count, DevSdk.Ut.UndoUnit** _Val)
