@@ -1,0 +1,795 @@
+using System;
+using System.Runtime.InteropServices;
+using std;
+
+// The library functions the program instantiated (VC9's checked STL and MFC's CList): checked
+// iterator links, allocation, construction, copying, filling and destruction of the element
+// ranges of vectors, list and map. Each follows the sibling functions of the first commit that
+// call it: a vector is { aux +0, aux allocator +4, allocator +8, first +12, last +16, end +20 },
+// a checked iterator { the container's _Aux_cont +0, position +4 } (see src/Std.cs).
+internal unsafe partial class Module1
+{
+    // ---- Checked iterator links ----
+
+    /// <summary>
+    /// _Iterator_base_aux(): the iterator belongs to no container.
+    /// </summary>
+    internal static void epp(std._Iterator_base_aux* _Pit)
+    {
+        _Pit->_Myaux = null;
+    }
+
+    internal static void ConstructIteratorBase(std._Iterator_base_aux* _Pit) => epp(_Pit);
+
+    internal static void InitIteratorBaseAux(std._Iterator_base_aux* _Pit) => epp(_Pit);
+
+    /// <summary>
+    /// _Set_container: the iterator takes the container's _Aux_cont. A container whose storage was
+    /// only zeroed (its constructor never ran) gets its _Aux_cont here, pointing back to it, so
+    /// its iterators still pass the same-container checks.
+    /// </summary>
+    internal static void epq(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont)
+    {
+        if (_Pcont == null)
+        {
+            _Pit->_Myaux = null;
+            return;
+        }
+        if (_Pcont->_Myownedaux == null)
+        {
+            std._Aux_cont* aux = (std._Aux_cont*)@new(4U);
+            aux->_Mycontainer = _Pcont;
+            _Pcont->_Myownedaux = aux;
+        }
+        _Pit->_Myaux = _Pcont->_Myownedaux;
+    }
+
+    internal static void AdoptContainer(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont) => epq(_Pit, _Pcont);
+
+    internal static void AttachToContainer(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont) => epq(_Pit, _Pcont);
+
+    /// <summary>
+    /// _Getmycont: the container reached through the iterator's _Aux_cont, or null.
+    /// </summary>
+    internal static std._Container_base_aux* ffq(std._Iterator_base_aux* _Pit)
+    {
+        if (!HasContainer(_Pit))
+        {
+            return null;
+        }
+        return GetContainer(_Pit->_Myaux);
+    }
+
+    internal static std._Container_base_aux* GetIteratorContainer(std._Iterator_base_aux* _Pit) => ffq(_Pit);
+
+    // ---- ~_Container_base_aux_alloc_real: a container's _Aux_cont is freed with it ----
+
+    /// <summary>
+    /// Frees the container's _Aux_cont (the first word) and clears the word, so a second call or a
+    /// container that never had one does nothing.
+    /// </summary>
+    internal static void DestroyContainerProxy(std.ContainerProxyBase* container)
+    {
+        std._Container_base_aux* self = (std._Container_base_aux*)container;
+        std._Aux_cont* aux = self->_Myownedaux;
+        self->_Myownedaux = null;
+        delete(aux);
+    }
+
+    internal static void TidyContainer(std.ComboBoxContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    internal static void ReleaseVectorBase(std.DocumentContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    internal static void fhm(std.VectorHolderBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    internal static void fnw(std.TabVectorAllocator* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    internal static void frw(VectorCore* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    internal static void gnf(std.apd* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    internal static void gnp(std.apf* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    internal static void gnz(std.aln* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+
+    // ---- vector::_Xlen: reserving past max_size ----
+
+    internal static void foc() => ThrowVectorTooLong();
+
+    internal static void fsa() => ThrowVectorTooLong();
+
+    internal static void god() => ThrowVectorTooLong();
+
+    internal static void gol() => ThrowVectorTooLong();
+
+    // ---- _Allocate(count, T*): count elements from operator new ----
+    // A count whose byte size does not fit in 32 bits is std::bad_alloc. A zero count still gets
+    // a block of its own.
+
+    internal static DevSdk.Ut.UndoUnit** fex(uint _Count, int _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 4U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (DevSdk.Ut.UndoUnit**)@new(_Count * 4U);
+    }
+
+    internal static double* fhy(uint _Count, int _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 8U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (double*)@new(_Count * 8U);
+    }
+
+    internal static DlgConfigTab** fow(uint _Count, int _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 4U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (DlgConfigTab**)@new(_Count * 4U);
+    }
+
+    internal static CWnd** fsb(uint _Count, int _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 4U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (CWnd**)@new(_Count * 4U);
+    }
+
+    internal static DevSdk.File.Element2dA** gqc(uint _Count, int _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 4U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (DevSdk.File.Element2dA**)@new(_Count * 4U);
+    }
+
+    internal static stDrag** gqi(uint _Count, int _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 4U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (stDrag**)@new(_Count * 4U);
+    }
+
+    internal static DevSdk.Ct.ComboBoxExEx** AllocateComboBoxPointers(uint _Count, int _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 4U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (DevSdk.Ct.ComboBoxExEx**)@new(_Count * 4U);
+    }
+
+    /// <summary>
+    /// Entries are 8 bytes (an int and a CString).
+    /// </summary>
+    internal static std.ValueEntry* AllocateValues(uint _Count, std.ValueEntry* _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 8U)
+        {
+            throw new OutOfMemoryException("bad allocation");
+        }
+        return (std.ValueEntry*)@new(_Count * 8U);
+    }
+
+    // ---- vector<UndoUnit*> ----
+
+    internal static void fet(DevSdk.Ut.UndoUnit** _First, uint _Count, DevSdk.Ut.UndoUnit** _Val, std.AllocatorRef* _Al)
+    {
+        UninitializedFillUndoUnits(_First, _Count, _Val, _Al, ffa(&_First, &_First), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static DevSdk.Ut.UndoUnit** ffd(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.AllocatorRef* _Al)
+    {
+        return CopyForwardRange(_First, _Last, _Dest, _Al, ffa(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void ffh(DevSdk.Ut.UndoUnit** _First, uint _Count, DevSdk.Ut.UndoUnit** _Val)
+    {
+        FillCount(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
+    }
+
+    /// <summary>
+    /// The undefined-move path copies: pointers are moved by copying them.
+    /// </summary>
+    internal static DevSdk.Ut.UndoUnit** ffm(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.AllocatorRef* _Al)
+    {
+        return CopyForwardRange(_First, _Last, _Dest, _Al, ffa(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    // ---- vector<double> ----
+
+    internal static void fie(double* _First, uint _Count, double* _Val)
+    {
+        FillDoubles(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void fig(double* _First, uint _Count, double* _Val, std.DoubleAllocator* _Al)
+    {
+        FillDoublesAlloc(_First, _Count, _Val, _Al, PassCopyTag(&_First, &_First), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void fii(double* _First, double* _Last, std.DoubleAllocator* _Al)
+    {
+        DestroyRange(_First, _Last, _Al, PassCopyTag(&_First, &_First));
+    }
+
+    internal static double* fil(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* _Al)
+    {
+        return CopyDoublesForward(_First, _Last, _Dest, _Al, PassCopyTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static double* fin(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* _Al)
+    {
+        return CopyDoublesForward(_First, _Last, _Dest, _Al, PassCopyTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    /// <summary>
+    /// Copies the range between two checked iterators: their positions (+4) are taken as they are.
+    /// </summary>
+    internal static double* CopyDoubleRange(std.DoubleIterator _First, std.DoubleIterator _Last, double* _Dest, std.DoubleAllocator* _Al)
+    {
+        double* first = UnwrapDoubleIterator(&_First);
+        double* last = UnwrapDoubleIterator(&_Last);
+        return CopyDoubleBlock(first, last, _Dest, _Al, DoublePointerCategory(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    // ---- vector<DlgConfigTab*> ----
+
+    internal static void fop(DlgConfigTab** _First, uint _Count, DlgConfigTab** _Val, std.ElementAllocator* _Al)
+    {
+        FillConfigRange(_First, _Count, _Val, _Al, GetScalarTagForConfig(&_First, &_First), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void foq(DlgConfigTab** _First, DlgConfigTab** _Last, std.ElementAllocator* _Al)
+    {
+        DestroyConfigElements(_First, _Last, _Al, GetScalarTagForConfig(&_First, &_First));
+    }
+
+    internal static DlgConfigTab** foz(DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Dest, std.ElementAllocator* _Al)
+    {
+        return MoveConfigForward(_First, _Last, _Dest, _Al, GetScalarTagForConfig(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void fpf(DlgConfigTab** _First, uint _Count, DlgConfigTab** _Val)
+    {
+        FillConfigElements(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
+    }
+
+    internal static DlgConfigTab** fpk(DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Dest, std.ElementAllocator* _Al)
+    {
+        return MoveConfigForward(_First, _Last, _Dest, _Al, GetScalarTagForConfig(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    // ---- vector<CWnd*> ----
+
+    internal static void fqj(CWnd** _First, uint _Count, CWnd** _Val, CWndAllocator* _Al)
+    {
+        FillCWndRange(_First, _Count, _Val, _Al, GetScalarTagForCWnd(&_First, &_First), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static CWnd** fqo(CWnd** _First, CWnd** _Last, CWnd** _Dest, CWndAllocator* _Al)
+    {
+        return MoveCWndForward(_First, _Last, _Dest, _Al, GetScalarTagForCWnd(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void fqs(CWnd** _First, uint _Count, CWnd** _Val)
+    {
+        FillCWndElements(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
+    }
+
+    internal static CWnd** fqx(CWnd** _First, CWnd** _Last, CWnd** _Dest, CWndAllocator* _Al)
+    {
+        return MoveCWndForward(_First, _Last, _Dest, _Al, GetScalarTagForCWnd(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void frn(CWnd** _First, CWnd** _Last, CWndAllocator* _Al)
+    {
+        DestroyCWndElements(_First, _Last, _Al, GetScalarTagForCWnd(&_First, &_First));
+    }
+
+    // ---- vector<ComboBoxExEx*> ----
+
+    internal static void UninitializedFill(DevSdk.Ct.ComboBoxExEx** _First, uint _Count, DevSdk.Ct.ComboBoxExEx** _Val, std.NativePairD* _Al)
+    {
+        FillRangeChecked(_First, _Count, _Val, _Al, GetScalarIteratorTag(&_First, &_First), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void FillN(DevSdk.Ct.ComboBoxExEx** _First, uint _Count, DevSdk.Ct.ComboBoxExEx** _Val)
+    {
+        FillCount(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
+    }
+
+    internal static DevSdk.Ct.ComboBoxExEx** UninitializedCopy(DevSdk.Ct.ComboBoxExEx** _First, DevSdk.Ct.ComboBoxExEx** _Last, DevSdk.Ct.ComboBoxExEx** _Dest, std.NativePairD* _Al)
+    {
+        return MoveForwardRange(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static DevSdk.Ct.ComboBoxExEx** UninitializedMove(DevSdk.Ct.ComboBoxExEx** _First, DevSdk.Ct.ComboBoxExEx** _Last, DevSdk.Ct.ComboBoxExEx** _Dest, std.NativePairD* _Al)
+    {
+        return MoveForwardRange(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    // ---- vector<Element2dA*> ----
+
+    /// <summary>
+    /// clear(): the elements are destroyed and last returns to first; the storage is kept.
+    /// </summary>
+    internal static void gmz(std.alf* vec)
+    {
+        if (vec->field_0C != vec->field_10)
+        {
+            DestroyElementRange(vec, vec->field_0C, vec->field_10);
+            vec->field_10 = vec->field_0C;
+        }
+    }
+
+    /// <summary>
+    /// copy over existing elements; returns the end of what was written.
+    /// </summary>
+    internal static DevSdk.File.Element2dA** gpr(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest)
+    {
+        std.random_access_iterator_tag category = default(std.random_access_iterator_tag);
+        return CopyRangeToElements(_First, _Last, _Dest, *PassThroughIteratorTag(&category, &_First, &_Dest), GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void gpv(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, std.NativePairB* _Al)
+    {
+        NoOpRangeDestroy(_First, _Last, _Al, GetScalarIteratorTag(&_First, &_First));
+    }
+
+    internal static void gpw(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, std.NativePairB* _Al)
+    {
+        FillRangeElements(_First, _Count, _Val, _Al, GetScalarIteratorTag(&_First, &_First), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void gsg(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val)
+    {
+        FillElement2dRange(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
+    }
+
+    /// <summary>
+    /// Copies into raw storage; returns the end of what was written.
+    /// </summary>
+    internal static DevSdk.File.Element2dA** grl(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    {
+        return CopyElement2dRange(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    /// <summary>
+    /// Copies the range between two checked iterators into raw storage: their positions are taken
+    /// as they are.
+    /// </summary>
+    internal static DevSdk.File.Element2dA** grm(std.aop _First, std.aop _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    {
+        DevSdk.File.Element2dA** first = _First.field_4;
+        DevSdk.File.Element2dA** last = _Last.field_4;
+        return CopyElement2dRange(first, last, _Dest, _Al, GetScalarIteratorTag(&first, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    /// <summary>
+    /// Moves into raw storage, which for pointers is a copy.
+    /// </summary>
+    internal static DevSdk.File.Element2dA** grq(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    {
+        return MoveElement2dRange(_First, _Last, _Dest, _Al, GetUndefinedMoveTag(&_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static DevSdk.File.Element2dA** UncheckedUninitializedCopyElement2d(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    {
+        return CopyElement2dRangeChecked(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    // ---- vector<stDrag*> ----
+
+    internal static uint fyf(std.ann* vec)
+    {
+        return (uint)((int)vec->_Mylast - (int)vec->_Myfirst >> 2);
+    }
+
+    /// <summary>
+    /// operator[]: a position at or past the size goes to _invalid_parameter_noinfo.
+    /// </summary>
+    internal static stDrag** fye(std.ann* vec, uint _Pos)
+    {
+        if (_Pos >= fyf(vec))
+        {
+            _invalid_parameter_noinfo();
+        }
+        return (stDrag**)((int)vec->_Myfirst + (int)(_Pos * 4U));
+    }
+
+    /// <summary>
+    /// clear(): the elements are destroyed and last returns to first; the storage is kept.
+    /// </summary>
+    internal static void gqm(std.ann* vec)
+    {
+        if (vec->field_0C != vec->field_10)
+        {
+            FreeDragRange(vec, vec->field_0C, vec->field_10);
+            vec->field_10 = vec->field_0C;
+        }
+    }
+
+    internal static void gpx(stDrag** _First, uint _Count, stDrag** _Val, std.NativePairC* _Al)
+    {
+        FillDragRange(_First, _Count, _Val, _Al, GetScalarDragTag(&_First, &_First), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static void gsh(stDrag** _First, uint _Count, stDrag** _Val)
+    {
+        FillDragRange(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
+    }
+
+    /// <summary>
+    /// Destroying pointer elements does nothing.
+    /// </summary>
+    internal static void gqd(stDrag** _First, stDrag** _Last, std.NativePairC* _Al)
+    {
+        CopyPointerRangeNoop(_First, _Last, _Al, GetScalarDragTag(&_First, &_First));
+    }
+
+    internal static stDrag** gru(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* _Al)
+    {
+        return CopyDragRangeChecked(_First, _Last, _Dest, _Al, GetScalarDragTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static stDrag** UncheckedUninitializedCopyDrag(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* _Al)
+    {
+        return CopyDragRangeChecked(_First, _Last, _Dest, _Al, GetScalarDragTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    // ---- vector<ValueEntry>: pair<int, CString>, 8 bytes, built and torn down one by one ----
+
+    /// <summary>
+    /// Placement copy construction: the int, then the CString copy constructor.
+    /// </summary>
+    internal static void ConstructValue(std.ValueEntry* _Ptr, std.ValueEntry* _Val)
+    {
+        void* where = @new(8U, _Ptr);
+        if (where != null)
+        {
+            *(int*)where = *(int*)_Val;
+            iok((ATL.CStringRef*)((byte*)where + 4), (ATL.CStringRef*)((byte*)_Val + 4));
+        }
+    }
+
+    /// <summary>
+    /// ~pair: only the CString needs releasing.
+    /// </summary>
+    internal static void DestructValueEntry(std.ValueEntry* entry)
+    {
+        ion((ATL.CStringRef*)((byte*)entry + 4));
+    }
+
+    /// <summary>
+    /// Builds _Count copies of _Val in raw storage. If a copy throws, the ones already built are
+    /// destroyed before the exception goes on.
+    /// </summary>
+    internal static void UninitializedFillValues(std.ValueEntry* _First, uint _Count, std.ValueEntry* _Val, std.NativePairE* _Al)
+    {
+        std.ValueEntry* next = _First;
+        try
+        {
+            for (; _Count > 0U; _Count--)
+            {
+                ConstructElement(_Al, _First, _Val);
+                _First = (std.ValueEntry*)((byte*)_First + 8);
+            }
+        }
+        catch
+        {
+            for (; next != _First; next = (std.ValueEntry*)((byte*)next + 8))
+            {
+                DestroyElement(_Al, next);
+            }
+            throw;
+        }
+    }
+
+    /// <summary>
+    /// Builds copies of [_First, _Last) in raw storage at _Dest and returns the end of them. If a
+    /// copy throws, the ones already built are destroyed before the exception goes on.
+    /// </summary>
+    internal static std.ValueEntry* UninitializedCopyElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.NativePairE* _Al)
+    {
+        std.ValueEntry* next = _Dest;
+        try
+        {
+            for (; _First != _Last; _First = (std.ValueEntry*)((byte*)_First + 8))
+            {
+                ConstructElement(_Al, _Dest, _First);
+                _Dest = (std.ValueEntry*)((byte*)_Dest + 8);
+            }
+        }
+        catch
+        {
+            for (; next != _Dest; next = (std.ValueEntry*)((byte*)next + 8))
+            {
+                DestroyElement(_Al, next);
+            }
+            throw;
+        }
+        return _Dest;
+    }
+
+    internal static std.ValueEntry* CopyValueRange(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.NativePairE* _Al)
+    {
+        return UninitializedCopyElements(_First, _Last, _Dest, _Al);
+    }
+
+    // ---- vectors of points, vectors, faces, ints and objects: copies into raw storage from the
+    // range between two checked iterators (positions at +4 taken as they are) ----
+
+    /// <summary>
+    /// Placement copy construction of a 24-byte point.
+    /// </summary>
+    internal static void fav(DevSdk.Ge.Point3d* _Ptr, DevSdk.Ge.Point3d* _Val)
+    {
+        void* where = @new(24U, _Ptr);
+        if (where != null)
+        {
+            Buffer.MemoryCopy(_Val, where, 24, 24);
+        }
+    }
+
+    internal static void fax(DevSdk.Ge.Point2d* _Ptr, DevSdk.Ge.Point2d* _Val)
+    {
+        void* where = @new(16U, _Ptr);
+        if (where != null)
+        {
+            Buffer.MemoryCopy(_Val, where, 16, 16);
+        }
+    }
+
+    internal static void faz(DevSdk.Ge.Vector3d* _Ptr, DevSdk.Ge.Vector3d* _Val)
+    {
+        void* where = @new(24U, _Ptr);
+        if (where != null)
+        {
+            Buffer.MemoryCopy(_Val, where, 24, 24);
+        }
+    }
+
+    internal static void fbb(DevSdk.Ge.Vector2d* _Ptr, DevSdk.Ge.Vector2d* _Val)
+    {
+        void* where = @new(16U, _Ptr);
+        if (where != null)
+        {
+            Buffer.MemoryCopy(_Val, where, 16, 16);
+        }
+    }
+
+    internal static DevSdk.Ge.Point3d* ezd(std.ee _First, std.ee _Last, DevSdk.Ge.Point3d* _Dest, std.od* _Al)
+    {
+        byte* first = (byte*)faa(&_First);
+        byte* last = (byte*)faa(&_Last);
+        byte* dest = (byte*)_Dest;
+        try
+        {
+            for (; first != last; first += 24, dest += 24)
+            {
+                ezr(_Al, (DevSdk.Ge.Point3d*)dest, (DevSdk.Ge.Point3d*)first);
+            }
+        }
+        catch
+        {
+            for (byte* next = (byte*)_Dest; next != dest; next += 24)
+            {
+                ezs(_Al, (DevSdk.Ge.Point3d*)next);
+            }
+            throw;
+        }
+        return (DevSdk.Ge.Point3d*)dest;
+    }
+
+    internal static DevSdk.Ge.Point2d* eze(std.ef _First, std.ef _Last, DevSdk.Ge.Point2d* _Dest, std.oh* _Al)
+    {
+        byte* first = (byte*)fad(&_First);
+        byte* last = (byte*)fad(&_Last);
+        byte* dest = (byte*)_Dest;
+        try
+        {
+            for (; first != last; first += 16, dest += 16)
+            {
+                ezt(_Al, (DevSdk.Ge.Point2d*)dest, (DevSdk.Ge.Point2d*)first);
+            }
+        }
+        catch
+        {
+            for (byte* next = (byte*)_Dest; next != dest; next += 16)
+            {
+                ezu(_Al, (DevSdk.Ge.Point2d*)next);
+            }
+            throw;
+        }
+        return (DevSdk.Ge.Point2d*)dest;
+    }
+
+    internal static DevSdk.Ge.Vector3d* ezf(std.eg _First, std.eg _Last, DevSdk.Ge.Vector3d* _Dest, std.ol* _Al)
+    {
+        byte* first = (byte*)fag(&_First);
+        byte* last = (byte*)fag(&_Last);
+        byte* dest = (byte*)_Dest;
+        try
+        {
+            for (; first != last; first += 24, dest += 24)
+            {
+                ezv(_Al, (DevSdk.Ge.Vector3d*)dest, (DevSdk.Ge.Vector3d*)first);
+            }
+        }
+        catch
+        {
+            for (byte* next = (byte*)_Dest; next != dest; next += 24)
+            {
+                ezw(_Al, (DevSdk.Ge.Vector3d*)next);
+            }
+            throw;
+        }
+        return (DevSdk.Ge.Vector3d*)dest;
+    }
+
+    internal static DevSdk.Ge.Vector2d* ezg(std.eh _First, std.eh _Last, DevSdk.Ge.Vector2d* _Dest, std.oq* _Al)
+    {
+        byte* first = (byte*)faj(&_First);
+        byte* last = (byte*)faj(&_Last);
+        byte* dest = (byte*)_Dest;
+        try
+        {
+            for (; first != last; first += 16, dest += 16)
+            {
+                ezx(_Al, (DevSdk.Ge.Vector2d*)dest, (DevSdk.Ge.Vector2d*)first);
+            }
+        }
+        catch
+        {
+            for (byte* next = (byte*)_Dest; next != dest; next += 16)
+            {
+                ezy(_Al, (DevSdk.Ge.Vector2d*)next);
+            }
+            throw;
+        }
+        return (DevSdk.Ge.Vector2d*)dest;
+    }
+
+    internal static DevSdk.Tp.TpFace** ezh(std.ej _First, std.ej _Last, DevSdk.Tp.TpFace** _Dest, std.qa* _Al)
+    {
+        DevSdk.Tp.TpFace** first = fam(&_First);
+        DevSdk.Tp.TpFace** last = fam(&_Last);
+        return fao(first, last, _Dest, _Al, ezo(&first, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static int* ezi(std.ek _First, std.ek _Last, int* _Dest, std.rg* _Al)
+    {
+        int* first = fap(&_First);
+        int* last = fap(&_Last);
+        return far(first, last, _Dest, _Al, ezq(&first, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    internal static DevSdk.Ds.DsObjectA** ezj(std.em _First, std.em _Last, DevSdk.Ds.DsObjectA** _Dest, std.th* _Al)
+    {
+        DevSdk.Ds.DsObjectA** first = fas(&_First);
+        DevSdk.Ds.DsObjectA** last = fas(&_Last);
+        return fau(first, last, _Dest, _Al, ezp(&first, &_Dest), default(std._Range_checked_iterator_tag));
+    }
+
+    // ---- map<CString, ...>'s tree ----
+
+    /// <summary>
+    /// _Buynode for the head: a node with null links, black, not nil (InitTree marks it nil).
+    /// </summary>
+    internal static aoa._Node* gbq(anp* tree)
+    {
+        aoa._Node* node = AllocateNode((aod*)((byte*)tree + 12), 1U);
+        aoa._Node* none = null;
+        ConstructNodePointer((aoe*)((byte*)tree + 16), LeftOf(node), &none);
+        ConstructNodePointer((aoe*)((byte*)tree + 16), ParentOf(node), &none);
+        ConstructNodePointer((aoe*)((byte*)tree + 16), RightOf(node), &none);
+        *ColorOf(node) = 1;
+        *IsNil(node) = 0;
+        return node;
+    }
+
+    /// <summary>
+    /// operator=: the tree is emptied, then rebuilt as a copy of _Right. Assigning a tree to itself
+    /// changes nothing.
+    /// </summary>
+    internal static void gap(anp* tree, anp* _Right)
+    {
+        if (tree != _Right)
+        {
+            ClearTree(tree);
+            CopyTree(tree, _Right);
+        }
+    }
+
+    // ---- MFC's CList and CPlex ----
+
+    /// <summary>
+    /// CPlex::FreeDataChain: each block starts with the address of the next; all are freed.
+    /// </summary>
+    internal static void itb(int pBlocks)
+    {
+        int block = pBlocks;
+        while (block != 0)
+        {
+            int next = *(int*)block;
+            delete((void*)block);
+            block = next;
+        }
+    }
+
+    /// <summary>
+    /// ~CList: every node is dropped (RemoveAll).
+    /// </summary>
+    internal static void eun(ListOwner* owner)
+    {
+        exr((NodeList*)owner);
+    }
+
+    // ---- ATL ----
+
+    /// <summary>
+    /// AtlMultiplyThrow: nElements * size, or eme(E_INVALIDARG) when the product does not fit in
+    /// 32 bits.
+    /// </summary>
+    internal static uint gta(uint nElements, uint size)
+    {
+        uint result;
+        int hr = MultiplyUnsignedChecked(&result, nElements, size);
+        if (hr < 0)
+        {
+            eme(hr);
+        }
+        return result;
+    }
+
+    /// _Allocate for tree nodes (24 bytes each).
+    internal static aoa._Node* gcx(uint _Count, aoa._Node* _Ty)
+    {
+        if (_Count != 0U && uint.MaxValue / _Count < 24U) throw new System.OutOfMemoryException("bad allocation");
+        return (aoa._Node*)@new(_Count * 24U);
+    }
+      /// _Tree::_Copy: copies the subtree at _Rootnode under _Wherenode, returning its root (the head when empty).
+    internal static aoa._Node* gax(anp* tree, aoa._Node* _Rootnode, aoa._Node* _Wherenode)
+    {
+        aoa._Node* newRoot = tree->_Myhead;
+        if (*IsNil(_Rootnode) == 0)
+        {
+            aoa._Node* node = gbq(tree);
+            *LeftOf(node) = tree->_Myhead; *ParentOf(node) = _Wherenode; *RightOf(node) = tree->_Myhead;
+            *(int*)ValueOf(node) = 0;
+            iok((ATL.CStringRef*)ValueOf(node), (ATL.CStringRef*)ValueOf(_Rootnode));
+            *(int*)((byte*)ValueOf(node) + 4) = *(int*)((byte*)ValueOf(_Rootnode) + 4);
+            *ColorOf(node) = *ColorOf(_Rootnode);
+            newRoot = node;
+            try
+            {
+                *LeftOf(node) = gax(tree, *LeftOf(_Rootnode), node);
+                *RightOf(node) = gax(tree, *RightOf(_Rootnode), node);
+            }
+            catch { EraseSubtree(tree, newRoot); throw; }
+        }
+        return newRoot;
+    }
+      /// ~_Tree: every node, then the head, then the aux (base destructors).
+    internal static void gaq(anp* tree)
+    {
+        ClearTree(tree);
+        DeallocateNode((aod*)((byte*)tree + 12), tree->_Myhead, 1U);
+        tree->_Myhead = null;
+        tree->_Mysize = 0;
+        DestroyTree((any*)tree);
+    }
+      /// ~_Container_base_aux_alloc_real of the tree.
+    internal static void gbb(aoc* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+}
