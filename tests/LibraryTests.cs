@@ -1,0 +1,68 @@
+using System;
+using Xunit;
+
+/// <summary>Job 17: the vector instantiations, their checked positions and ATL's CString.</summary>
+public unsafe class LibraryTests
+{
+    static std.alf* NewVector(params int[] pointers)
+    {
+        var vector = (std.alf*)Module1.malloc(24U);
+        if (pointers.Length > 0)
+        {
+            Module1.ReserveVectorCapacity(vector, (uint)pointers.Length);
+            foreach (int pointer in pointers)
+            {
+                *vector->field_10++ = (DevSdk.File.Element2dA*)pointer;
+            }
+        }
+        return vector;
+    }
+
+    [Fact]
+    public void ElementVectorGrowsAssignsAndFrees()
+    {
+        std.alf* vector = NewVector(7);
+        std.alf* larger = NewVector(1, 2, 3);
+        Module1.AssignElementVector(vector, larger);
+        Assert.Equal(3U, Module1.fck(vector));
+        Assert.Equal(3, (int)*Module1.fcl(vector, 2));
+        Assert.NotEqual((IntPtr)larger->field_0C, (IntPtr)vector->field_0C);
+
+        Module1.AssignElementVector(vector, NewVector(9));
+        Assert.Equal(1U, Module1.fck(vector));
+        Assert.Equal(9, (int)*Module1.fcl(vector, 0));
+
+        Module1.AssignElementVector(vector, NewVector());
+        Assert.Equal(0U, Module1.fck(vector));
+    }
+
+    [Fact]
+    public void PositionPastTheEndReachesTheInvalidParameterHandler()
+    {
+        std.alf* vector = NewVector(1, 2);
+        Assert.Throws<InvalidOperationException>(() => Module1.fcl(vector, 2));
+    }
+
+    [Fact]
+    public void ReservingPastMaxSizeThrows()
+    {
+        std.alf* vector = NewVector();
+        Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveVectorCapacity(vector, Module1.GetVectorMaxSize(vector) + 1U));
+    }
+
+    [Fact]
+    public void CStringAssignedComparedAndCopiedKeepsItsText()
+    {
+        var first = (ATL.CStringRef*)Module1.malloc(4U);
+        var second = (ATL.CStringRef*)Module1.malloc(4U);
+        ATL.CStringRef.Set(first, "report");
+        Module1.iod(second, first);
+        fixed (char* text = "report")
+        {
+            Assert.Equal(0, Module1.ioq(second, text));
+        }
+        Module1.ion(first);
+        Assert.Equal("report", ATL.CStringRef.ToManaged(second));
+        Assert.Equal(6, Module1.ixv((ATL.gt*)second));
+    }
+}
