@@ -18,13 +18,15 @@ internal unsafe struct KReportApp
 /// Eight dock bars start at 31508, 188 bytes apart (to 33012); the tool settings written by the
 /// property editors sit at 44168 to 44232 (doubles at 44168, 44192, 44200, 44224, the style int at
 /// 44176, colours at 44180, 44184, 44212, 44216); the properties pane is embedded at 0xB3A4
-/// (45988), 4164 bytes in src/PropertyGrid.cs; the embedded field grows the frame if the pane
-/// grows.
+/// (45988) and sized by its type. The status bar and the output pane, which the code reaches only
+/// through the frame's creation, sit in the room after the bars.
 /// </summary>
-[StructLayout(LayoutKind.Explicit, Size = 45988 + 4164)]
+[StructLayout(LayoutKind.Explicit)]
 internal unsafe struct CMainFrame
 {
     [FieldOffset(0)] internal CMDIFrameWndEx @base;
+    [FieldOffset(33024)] internal KReportStatusBar m_wndStatusBar;
+    [FieldOffset(33280)] internal COutputWnd m_wndOutput;
     [FieldOffset(0xB3A4)] internal CPropertiesWnd field_B3A4;
 }
 
@@ -37,7 +39,7 @@ internal unsafe struct CChildFrame
 /// <summary>
 /// Edit function at 0x1A4, view mode at 0x1A8 (also written raw at 424), the loaded flag at 0x1AC,
 /// the data units (a vector, 24 bytes) at 0x1C4 (452, read raw), the undo handle pointer at 0x1DC.
-/// The room past 0x1E0 is left for the members the code does not name.
+/// The page, snap and display settings that the settings dialogs copy in sit after the SDK base.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 1024)]
 internal unsafe struct KReportDoc
@@ -48,12 +50,17 @@ internal unsafe struct KReportDoc
     [FieldOffset(0x1AC)] internal int dataLoaded;
     [FieldOffset(0x1C4)] internal std.ann vecDataExUnit;
     [FieldOffset(0x1DC)] internal DevSdk.Ut.UndoHandle* field_1DC;
+    [FieldOffset(0x100)] internal CPaper m_paper;
+    [FieldOffset(0x140)] internal CSnap m_snap;
+    [FieldOffset(0x160)] internal CDisp m_disp;
 
-    [StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct CPaper { }
+    /// <summary>The page in millimetres and its orientation (KReport.ORIENT).</summary>
+    internal struct CPaper { internal int width, height, orientation; }
 
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal unsafe struct CSnap { }
+    /// <summary>Snapping on or off and the grid steps in millimetres.</summary>
+    internal struct CSnap { internal int snap, gridX, gridY; }
 
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal unsafe struct CDisp { }
+    internal struct CDisp { internal int showGrid, showRuler, showPaper; }
 
     /// <summary>
     /// Two ints: 0, then 0 for horizontal or 2 otherwise.

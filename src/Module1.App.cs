@@ -5,63 +5,292 @@ using System;
 // signatures their callers need; each issue named in its exception fills it.
 internal unsafe partial class Module1
 {
-    // Application, frames, view, status bar, output pane: message maps.
+    // The start: AfxWinMain's part, InitInstance, and the classes' construction with their
+    // vtables and message maps.
 
-    internal static AFX_MSGMAP* GetMainFrameMessageMap() => throw new NotImplementedException("issue 3: start");
+    internal static KReportApp* theApp;
 
-    internal static AFX_MSGMAP* fbw() => throw new NotImplementedException("issue 3: start");
+    internal static int Main(string[] args)
+    {
+        theApp = NewReportApp();
+        if (InitInstance(theApp, args.Length > 0 ? args[0] : null) == 0)
+        {
+            return 1;
+        }
+        return RunApp((CWinApp*)theApp);
+    }
 
-    internal static AFX_MSGMAP* GetViewThisMessageMap() => throw new NotImplementedException("issue 3: start");
+    /// <summary>
+    /// The main frame with its bars and panes, a report new or opened from the path, the frame
+    /// shown. GDI+ is started first.
+    /// </summary>
+    internal static int InitInstance(KReportApp* app, string path)
+    {
+        uint* input = stackalloc uint[4] { 1, 0, 0, 0 };
+        nuint token;
+        GdiplusStartup(&token, input, null);
+        afxApp = (CWinApp*)app;
+        PreLoadState((CWinAppEx*)app);
+        LoadCustomState((CWinAppEx*)app);
+        AddDocTemplate((void*)(delegate*<KReportDoc*>)&NewReportDoc, (void*)(delegate*<CChildFrame*>)&NewChildFrame, (void*)(delegate*<KReportView*>)&NewReportView);
+        CMainFrame* frame = NewMainFrame();
+        afxMainWnd = (CWnd*)frame;
+        if (CreateWnd(frame, null, 0, "frame", "KReport") == 0)
+        {
+            return 0;
+        }
+        fixed (char* pathName = path)
+        {
+            if (OpenDocumentFile(pathName) == null)
+            {
+                return 0;
+            }
+        }
+        ShowWnd((CWnd*)frame, 5);
+        return 1;
+    }
 
-    internal static AFX_MSGMAP* GetStatusBarThisMessageMap() => throw new NotImplementedException("issue 3: start");
+    internal static void** appVtable, mainFrameVtable, childFrameVtable, docVtable, viewVtable, statusBarVtable, outputWndVtable, outputListVtable, propertiesWndVtable;
 
-    internal static AFX_MSGMAP* hia() => throw new NotImplementedException("issue 3: start");
+    internal static KReportApp* NewReportApp()
+    {
+        var app = (KReportApp*)@new((uint)sizeof(KReportApp));
+        *(void***)app = appVtable != null ? appVtable : appVtable = MakeVtable((void*)(delegate*<KReportApp*, AFX_MSGMAP*>)&GetAppMessageMap, null, null, null, null, null, null, null, null, null, (void*)(delegate*<CWinAppEx*, void>)&SaveCustomState, (void*)(delegate*<DevSdk.Mfc.WinApp*, void>)&DestroyWinApp);
+        return app;
+    }
 
-    internal static AFX_MSGMAP* him() => throw new NotImplementedException("issue 3: start");
+    /// <summary>The frame embeds its status bar, output pane, properties pane and eight bars.</summary>
+    internal static CMainFrame* NewMainFrame()
+    {
+        var frame = (CMainFrame*)@new((uint)sizeof(CMainFrame));
+        InitializeFrame(frame);
+        *(void***)frame = mainFrameVtable != null ? mainFrameVtable : mainFrameVtable = MakeVtable((void*)(delegate*<CMainFrame*, AFX_MSGMAP*>)&GetMessageMap, (void*)(delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateClient);
+        *(void***)&frame->m_wndStatusBar = statusBarVtable != null ? statusBarVtable : statusBarVtable = MakeVtable((void*)(delegate*<KReportStatusBar*, AFX_MSGMAP*>)&GetStatusBarMessageMap);
+        *(void***)&frame->m_wndOutput = outputWndVtable != null ? outputWndVtable : outputWndVtable = MakeVtable((void*)(delegate*<COutputWnd*, AFX_MSGMAP*>)&GetOutputWndMessageMap);
+        *(void***)&frame->m_wndOutput.field_330 = outputListVtable != null ? outputListVtable : outputListVtable = MakeVtable((void*)(delegate*<COutputList*, AFX_MSGMAP*>)&GetOutputListMessageMap);
+        *(void***)&frame->field_B3A4 = propertiesWndVtable != null ? propertiesWndVtable : propertiesWndVtable = MakeVtable((void*)(delegate*<CPropertiesWnd*, AFX_MSGMAP*>)&GetPropertiesWndMessageMap);
+        return frame;
+    }
 
-    internal static AFX_MSGMAP* gfr() => throw new NotImplementedException("issue 3: start");
+    /// <summary>
+    /// The frame's WM_CREATE: the status bar, the eight bars, the properties pane with its mode
+    /// combo and grid, and the output pane with its list, each shown; then the frame's icons.
+    /// </summary>
+    internal static int OnCreateMainFrame(CMainFrame* frame, tagCREATESTRUCTW* cs)
+    {
+        HWND__* hWnd = GetSafeHwnd((CWnd*)frame);
+        CreateWnd(&frame->m_wndStatusBar, hWnd, Resource.AFX_IDW_STATUS_BAR, "statusbar", "");
+        ShowWnd((CWnd*)&frame->m_wndStatusBar, 5);
+        fixed (char* ready = "Ready")
+        {
+            SetPaneText(GetStatusBarCtrl((CStatusBar*)&frame->m_wndStatusBar), ready, 0, 0);
+        }
+        for (int i = 0; i < 8; i++)
+        {
+            CWnd* bar = (CWnd*)((byte*)frame + 31508 + i * 188);
+            CreateWnd(bar, hWnd, Resource.ID_BAR1 + i, "toolbar", "Bar " + (i + 1));
+            ShowWnd(bar, 5);
+        }
+        CPropertiesWnd* properties = &frame->field_B3A4;
+        CreateWnd(properties, hWnd, Resource.ID_PROPERTIES_WND, "pane", "Properties");
+        CreateWnd(null, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE, "combobox", "");
+        *(HWND__**)((byte*)properties + 920 + 32) = GetDlgItem(GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE);
+        CreateWindowStandIn((byte*)properties + 4080, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_GRID, "propertygrid", "");
+        CreateWnd(&frame->m_wndOutput, hWnd, Resource.ID_OUTPUT_WND, "pane", "Output");
+        CreateWnd(&frame->m_wndOutput.field_330, GetSafeHwnd((CWnd*)&frame->m_wndOutput), Resource.ID_OUTPUT_LIST, "listbox", "");
+        ShowWnd((CWnd*)&frame->m_wndOutput.field_330, 5);
+        ShowWnd((CWnd*)&frame->m_wndOutput, 5);
+        LoadFrameIcons(frame, 1);
+        ShowPropertiesPane(frame);
+        return 0;
+    }
 
-    // Active document and view, the view's drag and printing, pane icons.
+    internal static CChildFrame* NewChildFrame()
+    {
+        var frame = (CChildFrame*)@new((uint)sizeof(CChildFrame));
+        *(void***)frame = childFrameVtable != null ? childFrameVtable : childFrameVtable = MakeVtable((void*)(delegate*<CChildFrame*, AFX_MSGMAP*>)&fbv, (void*)(delegate*<CChildFrame*, tagCREATESTRUCTW*, int>)&fca);
+        return frame;
+    }
 
-    internal static CDocument* ivb() => throw new NotImplementedException("issue 3: start");
+    /// <summary>A new report: no tool and view mode 0, an A4 portrait page, a 5 mm snap grid shown.</summary>
+    internal static KReportDoc* NewReportDoc()
+    {
+        var doc = (KReportDoc*)@new((uint)sizeof(KReportDoc));
+        *(void***)doc = docVtable != null ? docVtable : docVtable = MakeVtable((void*)(delegate*<KReportDoc*, AFX_MSGMAP*>)&GetDocMessageMap, null, null, null, null, (void*)(delegate*<KReportDoc*, int>)&NewDocument, (void*)(delegate*<KReportDoc*, char*, int>)&OpenDocument, (void*)(delegate*<KReportDoc*, CArchive*, void>)&SerializeReport, null, null, null, (void*)(delegate*<KReportDoc*, void>)&DestroyDoc);
+        doc->m_paper = new KReportDoc.CPaper { width = 210, height = 297, orientation = (int)KReport.ORIENT.ORIENT_VERTICAL };
+        doc->m_snap = new KReportDoc.CSnap { snap = 1, gridX = 5, gridY = 5 };
+        doc->m_disp = new KReportDoc.CDisp { showGrid = 1, showPaper = 1 };
+        doc->field_1DC = (DevSdk.Ut.UndoHandle*)@new((uint)sizeof(DevSdk.Ut.UndoHandle));
+        doc->field_1DC->field_1C = -1;
+        return doc;
+    }
 
-    internal static KReportDoc* GetActiveReportDoc() => throw new NotImplementedException("issue 3: start");
+    internal static KReportView* NewReportView()
+    {
+        var view = (KReportView*)@new((uint)sizeof(KReportView));
+        *(void***)view = viewVtable != null ? viewVtable : viewVtable = MakeVtable((void*)(delegate*<KReportView*, AFX_MSGMAP*>)&GetViewMessageMap, (void*)(delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateView, null, null, null, null, null, null, (void*)(delegate*<KReportView*, CView*, int, CObject*, void>)&OnViewUpdate);
+        return view;
+    }
 
-    internal static KReportView* gnr() => throw new NotImplementedException("issue 3: start");
+    /// <summary>
+    /// The report in an archive: the format version (3), the paper, snap and display settings,
+    /// then the elements. Loading drops the report's elements first and marks the data loaded.
+    /// </summary>
+    internal static void SerializeReport(KReportDoc* doc, CArchive* ar)
+    {
+        DevSdk.Mfc.MFCDocumentCommon* common = &doc->@base;
+        int version = (int)GetFormatVersion();
+        int count = (int)fck(&common->elements);
+        if (IsArchiveLoading(ar) != 0)
+        {
+            ReadArchiveInt(ar, &version);
+            if (version != (int)GetFormatVersion())
+            {
+                throw new System.IO.EndOfStreamException();
+            }
+            DeleteElements(common);
+        }
+        else
+        {
+            WriteArchiveInt(ar, version);
+        }
+        eza(ar, (uint*)&doc->m_paper, sizeof(KReportDoc.CPaper) / 4);
+        eza(ar, (uint*)&doc->m_snap, sizeof(KReportDoc.CSnap) / 4);
+        eza(ar, (uint*)&doc->m_disp, sizeof(KReportDoc.CDisp) / 4);
+        if (IsArchiveLoading(ar) != 0)
+        {
+            ReadArchiveInt(ar, &count);
+            for (int i = 0; i < count; i++)
+            {
+                AppendElement(&common->elements, SerializeElement(ar, null));
+            }
+            doc->dataLoaded = 1;
+        }
+        else
+        {
+            WriteArchiveInt(ar, count);
+            for (int i = 0; i < count; i++)
+            {
+                SerializeElement(ar, *fcl(&common->elements, (uint)i));
+            }
+        }
+    }
 
-    internal static void RefreshReportDoc(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* mainFrameMap, childFrameMap, viewMap, statusBarMap, outputWndMap, outputListMap, docMap, reportAppMap;
 
-    internal static void ResetReportDocState(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* GetMainFrameMessageMap() => mainFrameMap != null ? mainFrameMap : mainFrameMap = MakeMessageMap(null,
+        Message(WM_CREATE, AfxSig.@is, (void*)(delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateMainFrame),
+        Message(WM_ACTIVATE, AfxSig.vwWb, (void*)(delegate*<CMainFrame*, uint, CWnd*, int, void>)&OnWindowStateChanged),
+        Message(WM_MOUSEMOVE, AfxSig.vwp, (void*)(delegate*<CMainFrame*, uint, CPoint, void>)&ForwardMouseInput),
+        Command(Resource.ID_VIEW_PROPERTIES_SHOW, (void*)(delegate*<CMainFrame*, void>)&ShowPropertiesPane),
+        Command(Resource.ID_VIEW_PROPERTIES_HIDE, (void*)(delegate*<CMainFrame*, void>)&HidePropertiesPane),
+        Command(Resource.ID_VIEW_BAR1, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar1),
+        Command(Resource.ID_VIEW_BAR1 + 1, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar2),
+        Command(Resource.ID_VIEW_BAR1 + 2, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar3),
+        Command(Resource.ID_VIEW_BAR1 + 3, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar4),
+        Command(Resource.ID_VIEW_BAR1 + 4, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar5),
+        Command(Resource.ID_VIEW_BAR1 + 5, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar6),
+        Command(Resource.ID_VIEW_BAR1 + 6, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar7),
+        Command(Resource.ID_VIEW_BAR1 + 7, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar8));
 
-    internal static void EndViewDrag(KReportView* view) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* fbw() => childFrameMap != null ? childFrameMap : childFrameMap = MakeMessageMap(null);
 
-    internal static void PrintReportPage(KReportView* view, CDC* pDC, _devicemodeW* devMode) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* GetViewThisMessageMap() => viewMap != null ? viewMap : viewMap = MakeMessageMap(null,
+        Message(WM_CREATE, AfxSig.@is, (void*)(delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateBase),
+        Message(WM_DESTROY, AfxSig.vv, (void*)(delegate*<KReportView*, void>)&CleanupView),
+        Message(WM_LBUTTONDOWN, AfxSig.vwp, (void*)(delegate*<KReportView*, uint, CPoint, void>)&OnLButtonDownView),
+        Message(WM_LBUTTONUP, AfxSig.vwp, (void*)(delegate*<KReportView*, uint, CPoint, void>)&OnLButtonUpView),
+        Message(WM_CANCELMODE, AfxSig.vv, (void*)(delegate*<KReportView*, void>)&OnCancelMode));
 
-    internal static HICON__* fxp(CWnd* wnd, int bBigIcon) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* GetStatusBarThisMessageMap() => statusBarMap != null ? statusBarMap : statusBarMap = MakeMessageMap(null,
+        Message(WM_LBUTTONDOWN, AfxSig.vwp, (void*)(delegate*<KReportStatusBar*, uint, CPoint, void>)&OnStatusBarMouseEvent));
 
-    internal static Gdiplus.PointF* epc(Gdiplus.PointF* a, Gdiplus.PointF* pt) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* hia() => outputWndMap != null ? outputWndMap : outputWndMap = MakeMessageMap(null,
+        Message(WM_SIZE, AfxSig.vwii, (void*)(delegate*<COutputWnd*, uint, int, int, void>)&OnOutputWndSize));
 
-    // Document logic.
+    internal static AFX_MSGMAP* him() => outputListMap != null ? outputListMap : outputListMap = MakeMessageMap(null);
 
-    internal static void gev(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* gfr() => docMap != null ? docMap : docMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDocumentBaseMessageMap,
+        Command(Resource.ID_EDIT_FUNC2, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc2),
+        Command(Resource.ID_EDIT_FUNC3, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc3),
+        Command(Resource.ID_EDIT_FUNC4, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc4),
+        Command(Resource.ID_EDIT_FUNC5, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc5),
+        Command(Resource.ID_EDIT_FUNC6, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc6),
+        Command(Resource.ID_EDIT_FUNC7, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc7),
+        Command(Resource.ID_EDIT_FUNC8, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc8),
+        Command(Resource.ID_EDIT_FUNC9, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc9),
+        Command(Resource.ID_EDIT_FUNC10, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc10),
+        Command(Resource.ID_EDIT_FUNC11, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc11),
+        Command(Resource.ID_EDIT_FUNC12, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc12),
+        Command(Resource.ID_EDIT_FUNC13, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc13),
+        Command(Resource.ID_EDIT_FUNC14, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc14),
+        Command(Resource.ID_EDIT_FUNC18, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc18),
+        Command(Resource.ID_VIEW_MODE0, (void*)(delegate*<KReportDoc*, void>)&SetViewMode0),
+        Command(Resource.ID_VIEW_MODE1, (void*)(delegate*<KReportDoc*, void>)&SetViewMode1),
+        Command(Resource.ID_VIEW_MODE15, (void*)(delegate*<KReportDoc*, void>)&SetViewMode15),
+        Command(Resource.ID_VIEW_MODE16, (void*)(delegate*<KReportDoc*, void>)&SetViewMode16),
+        Command(Resource.ID_VIEW_MODE17, (void*)(delegate*<KReportDoc*, void>)&SetViewMode17),
+        Command(Resource.ID_VIEW_REFRESH_LAYOUT, (void*)(delegate*<KReportDoc*, void>)&RefreshViewLayout),
+        Command(Resource.ID_VIEW_RESET_LAYOUT, (void*)(delegate*<KReportDoc*, void>)&ResetLayoutParts),
+        Command(Resource.ID_VIEW_REFRESH_STATE, (void*)(delegate*<KReportDoc*, void>)&RefreshDocumentState),
+        Command(Resource.ID_VIEW_REDRAW, (void*)(delegate*<KReportDoc*, void>)&RedrawDocumentView),
+        Command(Resource.ID_VIEW_PROPERTIES, (void*)(delegate*<KReportDoc*, void>)&ActivateMainFrame),
+        Command(Resource.ID_EDIT_UNDO, (void*)(delegate*<KReportDoc*, void>)&SelectPropertyAndRefresh),
+        Command(Resource.ID_EDIT_REDO, (void*)(delegate*<KReportDoc*, void>)&SelectAltPropertyAndRefresh),
+        Command(Resource.ID_DOC_COMMAND1, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerOne),
+        Command(Resource.ID_DOC_COMMAND2, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerTwo),
+        Command(Resource.ID_DOC_COMMAND3, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerThree),
+        Command(Resource.ID_DOC_COMMAND4, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerFour));
 
-    internal static void gfb(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* gad() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap);
 
-    internal static void gfc(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    // The document's own logic.
 
-    internal static void gfd(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    internal static CDocument* ivb() => GetActiveDocument();
 
-    internal static void gff(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    internal static KReportDoc* GetActiveReportDoc() => (KReportDoc*)GetActiveDocument();
 
-    internal static void gfk(KReportDoc* doc) => throw new NotImplementedException("issue 3: start");
+    internal static KReportView* gnr() => (KReportView*)afxActiveView;
 
-    internal static void gll(std.alf* vecSelect, stDrag* drag) => throw new NotImplementedException("issue 3: start");
+    internal static void RefreshReportDoc(KReportDoc* doc) => ivi((CDocument*)doc, 0, 0, 0);
 
-    internal static void gls(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 3: start");
+    internal static void ResetReportDocState(KReportDoc* doc) => ClearDataUnits(doc);
 
-    internal static void glt(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 3: start");
+    /// <summary>A drag ends when the view lets the mouse go: the drag state at +96 is cleared.</summary>
+    internal static void EndViewDrag(KReportView* view)
+    {
+        *(int*)((byte*)view + 96) = 0;
+        SetCapture(null);
+    }
 
-    internal static void gdr(stDrag* drag) => throw new NotImplementedException("issue 3: start");
+    internal static void PrintReportPage(KReportView* view, CDC* pDC, _devicemodeW* devMode) => Screen("print " + fck(&GetReportDoc(view)->@base.elements) + " elements");
+
+    internal static HICON__* fxp(CWnd* wnd, int bBigIcon) => GetIcon(wnd, bBigIcon);
+
+    internal static Gdiplus.PointF* epc(Gdiplus.PointF* a, Gdiplus.PointF* pt) => CopyPointF(a, pt);
+
+    /// <summary>Before an open: nothing is loaded yet, so a failed read leaves the flag at 0.</summary>
+    internal static void gev(KReportDoc* doc) => doc->dataLoaded = 0;
+
+    internal static void gfb(KReportDoc* doc) => ivi((CDocument*)doc, 0, 0, 0);
+
+    internal static void gfc(KReportDoc* doc) => ClearDataUnits(doc);
+
+    internal static void gfd(KReportDoc* doc) => FlushMfcView();
+
+    internal static void gff(KReportDoc* doc) => ivi((CDocument*)doc, 0, 0, 0);
+
+    /// <summary>After a view-mode change the data units of the old mode are dropped.</summary>
+    internal static void gfk(KReportDoc* doc) => ClearDataUnits(doc);
+
+    /// <summary>Selects a data unit's element: the element a drag stands for is at +0.</summary>
+    internal static void gll(std.alf* vecSelect, stDrag* drag) => AppendElement(vecSelect, *(DevSdk.File.Element2dA**)drag);
+
+    internal static void gdr(stDrag* drag) => DestroyDrag(drag);
+
+    internal static void gls(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 8: undo and archive");
+
+    internal static void glt(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 8: undo and archive");
 
     // Dialogs.
 
@@ -128,8 +357,6 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void feo() => throw new NotImplementedException("issue 8: undo and archive");
 
-    internal static AFX_MSGMAP* gad() => throw new NotImplementedException("issue 3: start");
-
     internal static void gdt(KReportDoc.CPaper* paper, KReportDoc.CPaper* from) => throw new NotImplementedException("issue 5: dialogs");
 
     internal static void gec(KReportDoc.CSnap* snap, KReportDoc.CSnap* from) => throw new NotImplementedException("issue 5: dialogs");
@@ -144,5 +371,4 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* fyc() => throw new NotImplementedException("issue 7: object settings dialog");
 
-    internal static int Main(string[] args) => throw new NotImplementedException("issue 3: start");
 }

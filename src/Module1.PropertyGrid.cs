@@ -5,8 +5,19 @@ using System;
 internal unsafe partial class Module1
 {
     // Properties pane.
-    internal unsafe static AFX_MSGMAP* hrb() => throw new NotImplementedException("issue 4: properties pane");
-    internal unsafe static void ResetPropertyList(CPropertiesWnd* propertiesWnd) => throw new NotImplementedException("issue 4: properties pane");
+    internal static AFX_MSGMAP* propertiesWndMap;
+
+    internal unsafe static AFX_MSGMAP* hrb() => propertiesWndMap != null ? propertiesWndMap : propertiesWndMap = MakeMessageMap(null,
+        Message(WM_SETFOCUS, AfxSig.vW, (void*)(delegate*<CPropertiesWnd*, CWnd*, void>)&OnPropertiesWndSetFocus),
+        Message(WM_SETTINGCHANGE, AfxSig.vws, (void*)(delegate*<CPropertiesWnd*, uint, char*, void>)&OnPropertiesWndSettingChange),
+        Command(Resource.ID_EXPAND_ALL, (void*)(delegate*<CPropertiesWnd*, void>)&OnExpandAllProperties),
+        UpdateCommand(Resource.ID_EXPAND_ALL, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateExpandAllProperties),
+        Command(Resource.ID_SORTPROPERTIES, (void*)(delegate*<CPropertiesWnd*, void>)&OnSortProperties),
+        Command(Resource.ID_PROPERTIES1, (void*)(delegate*<CPropertiesWnd*, void>)&OnProperties1),
+        UpdateCommand(Resource.ID_PROPERTIES1, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateProperties1),
+        Command(Resource.ID_PROPERTIES2, (void*)(delegate*<CPropertiesWnd*, void>)&OnProperties2),
+        UpdateCommand(Resource.ID_PROPERTIES2, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateProperties2));
+    internal unsafe static void ResetPropertyList(CPropertiesWnd* propertiesWnd) => RefreshPropertyList(propertiesWnd);
     /// <summary>select_object_not means the pane shows the defaults, so a selection change needs no reset.</summary>
     internal unsafe static enumProperty hsn(CPropertiesWnd* propertiesWnd) => throw new NotImplementedException("issue 4: properties pane");
     internal unsafe static void hsm(CPropertiesWnd* propertiesWnd) => throw new NotImplementedException("issue 4: properties pane");

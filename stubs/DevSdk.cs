@@ -10,11 +10,14 @@ namespace DevSdk.File
     /// <summary>
     /// The element base (vtable at +0). Raw slots the program uses: +16 line width (double),
     /// +24 colour (Gdiplus.Color), +32 alpha (double), +40 name (CString).
+    /// The stand-in keeps the element's type at +8 and its size in bytes at +12.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 44)]
     internal unsafe struct Element2dA
     {
         [FieldOffset(4)] public int bInitialized;
+        [FieldOffset(8)] public int elementType;
+        [FieldOffset(12)] public int elementSize;
     }
 
     /// <summary>
@@ -109,11 +112,12 @@ namespace DevSdk.Mfc
         [FieldOffset(0)] public CMDIChildWndEx @base;
     }
 
-    /// <summary>CDocument's 84 bytes (m_bModified at +72); the program's document fields follow.</summary>
-    [StructLayout(LayoutKind.Explicit, Size = 84)]
+    /// <summary>The stand-in keeps the document's elements in a vector at +84.</summary>
+    [StructLayout(LayoutKind.Explicit, Size = 108)]
     internal unsafe struct MFCDocumentCommon
     {
         [FieldOffset(0)] public CDocument @base;
+        [FieldOffset(84)] public std.alf elements;
     }
 
     /// <summary>CView's bytes (m_pDocument at +84); the program's view fields begin at +88.</summary>
@@ -224,21 +228,150 @@ namespace DevSdk.Ut
 
 internal unsafe partial class Module1
 {
+
+    // Elements: each knows its type and size; its CStrings are the name at +40 and, in a text
+    // element, the text at +136.
+
+    internal const int ElementTypeText = 3;
+
+    internal static DevSdk.File.Element2dA* NewElement(int type, int size)
+    {
+        var element = (DevSdk.File.Element2dA*)@new((uint)size);
+        element->bInitialized = 1;
+        element->elementType = type;
+        element->elementSize = size;
+        return element;
+    }
+
+    internal static int[] StringSlots(DevSdk.File.Element2dA* element) => element->elementType == ElementTypeText ? new[] { 40, 136 } : new[] { 40 };
+
+    internal static void DeleteElement(DevSdk.File.Element2dA* element)
+    {
+        foreach (int slot in StringSlots(element))
+        {
+            ion((ATL.CStringRef*)((byte*)element + slot));
+        }
+        delete(element);
+    }
+
+    internal static void DeleteElement2dPointer(DevSdk.File.Element2dA** ptr)
+    {
+        if (*ptr != null)
+        {
+            DeleteElement(*ptr);
+            *ptr = null;
+        }
+    }
+
+    internal static void gpi(DevSdk.File.Element2dA** element) => DeleteElement2dPointer(element);
+
+    internal static void DeleteElementSettingPointer(DevSdk.File.Element2dSetting** ptr)
+    {
+        delete(*ptr);
+        *ptr = null;
+    }
+
+    internal static void DeleteSelRectPointer(DevSdk.File.Element2dSelRect** ptr) => DeleteElement2dPointer((DevSdk.File.Element2dA**)ptr);
+
+    /// <summary>push_back through the vector's own assignment: a copy one longer is assigned back.</summary>
+    internal static void AppendElement(std.alf* vector, DevSdk.File.Element2dA* element)
+    {
+        uint count = fck(vector);
+        var longer = (std.alf*)@new((uint)sizeof(std.alf));
+        ReserveVectorCapacity(longer, count + 1);
+        for (uint i = 0; i < count; i++)
+        {
+            *longer->field_10++ = *fcl(vector, i);
+        }
+        *longer->field_10++ = element;
+        AssignElementVector(vector, longer);
+        ClearVector(longer);
+        delete(longer);
+    }
+
+    /// <summary>Deletes every element of the document and empties its list.</summary>
+    internal static void DeleteElements(DevSdk.Mfc.MFCDocumentCommon* document)
+    {
+        for (uint i = 0; i < fck(&document->elements); i++)
+        {
+            DeleteElement(*fcl(&document->elements, i));
+        }
+        gmz(&document->elements);
+    }
+
+    /// <summary>
+    /// An element in an archive: its type and size, then its bytes from +4 in 4-byte values with
+    /// each CString written as text in its place.
+    /// </summary>
+    internal static DevSdk.File.Element2dA* SerializeElement(CArchive* archive, DevSdk.File.Element2dA* element)
+    {
+        int type = element != null ? element->elementType : 0;
+        int size = element != null ? element->elementSize : 0;
+        if (IsArchiveLoading(archive) != 0)
+        {
+            ReadArchiveInt(archive, &type);
+            ReadArchiveInt(archive, &size);
+            if (size < sizeof(DevSdk.File.Element2dA) || size > 4096)
+            {
+                throw new System.IO.EndOfStreamException();
+            }
+            element = NewElement(type, size);
+        }
+        else
+        {
+            WriteArchiveInt(archive, type);
+            WriteArchiveInt(archive, size);
+        }
+        int offset = 4;
+        foreach (int slot in StringSlots(element))
+        {
+            eza(archive, (uint*)((byte*)element + offset), (slot - offset) / 4);
+            if (IsArchiveLoading(archive) != 0)
+            {
+                ReadStringFromArchive(archive, (ATL.CStringRef*)((byte*)element + slot));
+            }
+            else
+            {
+                WriteStringToArchive(archive, (ATL.CStringRef*)((byte*)element + slot));
+            }
+            offset = slot + 4;
+        }
+        eza(archive, (uint*)((byte*)element + offset), (size - offset) / 4);
+        element->elementType = type;
+        element->elementSize = size;
+        return element;
+    }
+
+    // Application, frame, document and view bases.
+
+    internal static CRuntimeClass* iuy() => GetBaseRuntimeClass();
+
+    internal static int iuu(DevSdk.Mfc.ChildFrame* frame, tagCREATESTRUCTW* cs) => 1;
+
+    internal static CRuntimeClass* jfd() => GetBaseRuntimeClass();
+
+    /// <summary>OnNewDocument: the document starts with no elements.</summary>
+    internal static int jex(DevSdk.Mfc.MFCDocumentCommon* document)
+    {
+        DeleteElements(document);
+        return 1;
+    }
+
+    /// <summary>OnOpenDocument: the file through the document's Serialize; 0 when it fails.</summary>
+    internal static int jdt(DevSdk.Mfc.MFCDocumentCommon* document, char* lpszPathName) => SerializeDocument((CDocument*)document, lpszPathName, true);
+
+    internal static void jdo(DevSdk.Mfc.MFCViewCommon* view) => InvalidateViewCommon(view);
+
+    internal static int PreCreateViewCommon(DevSdk.Mfc.MFCViewCommon* view, tagCREATESTRUCTW* cs) => 1;
+
+    internal static void InvalidateViewCommon(DevSdk.Mfc.MFCViewCommon* view) => InvalidateRect(GetSafeHwnd((CWnd*)view), null, 1);
+
+    internal static void OnDestroyViewCommon(DevSdk.Mfc.MFCViewCommon* view)
+    {
+    }
     // Application, child frame, document and view bases.
-    internal static CRuntimeClass* iuy() => throw new NotImplementedException("issue 3: start");
-    internal static int iuu(DevSdk.Mfc.ChildFrame* frame, tagCREATESTRUCTW* cs) => throw new NotImplementedException("issue 3: start");
-    internal static CRuntimeClass* jfd() => throw new NotImplementedException("issue 3: start");
-    internal static int jex(DevSdk.Mfc.MFCDocumentCommon* document) => throw new NotImplementedException("issue 3: start");
-    internal static int jdt(DevSdk.Mfc.MFCDocumentCommon* document, char* lpszPathName) => throw new NotImplementedException("issue 3: start");
-    internal static void jdo(DevSdk.Mfc.MFCViewCommon* view) => throw new NotImplementedException("issue 3: start");
-    internal static int PreCreateViewCommon(DevSdk.Mfc.MFCViewCommon* view, tagCREATESTRUCTW* cs) => throw new NotImplementedException("issue 3: start");
-    internal static void InvalidateViewCommon(DevSdk.Mfc.MFCViewCommon* view) => throw new NotImplementedException("issue 3: start");
-    internal static void OnDestroyViewCommon(DevSdk.Mfc.MFCViewCommon* view) => throw new NotImplementedException("issue 3: start");
 
     // The view's element pointers, deleted and cleared when the view is reset or destroyed.
-    internal static void DeleteElement2dPointer(DevSdk.File.Element2dA** ptr) => throw new NotImplementedException("issue 3: start");
-    internal static void DeleteElementSettingPointer(DevSdk.File.Element2dSetting** ptr) => throw new NotImplementedException("issue 3: start");
-    internal static void DeleteSelRectPointer(DevSdk.File.Element2dSelRect** ptr) => throw new NotImplementedException("issue 3: start");
 
     // Controls in the property grid: spin step, edit and spin teardown, combo teardown.
     internal static void AutoSpinStep(DevSdk.Ct.AutoSpin* spin, bool bUp) => throw new NotImplementedException("issue 4: properties pane");
@@ -261,6 +394,5 @@ internal unsafe partial class Module1
     internal static void gpt(std.alk* units) => throw new NotImplementedException("issue 8: undo and archive");
     internal static void fds(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 8: undo and archive");
     internal static void ffu(DevSdk.Ut.UndoUnit* unit) => throw new NotImplementedException("issue 8: undo and archive");
-    internal static void gpi(DevSdk.File.Element2dA** element) => throw new NotImplementedException("issue 3: start");
     internal static void jey(DevSdk.File.Element2dImage* image) => throw new NotImplementedException("issue 4: properties pane");
 }

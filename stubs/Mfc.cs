@@ -20,6 +20,7 @@
 // The functions below are declared with the signatures their callers need and throw until the
 // issue named in their exception fills them.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 /// <summary>A message map: the base class's map getter and this class's entries.</summary>
@@ -45,6 +46,19 @@ internal unsafe struct AFX_MSGMAP_ENTRY
     [FieldOffset(16)] internal int nSig;
     [FieldOffset(20)] internal void* pfn;
 }
+
+/// <summary>
+/// Slots of the vtables the stand-in calls. A class's vtable is a static unmanaged table of
+/// function pointers to its Module1 functions, stored at +0 by its constructor; a null slot keeps
+/// the stand-in's default.
+/// </summary>
+internal enum Vt { GetMessageMap, PreCreateWindow, PreTranslateMessage, OnInitDialog, DoDataExchange, OnNewDocument, OnOpenDocument, Serialize, OnUpdate, OnDraw, SaveCustomState, Destructor, Count }
+
+/// <summary>
+/// Handler signatures of message-map entries (after the object): v void, w uint, i int, p CPoint,
+/// W CWnd*, b int flag, s string, x CScrollBar*, C CCmdUI*; "is" is OnCreate's int(CREATESTRUCT*).
+/// </summary>
+internal enum AfxSig { vv = 1, vw, vC, @is, vwii, vwp, vwWb, vW, vws, vwww, vwwx, vbw }
 
 internal enum AFX_DOCK_TYPE
 {
@@ -247,117 +261,643 @@ internal unsafe struct CMFCToolTipInfo
 
 internal unsafe partial class Module1
 {
-    // Application and module state.
+    // The stand-in's core. Virtual calls go through each object's vtable (the Vt slots below);
+    // messages and commands go through the AFX_MSGMAP chain that the vtable's GetMessageMap
+    // returns. Commands are routed as MFC does: active view, its document, child frame, main
+    // frame, application.
 
-    internal static CWnd* AfxGetMainWnd() => throw new NotImplementedException("issue 3: start");
+    internal const uint WM_CREATE = 1, WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_SETFOCUS = 7, WM_CLOSE = 16, WM_SHOWWINDOW = 24, WM_SETTINGCHANGE = 26, WM_CANCELMODE = 31;
+    internal const uint WM_KEYDOWN = 256, WM_KEYUP = 257, WM_CHAR = 258, WM_INITDIALOG = 272, WM_COMMAND = 273, WM_VSCROLL = 277, WM_MOUSEMOVE = 512, WM_LBUTTONDOWN = 513, WM_LBUTTONUP = 514;
+    internal const uint ID_FILE_NEW = 0xE100, ID_FILE_OPEN = 0xE101, ID_FILE_SAVE = 0xE103, ID_FILE_SAVE_AS = 0xE104, ID_APP_EXIT = 0xE141;
 
-    /// <summary>The resource handle is read at +12 of the returned state.</summary>
-    internal static void* AfxGetModuleState() => throw new NotImplementedException("issue 3: start");
+    internal static CWinApp* afxApp;
+    internal static CWnd* afxMainWnd;
+    internal static CFrameWnd* afxActiveFrame;
+    internal static CView* afxActiveView;
+    internal static void* afxNewDocument, afxNewFrame, afxNewView;
+    internal static readonly Dictionary<int, string> documentPaths = new Dictionary<int, string>();
+    internal static readonly Dictionary<int, List<int>> documentViews = new Dictionary<int, List<int>>();
+    internal static readonly Dictionary<int, System.IO.Stream> archiveStreams = new Dictionary<int, System.IO.Stream>();
+    internal static int* afxModuleState;
 
-    internal static HINSTANCE__* AfxFindResourceHandle(char* lpszName, char* lpszType) => throw new NotImplementedException("issue 3: start");
+    internal static void** MakeVtable(params void*[] slots)
+    {
+        var table = (void**)@new((uint)((int)Vt.Count * sizeof(void*)));
+        for (int i = 0; i < slots.Length; i++)
+        {
+            table[i] = slots[i];
+        }
+        return table;
+    }
 
-    internal static HINSTANCE__* AfxFindResourceHandle(ushort nID, int nType) => throw new NotImplementedException("issue 3: start");
+    internal static void* Virtual(void* obj, Vt slot) => obj == null || *(void***)obj == null ? null : (*(void***)obj)[(int)slot];
 
-    internal static HINSTANCE__* AfxFindResourceHandle(ushort* lpszName, uint nType) => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP* MakeMessageMap(void* baseMap, params AFX_MSGMAP_ENTRY[] entries)
+    {
+        var map = (AFX_MSGMAP*)@new((uint)sizeof(AFX_MSGMAP));
+        map->pfnGetBaseMap = baseMap;
+        map->lpEntries = (AFX_MSGMAP_ENTRY*)@new((uint)((entries.Length + 1) * sizeof(AFX_MSGMAP_ENTRY)));
+        for (int i = 0; i < entries.Length; i++)
+        {
+            map->lpEntries[i] = entries[i];
+        }
+        return map;
+    }
 
-    internal static void AfxThrowInvalidArgException() => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP_ENTRY Command(uint id, void* handler) => new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = id, nLastID = id, nSig = (int)AfxSig.vv, pfn = handler };
 
-    internal static CRuntimeClass* GetBaseRuntimeClass() => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP_ENTRY UpdateCommand(uint id, void* handler) => new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = uint.MaxValue, nID = id, nLastID = id, nSig = (int)AfxSig.vC, pfn = handler };
 
-    internal static CRuntimeClass* GetViewBaseRuntimeClass() => throw new NotImplementedException("issue 3: start");
+    internal static AFX_MSGMAP_ENTRY Message(uint message, AfxSig sig, void* handler) => new AFX_MSGMAP_ENTRY { nMessage = message, nSig = (int)sig, pfn = handler };
 
-    // Archive.
+    internal static AFX_MSGMAP_ENTRY* FindEntry(void* obj, uint message, uint code, uint id)
+    {
+        void* getter = Virtual(obj, Vt.GetMessageMap);
+        AFX_MSGMAP* map = getter != null ? ((delegate*<void*, AFX_MSGMAP*>)getter)(obj) : null;
+        for (; map != null; map = map->pfnGetBaseMap != null ? ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)() : null)
+        {
+            for (AFX_MSGMAP_ENTRY* entry = map->lpEntries; entry->nSig != 0; entry++)
+            {
+                if (entry->nMessage == message && entry->nCode == code && id >= entry->nID && id <= entry->nLastID)
+                {
+                    return entry;
+                }
+            }
+        }
+        return null;
+    }
 
-    /// <summary>Nonzero while storing.</summary>
-    internal static int eoa(CArchive* ar) => throw new NotImplementedException("issue 3: start");
+    /// <summary>Calls an object's handler for a window message; 0 when its map has none.</summary>
+    internal static int DispatchWndMessage(void* obj, uint message, uint wParam, int lParam)
+    {
+        if (message == WM_COMMAND)
+        {
+            return OnCmdMsg(obj, wParam & 0xFFFF, wParam >> 16);
+        }
+        AFX_MSGMAP_ENTRY* entry = FindEntry(obj, message, 0, 0);
+        if (entry == null)
+        {
+            return 0;
+        }
+        void* f = entry->pfn;
+        CPoint point = new CPoint { x = (short)lParam, y = lParam >> 16 };
+        switch ((AfxSig)entry->nSig)
+        {
+            case AfxSig.vv: ((delegate*<void*, void>)f)(obj); break;
+            case AfxSig.@is: return ((delegate*<void*, tagCREATESTRUCTW*, int>)f)(obj, (tagCREATESTRUCTW*)lParam);
+            case AfxSig.vwii: ((delegate*<void*, uint, int, int, void>)f)(obj, wParam, lParam & 0xFFFF, lParam >> 16); break;
+            case AfxSig.vwp: ((delegate*<void*, uint, CPoint, void>)f)(obj, wParam, point); break;
+            case AfxSig.vwWb: ((delegate*<void*, uint, CWnd*, int, void>)f)(obj, wParam & 0xFFFF, WindowFromHandle((HWND__*)lParam), (int)(wParam >> 16)); break;
+            case AfxSig.vW: ((delegate*<void*, CWnd*, void>)f)(obj, WindowFromHandle((HWND__*)wParam)); break;
+            case AfxSig.vws: ((delegate*<void*, uint, char*, void>)f)(obj, wParam, (char*)lParam); break;
+            case AfxSig.vwww: ((delegate*<void*, uint, uint, uint, void>)f)(obj, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16); break;
+            case AfxSig.vwwx: ((delegate*<void*, uint, uint, CScrollBar*, void>)f)(obj, wParam & 0xFFFF, wParam >> 16, (CScrollBar*)WindowFromHandle((HWND__*)lParam)); break;
+            case AfxSig.vbw: ((delegate*<void*, int, uint, void>)f)(obj, (int)wParam, (uint)lParam); break;
+        }
+        return 1;
+    }
 
-    internal static uint eoc(CArchive* ar, void* lpBuf, uint nMax) => throw new NotImplementedException("issue 3: start");
+    /// <summary>Calls an object's command handler for the id; 1 when its map has one.</summary>
+    internal static int OnCmdMsg(void* obj, uint id, uint code)
+    {
+        AFX_MSGMAP_ENTRY* entry = obj == null ? null : FindEntry(obj, WM_COMMAND, code, id);
+        if (entry == null)
+        {
+            return 0;
+        }
+        if (entry->nSig == (int)AfxSig.vw)
+        {
+            ((delegate*<void*, uint, void>)entry->pfn)(obj, id);
+        }
+        else
+        {
+            ((delegate*<void*, void>)entry->pfn)(obj);
+        }
+        return 1;
+    }
 
-    internal static void isa(CArchive* ar, void* lpBuf, uint nMax) => throw new NotImplementedException("issue 3: start");
+    internal static int RouteCommand(uint id)
+    {
+        CDocument* doc = afxActiveView != null ? *(CDocument**)((byte*)afxActiveView + 84) : null;
+        int handled = OnCmdMsg(afxActiveView, id, 0);
+        handled = handled != 0 ? handled : OnCmdMsg(doc, id, 0);
+        handled = handled != 0 ? handled : OnCmdMsg(afxActiveFrame, id, 0);
+        handled = handled != 0 ? handled : OnCmdMsg(afxMainWnd, id, 0);
+        handled = handled != 0 ? handled : OnCmdMsg(afxApp, id, 0);
+        if (handled == 0)
+        {
+            Screen("no handler for command " + id);
+        }
+        return handled;
+    }
 
-    internal static CArchive* ReadArchiveLong(CArchive* ar, int* l) => throw new NotImplementedException("issue 3: start");
+    /// <summary>
+    /// CWnd::Create: PreCreateWindow through the vtable, the window in the table, then WM_CREATE
+    /// through the message map; a -1 from OnCreate destroys the window again.
+    /// </summary>
+    internal static int CreateWnd(void* wnd, HWND__* parent, int id, string className, string text)
+    {
+        tagCREATESTRUCTW cs = default;
+        void* pre = Virtual(wnd, Vt.PreCreateWindow);
+        if (pre != null && ((delegate*<void*, tagCREATESTRUCTW*, int>)pre)(wnd, &cs) == 0)
+        {
+            return 0;
+        }
+        HWND__* hWnd = CreateWindowStandIn(wnd, parent, id, className, text);
+        if (DispatchWndMessage(wnd, WM_CREATE, 0, (int)&cs) == -1)
+        {
+            DestroyWindow(hWnd);
+            return 0;
+        }
+        return 1;
+    }
 
-    internal static CArchive* WriteArchiveLong(CArchive* ar, int l) => throw new NotImplementedException("issue 3: start");
+    internal static HWND__* GetSafeHwnd(CWnd* wnd) => wnd == null ? null : *(HWND__**)((byte*)wnd + 32);
 
-    internal static void WriteArchiveBytes(CArchive* ar, void* lpBuf, uint nMax) => throw new NotImplementedException("issue 3: start");
+    internal static CWnd* WindowFromHandle(HWND__* hWnd)
+    {
+        Win32Window window = FindWindow(hWnd);
+        return window != null ? (CWnd*)window.Owner : null;
+    }
 
-    internal static void AfxWriteStringLength(CArchive* ar, uint nLength, int bUnicode) => throw new NotImplementedException("issue 3: start");
+    internal static CWnd* jfk(HWND__* hWnd) => WindowFromHandle(hWnd);
 
-    // GDI objects, DCs and menus.
+    internal static CFrameWnd* GetParentFrame(CWnd* wnd)
+    {
+        for (Win32Window window = FindWindow(GetParent(GetSafeHwnd(wnd))); window != null; window = FindWindow(window.Parent))
+        {
+            if (window.ClassName == "frame" || window.ClassName == "child")
+            {
+                return (CFrameWnd*)window.Owner;
+            }
+        }
+        return null;
+    }
 
-    internal static int AttachGdiObject(CGdiObject* obj, void* hObject) => throw new NotImplementedException("issue 3: start");
+    internal static int CallDefaultWindowProc(CWnd* wnd) => 0;
 
-    internal static CDC* CDCFromHandle(HDC__* hDC) => throw new NotImplementedException("issue 3: start");
+    internal static int ixr(CWnd* wnd) => 0;
 
-    internal static int AttachMenu(CMenu* menu, HMENU__* hMenu) => throw new NotImplementedException("issue 3: start");
+    internal static int ShowWnd(CWnd* wnd, int nCmdShow) => ShowWindow(GetSafeHwnd(wnd), nCmdShow);
 
-    internal static CMenu* MenuFromHandle(HMENU__* hMenu) => throw new NotImplementedException("issue 3: start");
+    internal static CWnd* iwe(CWnd* wnd) => WindowFromHandle(SetFocus(GetSafeHwnd(wnd)));
 
-    // Windows.
+    /// <summary>SetWindowPos: the insert-after window comes as 0 (none); flag 2 keeps the position.</summary>
+    internal static int jvd(CWnd* wnd, int pWndInsertAfter, int x, int y, int cx, int cy, uint nFlags)
+    {
+        Win32Window window = FindWindow(GetSafeHwnd(wnd));
+        if (window == null)
+        {
+            return 0;
+        }
+        if ((nFlags & 2) != 0)
+        {
+            x = window.Rect.left;
+            y = window.Rect.top;
+        }
+        return MoveWindow((HWND__*)window.Handle, x, y, cx, cy, 1);
+    }
 
-    internal static CWnd* WindowFromHandle(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static HICON__* SetWindowIcon(CWnd* wnd, HICON__* hIcon, int bBigIcon) => (HICON__*)SendMessageW(GetSafeHwnd(wnd), 128, (uint)bBigIcon, (int)hIcon);
 
-    internal static CWnd* jfk(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static int izu(CWnd* wnd, char* lpszText, char* lpszCaption, uint nType)
+    {
+        Screen("message " + new string(lpszText));
+        return 1;
+    }
 
-    internal static HWND__* GetSafeHwnd(CWnd* wnd) => throw new NotImplementedException("issue 3: start");
+    internal static CWnd* AfxGetMainWnd() => afxMainWnd;
 
-    internal static CFrameWnd* GetParentFrame(CWnd* wnd) => throw new NotImplementedException("issue 3: start");
+    /// <summary>CWinAppEx's destructor: the main window goes with the application.</summary>
+    internal static void jcl(CWinAppEx* app) => DestroyWindow(GetSafeHwnd(afxMainWnd));
 
-    internal static int CallDefaultWindowProc(CWnd* wnd) => throw new NotImplementedException("issue 3: start");
+    /// <summary>The module state keeps the resource handle at +12.</summary>
+    internal static void* AfxGetModuleState()
+    {
+        if (afxModuleState == null)
+        {
+            afxModuleState = (int*)@new(16U);
+            afxModuleState[3] = 0x400000;
+        }
+        return afxModuleState;
+    }
 
-    internal static int ixr(CWnd* wnd) => throw new NotImplementedException("issue 3: start");
+    internal static HINSTANCE__* AfxFindResourceHandle(char* lpszName, char* lpszType) => *(HINSTANCE__**)((byte*)AfxGetModuleState() + 12);
 
-    internal static int ShowWnd(CWnd* wnd, int nCmdShow) => throw new NotImplementedException("issue 3: start");
+    internal static HINSTANCE__* AfxFindResourceHandle(ushort nID, int nType) => AfxFindResourceHandle(null, null);
 
-    internal static CWnd* iwe(CWnd* wnd) => throw new NotImplementedException("issue 3: start");
+    internal static HINSTANCE__* AfxFindResourceHandle(ushort* lpszName, uint nType) => AfxFindResourceHandle(null, null);
 
-    /// <summary>SetWindowPos: the insert-after window comes as 0 (none).</summary>
-    internal static int jvd(CWnd* wnd, int pWndInsertAfter, int x, int y, int cx, int cy, uint nFlags) => throw new NotImplementedException("issue 3: start");
+    internal static void AfxThrowInvalidArgException() => throw new ArgumentException("CInvalidArgException");
 
-    internal static HICON__* SetWindowIcon(CWnd* wnd, HICON__* hIcon, int bBigIcon) => throw new NotImplementedException("issue 3: start");
+    /// <summary>Runtime classes are not needed by the stand-in: each class answers its own static one.</summary>
+    internal static CRuntimeClass* GetBaseRuntimeClass() => (CRuntimeClass*)@new((uint)sizeof(CRuntimeClass));
 
-    // Frames, panes and toolbars.
+    internal static CRuntimeClass* GetViewBaseRuntimeClass() => GetBaseRuntimeClass();
 
-    internal static void InitializeFrameCore(CMainFrame* frame) => throw new NotImplementedException("issue 3: start");
+    // GDI objects, DCs and menus: each keeps its handle at +4.
 
-    internal static void SetBaseFrameMenu(CFrameWnd* frame, CMenu* pMenu) => throw new NotImplementedException("issue 3: start");
+    internal static int AttachGdiObject(CGdiObject* obj, void* hObject)
+    {
+        *(void**)((byte*)obj + 4) = hObject;
+        return hObject != null ? 1 : 0;
+    }
 
-    internal static int BasePreCreateWindow(CMDIFrameWndEx* frame, tagCREATESTRUCTW* cs) => throw new NotImplementedException("issue 3: start");
+    internal static CDC* CDCFromHandle(HDC__* hDC)
+    {
+        var dc = (CDC*)@new((uint)sizeof(CDC));
+        *(HDC__**)((byte*)dc + 4) = hDC;
+        *(HDC__**)((byte*)dc + 8) = hDC;
+        return dc;
+    }
 
-    internal static void BaseOnActivate(CMDIFrameWndEx* frame, uint nState, CWnd* pWndOther, int bMinimized) => throw new NotImplementedException("issue 3: start");
+    internal static int AttachMenu(CMenu* menu, HMENU__* hMenu) => AttachGdiObject((CGdiObject*)menu, hMenu);
 
-    internal static void RecalcFrameLayout(CMDIFrameWndEx* frame) => throw new NotImplementedException("issue 3: start");
+    internal static CMenu* MenuFromHandle(HMENU__* hMenu)
+    {
+        var menu = (CMenu*)@new((uint)sizeof(CMenu));
+        AttachMenu(menu, hMenu);
+        return menu;
+    }
 
-    internal static void RefreshTabIcons(CMDIFrameWndEx* frame) => throw new NotImplementedException("issue 3: start");
+    // Frames and panes.
 
-    internal static void UpdatePaneLayout(CMDIFrameWndEx* frame, CBasePane* pane, uint nFlags, int bDelay) => throw new NotImplementedException("issue 3: start");
+    internal static void InitializeFrameCore(CMainFrame* frame)
+    {
+    }
 
-    internal static void ShowControlBar(CFrameWnd* frame, CControlBar* pBar, int bShow, int bDelay) => throw new NotImplementedException("issue 3: start");
+    internal static void SetBaseFrameMenu(CFrameWnd* frame, CMenu* pMenu)
+    {
+    }
 
-    internal static int ShowToolbarCustomizeMenu(CFrameImpl* impl, CMFCPopupMenu* pMenuPane, uint uiToolbarID) => throw new NotImplementedException("issue 3: start");
+    internal static int BasePreCreateWindow(CMDIFrameWndEx* frame, tagCREATESTRUCTW* cs) => 1;
 
-    internal static void OnControlBarMouseEvent(CControlBar* bar, uint nFlags, CPoint point) => throw new NotImplementedException("issue 3: start");
+    internal static void BaseOnActivate(CMDIFrameWndEx* frame, uint nState, CWnd* pWndOther, int bMinimized)
+    {
+    }
 
-    internal static void jve(CBasePane* pane, uint nType, int cx, int cy) => throw new NotImplementedException("issue 3: start");
+    internal static void RecalcFrameLayout(CMDIFrameWndEx* frame)
+    {
+    }
 
-    internal static void ToolBarOnUpdateCmdUI(CMFCToolBar* toolBar, CFrameWnd* pTarget, int bDisableIfNoHndler) => throw new NotImplementedException("issue 3: start");
+    internal static void RefreshTabIcons(CMDIFrameWndEx* frame)
+    {
+    }
 
-    internal static void ResetRibbonButtonBase(CMFCRibbonButton* button) => throw new NotImplementedException("issue 3: start");
+    internal static void UpdatePaneLayout(CMDIFrameWndEx* frame, CBasePane* pane, uint nFlags, int bDelay) => RecalcFrameLayout(frame);
+
+    internal static void ShowControlBar(CFrameWnd* frame, CControlBar* pBar, int bShow, int bDelay)
+    {
+        ShowWnd((CWnd*)pBar, bShow != 0 ? 5 : 0);
+        RecalcFrameLayout((CMDIFrameWndEx*)frame);
+    }
+
+    internal static int ShowToolbarCustomizeMenu(CFrameImpl* impl, CMFCPopupMenu* pMenuPane, uint uiToolbarID) => 0;
+
+    internal static void OnControlBarMouseEvent(CControlBar* bar, uint nFlags, CPoint point)
+    {
+    }
+
+    internal static void jve(CBasePane* pane, uint nType, int cx, int cy)
+    {
+    }
+
+    internal static void ToolBarOnUpdateCmdUI(CMFCToolBar* toolBar, CFrameWnd* pTarget, int bDisableIfNoHndler)
+    {
+    }
+
+    internal static void ResetRibbonButtonBase(CMFCRibbonButton* button)
+    {
+    }
 
     // Documents and views.
 
+    /// <summary>
+    /// CMultiDocTemplate: three functions that each return a new object (document, child frame,
+    /// view) built by its class's constructor.
+    /// </summary>
+    internal static void AddDocTemplate(void* newDocument, void* newFrame, void* newView)
+    {
+        afxNewDocument = newDocument;
+        afxNewFrame = newFrame;
+        afxNewView = newView;
+    }
+
+    /// <summary>
+    /// OpenDocumentFile: a new document in a new child frame and view, made new (null path) or
+    /// opened through OnOpenDocument; a failed open leaves the reports that are open as they were.
+    /// </summary>
+    internal static CDocument* OpenDocumentFile(char* lpszPathName)
+    {
+        var doc = ((delegate*<CDocument*>)afxNewDocument)();
+        int done = lpszPathName == null ? ((delegate*<void*, int>)Virtual(doc, Vt.OnNewDocument))(doc) : ((delegate*<void*, char*, int>)Virtual(doc, Vt.OnOpenDocument))(doc, lpszPathName);
+        if (done == 0)
+        {
+            return null;
+        }
+        string title = lpszPathName == null ? "Untitled" : System.IO.Path.GetFileName(new string(lpszPathName));
+        if (lpszPathName != null)
+        {
+            documentPaths[(int)doc] = new string(lpszPathName);
+        }
+        var frame = ((delegate*<CFrameWnd*>)afxNewFrame)();
+        var view = ((delegate*<CView*>)afxNewView)();
+        *(CDocument**)((byte*)view + 84) = doc;
+        documentViews[(int)doc] = new List<int> { (int)view };
+        CreateWnd(frame, GetSafeHwnd(afxMainWnd), 0, "child", title);
+        CreateWnd(view, GetSafeHwnd((CWnd*)frame), 0xE900, "view", "");
+        afxActiveFrame = frame;
+        afxActiveView = view;
+        ShowWindow(GetSafeHwnd((CWnd*)view), 5);
+        ShowWindow(GetSafeHwnd((CWnd*)frame), 5);
+        ivi(doc, 0, 0, 0);
+        return doc;
+    }
+
     /// <summary>UpdateAllViews with no sender, hint 0 and no hint object.</summary>
-    internal static void ivi(CDocument* doc, int pSender, int lHint, int pHint) => throw new NotImplementedException("issue 3: start");
+    internal static void ivi(CDocument* doc, int pSender, int lHint, int pHint)
+    {
+        if (documentViews.TryGetValue((int)doc, out List<int> views))
+        {
+            foreach (int view in views)
+            {
+                void* update = Virtual((void*)view, Vt.OnUpdate);
+                if (update != null)
+                {
+                    ((delegate*<void*, CView*, int, CObject*, void>)update)((void*)view, (CView*)pSender, lHint, (CObject*)pHint);
+                }
+            }
+        }
+    }
 
-    internal static int OnCreateViewBase(CView* view, tagCREATESTRUCTW* lpCreateStruct) => throw new NotImplementedException("issue 3: start");
+    internal static CDocument* GetActiveDocument() => afxActiveView != null ? *(CDocument**)((byte*)afxActiveView + 84) : null;
 
-    internal static void OnActivateViewBase(CView* view, int bActivate, CView* pActivateView, CView* pDeactiveView) => throw new NotImplementedException("issue 3: start");
+    /// <summary>
+    /// CDocument::OnOpenDocument and OnSaveDocument: the file through a CArchive and the
+    /// document's Serialize; a file that cannot be opened gives the message and 0.
+    /// </summary>
+    internal static int SerializeDocument(CDocument* doc, char* lpszPathName, bool loading)
+    {
+        string path = new string(lpszPathName);
+        System.IO.Stream stream;
+        try
+        {
+            stream = loading ? (System.IO.Stream)System.IO.File.OpenRead(path) : System.IO.File.Create(path);
+        }
+        catch (Exception)
+        {
+            Screen("message Cannot " + (loading ? "open" : "save") + " the file " + path);
+            return 0;
+        }
+        var archive = (CArchive*)@new((uint)sizeof(CArchive));
+        *(int*)((byte*)archive + 24) = loading ? 1 : 0;
+        archiveStreams[(int)archive] = stream;
+        try
+        {
+            ((delegate*<void*, CArchive*, void>)Virtual(doc, Vt.Serialize))(doc, archive);
+            return 1;
+        }
+        catch (System.IO.EndOfStreamException)
+        {
+            Screen("message The file " + path + " is not a report");
+            return 0;
+        }
+        finally
+        {
+            stream.Dispose();
+            archiveStreams.Remove((int)archive);
+            delete(archive);
+        }
+    }
 
-    internal static void OnPrepareDCBase(CView* view, CDC* pDC, CPrintInfo* pInfo) => throw new NotImplementedException("issue 3: start");
+    /// <summary>CDocument::OnFileSave: the document's own path, or one from the file dialog.</summary>
+    internal static void OnFileSave(CDocument* doc)
+    {
+        string path = documentPaths.TryGetValue((int)doc, out string known) ? known : AfxFileDialog();
+        if (path == null)
+        {
+            return;
+        }
+        fixed (char* pathName = path)
+        {
+            if (SerializeDocument(doc, pathName, false) != 0)
+            {
+                documentPaths[(int)doc] = path;
+                Screen("saved " + path);
+            }
+        }
+    }
 
-    internal static void OnPrintBase(CView* view, CDC* pDC, CPrintInfo* pInfo) => throw new NotImplementedException("issue 3: start");
+    internal static void OnFileSaveAs(CDocument* doc)
+    {
+        documentPaths.Remove((int)doc);
+        OnFileSave(doc);
+    }
 
-    internal static _devicemodeW* GetDialogDevMode(CPrintDialog* dialog) => throw new NotImplementedException("issue 3: start");
+    internal static void OnFileNew(CWinApp* app) => OpenDocumentFile(null);
+
+    internal static void OnFileOpen(CWinApp* app)
+    {
+        string path = AfxFileDialog();
+        if (path != null)
+        {
+            fixed (char* pathName = path)
+            {
+                OpenDocumentFile(pathName);
+            }
+        }
+    }
+
+    internal static AFX_MSGMAP* documentMap, appMap;
+
+    internal static AFX_MSGMAP* GetDocumentBaseMessageMap() => documentMap != null ? documentMap : documentMap = MakeMessageMap(null,
+        Command(ID_FILE_SAVE, (void*)(delegate*<CDocument*, void>)&OnFileSave),
+        Command(ID_FILE_SAVE_AS, (void*)(delegate*<CDocument*, void>)&OnFileSaveAs));
+
+    internal static AFX_MSGMAP* GetAppBaseMessageMap() => appMap != null ? appMap : appMap = MakeMessageMap(null,
+        Command(ID_FILE_NEW, (void*)(delegate*<CWinApp*, void>)&OnFileNew),
+        Command(ID_FILE_OPEN, (void*)(delegate*<CWinApp*, void>)&OnFileOpen));
+
+    /// <summary>The file dialog: the next input line is the chosen path; end of input cancels.</summary>
+    internal static string AfxFileDialog()
+    {
+        Screen("show file dialog");
+        string path = Console.In.ReadLine();
+        Screen("hide file dialog");
+        return string.IsNullOrEmpty(path) ? null : path;
+    }
+
+    internal static int OnCreateViewBase(CView* view, tagCREATESTRUCTW* lpCreateStruct) => 0;
+
+    internal static void OnActivateViewBase(CView* view, int bActivate, CView* pActivateView, CView* pDeactiveView)
+    {
+    }
+
+    internal static void OnPrepareDCBase(CView* view, CDC* pDC, CPrintInfo* pInfo)
+    {
+    }
+
+    internal static void OnPrintBase(CView* view, CDC* pDC, CPrintInfo* pInfo)
+    {
+    }
+
+    internal static _devicemodeW* GetDialogDevMode(CPrintDialog* dialog) => null;
+
+    // Archive over a file: the mode word at +24 has bit 0 set while loading.
+
+    /// <summary>IsStoring: nonzero while storing.</summary>
+    internal static int eoa(CArchive* ar) => (*(int*)((byte*)ar + 24) & 1) == 0 ? 1 : 0;
+
+    /// <summary>Read: the number of bytes read, fewer at the end of the file.</summary>
+    internal static uint eoc(CArchive* ar, void* lpBuf, uint nMax)
+    {
+        var bytes = new byte[nMax];
+        int count = archiveStreams[(int)ar].Read(bytes, 0, (int)nMax);
+        Marshal.Copy(bytes, 0, (IntPtr)lpBuf, count);
+        return (uint)count;
+    }
+
+    internal static void isa(CArchive* ar, void* lpBuf, uint nMax)
+    {
+        var bytes = new byte[nMax];
+        Marshal.Copy((IntPtr)lpBuf, bytes, 0, (int)nMax);
+        archiveStreams[(int)ar].Write(bytes, 0, (int)nMax);
+    }
+
+    internal static void WriteArchiveBytes(CArchive* ar, void* lpBuf, uint nMax) => isa(ar, lpBuf, nMax);
+
+    internal static void ReadArchiveBytes(CArchive* ar, void* lpBuf, uint nMax)
+    {
+        if (eoc(ar, lpBuf, nMax) != nMax)
+        {
+            throw new System.IO.EndOfStreamException();
+        }
+    }
+
+    internal static CArchive* ReadArchiveLong(CArchive* ar, int* l)
+    {
+        ReadArchiveBytes(ar, l, 4U);
+        return ar;
+    }
+
+    internal static CArchive* WriteArchiveLong(CArchive* ar, int l)
+    {
+        isa(ar, &l, 4U);
+        return ar;
+    }
+
+    /// <summary>
+    /// A Unicode string's length: the marker bytes FF FE FF, then the length in a byte, or FF and
+    /// a word, or FF FF and a dword.
+    /// </summary>
+    internal static void AfxWriteStringLength(CArchive* ar, uint nLength, int bUnicode)
+    {
+        var bytes = new List<byte>();
+        if (bUnicode != 0)
+        {
+            bytes.AddRange(new byte[] { 0xFF, 0xFE, 0xFF });
+        }
+        if (nLength < 0xFF)
+        {
+            bytes.Add((byte)nLength);
+        }
+        else if (nLength < 0xFFFE)
+        {
+            bytes.AddRange(new byte[] { 0xFF, (byte)nLength, (byte)(nLength >> 8) });
+        }
+        else
+        {
+            bytes.AddRange(new byte[] { 0xFF, 0xFF, 0xFF });
+            bytes.AddRange(BitConverter.GetBytes(nLength));
+        }
+        archiveStreams[(int)ar].Write(bytes.ToArray(), 0, bytes.Count);
+    }
+
+    /// <summary>operator&gt;&gt;(CArchive&amp;, CString&amp;) for what WriteStringToArchive writes.</summary>
+    internal static CArchive* ReadStringFromArchive(CArchive* ar, ATL.CStringRef* str)
+    {
+        byte mark;
+        ReadArchiveBytes(ar, &mark, 1U);
+        ushort unicode;
+        ReadArchiveBytes(ar, &unicode, 2U);
+        ReadArchiveBytes(ar, &mark, 1U);
+        uint length = mark;
+        if (mark == 0xFF)
+        {
+            ushort word;
+            ReadArchiveBytes(ar, &word, 2U);
+            length = word;
+            if (word == 0xFFFF)
+            {
+                ReadArchiveBytes(ar, &length, 4U);
+            }
+        }
+        var chars = new char[length];
+        fixed (char* text = chars)
+        {
+            ReadArchiveBytes(ar, text, length * 2U);
+        }
+        ATL.CStringRef.Set(str, new string(chars));
+        return ar;
+    }
+
+    // The application: WinMain's run loop over the input device.
+
+    /// <summary>
+    /// CWinApp::Run: one input event a line until the end of input, then ExitInstance (the
+    /// application's SaveCustomState and destructor through its vtable).
+    /// </summary>
+    internal static int RunApp(CWinApp* app)
+    {
+        string line;
+        while ((line = Console.In.ReadLine()) != null)
+        {
+            HandleInput(line);
+        }
+        void* save = Virtual(app, Vt.SaveCustomState);
+        if (save != null)
+        {
+            ((delegate*<void*, void>)save)(app);
+        }
+        ShowWindow(GetSafeHwnd(afxMainWnd), 0);
+        void* destroy = Virtual(app, Vt.Destructor);
+        if (destroy != null)
+        {
+            ((delegate*<void*, void>)destroy)(app);
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// One input event: command &lt;id&gt;, size &lt;w&gt; &lt;h&gt;, key &lt;vk&gt;, click &lt;id&gt;,
+    /// check &lt;id&gt; 0|1, text &lt;id&gt; &lt;text&gt;, select &lt;id&gt; &lt;index&gt;, ok, cancel.
+    /// </summary>
+    internal static void HandleInput(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+        {
+            return;
+        }
+        uint number = words.Length > 1 && uint.TryParse(words[1], out uint parsed) ? parsed : 0;
+        HWND__* main = GetSafeHwnd(afxMainWnd);
+        switch (words[0])
+        {
+            case "command":
+                RouteCommand(number);
+                break;
+            case "size":
+                MoveWindow(main, 0, 0, (int)number, int.Parse(words[2]), 1);
+                SendMessageW(main, WM_SIZE, 0, (int)(number | uint.Parse(words[2]) << 16));
+                break;
+            case "key":
+                SendMessageW(focusWindow != 0 ? (HWND__*)focusWindow : main, WM_KEYDOWN, number, 1);
+                break;
+            default:
+                Screen("unknown input " + words[0]);
+                break;
+        }
+    }
 
     // Properties pane: dockable pane base handlers, the grid control and grid properties.
 
@@ -374,7 +914,8 @@ internal unsafe partial class Module1
 
     internal static void kbi(CMFCPropertyGridCtrl* grid, int bExpand) => throw new NotImplementedException("issue 4: properties pane");
 
-    internal static void kbp(CMFCPropertyGridCtrl* grid) => throw new NotImplementedException("issue 4: properties pane");
+    /// <summary>RemoveAll: the grid's window lists no property any more.</summary>
+    internal static void kbp(CMFCPropertyGridCtrl* grid) => FindWindow(GetSafeHwnd((CWnd*)grid))?.Items.Clear();
 
     internal static int kar(CMFCPropertyGridProperty* property, tagPOINT* point) => throw new NotImplementedException("issue 4: properties pane");
 
@@ -436,7 +977,4 @@ internal unsafe partial class Module1
 
     internal static int izm(CGdiObject* gdiObject, void* hObject) => throw new NotImplementedException("issue 5: dialogs");
 
-    internal static int izu(CWnd* wnd, char* lpszText, char* lpszCaption, uint nType) => throw new NotImplementedException("issue 3: start");
-
-    internal static void jcl(CWinAppEx* app) => throw new NotImplementedException("issue 3: start");
 }

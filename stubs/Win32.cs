@@ -9,6 +9,7 @@
 // (windows, messages, DCs, menus, resources, palettes) throws until the issue named in its
 // exception fills it.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct HBITMAP__ { }
@@ -121,69 +122,386 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    // Windows and messages.
+    // Windows and messages: the stand-in's window table. Its screen is standard output, a line
+    // for each window shown or hidden and each text, check or selection change.
 
-    internal static int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam) => throw new NotImplementedException("issue 3: start");
+    internal static readonly Dictionary<int, Win32Window> windows = new Dictionary<int, Win32Window>();
+    internal static int nextHandle = 0x100;
+    internal static int focusWindow;
+    internal static int captureWindow;
+    internal static readonly Dictionary<int, List<uint>> palettes = new Dictionary<int, List<uint>>();
 
-    internal static int IsWindow(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static void Screen(string line) => Console.WriteLine(line);
 
-    internal static int IsWindowVisible(int hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static Win32Window FindWindow(int hWnd) => windows.TryGetValue(hWnd, out Win32Window window) ? window : null;
 
-    internal static int IsWindowVisible(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static Win32Window FindWindow(HWND__* hWnd) => FindWindow((int)hWnd);
 
-    internal static int GetClientRect(HWND__* hWnd, tagRECT* lpRect) => throw new NotImplementedException("issue 3: start");
+    /// <summary>
+    /// Adds a window to the table for the object that owns it; the handle is also written to the
+    /// owner's m_hWnd at +32.
+    /// </summary>
+    internal static HWND__* CreateWindowStandIn(void* owner, HWND__* parent, int id, string className, string text)
+    {
+        var window = new Win32Window { Handle = nextHandle++, Parent = (int)parent, Id = id, ClassName = className, Text = text ?? "", Owner = (int)owner };
+        windows[window.Handle] = window;
+        if (owner != null)
+        {
+            *(int*)((byte*)owner + 32) = window.Handle;
+        }
+        return (HWND__*)window.Handle;
+    }
 
-    internal static int GetWindowRect(int hWnd, tagRECT* lpRect) => throw new NotImplementedException("issue 3: start");
+    internal static int DestroyWindow(HWND__* hWnd)
+    {
+        Win32Window window = FindWindow(hWnd);
+        if (window == null)
+        {
+            return 0;
+        }
+        ShowWindow(hWnd, 0);
+        windows.Remove(window.Handle);
+        return 1;
+    }
 
-    internal static int GetWindowRect(HWND__* hWnd, tagRECT* lpRect) => throw new NotImplementedException("issue 3: start");
+    internal static int ShowWindow(HWND__* hWnd, int nCmdShow)
+    {
+        Win32Window window = FindWindow(hWnd);
+        if (window == null)
+        {
+            return 0;
+        }
+        bool was = window.Visible;
+        window.Visible = nCmdShow != 0;
+        if (was != window.Visible)
+        {
+            Screen((window.Visible ? "show " : "hide ") + window.Describe());
+        }
+        return was ? 1 : 0;
+    }
 
-    internal static int InvalidateRect(int hWnd, tagRECT* lpRect, int bErase) => throw new NotImplementedException("issue 3: start");
+    internal static void SetWindowText(Win32Window window, string text)
+    {
+        if (window.Text != text)
+        {
+            window.Text = text;
+            Screen("text " + window.Describe());
+        }
+    }
 
-    internal static int InvalidateRect(HWND__* hWnd, tagRECT* lpRect, int bErase) => throw new NotImplementedException("issue 3: start");
+    internal static void SetSelection(Win32Window window, int index)
+    {
+        window.Selection = index >= 0 && index < window.Items.Count ? index : -1;
+        Screen("select " + window.Id + " " + window.Selection + (window.Selection >= 0 ? " \"" + window.Items[window.Selection] + "\"" : ""));
+    }
 
-    internal static int RedrawWindow(HWND__* hWnd, tagRECT* lprcUpdate, HRGN__* hrgnUpdate, uint flags) => throw new NotImplementedException("issue 3: start");
+    /// <summary>
+    /// Answers the control messages the code sends (edit, combo box, list box, status bar, static,
+    /// icon and font messages); any other message goes to the owning object's message map.
+    /// </summary>
+    internal static int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam)
+    {
+        Win32Window window = FindWindow(hWnd);
+        if (window == null)
+        {
+            return 0;
+        }
+        switch (Msg)
+        {
+            case 48: // WM_SETFONT
+            case 177: // EM_SETSEL
+            case 183: // EM_SCROLLCARET
+            case 404: // LB_SETHORIZONTALEXTENT
+                return 0;
+            case 12: // WM_SETTEXT
+                SetWindowText(window, new string((char*)lParam));
+                return 1;
+            case 127: // WM_GETICON
+                return wParam != 0 ? window.BigIcon : window.SmallIcon;
+            case 128: // WM_SETICON
+            {
+                int old = wParam != 0 ? window.BigIcon : window.SmallIcon;
+                if (wParam != 0) window.BigIcon = lParam; else window.SmallIcon = lParam;
+                return old;
+            }
+            case 368: // STM_SETICON
+            case 370: // STM_SETIMAGE
+            {
+                int old = window.Image;
+                window.Image = Msg == 368 ? (int)wParam : lParam;
+                Screen("image " + window.Id + " " + window.Image);
+                return old;
+            }
+            case 241: // BM_SETCHECK
+                window.Check = (int)wParam;
+                Screen("check " + window.Id + " " + window.Check);
+                return 0;
+            case 240: // BM_GETCHECK
+                return window.Check;
+            case 323: // CB_ADDSTRING
+            case 384: // LB_ADDSTRING
+                window.Items.Add(new string((char*)lParam));
+                if (Msg == 384)
+                {
+                    Screen("output " + window.Items[window.Items.Count - 1]);
+                }
+                return window.Items.Count - 1;
+            case 330: // CB_INSERTSTRING
+            {
+                int index = (int)wParam < 0 || (int)wParam > window.Items.Count ? window.Items.Count : (int)wParam;
+                window.Items.Insert(index, new string((char*)lParam));
+                return index;
+            }
+            case 326: // CB_GETCOUNT
+            case 395: // LB_GETCOUNT
+                return window.Items.Count;
+            case 327: // CB_GETCURSEL
+                return window.Selection;
+            case 334: // CB_SETCURSEL
+                SetSelection(window, (int)wParam);
+                return window.Selection;
+            case 331: // CB_RESETCONTENT
+                window.Items.Clear();
+                window.Selection = -1;
+                return 0;
+            case 1035: // SB_SETTEXTW
+                window.Items.Add(new string((char*)lParam));
+                Screen("status " + (wParam & 255) + " " + window.Items[window.Items.Count - 1]);
+                return 1;
+            case 1046: // TB_GETSTATE
+                return window.Enabled ? 4 : 0;
+            case 1049: // TB_COMMANDTOINDEX
+                return window.Items.IndexOf(wParam.ToString());
+        }
+        return window.Owner != 0 ? DispatchWndMessage((void*)window.Owner, Msg, wParam, lParam) : 0;
+    }
 
-    internal static HWND__* GetParent(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static int IsWindow(HWND__* hWnd) => FindWindow(hWnd) != null ? 1 : 0;
 
-    internal static HWND__* GetFocus() => throw new NotImplementedException("issue 3: start");
+    internal static int IsWindowVisible(int hWnd)
+    {
+        for (Win32Window window = FindWindow(hWnd); window != null; window = FindWindow(window.Parent))
+        {
+            if (!window.Visible)
+            {
+                return 0;
+            }
+        }
+        return FindWindow(hWnd) != null ? 1 : 0;
+    }
 
-    internal static HWND__* SetCapture(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static int IsWindowVisible(HWND__* hWnd) => IsWindowVisible((int)hWnd);
 
-    internal static int GetSystemMetrics(int nIndex) => throw new NotImplementedException("issue 3: start");
+    internal static int GetClientRect(HWND__* hWnd, tagRECT* lpRect)
+    {
+        Win32Window window = FindWindow(hWnd);
+        if (window == null)
+        {
+            return 0;
+        }
+        *lpRect = new tagRECT { right = window.Rect.right - window.Rect.left, bottom = window.Rect.bottom - window.Rect.top };
+        return 1;
+    }
 
-    // Device contexts.
+    /// <summary>
+    /// Window rectangles are kept relative to the parent; the screen rectangle adds the parents'
+    /// origins.
+    /// </summary>
+    internal static int GetWindowRect(int hWnd, tagRECT* lpRect)
+    {
+        Win32Window window = FindWindow(hWnd);
+        if (window == null)
+        {
+            return 0;
+        }
+        tagPOINT origin = Origin(window.Parent);
+        *lpRect = new tagRECT { left = window.Rect.left + origin.x, top = window.Rect.top + origin.y, right = window.Rect.right + origin.x, bottom = window.Rect.bottom + origin.y };
+        return 1;
+    }
 
-    internal static HDC__* GetDC(int hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static int GetWindowRect(HWND__* hWnd, tagRECT* lpRect) => GetWindowRect((int)hWnd, lpRect);
 
-    internal static HDC__* GetDC(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
+    internal static tagPOINT Origin(int hWnd)
+    {
+        tagPOINT origin = default;
+        for (Win32Window window = FindWindow(hWnd); window != null; window = FindWindow(window.Parent))
+        {
+            origin.x += window.Rect.left;
+            origin.y += window.Rect.top;
+        }
+        return origin;
+    }
 
-    internal static int ReleaseDC(int hWnd, int hDC) => throw new NotImplementedException("issue 3: start");
+    internal static int ScreenToClient(HWND__* hWnd, tagPOINT* lpPoint)
+    {
+        Win32Window window = FindWindow(hWnd);
+        if (window == null)
+        {
+            return 0;
+        }
+        tagPOINT origin = Origin(window.Handle);
+        lpPoint->x -= origin.x;
+        lpPoint->y -= origin.y;
+        return 1;
+    }
 
-    internal static int ReleaseDC(HWND__* hWnd, HDC__* hDC) => throw new NotImplementedException("issue 3: start");
+    internal static int MoveWindow(HWND__* hWnd, int x, int y, int nWidth, int nHeight, int bRepaint)
+    {
+        Win32Window window = FindWindow(hWnd);
+        if (window == null)
+        {
+            return 0;
+        }
+        window.Rect = new tagRECT { left = x, top = y, right = x + nWidth, bottom = y + nHeight };
+        return 1;
+    }
 
-    internal static int GetDeviceCaps(HDC__* hdc, int index) => throw new NotImplementedException("issue 3: start");
+    internal static HWND__* GetDlgItem(HWND__* hDlg, int nIDDlgItem)
+    {
+        foreach (Win32Window window in windows.Values)
+        {
+            if (window.Parent == (int)hDlg && window.Id == nIDDlgItem)
+            {
+                return (HWND__*)window.Handle;
+            }
+        }
+        return null;
+    }
 
-    internal static HDC__* ResetDCW(int hdc, _devicemodeW* lpdm) => throw new NotImplementedException("issue 3: start");
+    internal static int InvalidateRect(int hWnd, tagRECT* lpRect, int bErase) => FindWindow(hWnd) != null ? 1 : 0;
 
-    // Palettes. The palette handle is returned untyped: the caller attaches it to a CPalette.
+    internal static int InvalidateRect(HWND__* hWnd, tagRECT* lpRect, int bErase) => InvalidateRect((int)hWnd, lpRect, bErase);
 
-    internal static void* CreatePalette(tagLOGPALETTE* plpal) => throw new NotImplementedException("issue 3: start");
+    internal static int RedrawWindow(HWND__* hWnd, tagRECT* lprcUpdate, HRGN__* hrgnUpdate, uint flags) => FindWindow(hWnd) != null ? 1 : 0;
 
-    internal static uint SetPaletteEntries(int hpal, uint iStart, uint cEntries, tagPALETTEENTRY* pPalEntries) => throw new NotImplementedException("issue 3: start");
+    internal static int UpdateWindow(HWND__* hWnd) => FindWindow(hWnd) != null ? 1 : 0;
 
-    internal static int ResizePalette(int hpal, uint n) => throw new NotImplementedException("issue 3: start");
+    internal static void DragAcceptFiles(HWND__* hWnd, int fAccept)
+    {
+    }
 
-    // Resources. A resource id travels in the name argument (MAKEINTRESOURCE form).
+    internal static HWND__* GetParent(HWND__* hWnd)
+    {
+        Win32Window window = FindWindow(hWnd);
+        return window != null ? (HWND__*)window.Parent : null;
+    }
 
-    internal static HMENU__* LoadMenuW(HINSTANCE__* hInstance, char* lpMenuName) => throw new NotImplementedException("issue 3: start");
+    internal static HWND__* GetFocus() => (HWND__*)focusWindow;
 
-    internal static HMENU__* GetSubMenu(HMENU__* hMenu, int nPos) => throw new NotImplementedException("issue 3: start");
+    internal static HWND__* SetFocus(HWND__* hWnd)
+    {
+        int old = focusWindow;
+        focusWindow = (int)hWnd;
+        return (HWND__*)old;
+    }
 
-    internal static HICON__* LoadCursorW(HINSTANCE__* hInstance, char* lpCursorName) => throw new NotImplementedException("issue 3: start");
+    internal static HWND__* SetCapture(HWND__* hWnd)
+    {
+        int old = captureWindow;
+        captureWindow = (int)hWnd;
+        return (HWND__*)old;
+    }
 
-    internal static HICON__* LoadIconW(HINSTANCE__* hInstance, ushort nIconId) => throw new NotImplementedException("issue 3: start");
+    /// <summary>A plain 1024x768 screen with 16-pixel small icons and 32-pixel icons.</summary>
+    internal static int GetSystemMetrics(int nIndex)
+    {
+        switch (nIndex)
+        {
+            case 0: return 1024; // SM_CXSCREEN
+            case 1: return 768; // SM_CYSCREEN
+            case 11: case 12: return 32; // SM_CXICON, SM_CYICON
+            case 49: case 50: return 16; // SM_CXSMICON, SM_CYSMICON
+        }
+        return 0;
+    }
 
-    internal static void* LoadImageW(HINSTANCE__* hInst, ushort nImageId, uint type, int cx, int cy, uint fuLoad) => throw new NotImplementedException("issue 3: start");
+    // Device contexts: a screen DC is a handle with the screen's capabilities.
+
+    internal static HDC__* GetDC(int hWnd) => (HDC__*)(0x10000 + hWnd);
+
+    internal static HDC__* GetDC(HWND__* hWnd) => GetDC((int)hWnd);
+
+    internal static int ReleaseDC(int hWnd, int hDC) => 1;
+
+    internal static int ReleaseDC(HWND__* hWnd, HDC__* hDC) => 1;
+
+    /// <summary>96 dpi, the screen's size in pixels and millimetres.</summary>
+    internal static int GetDeviceCaps(HDC__* hdc, int index)
+    {
+        switch (index)
+        {
+            case 4: return 270; // HORZSIZE
+            case 6: return 203; // VERTSIZE
+            case 8: return GetSystemMetrics(0); // HORZRES
+            case 10: return GetSystemMetrics(1); // VERTRES
+            case 88: case 90: return 96; // LOGPIXELSX, LOGPIXELSY
+        }
+        return 0;
+    }
+
+    internal static HDC__* ResetDCW(int hdc, _devicemodeW* lpdm) => (HDC__*)hdc;
+
+    // Palettes: a palette handle keys its list of entries.
+
+    internal static void* CreatePalette(tagLOGPALETTE* plpal)
+    {
+        ushort count = *(ushort*)((byte*)plpal + 2);
+        var entries = new List<uint>();
+        for (int i = 0; i < count; i++)
+        {
+            entries.Add(*(uint*)((byte*)plpal + 4 + i * 4));
+        }
+        int handle = nextHandle++;
+        palettes[handle] = entries;
+        return (void*)handle;
+    }
+
+    /// <summary>Sets the entries that fit in the palette and returns how many were set.</summary>
+    internal static uint SetPaletteEntries(int hpal, uint iStart, uint cEntries, tagPALETTEENTRY* pPalEntries)
+    {
+        if (!palettes.TryGetValue(hpal, out List<uint> entries) || iStart >= entries.Count)
+        {
+            return 0;
+        }
+        uint count = Math.Min(cEntries, (uint)entries.Count - iStart);
+        for (uint i = 0; i < count; i++)
+        {
+            entries[(int)(iStart + i)] = ((uint*)pPalEntries)[i];
+        }
+        return count;
+    }
+
+    internal static int ResizePalette(int hpal, uint n)
+    {
+        if (!palettes.TryGetValue(hpal, out List<uint> entries))
+        {
+            return 0;
+        }
+        while (entries.Count > n)
+        {
+            entries.RemoveAt(entries.Count - 1);
+        }
+        while (entries.Count < n)
+        {
+            entries.Add(0);
+        }
+        return 1;
+    }
+
+    // Resources. A resource id travels in the name argument (MAKEINTRESOURCE form); the program's
+    // menus, cursors, icons and images are blank placeholders, so each load gives a new handle.
+
+    internal static HMENU__* LoadMenuW(HINSTANCE__* hInstance, char* lpMenuName) => (HMENU__*)nextHandle++;
+
+    internal static HMENU__* GetSubMenu(HMENU__* hMenu, int nPos) => (HMENU__*)nextHandle++;
+
+    internal static HICON__* LoadCursorW(HINSTANCE__* hInstance, char* lpCursorName) => (HICON__*)nextHandle++;
+
+    internal static HICON__* LoadIconW(HINSTANCE__* hInstance, ushort nIconId) => (HICON__*)nextHandle++;
+
+    internal static void* LoadImageW(HINSTANCE__* hInst, ushort nImageId, uint type, int cx, int cy, uint fuLoad) => (void*)nextHandle++;
+
+    internal static HBITMAP__* LoadBitmapW(HINSTANCE__* hInstance, ushort* lpBitmapName) => (HBITMAP__*)nextHandle++;
 
     // HTML Help for a dialog's window handle.
 
@@ -199,15 +517,22 @@ internal unsafe partial class Module1
 
     internal static uint SysStringByteLen(char* bstr) => throw new NotImplementedException("issue 6: find text");
 
-    internal static HBITMAP__* LoadBitmapW(HINSTANCE__* hInstance, ushort* lpBitmapName) => throw new NotImplementedException("issue 5: dialogs");
 
-    internal static int ScreenToClient(HWND__* hWnd, tagPOINT* lpPoint) => throw new NotImplementedException("issue 5: dialogs");
 
-    internal static int MoveWindow(HWND__* hWnd, int x, int y, int nWidth, int nHeight, int bRepaint) => throw new NotImplementedException("issue 5: dialogs");
 
-    internal static HWND__* GetDlgItem(HWND__* hDlg, int nIDDlgItem) => throw new NotImplementedException("issue 5: dialogs");
 
-    internal static int UpdateWindow(HWND__* hWnd) => throw new NotImplementedException("issue 3: start");
 
-    internal static void DragAcceptFiles(HWND__* hWnd, int fAccept) => throw new NotImplementedException("issue 3: start");
+}
+
+/// <summary>A window of the stand-in's table: its handle, parent, id, class, text and state.</summary>
+internal sealed class Win32Window
+{
+    internal int Handle, Parent, Id, Owner, Check, Image, BigIcon, SmallIcon;
+    internal int Selection = -1;
+    internal string ClassName, Text;
+    internal readonly List<string> Items = new List<string>();
+    internal tagRECT Rect;
+    internal bool Visible, Enabled = true;
+
+    internal string Describe() => ClassName + " " + Id + (Text.Length > 0 ? " \"" + Text + "\"" : "");
 }

@@ -1,0 +1,16 @@
+/// <summary>
+/// The program's resource table: command ids of its menus and ribbon, the ids of its panes and
+/// bars, and its icons (blank placeholders that the Win32 stand-in loads as plain handles).
+/// </summary>
+internal static class Resource
+{
+    internal const uint ID_EDIT_FUNC2 = 32772, ID_EDIT_FUNC3 = 32773, ID_EDIT_FUNC4 = 32774, ID_EDIT_FUNC5 = 32775, ID_EDIT_FUNC6 = 32776, ID_EDIT_FUNC7 = 32777, ID_EDIT_FUNC8 = 32778;
+    internal const uint ID_EDIT_FUNC9 = 32779, ID_EDIT_FUNC10 = 32780, ID_EDIT_FUNC11 = 32781, ID_EDIT_FUNC12 = 32782, ID_EDIT_FUNC13 = 32783, ID_EDIT_FUNC14 = 32784, ID_EDIT_FUNC18 = 32788;
+    internal const uint ID_VIEW_MODE0 = 32800, ID_VIEW_MODE1 = 32801, ID_VIEW_MODE15 = 32815, ID_VIEW_MODE16 = 32816, ID_VIEW_MODE17 = 32817;
+    internal const uint ID_VIEW_REFRESH_LAYOUT = 32830, ID_VIEW_RESET_LAYOUT = 32831, ID_VIEW_REFRESH_STATE = 32832, ID_VIEW_REDRAW = 32833;
+    internal const uint ID_VIEW_PROPERTIES = 32834, ID_VIEW_PROPERTIES_HIDE = 32835, ID_VIEW_PROPERTIES_SHOW = 32836;
+    internal const uint ID_DOC_COMMAND1 = 32840, ID_DOC_COMMAND2 = 32841, ID_DOC_COMMAND3 = 32842, ID_DOC_COMMAND4 = 32843;
+    internal const uint ID_EXPAND_ALL = 32860, ID_SORTPROPERTIES = 32861, ID_PROPERTIES1 = 32862, ID_PROPERTIES2 = 32863;
+    internal const uint ID_VIEW_BAR1 = 32850, ID_EDIT_UNDO = 0xE12B, ID_EDIT_REDO = 0xE12C;
+    internal const int ID_PROPERTIES_WND = 150, ID_OUTPUT_WND = 151, ID_OUTPUT_LIST = 152, ID_PROPERTIES_MODE = 153, ID_PROPERTIES_GRID = 154, ID_BAR1 = 160, AFX_IDW_STATUS_BAR = 0xE801;
+}
