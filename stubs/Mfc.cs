@@ -868,6 +868,10 @@ internal unsafe partial class Module1
         return 0;
     }
 
+    internal static void DialogInput(string[] words) => throw new NotImplementedException("issue 5: dialogs");
+
+    internal static void PropertyInput(string[] words) => throw new NotImplementedException("issue 4: properties pane");
+
     /// <summary>
     /// One input event: command &lt;id&gt;, size &lt;w&gt; &lt;h&gt;, key &lt;vk&gt;, click &lt;id&gt;,
     /// check &lt;id&gt; 0|1, text &lt;id&gt; &lt;text&gt;, select &lt;id&gt; &lt;index&gt;, ok, cancel.
@@ -892,6 +896,17 @@ internal unsafe partial class Module1
                 break;
             case "key":
                 SendMessageW(focusWindow != 0 ? (HWND__*)focusWindow : main, WM_KEYDOWN, number, 1);
+                break;
+            case "click":
+            case "check":
+            case "text":
+            case "select":
+            case "ok":
+            case "cancel":
+                DialogInput(words);
+                break;
+            case "property":
+                PropertyInput(words);
                 break;
             default:
                 Screen("unknown input " + words[0]);
