@@ -7,7 +7,8 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// The settings dialog: flag at 124 picks the first page, the Snap page is embedded at 128, the
-/// Display page at 832 (0x340), the tab control (id 1041) at 1088 (0x440).
+/// Display page at 832 (0x340), the tab control (id 1041) at 1088 (0x440), then the vector of the
+/// pages (DlgConfigTab*) in tab order.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 1088 + 256)]
 internal unsafe struct CDlgConfig
@@ -16,6 +17,7 @@ internal unsafe struct CDlgConfig
     [FieldOffset(128)] internal CDlgConfigSnap field_80;
     [FieldOffset(832)] internal CDlgConfigDisp field_340;
     [FieldOffset(1088)] internal DevSdk.Ct.AutoTabCtrl field_440;
+    [FieldOffset(1172)] internal std.ContainerStorage pages;
 }
 
 /// <summary>
@@ -57,13 +59,16 @@ internal unsafe struct CDlgConfigUimg
 }
 
 /// <summary>
-/// The object settings dialog: the page tab control (id 1017) at 156 (0x9C).
+/// The object settings dialog: the page tab control (id 1017) at 156 (0x9C), then the vector of
+/// its pages (CWnd*, in tab order) and the element they show.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 156 + 256)]
 internal unsafe struct CDlgObjectConf
 {
     [FieldOffset(0)] internal CDialog @base;
     [FieldOffset(156)] internal DevSdk.Ct.AutoTabCtrl field_9C;
+    [FieldOffset(240)] internal CWndVector pages;
+    [FieldOffset(264)] internal DevSdk.File.Element2dA* element;
 }
 
 /// <summary>

@@ -96,6 +96,7 @@ internal unsafe partial class Module1
         CreateWnd(null, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE, "combobox", "");
         *(HWND__**)((byte*)properties + 920 + 32) = GetDlgItem(GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE);
         CreateWindowStandIn((byte*)properties + 4080, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_GRID, "propertygrid", "");
+        InitPropertiesWnd(frame);
         CreateWnd(&frame->m_wndOutput, hWnd, Resource.ID_OUTPUT_WND, "pane", "Output");
         CreateWnd(&frame->m_wndOutput.field_330, GetSafeHwnd((CWnd*)&frame->m_wndOutput), Resource.ID_OUTPUT_LIST, "listbox", "");
         ShowWnd((CWnd*)&frame->m_wndOutput.field_330, 5);
@@ -191,7 +192,13 @@ internal unsafe partial class Module1
         Command(Resource.ID_VIEW_BAR1 + 4, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar5),
         Command(Resource.ID_VIEW_BAR1 + 5, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar6),
         Command(Resource.ID_VIEW_BAR1 + 6, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar7),
-        Command(Resource.ID_VIEW_BAR1 + 7, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar8));
+        Command(Resource.ID_VIEW_BAR1 + 7, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar8),
+        Command(Resource.ID_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnSettings),
+        Command(Resource.ID_PAGE_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnPageSettings),
+        Command(Resource.ID_TEXT_BOX, (void*)(delegate*<CMainFrame*, void>)&OnTextBox),
+        Command(Resource.ID_IMAGE_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnImageSettings),
+        Command(Resource.ID_OBJECT_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnObjectSettings),
+        Command(Resource.ID_EDIT_FIND, (void*)(delegate*<CMainFrame*, void>)&OnEditFind));
 
     internal static AFX_MSGMAP* fbw() => childFrameMap != null ? childFrameMap : childFrameMap = MakeMessageMap(null);
 
@@ -240,9 +247,11 @@ internal unsafe partial class Module1
         Command(Resource.ID_DOC_COMMAND1, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerOne),
         Command(Resource.ID_DOC_COMMAND2, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerTwo),
         Command(Resource.ID_DOC_COMMAND3, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerThree),
-        Command(Resource.ID_DOC_COMMAND4, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerFour));
+        Command(Resource.ID_DOC_COMMAND4, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerFour),
+        Command(Resource.ID_EDIT_SELECT_ALL, (void*)(delegate*<KReportDoc*, void>)&SelectAllElements));
 
-    internal static AFX_MSGMAP* gad() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap);
+    internal static AFX_MSGMAP* gad() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap,
+        Command(Resource.ID_APP_ABOUT, (void*)(delegate*<KReportApp*, void>)&OnAppAbout));
 
     // The document's own logic.
 
@@ -288,87 +297,31 @@ internal unsafe partial class Module1
 
     internal static void gdr(stDrag* drag) => DestroyDrag(drag);
 
-    internal static void gls(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 8: undo and archive");
+    /// <summary>Undo: the unit at the cursor gives back the elements before its edit; the cursor steps back.</summary>
+    internal static void gls(DevSdk.Ut.UndoHandle* handle)
+    {
+        if (feb(handle))
+        {
+            SwapUndoUnit(*GetUndoUnitAt(&handle->field_4, (uint)handle->field_1C));
+            handle->field_1C--;
+        }
+    }
 
-    internal static void glt(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 8: undo and archive");
-
-    // Dialogs.
-
-    internal static AFX_MSGMAP* fcy() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fgb() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fgk() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fhb() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fpz() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fvn() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fnd() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void fvh(CDlgPageConf* dialog) => throw new NotImplementedException("issue 5: dialogs");
-
-    // Find text dialog and its COM pointers.
-
-    internal static AFX_MSGMAP* fjq() => throw new NotImplementedException("issue 6: find text");
-
-    internal static void fjv(DlgFindTxt* dialog) => throw new NotImplementedException("issue 6: find text");
-
-    internal static void fjy(DlgFindTxt* dialog) => throw new NotImplementedException("issue 6: find text");
-
-    internal static void fkg(DlgFindTxt* dialog) => throw new NotImplementedException("issue 6: find text");
-
-    internal static void fkt(ComPointerA* ptr) => throw new NotImplementedException("issue 6: find text");
-
-    internal static void fku(ComPointerB* ptr) => throw new NotImplementedException("issue 6: find text");
-
-    internal static void fkw(ComPointerC* ptr) => throw new NotImplementedException("issue 6: find text");
-
-    internal static _GUID* fkx() => throw new NotImplementedException("issue 6: find text");
-
-    internal static _GUID* fln() => throw new NotImplementedException("issue 6: find text");
-
-    internal static _GUID* flp() => throw new NotImplementedException("issue 6: find text");
-
-    internal static void flt(DispatchPointer* ptr) => throw new NotImplementedException("issue 6: find text");
-
-    internal static void flu(DispatchPointer* ptr) => throw new NotImplementedException("issue 6: find text");
-
-    // Object settings dialog pages.
-
-    internal static AFX_MSGMAP* fsn() => throw new NotImplementedException("issue 7: object settings dialog");
-
-    internal static AFX_MSGMAP* ftc() => throw new NotImplementedException("issue 7: object settings dialog");
-
-    internal static AFX_MSGMAP* ftv() => throw new NotImplementedException("issue 7: object settings dialog");
-
-    internal static AFX_MSGMAP* fuh() => throw new NotImplementedException("issue 7: object settings dialog");
-
-    internal static AFX_MSGMAP* fur() => throw new NotImplementedException("issue 7: object settings dialog");
-
-    internal static AFX_MSGMAP* fve() => throw new NotImplementedException("issue 7: object settings dialog");
+    /// <summary>Redo: the cursor steps on to the next unit, which applies its edit again.</summary>
+    internal static void glt(DevSdk.Ut.UndoHandle* handle)
+    {
+        if (HasNextEntry(handle))
+        {
+            handle->field_1C++;
+            SwapUndoUnit(*GetUndoUnitAt(&handle->field_4, (uint)handle->field_1C));
+        }
+    }
 
     // Undo.
 
     /// <summary>
     /// Called when an undo-unit vector is asked for more than its maximum size.
     /// </summary>
-    internal static void feo() => throw new NotImplementedException("issue 8: undo and archive");
-
-    internal static void gdt(KReportDoc.CPaper* paper, KReportDoc.CPaper* from) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void gec(KReportDoc.CSnap* snap, KReportDoc.CSnap* from) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void gel(KReportDoc.CDisp* disp, KReportDoc.CDisp* from) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fww() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fzy() => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static int fxm(Anchor.CDlgAnchor* anchor, HWND__* hWnd, uint uFlag) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static AFX_MSGMAP* fyc() => throw new NotImplementedException("issue 7: object settings dialog");
+    internal static void feo() => ThrowVectorTooLong();
 
 }

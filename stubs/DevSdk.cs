@@ -3,6 +3,8 @@
 // cannot be had; these declarations give its types the 32-bit layout the program reads, and its
 // functions the signatures the program calls. Bodies are filled by the issues their exceptions name.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 
 namespace DevSdk.File
@@ -162,6 +164,8 @@ namespace DevSdk.Ct
     internal unsafe struct AutoSpin
     {
         [FieldOffset(0)] public CSpinButtonCtrl @base;
+        /// <summary>The value the spin keeps in its buddy, the control made just before it.</summary>
+        [FieldOffset(88)] public double value;
     }
 
     /// <summary>A tab control (CWnd's bytes); CDlgConfig holds one at +1088.</summary>
@@ -221,9 +225,29 @@ namespace DevSdk.Ut
         [FieldOffset(28)] public int field_1C;
     }
 
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct UndoUnit { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct aos { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct aot { }
+    /// <summary>
+    /// A unit: the document's element vector it belongs to at +4 and a snapshot of elements at +8,
+    /// the state on the other side of its edit; undo and redo swap the two.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
+    internal unsafe struct UndoUnit
+    {
+        [FieldOffset(4)] public std.alf* elements;
+        [FieldOffset(8)] public std.alf snapshot;
+    }
+
+    /// <summary>The unit RecordUndo makes: an edit of the document's elements.</summary>
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
+    internal unsafe struct aos
+    {
+        [FieldOffset(0)] public UndoUnit @base;
+    }
+
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
+    internal unsafe struct aot
+    {
+        [FieldOffset(0)] public UndoUnit @base;
+    }
 }
 
 internal unsafe partial class Module1
@@ -232,7 +256,39 @@ internal unsafe partial class Module1
     // Elements: each knows its type and size; its CStrings are the name at +40 and, in a text
     // element, the text at +136.
 
-    internal const int ElementTypeText = 3;
+    // Element types (at +8), each a class of the SDK: 1 a line (Element2dA), 2 a rectangle, 3 a text
+    // and 4 an image (rectangles both), 5 a user image (an image), 6 a barcode, 7 the view's
+    // selection rectangle (a rectangle); 8 to 14 the SDK's other kinds, which the stand-in gives no
+    // slots of their own.
+    internal const int ElementTypeLine = 1, ElementTypeRect = 2, ElementTypeText = 3, ElementTypeImage = 4, ElementTypeUimg = 5, ElementTypeBarcode = 6, ElementTypeSelRect = 7;
+
+    internal static int ElementBaseType(int type) => type == ElementTypeText || type == ElementTypeImage || type == ElementTypeSelRect ? ElementTypeRect : type == ElementTypeUimg ? ElementTypeImage : 0;
+
+    /// <summary>IsKindOf: the element is of the type or of a type derived from it.</summary>
+    internal static bool IsKindOf(DevSdk.File.Element2dA* element, int type)
+    {
+        for (int kind = element->elementType; kind != 0; kind = ElementBaseType(kind))
+        {
+            if (kind == type)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>A copy of the element holding its own strings: the rubber copy a data unit edits.</summary>
+    internal static DevSdk.File.Element2dA* CopyElement(DevSdk.File.Element2dA* element)
+    {
+        var copy = (DevSdk.File.Element2dA*)@new((uint)element->elementSize);
+        memcpy(copy, element, (uint)element->elementSize);
+        foreach (int slot in StringSlots(element))
+        {
+            *(char**)((byte*)copy + slot) = null;
+            iok((ATL.CStringRef*)((byte*)copy + slot), (ATL.CStringRef*)((byte*)element + slot));
+        }
+        return copy;
+    }
 
     internal static DevSdk.File.Element2dA* NewElement(int type, int size)
     {
@@ -247,12 +303,20 @@ internal unsafe partial class Module1
 
     internal static void DeleteElement(DevSdk.File.Element2dA* element)
     {
+        ReleaseElementStrings(element);
+        delete(element);
+    }
+
+    internal static void ReleaseElementStrings(DevSdk.File.Element2dA* element)
+    {
         foreach (int slot in StringSlots(element))
         {
             ion((ATL.CStringRef*)((byte*)element + slot));
         }
-        delete(element);
     }
+
+    /// <summary>~Element2dImage: its strings are released; the memory stays with the caller.</summary>
+    internal static void jey(DevSdk.File.Element2dImage* image) => ReleaseElementStrings((DevSdk.File.Element2dA*)image);
 
     internal static void DeleteElement2dPointer(DevSdk.File.Element2dA** ptr)
     {
@@ -374,25 +438,156 @@ internal unsafe partial class Module1
     // The view's element pointers, deleted and cleared when the view is reset or destroyed.
 
     // Controls in the property grid: spin step, edit and spin teardown, combo teardown.
-    internal static void AutoSpinStep(DevSdk.Ct.AutoSpin* spin, bool bUp) => throw new NotImplementedException("issue 4: properties pane");
-    internal static void DestroyAutoEdit(DevSdk.Ct.AutoEdit* edit) => throw new NotImplementedException("issue 4: properties pane");
-    internal static void DestroyAutoSpin(DevSdk.Ct.AutoSpin* spin) => throw new NotImplementedException("issue 4: properties pane");
-    internal static void jpw(DevSdk.Ct.ComboBoxLineCap* combo) => throw new NotImplementedException("issue 4: properties pane");
-    internal static void izo(CComboBox* combo) => throw new NotImplementedException("issue 4: properties pane");
+
+    /// <summary>A step up or down from the number its buddy shows.</summary>
+    internal static void AutoSpinStep(DevSdk.Ct.AutoSpin* spin, bool bUp)
+    {
+        fixed (char* text = SpinBuddy(spin).Text)
+        {
+            SetSpinValue(spin, _wtof(text) + (bUp ? 1 : -1));
+        }
+    }
+
+    internal static void DestroyAutoEdit(DevSdk.Ct.AutoEdit* edit) => DestroyWindow(GetSafeHwnd((CWnd*)edit));
+    internal static void DestroyAutoSpin(DevSdk.Ct.AutoSpin* spin) => DestroyWindow(GetSafeHwnd((CWnd*)spin));
+    internal static void jpw(DevSdk.Ct.ComboBoxLineCap* combo) => izo((CComboBox*)combo);
 
     // The settings dialog: dialog base, its spins and its tab control.
-    internal static int ivg(DevSdk.Dlg.DlgCommon* dialog) => throw new NotImplementedException("issue 5: dialogs");
-    internal static void iwa(DevSdk.Ct.AutoSpin* spin) => throw new NotImplementedException("issue 5: dialogs");
-    internal static int ivf(DevSdk.Ct.AutoTabCtrl* tab, uint nCaptionId, uint nTemplateId, CDialog* page) => throw new NotImplementedException("issue 5: dialogs");
-    internal static void ive(DevSdk.Ct.AutoTabCtrl* tab, int nPage) => throw new NotImplementedException("issue 5: dialogs");
+    /// <summary>DlgCommon::OnInitDialog: CDialog's.</summary>
+    internal static int ivg(DevSdk.Dlg.DlgCommon* dialog) => irp((CDialog*)dialog);
 
-    // The object settings dialog's colour and size combos.
-    internal static void ivk(ComboBoxColor* combo) => throw new NotImplementedException("issue 7: object settings dialog");
-    internal static void fhq(DevSdk.Ct.ComboBoxSize* combo) => throw new NotImplementedException("issue 7: object settings dialog");
+    internal static void** autoSpinVtable;
+
+    /// <summary>AutoSpin's constructor: attached to its window, the spin shows its value in its buddy.</summary>
+    internal static void InitAutoSpin(DevSdk.Ct.AutoSpin* spin)
+    {
+        if (autoSpinVtable == null)
+        {
+            autoSpinVtable = MakeVtable();
+            autoSpinVtable[(int)Vt.PreSubclassWindow] = (void*)(delegate*<DevSdk.Ct.AutoSpin*, void>)&ShowSpinValue;
+        }
+        *(void***)spin = autoSpinVtable;
+    }
+
+    internal static Win32Window SpinBuddy(DevSdk.Ct.AutoSpin* spin)
+    {
+        Win32Window window = FindWindow(GetSafeHwnd((CWnd*)spin));
+        return window == null ? null : Children(window.Parent).LastOrDefault(sibling => sibling.Handle < window.Handle);
+    }
+
+    internal static void ShowSpinValue(DevSdk.Ct.AutoSpin* spin) => SetSpinValue(spin, spin->value);
+
+    internal static void SetSpinValue(DevSdk.Ct.AutoSpin* spin, double value)
+    {
+        spin->value = value;
+        Win32Window buddy = SpinBuddy(spin);
+        if (buddy != null)
+        {
+            SetWindowText(buddy, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+    }
+
+    /// <summary>Takes the value from the buddy's text; a text that is no number keeps the old value.</summary>
+    internal static void iwa(DevSdk.Ct.AutoSpin* spin)
+    {
+        Win32Window buddy = SpinBuddy(spin);
+        if (buddy != null && double.TryParse(buddy.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double value))
+        {
+            spin->value = value;
+        }
+    }
+
+    /// <summary>AddPage: the page is made from its template inside the tab control, hidden; the tab gets its caption.</summary>
+    internal static int ivf(DevSdk.Ct.AutoTabCtrl* tab, uint nCaptionId, uint nTemplateId, CDialog* page)
+    {
+        CreateDialogWindow(page, GetSafeHwnd((CWnd*)tab), nTemplateId);
+        List<string> items = FindWindow(GetSafeHwnd((CWnd*)tab)).Items;
+        items.Add(resourceStrings[nCaptionId]);
+        return items.Count - 1;
+    }
+
+    /// <summary>SetCurSel: the page at the index is shown and the others hidden.</summary>
+    internal static void ive(DevSdk.Ct.AutoTabCtrl* tab, int nPage)
+    {
+        Win32Window window = FindWindow(GetSafeHwnd((CWnd*)tab));
+        List<Win32Window> pages = Children(window.Handle);
+        for (int i = 0; i < pages.Count; i++)
+        {
+            ShowWindow((HWND__*)pages[i].Handle, i == nPage ? 5 : 0);
+        }
+        if (window.Selection != nPage)
+        {
+            SetSelection(window, nPage);
+        }
+    }
+
+    // The object settings dialog's colour and size combos: their destructors are CComboBox's.
+    internal static void ivk(ComboBoxColor* combo) => izo((CComboBox*)combo);
+    internal static void fhq(DevSdk.Ct.ComboBoxSize* combo) => izo((CComboBox*)combo);
 
     // Undo history.
-    internal static void gpt(std.alk* units) => throw new NotImplementedException("issue 8: undo and archive");
-    internal static void fds(DevSdk.Ut.UndoHandle* handle) => throw new NotImplementedException("issue 8: undo and archive");
-    internal static void ffu(DevSdk.Ut.UndoUnit* unit) => throw new NotImplementedException("issue 8: undo and archive");
-    internal static void jey(DevSdk.File.Element2dImage* image) => throw new NotImplementedException("issue 4: properties pane");
+    /// <summary>clear(): every unit is destroyed and freed; the storage is kept.</summary>
+    internal static void gpt(std.alk* units) => DropUndoUnits(units, 0);
+
+    internal static void DropUndoUnits(std.alk* units, uint keep)
+    {
+        while (fdp(units) > keep)
+        {
+            DevSdk.Ut.UndoUnit* unit = *--units->field_10;
+            DestroyUndoEntryA((DevSdk.Ut.aos*)unit);
+            delete(unit);
+        }
+    }
+
+    /// <summary>Frees the storage of the handle's unit vector.</summary>
+    internal static void fds(DevSdk.Ut.UndoHandle* handle) => ClearSetStorage(&handle->field_4);
+
+    /// <summary>~UndoUnit: the snapshot's elements are deleted with their vector.</summary>
+    internal static void ffu(DevSdk.Ut.UndoUnit* unit)
+    {
+        for (uint i = 0; i < fck(&unit->snapshot); i++)
+        {
+            DeleteElement(*fcl(&unit->snapshot, i));
+        }
+        ClearVector(&unit->snapshot);
+    }
+
+    /// <summary>
+    /// Called before an edit of the document's elements: the units past the cursor (the redo side)
+    /// are dropped, and a unit holding a copy of the elements becomes the entry at the cursor.
+    /// </summary>
+    internal static void RecordUndo(DevSdk.Ut.UndoHandle* handle, DevSdk.Mfc.MFCDocumentCommon* document)
+    {
+        std.alk* units = &handle->field_4;
+        DropUndoUnits(units, (uint)(handle->field_1C + 1));
+        var unit = (DevSdk.Ut.UndoUnit*)@new((uint)sizeof(DevSdk.Ut.aos));
+        unit->elements = &document->elements;
+        for (uint i = 0; i < fck(&document->elements); i++)
+        {
+            AppendElement(&unit->snapshot, CopyElement(*fcl(&document->elements, i)));
+        }
+        std.alk longer;
+        uint count = fdp(units);
+        ReserveSetCapacity(&longer, count + 1);
+        longer.field_10 = feu(&longer, units->field_C, units->field_10, longer.field_C);
+        *longer.field_10++ = unit;
+        ClearSetStorage(units);
+        units->field_C = longer.field_C;
+        units->field_10 = longer.field_10;
+        units->field_14 = longer.field_14;
+        handle->field_1C = (int)count;
+    }
+
+    /// <summary>Undo and redo of a unit: its snapshot and the document's elements change places.</summary>
+    internal static void SwapUndoUnit(DevSdk.Ut.UndoUnit* unit)
+    {
+        std.alf held = unit->snapshot;
+        unit->snapshot.field_0C = unit->elements->field_0C;
+        unit->snapshot.field_10 = unit->elements->field_10;
+        unit->snapshot.field_14 = unit->elements->field_14;
+        unit->elements->field_0C = held.field_0C;
+        unit->elements->field_10 = held.field_10;
+        unit->elements->field_14 = held.field_14;
+    }
+
 }

@@ -52,7 +52,7 @@ internal unsafe struct AFX_MSGMAP_ENTRY
 /// function pointers to its Module1 functions, stored at +0 by its constructor; a null slot keeps
 /// the stand-in's default.
 /// </summary>
-internal enum Vt { GetMessageMap, PreCreateWindow, PreTranslateMessage, OnInitDialog, DoDataExchange, OnNewDocument, OnOpenDocument, Serialize, OnUpdate, OnDraw, SaveCustomState, Destructor, Count }
+internal enum Vt { GetMessageMap, PreCreateWindow, PreTranslateMessage, OnInitDialog, DoDataExchange, OnNewDocument, OnOpenDocument, Serialize, OnUpdate, OnDraw, SaveCustomState, Destructor, OnSelectCombo, OnClickValue, OnEndEdit, SetDefault, Apply, PreSubclassWindow, ShowElement, Count }
 
 /// <summary>
 /// Handler signatures of message-map entries (after the object): v void, w uint, i int, p CPoint,
@@ -248,16 +248,6 @@ internal unsafe struct CMFCToolTipInfo
     [FieldOffset(44)] internal int m_clrFillDefault;
     [FieldOffset(48)] internal int m_clrTextDefault;
 }
-
-// Property grid.
-
-[StructLayout(LayoutKind.Sequential, Size = 512)] internal unsafe struct CMFCPropertyGridCtrl { }
-
-/// <summary>Value (a VARIANT) at +4, spin control pointer at +188; derived slots start at +228.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 228)] internal unsafe struct CMFCPropertyGridProperty { }
-
-/// <summary>Colour and original colour at +228 and +232, edit window at +248.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 252)] internal unsafe struct CMFCPropertyGridColorProperty { }
 
 internal unsafe partial class Module1
 {
@@ -868,10 +858,6 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static void DialogInput(string[] words) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void PropertyInput(string[] words) => throw new NotImplementedException("issue 4: properties pane");
-
     /// <summary>
     /// One input event: command &lt;id&gt;, size &lt;w&gt; &lt;h&gt;, key &lt;vk&gt;, click &lt;id&gt;,
     /// check &lt;id&gt; 0|1, text &lt;id&gt; &lt;text&gt;, select &lt;id&gt; &lt;index&gt;, ok, cancel.
@@ -895,7 +881,10 @@ internal unsafe partial class Module1
                 SendMessageW(main, WM_SIZE, 0, (int)(number | uint.Parse(words[2]) << 16));
                 break;
             case "key":
-                SendMessageW(focusWindow != 0 ? (HWND__*)focusWindow : main, WM_KEYDOWN, number, 1);
+                if (DialogKey(number) == 0)
+                {
+                    SendMessageW(focusWindow != 0 ? (HWND__*)focusWindow : main, WM_KEYDOWN, number, 1);
+                }
                 break;
             case "click":
             case "check":
@@ -914,82 +903,5 @@ internal unsafe partial class Module1
         }
     }
 
-    // Properties pane: dockable pane base handlers, the grid control and grid properties.
-
-    internal static void kaz(CDockablePane* pane, CWnd* pOldWnd) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void kay(CDockablePane* pane, uint uFlags, char* lpszSection) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void kbq(CMFCToolBar* toolBar) => throw new NotImplementedException("issue 4: properties pane");
-
-    /// <summary>Nonzero while the grid is in alphabetic mode.</summary>
-    internal static int imn(CMFCPropertyGridCtrl* grid) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void kbh(CMFCPropertyGridCtrl* grid, int bSet) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void kbi(CMFCPropertyGridCtrl* grid, int bExpand) => throw new NotImplementedException("issue 4: properties pane");
-
-    /// <summary>RemoveAll: the grid's window lists no property any more.</summary>
-    internal static void kbp(CMFCPropertyGridCtrl* grid) => FindWindow(GetSafeHwnd((CWnd*)grid))?.Items.Clear();
-
-    internal static int kar(CMFCPropertyGridProperty* property, tagPOINT* point) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static int kaq(CMFCPropertyGridProperty* property) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void kap(CMFCPropertyGridProperty* property) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void kbz(CMFCPropertyGridProperty* property) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void kbv(CMFCPropertyGridColorProperty* property) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static int CMFCPropertyGridProperty_OnClickValue(CMFCPropertyGridProperty* property, tagPOINT* point) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static int CMFCPropertyGridProperty_OnEndEdit(CMFCPropertyGridProperty* property) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void CMFCPropertyGridProperty_OnSelectCombo(CMFCPropertyGridProperty* property) => throw new NotImplementedException("issue 4: properties pane");
-
-    internal static void DestroyPropertyGridProperty(CMFCPropertyGridProperty* property) => throw new NotImplementedException("issue 4: properties pane");
-
-    // Dialogs and data exchange.
-
-    internal static void els(CWnd* wnd, CDataExchange* pDX) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static int ivu(CWnd* wnd, int bSaveAndValidate) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static int ipn(CWnd* wnd) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static int irp(CDialog* dialog) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static int ira(CDialog* dialog, tagMSG* pMsg) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void ivc(CDialog* dialog) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void iru(CDialog* dialog) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static CWnd* ixn(CWnd* wnd, int nID) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static int izd(CWnd* wnd, int bEnable) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void izh(CWnd* wnd, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void fwc(CWnd* wnd, int bShow, uint nStatus) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static HBITMAP__* fwa(CBitmap* bitmap) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static HBITMAP__* fwb(CStatic* control, HBITMAP__* hBitmap) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void DDX_Check(CDataExchange* pDX, int nIDC, int* value) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void DDX_Radio(CDataExchange* pDX, int nIDC, int* value) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CStringRef* value) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void DDX_CBString(CDataExchange* pDX, int nIDC, ATL.CStringRef* value) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static void DDV_MaxChars(CDataExchange* pDX, ATL.CStringRef* value, int nChars) => throw new NotImplementedException("issue 5: dialogs");
-
-    internal static int izm(CGdiObject* gdiObject, void* hObject) => throw new NotImplementedException("issue 5: dialogs");
 
 }

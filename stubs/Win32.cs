@@ -256,6 +256,7 @@ internal unsafe partial class Module1
             case 395: // LB_GETCOUNT
                 return window.Items.Count;
             case 327: // CB_GETCURSEL
+            case 4875: // TCM_GETCURSEL
                 return window.Selection;
             case 334: // CB_SETCURSEL
                 SetSelection(window, (int)wParam);
@@ -503,19 +504,30 @@ internal unsafe partial class Module1
 
     internal static HBITMAP__* LoadBitmapW(HINSTANCE__* hInstance, ushort* lpBitmapName) => (HBITMAP__*)nextHandle++;
 
-    // HTML Help for a dialog's window handle.
-
-    internal static void ShowHtmlHelp(int hWnd) => throw new NotImplementedException("issue 5: dialogs");
-
     // BSTR.
 
-    internal static void SysFreeString(char* bstrString) => throw new NotImplementedException("issue 6: find text");
+    // A BSTR points at its UTF-16 text, after a 4-byte byte length and before a 2-byte zero.
 
-    internal static char* SysAllocString(char* psz) => throw new NotImplementedException("issue 6: find text");
+    internal static void SysFreeString(char* bstrString) => free(bstrString == null ? null : (byte*)bstrString - 4);
 
-    internal static char* SysAllocStringByteLen(sbyte* psz, uint len) => throw new NotImplementedException("issue 6: find text");
+    internal static char* SysAllocString(char* psz)
+    {
+        uint length = 0;
+        while (psz != null && psz[length] != '\0') length++;
+        return psz == null ? null : SysAllocStringByteLen((sbyte*)psz, length * 2);
+    }
 
-    internal static uint SysStringByteLen(char* bstr) => throw new NotImplementedException("issue 6: find text");
+    /// <summary>A null psz leaves the len bytes zero.</summary>
+    internal static char* SysAllocStringByteLen(sbyte* psz, uint len)
+    {
+        var block = (byte*)malloc(len + 6);
+        if (block == null) return null;
+        *(uint*)block = len;
+        if (psz != null) memcpy(block + 4, psz, len);
+        return (char*)(block + 4);
+    }
+
+    internal static uint SysStringByteLen(char* bstr) => bstr == null ? 0 : *(uint*)((byte*)bstr - 4);
 
 
 
