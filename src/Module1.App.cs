@@ -30,6 +30,7 @@ internal unsafe partial class Module1
         nuint token;
         GdiplusStartup(&token, input, null);
         afxApp = (CWinApp*)app;
+        afxTooltipParams = InitToolTipInfo((CMFCToolTipInfo*)@new((uint)sizeof(CMFCToolTipInfo)));
         PreLoadState((CWinAppEx*)app);
         LoadCustomState((CWinAppEx*)app);
         AddDocTemplate((void*)(delegate*<KReportDoc*>)&NewReportDoc, (void*)(delegate*<CChildFrame*>)&NewChildFrame, (void*)(delegate*<KReportView*>)&NewReportView);
@@ -64,7 +65,12 @@ internal unsafe partial class Module1
     {
         var frame = (CMainFrame*)@new((uint)sizeof(CMainFrame));
         InitializeFrame(frame);
-        *(void***)frame = mainFrameVtable != null ? mainFrameVtable : mainFrameVtable = MakeVtable((void*)(delegate*<CMainFrame*, AFX_MSGMAP*>)&GetMessageMap, (void*)(delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateClient);
+        if (mainFrameVtable == null)
+        {
+            mainFrameVtable = MakeVtable((void*)(delegate*<CMainFrame*, AFX_MSGMAP*>)&GetMessageMap, (void*)(delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateClient);
+            mainFrameVtable[(int)Vt.CanDockPane] = (void*)(delegate*<CMDIFrameWndEx*, CDockablePane*, int>)&CanDockPane;
+        }
+        *(void***)frame = mainFrameVtable;
         *(void***)&frame->m_wndStatusBar = statusBarVtable != null ? statusBarVtable : statusBarVtable = MakeVtable((void*)(delegate*<KReportStatusBar*, AFX_MSGMAP*>)&GetStatusBarMessageMap);
         *(void***)&frame->m_wndOutput = outputWndVtable != null ? outputWndVtable : outputWndVtable = MakeVtable((void*)(delegate*<COutputWnd*, AFX_MSGMAP*>)&GetOutputWndMessageMap);
         *(void***)&frame->m_wndOutput.field_330 = outputListVtable != null ? outputListVtable : outputListVtable = MakeVtable((void*)(delegate*<COutputList*, AFX_MSGMAP*>)&GetOutputListMessageMap);
@@ -101,8 +107,16 @@ internal unsafe partial class Module1
         CreateWnd(&frame->m_wndOutput.field_330, GetSafeHwnd((CWnd*)&frame->m_wndOutput), Resource.ID_OUTPUT_LIST, "listbox", "");
         ShowWnd((CWnd*)&frame->m_wndOutput.field_330, 5);
         ShowWnd((CWnd*)&frame->m_wndOutput, 5);
+        var menu = (CMenu*)@new((uint)sizeof(CMenu));
+        LoadMenuResource(menu, Resource.IDR_MAINFRAME);
+        SetFrameMenu(frame, menu);
+        EnableDocking((CBasePane*)properties, 0xF000);
+        EnableDocking((CBasePane*)&frame->m_wndOutput, 0xF000);
+        DockPane((CMDIFrameWndEx*)frame, (CDockablePane*)properties);
+        DockPane((CMDIFrameWndEx*)frame, (CDockablePane*)&frame->m_wndOutput);
         LoadFrameIcons(frame, 1);
         ShowPropertiesPane(frame);
+        RecalcDockLayout(frame);
         return 0;
     }
 

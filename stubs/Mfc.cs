@@ -52,7 +52,7 @@ internal unsafe struct AFX_MSGMAP_ENTRY
 /// function pointers to its Module1 functions, stored at +0 by its constructor; a null slot keeps
 /// the stand-in's default.
 /// </summary>
-internal enum Vt { GetMessageMap, PreCreateWindow, PreTranslateMessage, OnInitDialog, DoDataExchange, OnNewDocument, OnOpenDocument, Serialize, OnUpdate, OnDraw, SaveCustomState, Destructor, OnSelectCombo, OnClickValue, OnEndEdit, SetDefault, Apply, PreSubclassWindow, ShowElement, Count }
+internal enum Vt { GetMessageMap, PreCreateWindow, PreTranslateMessage, OnInitDialog, DoDataExchange, OnNewDocument, OnOpenDocument, Serialize, OnUpdate, OnDraw, SaveCustomState, Destructor, OnSelectCombo, OnClickValue, OnEndEdit, SetDefault, Apply, PreSubclassWindow, ShowElement, CanDockPane, Count }
 
 /// <summary>
 /// Handler signatures of message-map entries (after the object): v void, w uint, i int, p CPoint,
@@ -261,6 +261,8 @@ internal unsafe partial class Module1
     internal const uint ID_FILE_NEW = 0xE100, ID_FILE_OPEN = 0xE101, ID_FILE_SAVE = 0xE103, ID_FILE_SAVE_AS = 0xE104, ID_APP_EXIT = 0xE141;
 
     internal static CWinApp* afxApp;
+    /// <summary>The tooltip manager's parameters, set by the application.</summary>
+    internal static CMFCToolTipInfo* afxTooltipParams;
     internal static CWnd* afxMainWnd;
     internal static CFrameWnd* afxActiveFrame;
     internal static CView* afxActiveView;
@@ -528,6 +530,20 @@ internal unsafe partial class Module1
 
     internal static void RecalcFrameLayout(CMDIFrameWndEx* frame)
     {
+    }
+
+    /// <summary>
+    /// CMDIFrameWndEx::DockPane: a pane the frame lets dock (CanDockPane through the vtable) gets
+    /// its dock site and divider at +744 and +752.
+    /// </summary>
+    internal static void DockPane(CMDIFrameWndEx* frame, CDockablePane* pane)
+    {
+        void* canDock = Virtual(frame, Vt.CanDockPane);
+        if (canDock == null || ((delegate*<void*, CDockablePane*, int>)canDock)(frame, pane) != 0)
+        {
+            *(int*)((byte*)pane + 744) = (int)frame;
+            *(int*)((byte*)pane + 752) = (int)frame;
+        }
     }
 
     internal static void RefreshTabIcons(CMDIFrameWndEx* frame)

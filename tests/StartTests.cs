@@ -31,6 +31,8 @@ public unsafe class StartTests
         Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)&frame->field_B3A4)));
         Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)&frame->m_wndOutput)));
         Assert.Equal("Ready", Module1.FindWindow(Module1.GetSafeHwnd((CWnd*)&frame->m_wndStatusBar)).Items[0]);
+        Assert.Equal(0, Module1.IsUnattached((CDockablePane*)&frame->field_B3A4));
+        Assert.Equal(200, Module1.afxTooltipParams->m_nMaxDescrWidth);
     }
 
     [Fact]
