@@ -528,8 +528,24 @@ internal unsafe partial class Module1
     {
     }
 
+    /// <summary>
+    /// RecalcLayout, as plain as it goes: each docked pane spans the frame's width and a quarter of
+    /// its height, stacked up from the bottom, and gets WM_SIZE with its new size.
+    /// </summary>
     internal static void RecalcFrameLayout(CMDIFrameWndEx* frame)
     {
+        Win32Window main = FindWindow(GetSafeHwnd((CWnd*)frame));
+        int bottom = main != null ? main.Rect.bottom - main.Rect.top : 0;
+        foreach (Win32Window pane in new List<Win32Window>(windows.Values))
+        {
+            if (main != null && pane.Parent == main.Handle && pane.Owner != 0 && *(int*)(pane.Owner + 744) == (int)frame)
+            {
+                int width = main.Rect.right - main.Rect.left, height = (main.Rect.bottom - main.Rect.top) / 4;
+                bottom -= height;
+                MoveWindow((HWND__*)pane.Handle, 0, bottom, width, height, 1);
+                DispatchWndMessage((void*)pane.Owner, WM_SIZE, 0, width | height << 16);
+            }
+        }
     }
 
     /// <summary>
@@ -895,6 +911,7 @@ internal unsafe partial class Module1
             case "size":
                 MoveWindow(main, 0, 0, (int)number, int.Parse(words[2]), 1);
                 SendMessageW(main, WM_SIZE, 0, (int)(number | uint.Parse(words[2]) << 16));
+                RecalcFrameLayout((CMDIFrameWndEx*)afxMainWnd);
                 break;
             case "key":
                 if (DialogKey(number) == 0)

@@ -100,6 +100,18 @@ public unsafe class StartTests
     }
 
     [Fact]
+    public void FrameSizeLaysOutTheDockedOutputPaneAndItsList()
+    {
+        Start();
+        var frame = (CMainFrame*)Module1.AfxGetMainWnd();
+        Input("size 800 600");
+        tagRECT list;
+        Module1.GetClientRect(Module1.GetSafeHwnd((CWnd*)&frame->m_wndOutput.field_330), &list);
+        Assert.Equal(800, list.right);
+        Assert.Equal(150, list.bottom);
+    }
+
+    [Fact]
     public void DockBarToggleHidesAShownBarAndShowsItAgain()
     {
         Start();
