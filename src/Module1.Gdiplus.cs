@@ -10,8 +10,6 @@ internal unsafe partial class Module1
     /// </summary>
     [DllImport("gdiplus.dll")] internal static extern Gdiplus.Status GdiplusStartup(nuint* token, void* input, void* output);
 
-    [DllImport("gdiplus.dll")] internal static extern void GdiplusShutdown(nuint token);
-
     [DllImport("gdiplus.dll")] internal static extern void* GdipAlloc(nuint size);
 
     [DllImport("gdiplus.dll")] internal static extern void GdipFree(void* ptr);
