@@ -890,6 +890,19 @@ internal unsafe partial class Module1
         return 0;
     }
 
+    /// <summary>mouse &lt;window id&gt; down|up|move &lt;x&gt; &lt;y&gt;: the left button's message to that window.</summary>
+    internal static void MouseInput(int id, string[] words)
+    {
+        uint message = words[0] == "down" ? WM_LBUTTONDOWN : words[0] == "up" ? WM_LBUTTONUP : WM_MOUSEMOVE;
+        foreach (Win32Window window in new List<Win32Window>(windows.Values))
+        {
+            if (window.Id == id && window.Owner != 0)
+            {
+                DispatchWndMessage((void*)window.Owner, message, message == WM_LBUTTONDOWN ? 1U : 0U, int.Parse(words[1]) | int.Parse(words[2]) << 16);
+            }
+        }
+    }
+
     /// <summary>
     /// One input event: command &lt;id&gt;, size &lt;w&gt; &lt;h&gt;, key &lt;vk&gt;, click &lt;id&gt;,
     /// check &lt;id&gt; 0|1, text &lt;id&gt; &lt;text&gt;, select &lt;id&gt; &lt;index&gt;, ok, cancel.
@@ -929,6 +942,9 @@ internal unsafe partial class Module1
                 break;
             case "property":
                 PropertyInput(words);
+                break;
+            case "mouse":
+                MouseInput((int)number, words[2].Split(' '));
                 break;
             default:
                 Screen("unknown input " + words[0]);

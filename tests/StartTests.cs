@@ -112,6 +112,20 @@ public unsafe class StartTests
     }
 
     [Fact]
+    public void ViewMousePressClearsItsStateAndReleaseEndsTheDrag()
+    {
+        Start();
+        var view = (byte*)Module1.gnr();
+        *(int*)(view + 96) = 1;
+        *(int*)(view + 100) = 5;
+        Input("mouse 59648 down 10 20");
+        Assert.Equal(0, *(int*)(view + 100));
+        Assert.Equal(1, *(int*)(view + 96));
+        Input("mouse 59648 up 10 20");
+        Assert.Equal(0, *(int*)(view + 96));
+    }
+
+    [Fact]
     public void DockBarToggleHidesAShownBarAndShowsItAgain()
     {
         Start();
