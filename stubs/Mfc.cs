@@ -274,7 +274,7 @@ internal unsafe partial class Module1
 
     internal static void** MakeVtable(params void*[] slots)
     {
-        var table = (void**)@new((uint)((int)Vt.Count * sizeof(void*)));
+        var table = (void**)@new((uint)(Math.Max((int)Vt.Count, slots.Length) * sizeof(void*)));
         for (int i = 0; i < slots.Length; i++)
         {
             table[i] = slots[i];

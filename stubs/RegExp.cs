@@ -41,13 +41,6 @@ internal unsafe partial class Module1
         return guid;
     }
 
-    internal static void** ComVtable(params void*[] slots)
-    {
-        var table = (void**)@new((uint)(slots.Length * 4));
-        for (int i = 0; i < slots.Length; i++) table[i] = slots[i];
-        return table;
-    }
-
     internal static int* NewComObject(void** vtable, _GUID* iid, uint size)
     {
         var obj = (int*)@new(size);
@@ -64,7 +57,7 @@ internal unsafe partial class Module1
         if (*(Guid*)rclsid != *(Guid*)CLSID_RegExp) return REGDB_E_CLASSNOTREG;
         var query = (delegate*<int*, _GUID*, void**, int>)&ComQueryInterface;
         var release = (delegate*<int*, uint>)&ComRelease;
-        regExpVtable = regExpVtable != null ? regExpVtable : ComVtable(query, (delegate*<int*, uint>)&ComAddRef, release, null, null, null, null, null,
+        regExpVtable = regExpVtable != null ? regExpVtable : MakeVtable(query, (delegate*<int*, uint>)&ComAddRef, release, null, null, null, null, null,
             (delegate*<int*, char*, int>)&RegExpPutPattern, null, (delegate*<int*, short, int>)&RegExpPutIgnoreCase, null, (delegate*<int*, short, int>)&RegExpPutGlobal,
             (delegate*<int*, char*, IDispatch**, int>)&RegExpExecute);
         int* regExp = NewComObject(regExpVtable, IID_IRegExp, 24);
@@ -134,9 +127,9 @@ internal unsafe partial class Module1
         }
         MatchCollection found = regex.Matches(new string(source, 0, (int)SysStringByteLen(source) / 2));
         int count = regExp[5] != 0 ? found.Count : Math.Min(found.Count, 1);
-        matchCollectionVtable = matchCollectionVtable != null ? matchCollectionVtable : ComVtable((delegate*<int*, _GUID*, void**, int>)&ComQueryInterface, (delegate*<int*, uint>)&ComAddRef,
+        matchCollectionVtable = matchCollectionVtable != null ? matchCollectionVtable : MakeVtable((delegate*<int*, _GUID*, void**, int>)&ComQueryInterface, (delegate*<int*, uint>)&ComAddRef,
             (delegate*<int*, uint>)&ComRelease, null, null, null, null, (delegate*<int*, int, IDispatch**, int>)&MatchCollectionGetItem, (delegate*<int*, int*, int>)&MatchCollectionGetCount);
-        matchVtable = matchVtable != null ? matchVtable : ComVtable((delegate*<int*, _GUID*, void**, int>)&ComQueryInterface, (delegate*<int*, uint>)&ComAddRef,
+        matchVtable = matchVtable != null ? matchVtable : MakeVtable((delegate*<int*, _GUID*, void**, int>)&ComQueryInterface, (delegate*<int*, uint>)&ComAddRef,
             (delegate*<int*, uint>)&ComRelease, null, null, null, null, null, (delegate*<int*, int*, int>)&MatchGetFirstIndex, (delegate*<int*, int*, int>)&MatchGetLength);
         int* matches = NewComObject(matchCollectionVtable, IID_IMatchCollection, 20);
         matches[3] = count;
