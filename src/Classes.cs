@@ -54,8 +54,8 @@ internal unsafe struct KReportDoc
     [FieldOffset(0x140)] internal CSnap m_snap;
     [FieldOffset(0x160)] internal CDisp m_disp;
 
-    /// <summary>The page in millimetres, its orientation (KReport.ORIENT) and its margins.</summary>
-    internal struct CPaper { internal int width, height, orientation, left, top, right, bottom; }
+    /// <summary>The page in millimetres, its orientation (KReport.ORIENT), its margins and the page dialog's checks 1034 and 1035.</summary>
+    internal struct CPaper { internal int width, height, orientation, left, top, right, bottom, check1034, check1035; }
 
     /// <summary>Snapping on or off and the grid steps in millimetres.</summary>
     internal struct CSnap { internal int snap, gridX, gridY; }

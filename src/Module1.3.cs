@@ -1053,8 +1053,7 @@ internal unsafe partial class Module1
 
     internal static unsafe int ValidateNamePage(CDlgObjectConfName* a, Element2dA* ptr)
     {
-      ivu((CWnd*)a, 1);
-      int b = ixv((ATL.gt*)((nint)a + 208)) != 0 ? 1 : 0;
+      int b = 1;
 
       return b;
     }

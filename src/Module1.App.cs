@@ -1,8 +1,8 @@
 using System;
 
-// The application's own functions that the first commit calls but does not hold: message-map
-// getters and the document, view, frame, dialog and find-text logic. Declared here with the
-// signatures their callers need; each issue named in its exception fills it.
+// The application's own functions that the first commit calls but does not hold: the start,
+// the classes' construction with their vtables and message maps, the report's Serialize, and the
+// document, view and undo logic they join.
 internal unsafe partial class Module1
 {
     // The start: AfxWinMain's part, InitInstance, and the classes' construction with their
@@ -297,7 +297,12 @@ internal unsafe partial class Module1
 
     internal static void gfb(KReportDoc* doc) => ivi((CDocument*)doc, 0, 0, 0);
 
-    internal static void gfc(KReportDoc* doc) => ClearDataUnits(doc);
+    /// <summary>The data units are dropped and the properties pane reset, as the SetEditFunc handlers do.</summary>
+    internal static void gfc(KReportDoc* doc)
+    {
+        ClearDataUnits(doc);
+        ResetPropertiesWnd(GetMainFrame());
+    }
 
     internal static void gfd(KReportDoc* doc) => FlushMfcView();
 

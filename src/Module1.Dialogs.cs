@@ -203,7 +203,7 @@ internal unsafe partial class Module1
         Command(1006, (void*)(delegate*<CDlgPageConf*, void>)&RefreshPageBitmaps),
         Message(WM_SHOWWINDOW, AfxSig.vbw, (void*)(delegate*<CDlgPageConf*, int, uint, void>)&OnPageShowWindow));
 
-    /// <summary>The page settings command: OK stores the page, its orientation and margins in the report's paper.</summary>
+    /// <summary>The page settings command: OK stores the page, its orientation, margins and checks in the report's paper.</summary>
     internal static void OnPageSettings(CMainFrame* frame)
     {
         KReportDoc* doc = fcp();
@@ -215,6 +215,8 @@ internal unsafe partial class Module1
             SetSpinValue(PageSpin(dialog, i), fields[i < 2 ? i : i + 1]);
         }
         *(int*)((byte*)dialog + 1740) = paper.orientation;
+        *(int*)((byte*)dialog + 1744) = paper.check1034;
+        *(int*)((byte*)dialog + 1748) = paper.check1035;
         if (DoModal((CDialog*)dialog) == IDOK)
         {
             for (int i = 0; i < 6; i++)
@@ -222,6 +224,8 @@ internal unsafe partial class Module1
                 fields[i < 2 ? i : i + 1] = (int)PageSpin(dialog, i)->value;
             }
             paper.orientation = *(int*)((byte*)dialog + 1740);
+            paper.check1034 = *(int*)((byte*)dialog + 1744);
+            paper.check1035 = *(int*)((byte*)dialog + 1748);
             CopyPaper(&doc->m_paper, &paper);
             ivi((CDocument*)doc, 0, 0, 0);
         }
@@ -233,7 +237,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* fww() => textBoxMap != null ? textBoxMap : textBoxMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Message(WM_KEYUP, AfxSig.vwww, (void*)(delegate*<CDlgTextBox*, uint, uint, uint, void>)&OnTextBoxKeyUp));
 
-    /// <summary>The text box command: the first text element among the report's data units takes the text OK leaves.</summary>
+    /// <summary>
+    /// The text box command: the first text element among the report's data units and its rubber
+    /// copy take the text OK leaves, after an undo unit is recorded.
+    /// </summary>
     internal static void OnTextBox(CMainFrame* frame)
     {
         KReportDoc* doc = fcp();
@@ -249,8 +256,10 @@ internal unsafe partial class Module1
             iod(&dialog->m_strText, (ATL.CStringRef*)((byte*)element + 136));
             if (DoModal((CDialog*)dialog) == IDOK)
             {
-                iod((ATL.CStringRef*)((byte*)element + 136), &dialog->m_strText);
+                RecordUndo(doc->field_1DC, &doc->@base);
+                ApplyText(null, (DevSdk.File.Element2dTextA*)element, *(DevSdk.File.Element2dTextA**)((byte*)*DragAt(&doc->vecDataExUnit, i) + 4), &dialog->m_strText);
                 ivi((CDocument*)doc, 0, 0, 0);
+                ResetPropertiesWnd(frame);
             }
             ion(&dialog->m_strText);
             delete(dialog);

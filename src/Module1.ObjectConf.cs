@@ -143,9 +143,13 @@ internal unsafe partial class Module1
 
     internal static void OnObjectTabChange(CDlgObjectConf* dialog) => ive(&dialog->field_9C, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_9C), 4875, 0, 0));
 
-    /// <summary>OK: every page in turn writes its values into the element; one that refuses keeps the dialog up.</summary>
+    /// <summary>
+    /// OK: an undo unit is recorded, then every page in turn writes its values into the element;
+    /// one that refuses keeps the dialog up.
+    /// </summary>
     internal static void OnObjectConfOK(CDlgObjectConf* dialog)
     {
+        RecordUndo(fcp()->field_1DC, &fcp()->@base);
         for (uint i = 0; i < GetCWndSize(&dialog->pages); i++)
         {
             CWnd* page = *GetCWndAt(&dialog->pages, i);
@@ -183,6 +187,7 @@ internal unsafe partial class Module1
         if (DoModal((CDialog*)dialog) == IDOK)
         {
             ivi((CDocument*)doc, 0, 0, 0);
+            ResetPropertiesWnd(frame);
         }
         DestroyDlgObjectConf(dialog);
     }

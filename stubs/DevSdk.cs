@@ -1,7 +1,7 @@
 // A plain stand-in for the maker's SDK (DevSdk.*): elements, geometry, the document, view, frame
 // and application bases, dialog base, controls and undo. The maker's library is outside code that
 // cannot be had; these declarations give its types the 32-bit layout the program reads, and its
-// functions the signatures the program calls. Bodies are filled by the issues their exceptions name.
+// functions the signatures the program calls, with plain working bodies.
 using System;
 using System.Collections.Generic;
 using System.Linq;

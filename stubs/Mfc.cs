@@ -17,8 +17,9 @@
 // with a zero entry; function-pointer slots are void* (Mono 6.8 cannot load function-pointer
 // fields) and are called through delegate* casts.
 //
-// The functions below are declared with the signatures their callers need and throw until the
-// issue named in their exception fills them.
+// The functions below are declared with the signatures their callers need: the core (vtables,
+// message maps, command routing), windows, frames and panes, documents and views, the archive
+// over a file, and the application's run loop over the input device.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -693,9 +694,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CDocument::OnFileSave: the document's own path, or one from the file dialog.</summary>
-    internal static void OnFileSave(CDocument* doc)
+    internal static void OnFileSave(CDocument* doc) => SaveDocumentAs(doc, documentPaths.TryGetValue((int)doc, out string known) ? known : AfxFileDialog());
+
+    /// <summary>Saves to the path and keeps it as the document's; a null path (cancelled) saves nothing.</summary>
+    internal static void SaveDocumentAs(CDocument* doc, string path)
     {
-        string path = documentPaths.TryGetValue((int)doc, out string known) ? known : AfxFileDialog();
         if (path == null)
         {
             return;
@@ -710,11 +713,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void OnFileSaveAs(CDocument* doc)
-    {
-        documentPaths.Remove((int)doc);
-        OnFileSave(doc);
-    }
+    internal static void OnFileSaveAs(CDocument* doc) => SaveDocumentAs(doc, AfxFileDialog());
 
     internal static void OnFileNew(CWinApp* app) => OpenDocumentFile(null);
 
@@ -903,6 +902,14 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>What follows each input verb; a line of another form is unknown input.</summary>
+    internal static readonly Dictionary<string, string> inputForms = new Dictionary<string, string>
+    {
+        ["command"] = @"^\d+$", ["size"] = @"^\d+ \d+$", ["key"] = @"^\d+$", ["click"] = @"^\d+$", ["check"] = @"^\d+ [01]$",
+        ["text"] = @"^\d+( .*)?$", ["select"] = @"^\d+ -?\d+$", ["ok"] = "^$", ["cancel"] = "^$", ["property"] = @"^\S+( .*)?$",
+        ["mouse"] = @"^\d+ (down|up|move) -?\d+ -?\d+$",
+    };
+
     /// <summary>
     /// One input event: command &lt;id&gt;, size &lt;w&gt; &lt;h&gt;, key &lt;vk&gt;, click &lt;id&gt;,
     /// check &lt;id&gt; 0|1, text &lt;id&gt; &lt;text&gt;, select &lt;id&gt; &lt;index&gt;, ok, cancel.
@@ -912,6 +919,11 @@ internal unsafe partial class Module1
         string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0)
         {
+            return;
+        }
+        if (!inputForms.TryGetValue(words[0], out string form) || !System.Text.RegularExpressions.Regex.IsMatch(string.Join(" ", words, 1, words.Length - 1), form))
+        {
+            Screen("unknown input " + words[0]);
             return;
         }
         uint number = words.Length > 1 && uint.TryParse(words[1], out uint parsed) ? parsed : 0;
@@ -945,9 +957,6 @@ internal unsafe partial class Module1
                 break;
             case "mouse":
                 MouseInput((int)number, words[2].Split(' '));
-                break;
-            default:
-                Screen("unknown input " + words[0]);
                 break;
         }
     }

@@ -5,9 +5,8 @@
 // message structures keep their Win32 field order and offsets (tagMSG: hwnd +0, message +4,
 // wParam +8, lParam +12, time +16, pt +20).
 //
-// The rectangle helpers are pure and work now. Everything that needs the stand-in's window table
-// (windows, messages, DCs, menus, resources, palettes) throws until the issue named in its
-// exception fills it.
+// The rectangle helpers are pure. Windows, messages, DCs, menus, resources and palettes live in
+// the stand-in's window table; its screen is standard output.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

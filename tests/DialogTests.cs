@@ -54,33 +54,34 @@ public unsafe class DialogTests
     public void PageOrientationSwapsBothPicturesAndOkStoresThePage()
     {
         KReportDoc* doc = StartTests.Start();
-        string screen = Run(Resource.ID_PAGE_SETTINGS, "click 1006\ntext 1001 297\ntext 1002 210\ntext 1007 15\nok\n");
+        string screen = Run(Resource.ID_PAGE_SETTINGS, "click 1006\ntext 1001 297\ntext 1002 210\ntext 1007 15\nclick 1034\nok\n");
         string[] images = screen.Split('\n').Where(line => line.StartsWith("image")).Select(line => line.Trim()).ToArray();
         Assert.Equal(4, images.Length);
         Assert.Equal(images[0].Replace("1015", "1016"), images[1]);
         Assert.Equal(images[2].Replace("1015", "1016"), images[3]);
         Assert.NotEqual(images[0], images[2]);
         Assert.Contains("text edit 1001 \"210\"", screen);
-        Assert.Equal(new[] { 297, 210, 1, 15 }, new[] { doc->m_paper.width, doc->m_paper.height, doc->m_paper.orientation, doc->m_paper.left });
+        Assert.Equal(new[] { 297, 210, 1, 15, 1, 0 }, new[] { doc->m_paper.width, doc->m_paper.height, doc->m_paper.orientation, doc->m_paper.left, doc->m_paper.check1034, doc->m_paper.check1035 });
+        Assert.Contains("check 1034 1", Run(Resource.ID_PAGE_SETTINGS, ""));
     }
 
     [Fact]
-    public void TextBoxEditsTheSelectedTextElement()
+    public void TextBoxEditsTheSelectedTextElementAndItsRubberCopyAndOkCanBeUndone()
     {
         KReportDoc* doc = StartTests.Start();
         DevSdk.File.Element2dA* text = Module1.NewElement(Module1.ElementTypeText, sizeof(DevSdk.File.Element2dTextA));
         ATL.CStringRef.Set((ATL.CStringRef*)((byte*)text + 136), "Old");
-        Module1.ReserveDragListCapacity(&doc->vecDataExUnit, 2);
-        var other = (stDrag*)Module1.malloc(8);
-        *(DevSdk.File.Element2dA**)other = Module1.NewElement(1, sizeof(DevSdk.File.Element2dA));
-        *doc->vecDataExUnit._Mylast++ = other;
-        var drag = (stDrag*)Module1.malloc(8);
-        *(DevSdk.File.Element2dA**)drag = text;
-        *doc->vecDataExUnit._Mylast++ = drag;
+        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(1, sizeof(DevSdk.File.Element2dA)));
+        Module1.AppendElement(&doc->@base.elements, text);
+        StartTests.Input("command " + Resource.ID_EDIT_SELECT_ALL);
         Assert.Contains("text edit 1001 \"Old\"", Run(Resource.ID_TEXT_BOX, "text 1001 Cancelled\n"));
         Assert.Equal("Old", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)text + 136)));
+        Assert.False(Module1.feb(doc->field_1DC));
         Run(Resource.ID_TEXT_BOX, "text 1001 New title\nok\n");
         Assert.Equal("New title", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)text + 136)));
+        Assert.Equal("New title", ATL.CStringRef.ToManaged((ATL.CStringRef*)(*(byte**)((byte*)*Module1.DragAt(&doc->vecDataExUnit, 1) + 4) + 136)));
+        StartTests.Input("command " + Resource.ID_EDIT_UNDO);
+        Assert.Equal("Old", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)*Module1.fcl(&doc->@base.elements, 1) + 136)));
     }
 
     [Fact]

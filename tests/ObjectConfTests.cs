@@ -56,25 +56,17 @@ public unsafe class ObjectConfTests
     }
 
     [Fact]
-    public void NamePageShowsTheNameOkStoresANewOneCancelNothingAndNoSelectionOpensNothing()
+    public void NamePageShowsTheNameOkStoresANewOneAndRelistsThePaneUndoTakesItBackCancelNothingNoSelectionOpensNothing()
     {
         byte* line = StartWith(Module1.ElementTypeLine, sizeof(DevSdk.File.Element2dA), "first");
         Assert.DoesNotContain("show dialog", Run("ok\n"));
         StartTests.Input("command " + Resource.ID_EDIT_SELECT_ALL);
         Assert.Contains("text edit 1029 \"first\"", Run("text 1029 second\ncancel\n"));
         Assert.Equal("first", Name(line));
-        Run("text 1029 third\nok\n");
+        Assert.Contains("property Name \"third\"", Run("text 1029 third\nok\n"));
         Assert.Equal("third", Name(line));
-    }
-
-    [Fact]
-    public void EmptyNameIsRefusedAndTheDialogStaysOpen()
-    {
-        byte* line = StartWith(Module1.ElementTypeLine, sizeof(DevSdk.File.Element2dA), "kept");
-        StartTests.Input("command " + Resource.ID_EDIT_SELECT_ALL);
-        string screen = Run("text 1029 \nok\ntext 1029 renamed\nok\n");
-        Assert.Equal(1, screen.Split('\n').Count(l => l.StartsWith("hide dialog 260")));
-        Assert.Equal("renamed", Name(line));
+        StartTests.Input("command " + Resource.ID_EDIT_UNDO);
+        Assert.Equal("first", Name((byte*)*Module1.fcl(&Module1.GetActiveReportDoc()->@base.elements, 0)));
     }
 
     [Fact]

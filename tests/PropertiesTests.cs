@@ -14,7 +14,7 @@ public unsafe class PropertiesTests
 
     static byte* Rubber() => *(byte**)((byte*)*Module1.DragAt(&Module1.GetActiveReportDoc()->vecDataExUnit, 0) + 4);
 
-    static List<string> Listed() => Module1.FindWindow(Module1.GetSafeHwnd((CWnd*)&Module1.GetPropertiesWnd()->m_wndPropList)).Items;
+    internal static List<string> Listed() => Module1.FindWindow(Module1.GetSafeHwnd((CWnd*)&Module1.GetPropertiesWnd()->m_wndPropList)).Items;
 
     [Fact]
     public void SelectedRectangleListsItsGroupsAndTakesLineWidthAlphaAndColour()

@@ -47,6 +47,11 @@ public unsafe class StartTests
         Input("command " + Resource.ID_VIEW_MODE16);
         Assert.Equal(16, doc->field_1A8);
         Assert.Equal(0U, Module1.DragCount(&doc->vecDataExUnit));
+        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(Module1.ElementTypeRect, sizeof(DevSdk.File.Element2dRect)));
+        Input("command " + Resource.ID_EDIT_SELECT_ALL);
+        Input("command " + Resource.ID_VIEW_REFRESH_LAYOUT);
+        Assert.Equal(0U, Module1.DragCount(&doc->vecDataExUnit));
+        Assert.DoesNotContain("Line", PropertiesTests.Listed());
     }
 
     static void AddDataUnit(KReportDoc* doc)
@@ -67,6 +72,7 @@ public unsafe class StartTests
         Module1.AppendElement(&doc->@base.elements, text);
         doc->m_snap.gridX = 7;
         doc->m_paper.orientation = (int)KReport.ORIENT.ORIENT_HORIZONTAL;
+        doc->m_paper.check1035 = 1;
         string path = Path.Combine(Path.GetTempPath(), "kreport-test.rep");
         Input("command " + Module1.ID_FILE_SAVE, path);
         Input("command " + Module1.ID_FILE_OPEN, path);
@@ -76,11 +82,14 @@ public unsafe class StartTests
         Assert.Equal(1, opened->dataLoaded);
         Assert.Equal(7, opened->m_snap.gridX);
         Assert.Equal((int)KReport.ORIENT.ORIENT_HORIZONTAL, opened->m_paper.orientation);
+        Assert.Equal(1, opened->m_paper.check1035);
         Assert.Equal(1U, Module1.fck(&opened->@base.elements));
         DevSdk.File.Element2dA* element = *Module1.fcl(&opened->@base.elements, 0);
         Assert.Equal("title", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)element + 40)));
         Assert.Equal("Monthly report", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)element + 136)));
         Assert.Equal(12.5, *(double*)((byte*)element + 144));
+        Input("command " + Module1.ID_FILE_SAVE_AS, "");
+        Assert.Equal(path, Module1.documentPaths[(int)opened]);
     }
 
     [Fact]
