@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 // The application's own functions that the first commit calls but does not hold: the start,
 // the classes' construction with their vtables and message maps, the report's Serialize, and the
@@ -101,6 +102,9 @@ internal unsafe partial class Module1
         CreateWnd(properties, hWnd, Resource.ID_PROPERTIES_WND, "pane", "Properties");
         CreateWnd(null, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE, "combobox", "");
         *(HWND__**)((byte*)properties + 920 + 32) = GetDlgItem(GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE);
+        CreateWindowStandIn(&properties->m_wndToolBar, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_TOOLBAR, "toolbar", "");
+        FindWindow(GetSafeHwnd((CWnd*)&properties->m_wndToolBar)).Items.AddRange(new[] { Resource.ID_EXPAND_ALL, Resource.ID_SORTPROPERTIES, Resource.ID_PROPERTIES1, Resource.ID_PROPERTIES2 }.Select(id => id.ToString()));
+        ShowWnd((CWnd*)&properties->m_wndToolBar, 5);
         CreateWindowStandIn((byte*)properties + 4080, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_GRID, "propertygrid", "");
         InitPropertiesWnd(frame);
         CreateWnd(&frame->m_wndOutput, hWnd, Resource.ID_OUTPUT_WND, "pane", "Output");

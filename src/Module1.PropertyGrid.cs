@@ -15,6 +15,7 @@ internal unsafe partial class Module1
     internal unsafe static AFX_MSGMAP* hrb() => propertiesWndMap != null ? propertiesWndMap : propertiesWndMap = MakeMessageMap(null,
         Message(WM_SETFOCUS, AfxSig.vW, (void*)(delegate*<CPropertiesWnd*, CWnd*, void>)&OnPropertiesWndSetFocus),
         Message(WM_SETTINGCHANGE, AfxSig.vws, (void*)(delegate*<CPropertiesWnd*, uint, char*, void>)&OnPropertiesWndSettingChange),
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = Resource.ID_PROPERTIES_MODE, nLastID = Resource.ID_PROPERTIES_MODE, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CPropertiesWnd*, void>)&ResetPropertyList },
         Command(Resource.ID_EXPAND_ALL, (void*)(delegate*<CPropertiesWnd*, void>)&OnExpandAllProperties),
         UpdateCommand(Resource.ID_EXPAND_ALL, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateExpandAllProperties),
         Command(Resource.ID_SORTPROPERTIES, (void*)(delegate*<CPropertiesWnd*, void>)&OnSortProperties),

@@ -26,6 +26,7 @@ internal unsafe struct CPropertiesWnd
     [FieldOffset(864)] internal std.DoubleVector m_lineWidths;
     [FieldOffset(888)] internal std.ValueVector m_fontStyles;
     [FieldOffset(920)] internal CComboBox m_wndObjectCombo;
+    [FieldOffset(1004)] internal CPropertiesToolBar m_wndToolBar;
     [FieldOffset(4080)] internal CMFCPropertyGridCtrl m_wndPropList;
 }
 

@@ -530,8 +530,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// RecalcLayout, as plain as it goes: each docked pane spans the frame's width and a quarter of
-    /// its height, stacked up from the bottom, and gets WM_SIZE with its new size.
+    /// RecalcLayout, as plain as it goes: each docked pane that is shown spans the frame's width and a
+    /// quarter of its height, stacked up from the bottom, and gets WM_SIZE with its new size.
     /// </summary>
     internal static void RecalcFrameLayout(CMDIFrameWndEx* frame)
     {
@@ -539,7 +539,7 @@ internal unsafe partial class Module1
         int bottom = main != null ? main.Rect.bottom - main.Rect.top : 0;
         foreach (Win32Window pane in new List<Win32Window>(windows.Values))
         {
-            if (main != null && pane.Parent == main.Handle && pane.Owner != 0 && *(int*)(pane.Owner + 744) == (int)frame)
+            if (main != null && pane.Parent == main.Handle && pane.Visible && pane.Owner != 0 && *(int*)(pane.Owner + 744) == (int)frame)
             {
                 int width = main.Rect.right - main.Rect.left, height = (main.Rect.bottom - main.Rect.top) / 4;
                 bottom -= height;

@@ -128,18 +128,23 @@ internal unsafe partial class Module1
         Command(IDOK, (void*)(delegate*<CDialog*, void>)&DialogOnOK),
         Command(IDCANCEL, (void*)(delegate*<CDialog*, void>)&DialogOnCancel));
 
+    internal static bool IsDescendant(Win32Window window, int hAncestor)
+    {
+        Win32Window parent = FindWindow(window.Parent);
+        while (parent != null && parent.Handle != hAncestor)
+        {
+            parent = FindWindow(parent.Parent);
+        }
+        return parent != null;
+    }
+
     /// <summary>A control of the dialog or of its pages; a visible one before a hidden one.</summary>
     internal static Win32Window DialogControl(int hDialog, int nID)
     {
         Win32Window found = null;
         foreach (Win32Window window in windows.Values.OrderBy(window => window.Handle))
         {
-            Win32Window parent = FindWindow(window.Parent);
-            while (parent != null && parent.Handle != hDialog)
-            {
-                parent = FindWindow(parent.Parent);
-            }
-            if (window.Id == nID && parent != null && (found == null || IsWindowVisible(found.Handle) == 0))
+            if (window.Id == nID && IsDescendant(window, hDialog) && (found == null || IsWindowVisible(found.Handle) == 0))
             {
                 found = window;
             }
@@ -166,11 +171,18 @@ internal unsafe partial class Module1
     /// <summary>
     /// click, check, text and select set the active dialog's control (a click checks a radio
     /// control and clears its group, and toggles a check box) and send the control's notification
-    /// to its parent; ok and cancel send IDOK and IDCANCEL to the dialog.
+    /// to its parent; ok and cancel send IDOK and IDCANCEL to the dialog. With no dialog up, select
+    /// goes to a control of the main window and click to a toolbar button.
     /// </summary>
     internal static void DialogInput(string[] words)
     {
         HWND__* dialog = GetSafeHwnd((CWnd*)activeDialog);
+        if (dialog == null && words[0] == "click")
+        {
+            ToolBarClick(words[1]);
+            return;
+        }
+        dialog = dialog == null && words[0] == "select" ? GetSafeHwnd(afxMainWnd) : dialog;
         if (dialog == null)
         {
             Screen("no dialog");
@@ -213,6 +225,18 @@ internal unsafe partial class Module1
                 break;
         }
         SendMessageW((HWND__*)control.Parent, WM_COMMAND, code << 16 | (uint)control.Id, control.Handle);
+    }
+
+    /// <summary>With no dialog up, a click on a toolbar button in the main window: WM_COMMAND with its id to the toolbar's owner.</summary>
+    internal static void ToolBarClick(string id)
+    {
+        Win32Window toolBar = windows.Values.FirstOrDefault(window => window.ClassName == "toolbar" && window.Items.Contains(id) && IsDescendant(window, (int)GetSafeHwnd(afxMainWnd)));
+        if (toolBar == null)
+        {
+            Screen("no button " + id);
+            return;
+        }
+        SendMessageW(GetSafeHwnd(GetOwnerWnd((CWnd*)toolBar.Owner)), WM_COMMAND, uint.Parse(id), toolBar.Handle);
     }
 
     /// <summary>

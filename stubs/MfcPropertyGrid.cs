@@ -3,7 +3,7 @@
 // A grid is a window of the Win32 table whose items are the names it lists, groups and properties
 // in their order; the stand-in keeps each property's name, value text and combo options beside its
 // bytes. Listing a property or changing its value is a screen line `property <name> "<value>"`,
-// listing a group `group <name>`. The input line `property <name> <value>` picks the combo item,
+// listing a group `group <name>`, emptying the list `clear <id>`. The input line `property <name> <value>` picks the combo item,
 // edits the text or clicks the colour (RRGGBB) of the listed property with that name.
 using System;
 using System.Collections.Generic;
@@ -44,7 +44,7 @@ internal unsafe struct CMFCPropertyGridColorProperty
 /// <summary>What the stand-in keeps of a property: its grid's window, name, value text (null for a group), options.</summary>
 internal sealed class GridProperty
 {
-    internal int Grid;
+    internal int Grid, Order;
     internal string Name, Value;
     internal string[] Options;
     internal bool Color;
@@ -53,6 +53,7 @@ internal sealed class GridProperty
 internal unsafe partial class Module1
 {
     internal static readonly Dictionary<int, GridProperty> gridProperties = new Dictionary<int, GridProperty>();
+    internal static int gridOrder;
 
     /// <summary>A property class's vtable: its destructor and the grid's virtual functions it overrides.</summary>
     internal static void** PropertyVtable(void* destructor, void* onSelectCombo, void* onClickValue, void* onEndEdit, void* setDefault, void* apply)
@@ -86,8 +87,31 @@ internal unsafe partial class Module1
     {
         GridProperty shown = gridProperties[(int)property];
         shown.Grid = (int)grid->m_hWnd;
-        FindWindow(grid->m_hWnd).Items.Add(shown.Name);
+        shown.Order = gridOrder++;
+        ListGridProperty(grid, shown);
+    }
+
+    /// <summary>In alphabetic mode a group is not listed and a property goes in at its name's place; else each goes last.</summary>
+    internal static void ListGridProperty(CMFCPropertyGridCtrl* grid, GridProperty shown)
+    {
+        List<string> items = FindWindow(grid->m_hWnd).Items;
+        if (grid->m_bAlphabeticMode != 0 && shown.Value == null)
+        {
+            return;
+        }
+        items.Insert(grid->m_bAlphabeticMode != 0 ? items.Count(name => string.CompareOrdinal(name, shown.Name) <= 0) : items.Count, shown.Name);
         Screen(shown.Value == null ? "group " + shown.Name : "property " + shown.Name + " \"" + shown.Value + "\"");
+    }
+
+    /// <summary>The grid's list emptied: its items go and the screen shows `clear &lt;id&gt;`.</summary>
+    internal static void ClearGridList(CMFCPropertyGridCtrl* grid)
+    {
+        Win32Window window = FindWindow(grid->m_hWnd);
+        if (window != null)
+        {
+            window.Items.Clear();
+            Screen("clear " + window.Id);
+        }
     }
 
     /// <summary>A group: a property of the name alone, its items the properties listed after it.</summary>
@@ -183,7 +207,16 @@ internal unsafe partial class Module1
     /// <summary>Nonzero while the grid is in alphabetic mode.</summary>
     internal static int imn(CMFCPropertyGridCtrl* grid) => grid->m_bAlphabeticMode;
 
-    internal static void kbh(CMFCPropertyGridCtrl* grid, int bSet) => grid->m_bAlphabeticMode = bSet;
+    /// <summary>SetAlphabeticMode: the grid lists its properties again, by name or in their groups.</summary>
+    internal static void kbh(CMFCPropertyGridCtrl* grid, int bSet)
+    {
+        grid->m_bAlphabeticMode = bSet;
+        ClearGridList(grid);
+        foreach (GridProperty shown in gridProperties.Values.Where(entry => entry.Grid == (int)grid->m_hWnd).OrderBy(entry => bSet != 0 ? entry.Name : null, StringComparer.Ordinal).ThenBy(entry => entry.Order).ToList())
+        {
+            ListGridProperty(grid, shown);
+        }
+    }
 
     /// <summary>ExpandAll: the stand-in lists every group expanded already.</summary>
     internal static void kbi(CMFCPropertyGridCtrl* grid, int bExpand)
@@ -198,7 +231,7 @@ internal unsafe partial class Module1
             ((delegate*<void*, void>)Virtual((void*)property, Vt.Destructor))((void*)property);
             delete((void*)property);
         }
-        FindWindow(grid->m_hWnd)?.Items.Clear();
+        ClearGridList(grid);
     }
 
     // The grid property's own functions: OnEdit (OnClickValue), OnEndEdit, OnSelectCombo, destructors.

@@ -122,7 +122,7 @@ internal unsafe partial class Module1
     }
 
     // Windows and messages: the stand-in's window table. Its screen is standard output, a line
-    // for each window shown or hidden and each text, check or selection change.
+    // for each window shown, hidden or moved and each text, check or selection change.
 
     internal static readonly Dictionary<int, Win32Window> windows = new Dictionary<int, Win32Window>();
     internal static int nextHandle = 0x100;
@@ -352,7 +352,12 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        window.Rect = new tagRECT { left = x, top = y, right = x + nWidth, bottom = y + nHeight };
+        var rect = new tagRECT { left = x, top = y, right = x + nWidth, bottom = y + nHeight };
+        if (rect.left != window.Rect.left || rect.top != window.Rect.top || rect.right != window.Rect.right || rect.bottom != window.Rect.bottom)
+        {
+            window.Rect = rect;
+            Screen("move " + window.ClassName + " " + window.Id + " " + x + " " + y + " " + nWidth + " " + nHeight);
+        }
         return 1;
     }
 

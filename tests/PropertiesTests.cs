@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 /// <summary>Job 4: the properties pane lists the selection's groups and takes edited values.</summary>
@@ -51,12 +52,12 @@ public unsafe class PropertiesTests
     }
 
     [Fact]
-    public void InDefaultsModeAPickChangesTheDefaultsAndNoElement()
+    public void TheModeComboListsTheDefaultsWhereAPickChangesTheDefaultsAndNoElement()
     {
         var rect = (byte*)StartWith(Module1.ElementTypeRect, sizeof(DevSdk.File.Element2dRect));
-        CPropertiesWnd* pane = Module1.GetPropertiesWnd();
-        Module1.SendMessageW(pane->m_wndObjectCombo.m_hWnd, 334, 0, 0);
         StartTests.Input("command " + Resource.ID_EDIT_SELECT_ALL);
+        Assert.Contains("Object", Listed());
+        StartTests.Input("select " + Resource.ID_PROPERTIES_MODE + " 0");
         Assert.DoesNotContain("Object", Listed());
         Assert.Contains("Font", Listed());
         StartTests.Input("property LineWidth 2");
@@ -65,6 +66,8 @@ public unsafe class PropertiesTests
         Assert.Equal(0xFFFF0000u, *(uint*)((byte*)Module1.GetMainFrame() + 44180));
         Assert.Equal(0, *(double*)(rect + 16));
         Assert.Equal(0, *(double*)(Rubber() + 16));
+        StartTests.Input("select " + Resource.ID_PROPERTIES_MODE + " 1");
+        Assert.Contains("Object", Listed());
     }
 
     [Fact]
@@ -93,13 +96,16 @@ public unsafe class PropertiesTests
     }
 
     [Fact]
-    public void TheSortCommandTogglesSorting()
+    public void TheSortButtonListsThePropertiesByNameAndThenInTheirGroupsAgain()
     {
-        StartTests.Start();
-        CPropertiesWnd* pane = Module1.GetPropertiesWnd();
-        Module1.SendMessageW(Module1.GetSafeHwnd((CWnd*)pane), Module1.WM_COMMAND, Resource.ID_SORTPROPERTIES, 0);
-        Assert.Equal(1, Module1.imn(&pane->m_wndPropList));
-        Module1.SendMessageW(Module1.GetSafeHwnd((CWnd*)pane), Module1.WM_COMMAND, Resource.ID_SORTPROPERTIES, 0);
-        Assert.Equal(0, Module1.imn(&pane->m_wndPropList));
+        StartWith(Module1.ElementTypeRect, sizeof(DevSdk.File.Element2dRect));
+        StartTests.Input("command " + Resource.ID_EDIT_SELECT_ALL);
+        var grouped = new List<string>(Listed());
+        StartTests.Input("click " + Resource.ID_SORTPROPERTIES);
+        Assert.DoesNotContain("Line", Listed());
+        Assert.Equal(Listed().OrderBy(name => name, System.StringComparer.Ordinal), Listed());
+        Assert.Equal(grouped.Count - 4, Listed().Count);
+        StartTests.Input("click " + Resource.ID_SORTPROPERTIES);
+        Assert.Equal(grouped, Listed());
     }
 }
