@@ -147,7 +147,15 @@ internal unsafe partial class Module1
     internal static KReportView* NewReportView()
     {
         var view = (KReportView*)@new((uint)sizeof(KReportView));
-        *(void***)view = viewVtable != null ? viewVtable : viewVtable = MakeVtable((void*)(delegate*<KReportView*, AFX_MSGMAP*>)&GetViewMessageMap, (void*)(delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateView, null, null, null, null, null, null, (void*)(delegate*<KReportView*, CView*, int, CObject*, void>)&OnViewUpdate);
+        if (viewVtable == null)
+        {
+            viewVtable = MakeVtable((void*)(delegate*<KReportView*, AFX_MSGMAP*>)&GetViewMessageMap, (void*)(delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateView, null, null, null, null, null, null, (void*)(delegate*<KReportView*, CView*, int, CObject*, void>)&OnViewUpdate);
+            viewVtable[(int)Vt.OnBeginPrinting] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnBeginPrinting;
+            viewVtable[(int)Vt.OnPrepareDC] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnPrepareDC;
+            viewVtable[(int)Vt.OnPrint] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnPrint;
+            viewVtable[(int)Vt.OnEndPrinting] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnEndPrinting;
+        }
+        *(void***)view = viewVtable;
         return view;
     }
 
@@ -225,7 +233,8 @@ internal unsafe partial class Module1
         Message(WM_DESTROY, AfxSig.vv, (void*)(delegate*<KReportView*, void>)&CleanupView),
         Message(WM_LBUTTONDOWN, AfxSig.vwp, (void*)(delegate*<KReportView*, uint, CPoint, void>)&OnLButtonDownView),
         Message(WM_LBUTTONUP, AfxSig.vwp, (void*)(delegate*<KReportView*, uint, CPoint, void>)&OnLButtonUpView),
-        Message(WM_CANCELMODE, AfxSig.vv, (void*)(delegate*<KReportView*, void>)&OnCancelMode));
+        Message(WM_CANCELMODE, AfxSig.vv, (void*)(delegate*<KReportView*, void>)&OnCancelMode),
+        Command(ID_FILE_PRINT, (void*)(delegate*<CView*, void>)&OnFilePrint));
 
     internal static AFX_MSGMAP* GetStatusBarThisMessageMap() => statusBarMap != null ? statusBarMap : statusBarMap = MakeMessageMap(null,
         Message(WM_LBUTTONDOWN, AfxSig.vwp, (void*)(delegate*<KReportStatusBar*, uint, CPoint, void>)&OnStatusBarMouseEvent));
@@ -290,7 +299,27 @@ internal unsafe partial class Module1
         SetCapture(null);
     }
 
-    internal static void PrintReportPage(KReportView* view, CDC* pDC, _devicemodeW* devMode) => Screen("print " + fck(&GetReportDoc(view)->@base.elements) + " elements");
+    /// <summary>
+    /// The report's page on the printer: the device mode takes the paper's orientation and the DC
+    /// is reset to it; a Graphics on the DC in millimetres, clipped to the paper's margins, on which
+    /// the SDK draws the report's elements.
+    /// </summary>
+    internal static void PrintReportPage(KReportView* view, CDC* pDC, _devicemodeW* devMode)
+    {
+        KReportDoc* doc = GetReportDoc(view);
+        KReportDoc.CPaper* paper = &doc->m_paper;
+        devMode->dmOrientation = paper->orientation == (int)KReport.ORIENT.ORIENT_HORIZONTAL ? DMORIENT_LANDSCAPE : DMORIENT_PORTRAIT;
+        devMode->dmFields |= DM_ORIENTATION;
+        ResetDeviceContext(pDC, devMode);
+        Gdiplus.Graphics graphics;
+        InitGraphicsFromHdc(&graphics, *(HDC__**)((byte*)pDC + 4));
+        SetPageUnit(&graphics, Gdiplus.Unit.UnitMillimeter);
+        Gdiplus.RectF clip;
+        SetRectF(&clip, paper->left, paper->top, paper->width - paper->left - paper->right, paper->height - paper->top - paper->bottom);
+        SetClipRect(&graphics, &clip, Gdiplus.CombineMode.CombineModeReplace);
+        DrawDocumentElements(&doc->@base, &graphics);
+        ReleaseGraphics(&graphics);
+    }
 
     internal static HICON__* fxp(CWnd* wnd, int bBigIcon) => GetIcon(wnd, bBigIcon);
 

@@ -16,6 +16,8 @@ internal unsafe partial class Module1
 
     [DllImport("gdiplus.dll")] internal static extern Gdiplus.Status GdipDeleteGraphics(Gdiplus.GpGraphics* graphics);
 
+    [DllImport("gdiplus.dll")] internal static extern Gdiplus.Status GdipCreateFromHDC(HDC__* hdc, Gdiplus.GpGraphics** graphics);
+
     [DllImport("gdiplus.dll")] internal static extern Gdiplus.Status GdipSetWorldTransform(Gdiplus.GpGraphics* graphics, Gdiplus.GpMatrix* matrix);
 
     [DllImport("gdiplus.dll")] internal static extern Gdiplus.Status GdipSetWorldTransform(int graphics, int matrix);
@@ -130,4 +132,15 @@ internal unsafe partial class Module1
     internal static void fze(Gdiplus.Image* image) => GdipDisposeImage(image->nativeImage);
 
     internal static uint GetColorArgb(Gdiplus.Color* color) => color->Argb;
+
+    /// <summary>
+    /// Graphics(HDC): a Graphics drawing on the device context; a failure is left in lastResult.
+    /// </summary>
+    internal static Gdiplus.Graphics* InitGraphicsFromHdc(Gdiplus.Graphics* graphics, HDC__* hdc)
+    {
+        Gdiplus.GpGraphics* nativeGraphics = null;
+        graphics->lastResult = GdipCreateFromHDC(hdc, &nativeGraphics);
+        SetNativeGraphics(graphics, nativeGraphics);
+        return graphics;
+    }
 }

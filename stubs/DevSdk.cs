@@ -428,6 +428,14 @@ internal unsafe partial class Module1
 
     internal static int PreCreateViewCommon(DevSdk.Mfc.MFCViewCommon* view, tagCREATESTRUCTW* cs) => 1;
 
+    /// <summary>
+    /// The SDK's drawing of a document's elements on a Graphics. The stand-in's elements hold no
+    /// place on the page, so it draws nothing.
+    /// </summary>
+    internal static void DrawDocumentElements(DevSdk.Mfc.MFCDocumentCommon* document, Gdiplus.Graphics* graphics)
+    {
+    }
+
     internal static void InvalidateViewCommon(DevSdk.Mfc.MFCViewCommon* view) => InvalidateRect(GetSafeHwnd((CWnd*)view), null, 1);
 
     internal static void OnDestroyViewCommon(DevSdk.Mfc.MFCViewCommon* view)

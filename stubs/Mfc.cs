@@ -53,7 +53,7 @@ internal unsafe struct AFX_MSGMAP_ENTRY
 /// function pointers to its Module1 functions, stored at +0 by its constructor; a null slot keeps
 /// the stand-in's default.
 /// </summary>
-internal enum Vt { GetMessageMap, PreCreateWindow, PreTranslateMessage, OnInitDialog, DoDataExchange, OnNewDocument, OnOpenDocument, Serialize, OnUpdate, OnDraw, SaveCustomState, Destructor, OnSelectCombo, OnClickValue, OnEndEdit, SetDefault, Apply, PreSubclassWindow, ShowElement, CanDockPane, Count }
+internal enum Vt { GetMessageMap, PreCreateWindow, PreTranslateMessage, OnInitDialog, DoDataExchange, OnNewDocument, OnOpenDocument, Serialize, OnUpdate, OnDraw, SaveCustomState, Destructor, OnSelectCombo, OnClickValue, OnEndEdit, SetDefault, Apply, PreSubclassWindow, ShowElement, CanDockPane, OnBeginPrinting, OnPrepareDC, OnPrint, OnEndPrinting, Count }
 
 /// <summary>
 /// Handler signatures of message-map entries (after the object): v void, w uint, i int, p CPoint,
@@ -90,7 +90,12 @@ internal enum AFX_DOCK_TYPE
 /// <summary>The print dialog pointer is the first field.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct CPrintInfo { }
 
-[StructLayout(LayoutKind.Sequential, Size = 200)] internal unsafe struct CPrintDialog { }
+/// <summary>CDialog, then its PRINTDLG: the device mode (hDevMode) at +124.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 200)]
+internal unsafe struct CPrintDialog
+{
+    [FieldOffset(124)] internal _devicemodeW* hDevMode;
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 16)]
 internal unsafe struct CRect
@@ -259,7 +264,7 @@ internal unsafe partial class Module1
 
     internal const uint WM_CREATE = 1, WM_DESTROY = 2, WM_SIZE = 5, WM_ACTIVATE = 6, WM_SETFOCUS = 7, WM_CLOSE = 16, WM_SHOWWINDOW = 24, WM_SETTINGCHANGE = 26, WM_CANCELMODE = 31;
     internal const uint WM_KEYDOWN = 256, WM_KEYUP = 257, WM_CHAR = 258, WM_INITDIALOG = 272, WM_COMMAND = 273, WM_VSCROLL = 277, WM_MOUSEMOVE = 512, WM_LBUTTONDOWN = 513, WM_LBUTTONUP = 514;
-    internal const uint ID_FILE_NEW = 0xE100, ID_FILE_OPEN = 0xE101, ID_FILE_SAVE = 0xE103, ID_FILE_SAVE_AS = 0xE104, ID_APP_EXIT = 0xE141;
+    internal const uint ID_FILE_NEW = 0xE100, ID_FILE_OPEN = 0xE101, ID_FILE_SAVE = 0xE103, ID_FILE_SAVE_AS = 0xE104, ID_FILE_PRINT = 0xE107, ID_APP_EXIT = 0xE141;
 
     internal static CWinApp* afxApp;
     /// <summary>The tooltip manager's parameters, set by the application.</summary>
@@ -762,7 +767,27 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static _devicemodeW* GetDialogDevMode(CPrintDialog* dialog) => null;
+    /// <summary>
+    /// CView::OnFilePrint: the print dialog, then MFC's loop for the one page through the view's
+    /// vtable: OnBeginPrinting, OnPrepareDC, OnPrint, OnEndPrinting; the end of the job prints it.
+    /// </summary>
+    internal static void OnFilePrint(CView* view)
+    {
+        CDC* dc;
+        CPrintDialog* dialog = DoPrintDialog(&dc);
+        if (dialog == null)
+        {
+            return;
+        }
+        var info = (CPrintInfo*)@new((uint)sizeof(CPrintInfo));
+        *(CPrintDialog**)info = dialog;
+        foreach (Vt slot in new[] { Vt.OnBeginPrinting, Vt.OnPrepareDC, Vt.OnPrint, Vt.OnEndPrinting })
+        {
+            ((delegate*<void*, CDC*, CPrintInfo*, void>)Virtual(view, slot))(view, dc, info);
+        }
+        delete(info);
+        EndPrintJob(dialog);
+    }
 
     // Archive over a file: the mode word at +24 has bit 0 set while loading.
 

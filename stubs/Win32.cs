@@ -72,8 +72,15 @@ internal unsafe struct tagMSG
 /// <summary>PALETTEENTRY: red, green, blue, flags.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct tagPALETTEENTRY { }
 
-/// <summary>DEVMODEW, 220 bytes.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 220)] internal unsafe struct _devicemodeW { }
+/// <summary>DEVMODEW, 220 bytes: after the 32-character device name, its size, fields, orientation and paper size.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 220)]
+internal unsafe struct _devicemodeW
+{
+    [FieldOffset(68)] internal ushort dmSize;
+    [FieldOffset(72)] internal uint dmFields;
+    [FieldOffset(76)] internal short dmOrientation;
+    [FieldOffset(78)] internal short dmPaperSize;
+}
 
 /// <summary>GUID, 16 bytes.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal unsafe struct _GUID { }
@@ -444,7 +451,6 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static HDC__* ResetDCW(int hdc, _devicemodeW* lpdm) => (HDC__*)hdc;
 
     // Palettes: a palette handle keys its list of entries.
 
