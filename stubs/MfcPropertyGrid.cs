@@ -3,8 +3,9 @@
 // A grid is a window of the Win32 table whose items are the names it lists, groups and properties
 // in their order; the stand-in keeps each property's name, value text and combo options beside its
 // bytes. Listing a property or changing its value is a screen line `property <name> "<value>"`,
-// listing a group `group <name>`, emptying the list `clear <id>`. The input line `property <name> <value>` picks the combo item,
-// edits the text or clicks the colour (RRGGBB) of the listed property with that name.
+// listing a group `group <name>`, emptying the list `clear <id>`. The input line
+// `property <name> <value>` picks the combo item, edits the text or clicks the colour (RRGGBB) of
+// the listed property with that name.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
