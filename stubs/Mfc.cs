@@ -744,12 +744,12 @@ internal unsafe partial class Module1
         Command(ID_FILE_NEW, (void*)(delegate*<CWinApp*, void>)&OnFileNew),
         Command(ID_FILE_OPEN, (void*)(delegate*<CWinApp*, void>)&OnFileOpen));
 
-    /// <summary>The file dialog: the next input line is the chosen path; end of input cancels.</summary>
-    internal static string AfxFileDialog()
+    /// <summary>The file dialog (or the print dialog): the next input line is the chosen path; an empty line or end of input cancels.</summary>
+    internal static string AfxFileDialog(string kind = "file")
     {
-        Screen("show file dialog");
+        Screen("show " + kind + " dialog");
         string path = Console.In.ReadLine();
-        Screen("hide file dialog");
+        Screen("hide " + kind + " dialog");
         return string.IsNullOrEmpty(path) ? null : path;
     }
 

@@ -39,10 +39,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CPrintDialog* DoPrintDialog(CDC** dc)
     {
-        Screen("show print dialog");
-        string path = Console.In.ReadLine();
-        Screen("hide print dialog");
-        if (string.IsNullOrEmpty(path))
+        string path = AfxFileDialog("print");
+        if (path == null)
         {
             return null;
         }
