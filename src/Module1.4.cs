@@ -126,7 +126,11 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void RemoveAllItems(Anchor.CDlgAnchor* a) => FreeItems(a, a->m_pAncList);
+    internal static void RemoveAllItems(Anchor.CDlgAnchor* a)
+    {
+        FreeItems(a, a->m_pAncList);
+        a->m_pAncList = null;
+    }
 
     internal static void DestroyAnchor(Anchor.CDlgAnchor* a) => RemoveAllItems(a);
 

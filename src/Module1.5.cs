@@ -119,11 +119,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Any nonzero result from ioq counts as equal.
+    /// ioq returns 0 on a match, so only that result counts as equal.
     /// </summary>
     internal unsafe static bool AreStringsEqual(CStringRef* str1, char* psz2)
     {
-        if (ioq(str1, psz2) != 0)
+        if (ioq(str1, psz2) == 0)
         {
             return true;
         }

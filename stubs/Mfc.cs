@@ -799,7 +799,10 @@ internal unsafe partial class Module1
     {
         var bytes = new byte[nMax];
         int count = archiveStreams[(int)ar].Read(bytes, 0, (int)nMax);
-        Marshal.Copy(bytes, 0, (IntPtr)lpBuf, count);
+        if (count > 0)
+        {
+            Marshal.Copy(bytes, 0, (IntPtr)lpBuf, count);
+        }
         return (uint)count;
     }
 

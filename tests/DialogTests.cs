@@ -116,5 +116,9 @@ public unsafe class DialogTests
         Module1.GetItemRect(&manager, control, &read);
         Assert.Equal(new[] { 30, 40, 90, 70 }, new[] { read.left, read.top, read.right, read.bottom });
         Module1.RemoveAllItems(&anchor);
+        Assert.True(anchor.m_pAncList == null);
+        Assert.Equal(1, Module1.AnchorAdd(&anchor, 1001, 3));
+        Assert.True(anchor.m_pAncList->pItemNext == null);
+        Module1.DestroyAnchor(&anchor);
     }
 }

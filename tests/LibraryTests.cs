@@ -60,6 +60,11 @@ public unsafe class LibraryTests
         fixed (char* text = "report")
         {
             Assert.Equal(0, Module1.ioq(second, text));
+            Assert.True(Module1.AreStringsEqual(second, text));
+        }
+        fixed (char* other = "page")
+        {
+            Assert.False(Module1.AreStringsEqual(second, other));
         }
         Module1.ion(first);
         Assert.Equal("report", ATL.CStringRef.ToManaged(second));

@@ -99,6 +99,8 @@ public unsafe class UndoArchiveTests
             Module1.eza(archive, p, values.Length);
         }
         Module1.WriteStringToArchive(archive, str);
+        ATL.CStringRef.Set(str, "");
+        Module1.WriteStringToArchive(archive, str);
         Module1.WriteSize(archive, &size);
         Module1.WriteArchiveInt(archive, -7);
 
@@ -109,12 +111,15 @@ public unsafe class UndoArchiveTests
         Module1.eza(archive, read, 3);
         var back = (ATL.CStringRef*)Module1.@new(4);
         Module1.ReadStringFromArchive(archive, back);
+        var empty = (ATL.CStringRef*)Module1.@new(4);
+        Module1.ReadStringFromArchive(archive, empty);
         tagSIZE sizeBack;
         Module1.ReadArchiveBytes(archive, &sizeBack, 8);
         int last;
         Module1.ReadArchiveInt(archive, &last);
         Assert.Equal(values, new[] { read[0], read[1], read[2] });
         Assert.Equal(text, ATL.CStringRef.ToManaged(back));
+        Assert.Equal("", ATL.CStringRef.ToManaged(empty));
         Assert.Equal(640, sizeBack.cx);
         Assert.Equal(-480, sizeBack.cy);
         Assert.Equal(-7, last);
