@@ -101,6 +101,6 @@ internal unsafe struct COutputList
 }
 
 /// <summary>
-/// A dragged data unit: the element pointer is at offset 4.
+/// A dragged data unit: the element pointer at offset 0, its rubber copy at offset 4.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct stDrag { }

@@ -1099,11 +1099,11 @@ internal partial class Module1
         return 1;
     }
     /// <summary>
-    /// target is not used. Commands are updated against the toolbar's parent frame.
+    /// target is not used. Commands are updated against the toolbar's owner, the properties pane.
     /// </summary>
     internal unsafe static void UpdateToolBarCommands(CPropertiesToolBar* pThis, CFrameWnd* target, int bDisableIfNoHndler)
     {
-        ToolBarOnUpdateCmdUI((CMFCToolBar*)pThis, (CFrameWnd*)GetParentFrame((CWnd*)pThis), bDisableIfNoHndler);
+        ToolBarOnUpdateCmdUI((CMFCToolBar*)pThis, (CFrameWnd*)GetOwnerWnd((CWnd*)pThis), bDisableIfNoHndler);
     }
     internal unsafe static int DockPaneTo(CPane* pThis, uint dwAlignment, tagRECT* lpRect, uint dwDockFlags, CBasePane* pRelativeBar, int nRelativeIndex, int bOuterEdge)
     {

@@ -175,7 +175,7 @@ internal unsafe partial class Module1
         delete(dialog);
     }
 
-    /// <summary>The object settings command: the dialog for the element of the first data unit; nothing when none is selected.</summary>
+    /// <summary>The object settings command: the dialog for the element of the first data unit, whose rubber copy is made anew after OK; nothing when none is selected.</summary>
     internal static void OnObjectSettings(CMainFrame* frame)
     {
         KReportDoc* doc = fcp();
@@ -186,6 +186,9 @@ internal unsafe partial class Module1
         CDlgObjectConf* dialog = NewDlgObjectConf(*(Element2dA**)*DragAt(&doc->vecDataExUnit, 0));
         if (DoModal((CDialog*)dialog) == IDOK)
         {
+            var unit = (Element2dA**)*DragAt(&doc->vecDataExUnit, 0);
+            gpi(unit + 1);
+            unit[1] = CopyElement(unit[0]);
             ivi((CDocument*)doc, 0, 0, 0);
             ResetPropertiesWnd(frame);
         }

@@ -65,6 +65,7 @@ public unsafe class ObjectConfTests
         Assert.Equal("first", Name(line));
         Assert.Contains("property Name \"third\"", Run("text 1029 third\nok\n"));
         Assert.Equal("third", Name(line));
+        Assert.Equal("third", Name(*(byte**)((byte*)*Module1.DragAt(&Module1.GetActiveReportDoc()->vecDataExUnit, 0) + 4)));
         StartTests.Input("command " + Resource.ID_EDIT_UNDO);
         Assert.Equal("first", Name((byte*)*Module1.fcl(&Module1.GetActiveReportDoc()->@base.elements, 0)));
     }
