@@ -48,7 +48,7 @@ internal unsafe struct KReportDoc
     [FieldOffset(0x1A4)] internal int curEditFunc;
     [FieldOffset(0x1A8)] internal int field_1A8;
     [FieldOffset(0x1AC)] internal int dataLoaded;
-    [FieldOffset(0x1C4)] internal std.ann vecDataExUnit;
+    [FieldOffset(0x1C4)] internal std.DragVector vecDataExUnit;
     [FieldOffset(0x1DC)] internal DevSdk.Ut.UndoHandle* field_1DC;
     [FieldOffset(0x100)] internal CPaper m_paper;
     [FieldOffset(0x140)] internal CSnap m_snap;

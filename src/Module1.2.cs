@@ -4,7 +4,7 @@ internal unsafe partial class Module1 {
     internal static void UninitializedFillUndoUnits(DevSdk.Ut.UndoUnit** _First, uint _Count, DevSdk.Ut.UndoUnit** _Val, std.AllocatorRef* allocator, std._Scalar_ptr_iterator_tag pointerTag,
         std._Range_checked_iterator_tag rangeTag)
     {
-        ffh(_First, _Count, _Val);
+        FillNUndoUnit(_First, _Count, _Val);
     }
 
     /// <summary>
@@ -33,7 +33,7 @@ internal unsafe partial class Module1 {
     internal static DevSdk.Ut.UndoUnit** CopyRange(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.AllocatorRef* _Al, std._Undefined_move_tag moveTag,
         std._Range_checked_iterator_tag rangeTag)
     {
-        return ffm(_First, _Last, _Dest, _Al);
+        return UncheckedUninitializedCopyUndoUnit(_First, _Last, _Dest, _Al);
     }
 
     internal static DevSdk.Ut.UndoUnit** MoveRangeBackward(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag,
@@ -105,7 +105,7 @@ internal unsafe partial class Module1 {
 
     internal static int OnInitDialog(CDlgConfigDisp* self)
     {
-        ivu((CWnd*)self, 1);
+        CWndUpdateData((CWnd*)self, 1);
         return 1;
     }
 
@@ -113,7 +113,7 @@ internal unsafe partial class Module1 {
     {
         // Base exchange runs first; each DDX_Check and DDX_Radio target is an int field at the
         // given offset.
-        els((CWnd*)self, pDX);
+        CWndDoDataExchange((CWnd*)self, pDX);
         DDX_Control(pDX, 1058, (CWnd*)(CDlgConfigDisp*)((int)self + 116));
         DDX_Check(pDX, 1057, (int*)(CDlgConfigDisp*)((int)self + 244));
         DDX_Check(pDX, 1044, (int*)(CDlgConfigDisp*)((int)self + 248));
@@ -122,12 +122,12 @@ internal unsafe partial class Module1 {
 
     internal static AFX_MSGMAP* GetMessageMap(CDlgConfigDisp* self)
     {
-        return fgb();
+        return GetDispPageThisMessageMap();
     }
 
     internal static int PreTranslateMessage(CDlgConfigDisp* self, tagMSG* pMsg)
     {
-        // 256 is WM_KEYDOWN. Enter (13) and Escape (27) return 0 without reaching ira, so they are
+        // 256 is WM_KEYDOWN. Enter (13) and Escape (27) return 0 without reaching CDialogPreTranslateMessage, so they are
         // not translated here and go on to normal dispatch.
         if (pMsg->message == 256)
         {
@@ -140,21 +140,21 @@ internal unsafe partial class Module1 {
 
         }
 
-        return ira((CDialog*)self, pMsg);
+        return CDialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
     internal static int OnInitDialogSnap(CDlgConfigSnap* self)
     {
-        ivu((CWnd*)self, 1);
+        CWndUpdateData((CWnd*)self, 1);
         // These are the same members bound to 1048 and 1046 in DoDataExchangeSnap.
-        iwa((DevSdk.Ct.AutoSpin*)(CDlgConfigSnap*)((int)self + 472));
-        iwa((DevSdk.Ct.AutoSpin*)(CDlgConfigSnap*)((int)self + 120));
+        ReadSpinBuddyValue((DevSdk.Ct.AutoSpin*)(CDlgConfigSnap*)((int)self + 472));
+        ReadSpinBuddyValue((DevSdk.Ct.AutoSpin*)(CDlgConfigSnap*)((int)self + 120));
         return 1;
     }
 
     internal static void DoDataExchangeSnap(CDlgConfigSnap* self, CDataExchange* pDX)
     {
-        els((CWnd*)self, pDX);
+        CWndDoDataExchange((CWnd*)self, pDX);
         DDX_Control(pDX, 1046, (CWnd*)(CDlgConfigSnap*)((int)self + 120));
         DDX_Control(pDX, 1045, (CWnd*)(CDlgConfigSnap*)((int)self + 256));
         DDX_Control(pDX, 1044, (CWnd*)(CDlgConfigSnap*)((int)self + 344));
@@ -165,7 +165,7 @@ internal unsafe partial class Module1 {
 
     internal static AFX_MSGMAP* GetMessageMapSnap(CDlgConfigSnap* self)
     {
-        return fgk();
+        return GetSnapPageThisMessageMap();
     }
 
     internal static int PreTranslateMessageSnap(CDlgConfigSnap* self, tagMSG* pMsg)
@@ -181,12 +181,12 @@ internal unsafe partial class Module1 {
 
         }
 
-        return ira((CDialog*)self, pMsg);
+        return CDialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
     internal static void OnCleanup(DlgConfigTab* self)
     {
-        iru((CDialog*)self);
+        DestroyCDialog((CDialog*)self);
     }
 
     internal static int PreTranslateMessageTab(DlgConfigTab* self, tagMSG* pMsg)
@@ -202,7 +202,7 @@ internal unsafe partial class Module1 {
 
         }
 
-        return ira((CDialog*)self, pMsg);
+        return CDialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
     internal static uint GetSize(std.VectorBase* self)
@@ -235,7 +235,7 @@ internal unsafe partial class Module1 {
 
     internal static void DoDataExchangeUimg(CDlgConfigUimg* self, CDataExchange* pDX)
     {
-        els((CWnd*)self, pDX);
+        CWndDoDataExchange((CWnd*)self, pDX);
         DDX_Control(pDX, 1056, (CWnd*)(CDlgConfigUimg*)((int)self + 128));
         DDX_Check(pDX, 1048, (int*)(CDlgConfigUimg*)((int)self + 264));
         // DDX_Radio exchanges the zero-based index of the checked button in the group that starts
@@ -246,7 +246,7 @@ internal unsafe partial class Module1 {
 
     internal static AFX_MSGMAP* GetMessageMapUimg(CDlgConfigUimg* self)
     {
-        return fhb();
+        return GetUimgThisMessageMap();
     }
 
     internal static void OnHelp(CDlgConfigUimg* self)
@@ -270,7 +270,7 @@ internal unsafe partial class Module1 {
 
     internal static void Clear(std.VectorHolder* _Al)
     {
-        fhm((std.VectorHolderBase*)_Al);
+        DestroyDoubleVectorAux((std.VectorHolderBase*)_Al);
     }
 
     internal static void ClearVector(std.DoubleVector* self)
@@ -289,7 +289,7 @@ internal unsafe partial class Module1 {
 
     internal static void ClearCombo(ComboBoxAlpha* self)
     {
-        fhq((DevSdk.Ct.ComboBoxSize*)self);
+        DestroyComboBoxSize((DevSdk.Ct.ComboBoxSize*)self);
     }
 
     internal static int IteratorDistance(std.DoubleIterator* _Left, std.DoubleIterator* _Right)
@@ -331,7 +331,7 @@ internal unsafe partial class Module1 {
 
     internal static double* AllocateDoubles(std.DoubleAllocator* self, uint _Count)
     {
-        return fhy(_Count, 0);
+        return AllocateDoubleValues(_Count, 0);
     }
 
     internal static uint GetCapacity(std.DoubleVector* self)
@@ -362,12 +362,12 @@ internal unsafe partial class Module1 {
     internal static void FillDoublesAlloc(double* _First, uint _Count, double* _Val, std.DoubleAllocator* allocator, std._Scalar_ptr_iterator_tag pointerTag,
         std._Range_checked_iterator_tag rangeTag)
     {
-        fie(_First, _Count, _Val);
+        FillNDouble(_First, _Count, _Val);
     }
 
     internal static double* UninitializedFillDoubles(std.DoubleVector* self, double* _Ptr, uint _Count, double* _Val)
     {
-        fig(_Ptr, _Count, _Val, (std.DoubleAllocator*)(std.DoubleVector*)((int)self + 8));
+        UninitializedFillNDouble(_Ptr, _Count, _Val, (std.DoubleAllocator*)(std.DoubleVector*)((int)self + 8));
         return _Ptr + _Count;
     }
 
@@ -380,7 +380,7 @@ internal unsafe partial class Module1 {
 
     internal static void DestroyRangeOf(std.DoubleVector* self, double* _First, double* _Last)
     {
-        fii(_First, _Last, (std.DoubleAllocator*)(std.DoubleVector*)((int)self + 8));
+        DestroyDoubleRange(_First, _Last, (std.DoubleAllocator*)(std.DoubleVector*)((int)self + 8));
     }
 
     internal static double* CopyDoublesForward(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* allocator, std._Scalar_ptr_iterator_tag pointerTag,
@@ -398,12 +398,12 @@ internal unsafe partial class Module1 {
     internal static double* MoveDoublesForward(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* _Al, std._Undefined_move_tag moveTag,
         std._Range_checked_iterator_tag rangeTag)
     {
-        return fil(_First, _Last, _Dest, _Al);
+        return UncheckedUninitializedCopyDouble(_First, _Last, _Dest, _Al);
     }
 
     internal static double* UninitializedCopyDoubles(std.DoubleVector* self, double* _First, double* _Last, double* _Ptr)
     {
-        return fin(_First, _Last, _Ptr, (std.DoubleAllocator*)(std.DoubleVector*)((int)self + 8));
+        return UninitializedCopyDoubleRange(_First, _Last, _Ptr, (std.DoubleAllocator*)(std.DoubleVector*)((int)self + 8));
     }
 
     internal static double* MoveDoublesBackward(double* _First, double* _Last, double* _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag,
@@ -460,7 +460,7 @@ internal unsafe partial class Module1 {
         // The new position must stay within [first, last] of the owner, comparing unsigned. One
         // past the last element is allowed, and the offset is scaled by 8, so _Off 2 moves 16
         // bytes.
-        if ((uint)(*(int*)(std.DoubleIterator*)((int)self + 4) + _Off * 8) > (uint)(*(int*)((int)ffq((std._Iterator_base_aux*)self) + 16)) || (uint)(*(int*)(std.DoubleIterator*)((int)self + 4) + _Off * 8) < (uint)(*(int*)((int)ffq((std._Iterator_base_aux*)self) + 12)))
+        if ((uint)(*(int*)(std.DoubleIterator*)((int)self + 4) + _Off * 8) > (uint)(*(int*)((int)GetMyContainer((std._Iterator_base_aux*)self) + 16)) || (uint)(*(int*)(std.DoubleIterator*)((int)self + 4) + _Off * 8) < (uint)(*(int*)((int)GetMyContainer((std._Iterator_base_aux*)self) + 12)))
             _invalid_parameter_noinfo();
 
         *(int*)(std.DoubleIterator*)((int)self + 4) += _Off * 8;
@@ -481,7 +481,7 @@ internal unsafe partial class Module1 {
 
     internal static std.IteratorBase2* IncrementIterator(std.IteratorBase2* self)
     {
-        epp((std._Iterator_base_aux*)self);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)self);
         return self;
     }
 
@@ -501,7 +501,7 @@ internal unsafe partial class Module1 {
         if (_Pvector == null || (uint)*(int*)(std._Container_base_aux*)((int)_Pvector + 12) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)(std._Container_base_aux*)((int)_Pvector + 16)))
             _invalid_parameter_noinfo();
 
-        epq((std._Iterator_base_aux*)self, _Pvector);
+        SetIteratorContainer((std._Iterator_base_aux*)self, _Pvector);
         *(int*)(std.DoubleIterator*)((int)self + 4) = (int)_Ptr;
         return self;
     }
@@ -521,7 +521,7 @@ internal unsafe partial class Module1 {
 
     internal static void DoDataExchangeFind(DlgFindTxt* self, CDataExchange* pDX)
     {
-        els((CWnd*)self, pDX);
+        CWndDoDataExchange((CWnd*)self, pDX);
         DDX_Control(pDX, 1061, (CWnd*)(DlgFindTxt*)((int)self + 312));
         DDX_Control(pDX, 1069, (CWnd*)(DlgFindTxt*)((int)self + 396));
         DDX_Control(pDX, 1062, (CWnd*)(DlgFindTxt*)((int)self + 480));
@@ -541,7 +541,7 @@ internal unsafe partial class Module1 {
 
     internal static AFX_MSGMAP* GetMessageMapFind(DlgFindTxt* self)
     {
-        return fjq();
+        return GetFindThisMessageMap();
     }
 
     internal static void ResetFindState(DlgFindTxt* self)
@@ -554,17 +554,17 @@ internal unsafe partial class Module1 {
     {
         if (pMsg->message == 256)
         {
-            // F3 (114) runs fjv and then returns 0, so the key press is still dispatched
+            // F3 (114) runs FindNext and then returns 0, so the key press is still dispatched
             // afterwards.
             if ((uint)pMsg->wParam == 114)
             {
-                fjv(self);
+                FindNext(self);
                 return 0;
             }
 
         }
 
-        return ira((CDialog*)self, pMsg);
+        return CDialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
     internal static void ClearFindFields(DlgFindTxt* self)
@@ -577,42 +577,42 @@ internal unsafe partial class Module1 {
     internal static void ResetAll(DlgFindTxt* self)
     {
         ClearFindFields(self);
-        fjy(self);
+        RestartFind(self);
     }
 
     internal static void ResetSearchState(DlgFindTxt* self)
     {
         ClearFindFields(self);
-        fjy(self);
+        RestartFind(self);
     }
 
     internal static void ResetReplaceState(DlgFindTxt* self)
     {
         ClearFindFields(self);
-        fjy(self);
+        RestartFind(self);
     }
 
     internal static void ResetCaseState(DlgFindTxt* self)
     {
         ClearFindFields(self);
-        fjy(self);
+        RestartFind(self);
     }
 
     internal static void ResetWrapState(DlgFindTxt* self)
     {
         ClearFindFields(self);
-        fjy(self);
+        RestartFind(self);
     }
 
     internal static void OnDestroy(DlgFindTxt* self)
     {
-        ivc((CDialog*)self);
+        CDialogOnDestroy((CDialog*)self);
     }
 
     internal static void ResetCounter(DlgFindTxt* self)
     {
         *(int*)(DlgFindTxt*)((int)self + 124) = 0;
-        fkg(self);
+        FindAll(self);
     }
 
     internal static ComPointerA* InitComPointer(ComPointerA* self, int @null)
@@ -626,7 +626,7 @@ internal unsafe partial class Module1 {
 
     internal static void ReleaseComPointer(ComPointerA* self)
     {
-        fkt(self);
+        ReleaseMatchCollection(self);
     }
 
     internal static IMatchCollection* GetPointer(ComPointerA* self)
@@ -649,7 +649,7 @@ internal unsafe partial class Module1 {
 
     internal static void ReleaseComPointerB(ComPointerB* self)
     {
-        fku(self);
+        ReleaseMatch(self);
     }
 
     internal static IMatch* GetPointerB(ComPointerB* self)
@@ -671,7 +671,7 @@ internal unsafe partial class Module1 {
 
     internal static void ReleaseComPointerC(ComPointerC* self)
     {
-        fkw(self);
+        ReleaseRegExp(self);
     }
 
     internal static IRegExp* GetPointerC(ComPointerC* self)
@@ -684,14 +684,14 @@ internal unsafe partial class Module1 {
 
     internal static _GUID* GetGuid()
     {
-        _GUID* result = fkx();
+        _GUID* result = UuidOfRegExp();
         return result;
     }
 
     internal static DispatchPointer* AssignDispatch(DispatchPointer* self, DispatchPointer* cp)
     {
         *(int*)self = *(int*)cp;
-        flt(self);
+        AddRefDispatch(self);
         return self;
     }
 
@@ -712,7 +712,7 @@ internal unsafe partial class Module1 {
 
     internal static _GUID* GetIid()
     {
-        _GUID* result = fln();
+        _GUID* result = UuidOfMatchCollection();
         return result;
     }
 
@@ -721,19 +721,19 @@ internal unsafe partial class Module1 {
         // The held interface is passed to the same routine ReleaseComPointer uses before being
         // overwritten. The new one is stored with no further call, so the caller's reference
         // becomes this pointer's.
-        fkt(self);
+        ReleaseMatchCollection(self);
         *(IMatchCollection**)self = pInterface;
     }
 
     internal static _GUID* GetIidAlt()
     {
-        _GUID* result = flp();
+        _GUID* result = UuidOfMatch();
         return result;
     }
 
     internal static void AttachAlt(ComPointerB* self, IMatch* pInterface)
     {
-        fku(self);
+        ReleaseMatch(self);
         *(IMatch**)self = pInterface;
     }
 
@@ -750,8 +750,8 @@ internal unsafe partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool EqualsString(ATL.CStringRef* str1, char* psz2)
     {
-        // ioq returns 0 on a match, so only that result counts as equal.
-        return (0 == ioq(str1, psz2));
+        // CStringCompare returns 0 on a match, so only that result counts as equal.
+        return (0 == CStringCompare(str1, psz2));
     }
 
     internal static _bstr_t.Data_t* InitBstrData(_bstr_t.Data_t* self, char* bstr, [MarshalAs(UnmanagedType.U1)] bool fCopy)
@@ -784,14 +784,14 @@ internal unsafe partial class Module1 {
     {
         *(IDispatch**)self = pInterface;
         if (fAddRef)
-            flt(self);
+            AddRefDispatch(self);
 
         return self;
     }
 
     internal static void ReleaseRef(DispatchPointer* self)
     {
-        flu(self);
+        ReleaseDispatch(self);
     }
 
     internal static void* Allocate(uint sz)
@@ -819,7 +819,7 @@ internal unsafe partial class Module1 {
             SysFreeString(*(char**)self);
 
         if (*(int*)((int)self + 4) != 0)
-            iny(*(sbyte**)((int)self + 4));
+            DeleteCharArray(*(sbyte**)((int)self + 4));
 
     }
 
@@ -891,23 +891,23 @@ internal unsafe partial class Module1 {
 
     internal static void OnKeyDown(CWnd* self, uint nChar, uint nRepCnt, uint nFlags)
     {
-        ixr(self);
+        CWndDefault(self);
     }
 
     internal static void OnKeyUp(CWnd* self, uint nChar, uint nRepCnt, uint nFlags)
     {
-        ixr(self);
+        CWndDefault(self);
     }
 
     internal static void DoDataExchangeObject(CDlgObjectConf* self, CDataExchange* pDX)
     {
-        els((CWnd*)self, pDX);
+        CWndDoDataExchange((CWnd*)self, pDX);
         DDX_Control(pDX, 1017, (CWnd*)(CDlgObjectConf*)((int)self + 156));
     }
 
     internal static AFX_MSGMAP* GetMessageMapObject(CDlgObjectConf* self)
     {
-        return fnd();
+        return GetObjectConfThisMessageMap();
     }
 
     internal static void OnHelpObject(CDlgObjectConf* self)
@@ -917,7 +917,7 @@ internal unsafe partial class Module1 {
 
     internal static int OnInitDialogObject(CDlgObjectConf* self)
     {
-        int result = ipn((CWnd*)self);
+        int result = DialogBaseOnInitDialog((CWnd*)self);
         return result;
     }
 
@@ -941,7 +941,7 @@ internal unsafe partial class Module1 {
 
     internal static void ClearTabs(std.TabVectorHolder* _Al)
     {
-        fnw((std.TabVectorAllocator*)_Al);
+        DestroyConfigTabVectorAux((std.TabVectorAllocator*)_Al);
     }
 
     internal static uint GetTabCapacity(std.ContainerStorage* self)
@@ -965,10 +965,10 @@ internal unsafe partial class Module1 {
         if (_Capacity == 0U)
             return false;
 
-        // A capacity above GetContainerMaxSize goes to foc and is not allocated.
+        // A capacity above GetContainerMaxSize goes to ThrowConfigTabVectorTooLong and is not allocated.
         if (GetContainerMaxSize(self) < _Capacity)
         {
-            foc();
+            ThrowConfigTabVectorTooLong();
         }
         else
         {

@@ -11,7 +11,7 @@ internal unsafe partial class Module1
 {
     internal static unsafe DlgConfigTab** UninitializedCopyCount(ContainerStorage* a, DlgConfigTab** _Ptr, uint _Count, DlgConfigTab** _Val)
     {
-      fop(_Ptr, _Count, _Val, (ElementAllocator*)((nint)a + 8));
+      UninitializedFillNConfigTab(_Ptr, _Count, _Val, (ElementAllocator*)((nint)a + 8));
       // Returns the slot just past the filled run, so a _Count of 3 advances _Ptr by 12 bytes.
       DlgConfigTab** b = (DlgConfigTab**)((nint)_Ptr + (int)(_Count * 4u));
       return b;
@@ -51,7 +51,7 @@ internal unsafe partial class Module1
     internal static unsafe void DestroyRange(ContainerStorage* a, DlgConfigTab** _First, DlgConfigTab** _Last)
     {
 
-      foq(_First, _Last, (ElementAllocator*)((nint)a + 8));
+      DestroyConfigTabRange(_First, _Last, (ElementAllocator*)((nint)a + 8));
     }
 
     internal static unsafe void Deallocate(ElementAllocator* a, DlgConfigTab** _Ptr, uint __unnamed001)
@@ -62,7 +62,7 @@ internal unsafe partial class Module1
 
     internal static unsafe DlgConfigTab** Allocate(ElementAllocator* a, uint _Count)
     {
-      DlgConfigTab** b = fow(_Count, 0);
+      DlgConfigTab** b = AllocateConfigTabPointers(_Count, 0);
 
       return b;
     }
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
         _invalid_parameter_noinfo();
       }
 
-      epq((_Iterator_base_aux*)a, _Pvector);
+      SetIteratorContainer((_Iterator_base_aux*)a, _Pvector);
       *(int*)((nint)a + 4) = (int)(nint)_Ptr;
 
       return a;
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
     internal static unsafe IteratorCore* ResetIteratorCore(IteratorCore* a)
     {
 
-      epp((_Iterator_base_aux*)a);
+      ConstructIteratorBaseAux((_Iterator_base_aux*)a);
       return a;
     }
 
@@ -166,7 +166,7 @@ internal unsafe partial class Module1
       // The new position must stay within [first, last] of the owning container. The offset is
       // scaled by 4 before the unsigned comparison, so stepping back 1 from the first slot lands 4
       // bytes below first and is reported.
-      if ((uint)(*(int*)((nint)a + 4) + _Off * 4) > (uint)(*(int*)((nint)ffq((_Iterator_base_aux*)a) + 16)) || (uint)(*(int*)((nint)a + 4) + _Off * 4) < (uint)(*(int*)((nint)ffq((_Iterator_base_aux*)a) + 12)))
+      if ((uint)(*(int*)((nint)a + 4) + _Off * 4) > (uint)(*(int*)((nint)GetMyContainer((_Iterator_base_aux*)a) + 16)) || (uint)(*(int*)((nint)a + 4) + _Off * 4) < (uint)(*(int*)((nint)GetMyContainer((_Iterator_base_aux*)a) + 12)))
       {
 
         _invalid_parameter_noinfo();
@@ -180,7 +180,7 @@ internal unsafe partial class Module1
 
     internal static unsafe DlgConfigTab** CopyRangeInto(ContainerStorage* a, DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Ptr)
     {
-      DlgConfigTab** b = foz(_First, _Last, _Ptr, (ElementAllocator*)((nint)a + 8));
+      DlgConfigTab** b = UninitializedCopyConfigTabRange(_First, _Last, _Ptr, (ElementAllocator*)((nint)a + 8));
 
       return b;
     }
@@ -204,7 +204,7 @@ internal unsafe partial class Module1
     internal static unsafe void FillConfigRange(DlgConfigTab** _First, uint _Count, DlgConfigTab** _Val, ElementAllocator* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
 
-      fpf(_First, _Count, _Val);
+      FillNConfigTab(_First, _Count, _Val);
     }
 
     /// <summary>
@@ -251,7 +251,7 @@ internal unsafe partial class Module1
 
     internal static unsafe DlgConfigTab** MoveConfigUndefined(DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Dest, ElementAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-      DlgConfigTab** a = fpk(_First, _Last, _Dest, _Al);
+      DlgConfigTab** a = UncheckedUninitializedCopyConfigTab(_First, _Last, _Dest, _Al);
 
       return a;
     }
@@ -323,31 +323,31 @@ internal unsafe partial class Module1
     internal static unsafe void SyncFontColor(ComboBoxFontColor* a)
     {
 
-      ivk((ComboBoxColor*)a);
+      DestroyComboBoxColor((ComboBoxColor*)a);
     }
 
     internal static unsafe void SyncFontSize(ComboBoxFontSize* a)
     {
 
-      fhq((ComboBoxSize*)a);
+      DestroyComboBoxSize((ComboBoxSize*)a);
     }
 
     internal static unsafe void SyncHatchBackColor(ComboBoxHatchBackColor* a)
     {
 
-      ivk((ComboBoxColor*)a);
+      DestroyComboBoxColor((ComboBoxColor*)a);
     }
 
     internal static unsafe void SyncHatchFrontColor(ComboBoxHatchFrontColor* a)
     {
 
-      ivk((ComboBoxColor*)a);
+      DestroyComboBoxColor((ComboBoxColor*)a);
     }
 
     internal static unsafe void SyncLineColor(ComboBoxLineColor* a)
     {
 
-      ivk((ComboBoxColor*)a);
+      DestroyComboBoxColor((ComboBoxColor*)a);
     }
 
     internal static unsafe void DoBarcodeDataExchange(CDlgObjectConfBarcode* a, CDataExchange* pDX)
@@ -355,7 +355,7 @@ internal unsafe partial class Module1
 
       // The base exchange runs first. Each DDX_Control then ties a control ID to the member at the
       // given byte offset, so these offsets must match the class layout.
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1048, (CWnd*)((nint)a + 128));
       DDX_Control(pDX, 1047, (CWnd*)((nint)a + 264));
       DDX_Control(pDX, 1077, (CWnd*)((nint)a + 352));
@@ -370,7 +370,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetBarcodeMessageMap(CDlgObjectConfBarcode* a)
     {
-      AFX_MSGMAP* b = fpz();
+      AFX_MSGMAP* b = GetObjectConfBarcodeThisMessageMap();
 
       return b;
     }
@@ -398,7 +398,7 @@ internal unsafe partial class Module1
 
     internal static unsafe CWnd** UninitializedFillCWnd(CWndVector* a, CWnd** _Ptr, uint _Count, CWnd** _Val)
     {
-      fqj(_Ptr, _Count, _Val, (CWndAllocator*)((nint)a + 8));
+      UninitializedFillNCWnd(_Ptr, _Count, _Val, (CWndAllocator*)((nint)a + 8));
       // As in UninitializedCopyCount, the result is _Ptr advanced by _Count * 4 bytes.
       CWnd** b = (CWnd**)((nint)_Ptr + (int)(_Count * 4u));
 
@@ -436,7 +436,7 @@ internal unsafe partial class Module1
 
       // Same bound as AdvanceIterator: the scaled offset must keep the position within [first,
       // last] of the owning vector.
-      if ((uint)(*(int*)((nint)a + 4) + _Off * 4) > (uint)(*(int*)((nint)ffq((_Iterator_base_aux*)a) + 16)) || (uint)(*(int*)((nint)a + 4) + _Off * 4) < (uint)(*(int*)((nint)ffq((_Iterator_base_aux*)a) + 12)))
+      if ((uint)(*(int*)((nint)a + 4) + _Off * 4) > (uint)(*(int*)((nint)GetMyContainer((_Iterator_base_aux*)a) + 16)) || (uint)(*(int*)((nint)a + 4) + _Off * 4) < (uint)(*(int*)((nint)GetMyContainer((_Iterator_base_aux*)a) + 12)))
       {
 
         _invalid_parameter_noinfo();
@@ -450,7 +450,7 @@ internal unsafe partial class Module1
 
     internal static unsafe CWnd** CopyCWndRange(CWndVector* a, CWnd** _First, CWnd** _Last, CWnd** _Ptr)
     {
-      var b = fqo(_First, _Last, _Ptr, (CWndAllocator*)((nint)a + 8));
+      var b = UninitializedCopyCWndRange(_First, _Last, _Ptr, (CWndAllocator*)((nint)a + 8));
 
       return b;
     }
@@ -458,7 +458,7 @@ internal unsafe partial class Module1
     internal static unsafe void FillCWndRange(CWnd** _First, uint _Count, CWnd** _Val, CWndAllocator* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
 
-      fqs(_First, _Count, _Val);
+      FillNCWnd(_First, _Count, _Val);
     }
 
     internal static unsafe void CopyCWndElements(CWnd** _First, CWnd** _Last, CWnd** _Val)
@@ -479,7 +479,7 @@ internal unsafe partial class Module1
 
     internal static unsafe CWnd** MoveCWndUndefined(CWnd** _First, CWnd** _Last, CWnd** _Dest, CWndAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-      CWnd** a = fqx(_First, _Last, _Dest, _Al);
+      CWnd** a = UncheckedUninitializedCopyCWnd(_First, _Last, _Dest, _Al);
 
       return a;
     }
@@ -569,7 +569,7 @@ internal unsafe partial class Module1
     internal static unsafe CheckedIteratorBase* ResetCheckedIteratorBase(CheckedIteratorBase* a)
     {
 
-      epp((_Iterator_base_aux*)a);
+      ConstructIteratorBaseAux((_Iterator_base_aux*)a);
       return a;
     }
 
@@ -589,7 +589,7 @@ internal unsafe partial class Module1
         _invalid_parameter_noinfo();
       }
 
-      epq((_Iterator_base_aux*)a, _Pvector);
+      SetIteratorContainer((_Iterator_base_aux*)a, _Pvector);
       *(int*)((nint)a + 4) = (int)(nint)_Ptr;
 
       return a;
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
     internal static unsafe void DestroyCWndRange(CWndVector* a, CWnd** _First, CWnd** _Last)
     {
 
-      frn(_First, _Last, (CWndAllocator*)((nint)a + 8));
+      DestroyCWndPointerRange(_First, _Last, (CWndAllocator*)((nint)a + 8));
     }
 
     internal static unsafe void DeallocateCWnd(CWndAllocator* a, CWnd** _Ptr, uint __unnamed001)
@@ -694,7 +694,7 @@ internal unsafe partial class Module1
     internal static unsafe void ResetVectorBase(VectorBase2* a)
     {
 
-      frw((VectorCore*)a);
+      DestroyCWndVectorAux((VectorCore*)a);
     }
 
     internal static unsafe uint GetCWndAllocatorMaxSize(CWndAllocator* a)
@@ -726,7 +726,7 @@ internal unsafe partial class Module1
 
     internal static unsafe CWnd** AllocateCWnd(CWndAllocator* a, uint _Count)
     {
-      CWnd** b = fsb(_Count, 0);
+      CWnd** b = AllocateCWndPointers(_Count, 0);
 
       return b;
     }
@@ -748,12 +748,12 @@ internal unsafe partial class Module1
       else
       {
         // GetCWndCapacity returns the allocator maximum, so requests above 2^30 - 1 slots go to
-        // fsa instead of allocating. Otherwise the new vector starts empty: last equals first, and
+        // ThrowCWndVectorTooLong instead of allocating. Otherwise the new vector starts empty: last equals first, and
         // end is first plus _Capacity * 4 bytes (5 slots give 20).
         if (GetCWndCapacity(a) < _Capacity)
         {
 
-          fsa();
+          ThrowCWndVectorTooLong();
         }
         else
         {
@@ -772,8 +772,8 @@ internal unsafe partial class Module1
     internal static unsafe int ActivateDrawPage(CDlgObjectConfDraw* a, Element2dA* ptr, AutoTabCtrl* tab)
     {
 
-      // Every Activate*Page method calls ivu with 1 and always returns 1.
-      ivu((CWnd*)a, 1);
+      // Every Activate*Page method calls CWndUpdateData with 1 and always returns 1.
+      CWndUpdateData((CWnd*)a, 1);
       int b = 1;
 
       return b;
@@ -782,7 +782,7 @@ internal unsafe partial class Module1
     internal static unsafe void DoDrawDataExchange(CDlgObjectConfDraw* a, CDataExchange* pDX)
     {
 
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1040, (CWnd*)((nint)a + 124));
       DDX_Control(pDX, 1032, (CWnd*)((nint)a + 268));
       DDX_Control(pDX, 1022, (CWnd*)((nint)a + 396));
@@ -791,7 +791,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetDrawMessageMap(CDlgObjectConfDraw* a)
     {
-      AFX_MSGMAP* b = fsn();
+      AFX_MSGMAP* b = GetObjectConfDrawThisMessageMap();
 
       return b;
     }
@@ -799,7 +799,7 @@ internal unsafe partial class Module1
     internal static unsafe int OnInitDrawDialog(CDlgObjectConfDraw* a)
     {
 
-      irp((CDialog*)a);
+      CDialogOnInitDialog((CDialog*)a);
       int b = 1;
 
       return b;
@@ -808,7 +808,7 @@ internal unsafe partial class Module1
     internal static unsafe int ActivateFilletPage(CDlgObjectConfFillet* a, Element2dA* ptr, AutoTabCtrl* tab)
     {
 
-      ivu((CWnd*)a, 1);
+      CWndUpdateData((CWnd*)a, 1);
       int b = 1;
 
       return b;
@@ -817,7 +817,7 @@ internal unsafe partial class Module1
     internal static unsafe void UpdateFilletControls(CDlgObjectConfFillet* a)
     {
 
-      ivu((CWnd*)a, 1);
+      CWndUpdateData((CWnd*)a, 1);
       CWnd* b;
       int c = 0;
       // DDX_Radio stores the index of the selected button counted from 1007, or -1 when none is
@@ -829,10 +829,10 @@ internal unsafe partial class Module1
         c = 1;
       }
 
-      b = ixn((CWnd*)a, 1052);
-      izd((CWnd*)b, c);
-      b = ixn((CWnd*)a, 1054);
-      izd((CWnd*)b, c);
+      b = CWndGetDlgItem((CWnd*)a, 1052);
+      CWndEnableWindow((CWnd*)b, c);
+      b = CWndGetDlgItem((CWnd*)a, 1054);
+      CWndEnableWindow((CWnd*)b, c);
       // Repaints the control bound to 1028 and erases its background, so the new radio choice
       // shows at once.
       InvalidateWindow((CWnd*)((nint)a + 688), 1);
@@ -842,7 +842,7 @@ internal unsafe partial class Module1
     internal static unsafe void DoFilletDataExchange(CDlgObjectConfFillet* a, CDataExchange* pDX)
     {
 
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1024, (CWnd*)((nint)a + 124));
       DDX_Control(pDX, 1022, (CWnd*)((nint)a + 208));
       DDX_Control(pDX, 1023, (CWnd*)((nint)a + 292));
@@ -863,7 +863,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetFilletMessageMap(CDlgObjectConfFillet* a)
     {
-      AFX_MSGMAP* b = ftc();
+      AFX_MSGMAP* b = GetObjectConfFilletThisMessageMap();
 
       return b;
     }
@@ -871,7 +871,7 @@ internal unsafe partial class Module1
     internal static unsafe int OnInitFilletDialog(CDlgObjectConfFillet* a)
     {
 
-      irp((CDialog*)a);
+      CDialogOnInitDialog((CDialog*)a);
       int b = 1;
 
       return b;
@@ -938,7 +938,7 @@ internal unsafe partial class Module1
     internal static unsafe int ActivateFontPage(CDlgObjectConfFont* a, Element2dA* ptr, AutoTabCtrl* tab)
     {
 
-      ivu((CWnd*)a, 1);
+      CWndUpdateData((CWnd*)a, 1);
       int b = 1;
 
       return b;
@@ -947,7 +947,7 @@ internal unsafe partial class Module1
     internal static unsafe void DoFontDataExchange(CDlgObjectConfFont* a, CDataExchange* pDX)
     {
 
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1060, (CWnd*)((nint)a + 472));
       DDX_Control(pDX, 1037, (CWnd*)((nint)a + 128));
       DDX_Control(pDX, 1036, (CWnd*)((nint)a + 264));
@@ -956,7 +956,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetFontMessageMap(CDlgObjectConfFont* a)
     {
-      AFX_MSGMAP* b = ftv();
+      AFX_MSGMAP* b = GetObjectConfFontThisMessageMap();
 
       return b;
     }
@@ -964,7 +964,7 @@ internal unsafe partial class Module1
     internal static unsafe int OnInitFontDialog(CDlgObjectConfFont* a)
     {
 
-      irp((CDialog*)a);
+      CDialogOnInitDialog((CDialog*)a);
       int b = 1;
 
       return b;
@@ -973,7 +973,7 @@ internal unsafe partial class Module1
     internal static unsafe int ActivateImagePage(CDlgObjectConfImage* a, Element2dA* ptr, AutoTabCtrl* tab)
     {
 
-      ivu((CWnd*)a, 1);
+      CWndUpdateData((CWnd*)a, 1);
       int b = 1;
 
       return b;
@@ -982,14 +982,14 @@ internal unsafe partial class Module1
     internal static unsafe void DoImageDataExchange(CDlgObjectConfImage* a, CDataExchange* pDX)
     {
 
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1055, (CWnd*)((nint)a + 128));
       DDX_Check(pDX, 1047, (int*)((nint)a + 264));
     }
 
     internal static unsafe AFX_MSGMAP* GetImageMessageMap(CDlgObjectConfImage* a)
     {
-      AFX_MSGMAP* b = fuh();
+      AFX_MSGMAP* b = GetObjectConfImageThisMessageMap();
 
       return b;
     }
@@ -997,7 +997,7 @@ internal unsafe partial class Module1
     internal static unsafe int OnInitImageDialog(CDlgObjectConfImage* a)
     {
 
-      irp((CDialog*)a);
+      CDialogOnInitDialog((CDialog*)a);
       int b = 1;
 
       return b;
@@ -1013,7 +1013,7 @@ internal unsafe partial class Module1
     internal static unsafe int ActivateLinePage(CDlgObjectConfLine* a, Element2dA* ptr, AutoTabCtrl* tab)
     {
 
-      ivu((CWnd*)a, 1);
+      CWndUpdateData((CWnd*)a, 1);
       int b = 1;
 
       return b;
@@ -1022,7 +1022,7 @@ internal unsafe partial class Module1
     internal static unsafe void DoLineDataExchange(CDlgObjectConfLine* a, CDataExchange* pDX)
     {
 
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1050, (CWnd*)((nint)a + 128));
       DDX_Control(pDX, 1022, (CWnd*)((nint)a + 264));
       DDX_Control(pDX, 1023, (CWnd*)((nint)a + 408));
@@ -1031,7 +1031,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetLineMessageMap(CDlgObjectConfLine* a)
     {
-      AFX_MSGMAP* b = fur();
+      AFX_MSGMAP* b = GetObjectConfLineThisMessageMap();
 
       return b;
     }
@@ -1039,13 +1039,13 @@ internal unsafe partial class Module1
     internal static unsafe void OnLineVScroll(CDlgObjectConfLine* a, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
     {
 
-      izh((CWnd*)a, nSBCode, nPos, pScrollBar);
+      CWndOnVScroll((CWnd*)a, nSBCode, nPos, pScrollBar);
     }
 
     internal static unsafe int OnInitLineDialog(CDlgObjectConfLine* a)
     {
 
-      irp((CDialog*)a);
+      CDialogOnInitDialog((CDialog*)a);
       int b = 1;
 
       return b;
@@ -1061,10 +1061,10 @@ internal unsafe partial class Module1
     internal static unsafe void LoadNameFromElement(CDlgObjectConfName* a, Element2dA* ptr)
     {
 
-      ivu((CWnd*)a, 1);
-      // Load calls ivu with 1 before copying the element's name in, while SaveNameToElement copies
-      // out before calling ivu with 0.
-      iod((CStringRef*)((nint)ptr + 40), (CStringRef*)((nint)a + 208));
+      CWndUpdateData((CWnd*)a, 1);
+      // Load calls CWndUpdateData with 1 before copying the element's name in, while SaveNameToElement copies
+      // out before calling CWndUpdateData with 0.
+      CStringAssign((CStringRef*)((nint)ptr + 40), (CStringRef*)((nint)a + 208));
       return;
     }
 
@@ -1073,14 +1073,14 @@ internal unsafe partial class Module1
 
       // This is the same string pair as LoadNameFromElement with the arguments swapped. The
       // element's name lives at offset 40 and the dialog copy at 208.
-      iod((CStringRef*)((nint)a + 208), (CStringRef*)((nint)ptr + 40));
-      ivu((CWnd*)a, 0);
+      CStringAssign((CStringRef*)((nint)a + 208), (CStringRef*)((nint)ptr + 40));
+      CWndUpdateData((CWnd*)a, 0);
     }
 
     internal static unsafe void DoNameDataExchange(CDlgObjectConfName* a, CDataExchange* pDX)
     {
 
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1029, (CWnd*)((nint)a + 124));
       DDX_Text(pDX, 1029, (CStringRef*)((nint)a + 208));
       // MFC expects DDV_MaxChars to follow the DDX_Text for the same control. When saving, more
@@ -1090,7 +1090,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetNameMessageMap(CDlgObjectConfName* a)
     {
-      AFX_MSGMAP* b = fve();
+      AFX_MSGMAP* b = GetObjectConfNameThisMessageMap();
 
       return b;
     }
@@ -1098,7 +1098,7 @@ internal unsafe partial class Module1
     internal static unsafe int OnInitNameDialog(CDlgObjectConfName* a)
     {
 
-      irp((CDialog*)a);
+      CDialogOnInitDialog((CDialog*)a);
       int b = 1;
 
       return b;
@@ -1113,7 +1113,7 @@ internal unsafe partial class Module1
     internal static unsafe void DoPageDataExchange(CDlgPageConf* a, CDataExchange* pDX)
     {
 
-      els((CWnd*)a, pDX);
+      CWndDoDataExchange((CWnd*)a, pDX);
       DDX_Control(pDX, 1003, (CWnd*)((nint)a + 144));
       DDX_Control(pDX, 1004, (CWnd*)((nint)a + 280));
       DDX_Control(pDX, 1008, (CWnd*)((nint)a + 416));
@@ -1138,7 +1138,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPageMessageMap(CDlgPageConf* a)
     {
-      AFX_MSGMAP* b = fvn();
+      AFX_MSGMAP* b = GetPageConfThisMessageMap();
 
       return b;
     }
@@ -1154,7 +1154,7 @@ internal unsafe partial class Module1
     internal static unsafe void OnPageShowWindow(CDlgPageConf* a, int bShow, uint nStatus)
     {
 
-      fwc((CWnd*)a, bShow, nStatus);
+      CWndOnShowWindow((CWnd*)a, bShow, nStatus);
 
       return;
     }
@@ -1166,10 +1166,10 @@ internal unsafe partial class Module1
       pStatic = (CStatic*)((nint)a + 960);
       // Both picture controls (offsets 960 and 1044, bound to 1015 and 1016) always get the same
       // bitmap. Here it is the one at 124; SetPageBitmapAlternate uses the one at 132.
-      fwb(pStatic, fwa((CBitmap*)((nint)a + 124)));
+      CStaticSetBitmap(pStatic, CBitmapGetHandle((CBitmap*)((nint)a + 124)));
 
       pStatic = (CStatic*)((nint)a + 1044);
-      fwb(pStatic, fwa((CBitmap*)((nint)a + 124)));
+      CStaticSetBitmap(pStatic, CBitmapGetHandle((CBitmap*)((nint)a + 124)));
     }
 
     internal static unsafe void SetPageBitmapAlternate(CDlgPageConf* a)
@@ -1177,15 +1177,15 @@ internal unsafe partial class Module1
       CStatic* pStatic;
 
       pStatic = (CStatic*)((nint)a + 960);
-      fwb(pStatic, fwa((CBitmap*)((nint)a + 132)));
+      CStaticSetBitmap(pStatic, CBitmapGetHandle((CBitmap*)((nint)a + 132)));
 
       pStatic = (CStatic*)((nint)a + 1044);
-      fwb(pStatic, fwa((CBitmap*)((nint)a + 132)));
+      CStaticSetBitmap(pStatic, CBitmapGetHandle((CBitmap*)((nint)a + 132)));
     }
 
     internal static unsafe void RefreshPageBitmaps(CDlgPageConf* a)
     {
 
-      fvh(a);
+      UpdatePageOrientationBitmaps(a);
     }
 }

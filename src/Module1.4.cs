@@ -22,7 +22,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static HBITMAP__* SetBitmap(CStatic* a, HBITMAP__* hBitmap) => (HBITMAP__*)SendMessage(a->m_hWnd, 370u, 0u, (int)hBitmap);
 
-    internal static void OnShowWindowDefault(CWnd* a, int bShow, uint nStatus) => ixr(a);
+    internal static void OnShowWindowDefault(CWnd* a, int bShow, uint nStatus) => CWndDefault(a);
 
     /// <summary>
     /// Message 330 is CB_INSERTSTRING; an index of -1 appends at the end of the list.
@@ -33,16 +33,16 @@ internal unsafe partial class Module1
     /// The resource ID is passed as an integer resource name, and type 2 is RT_BITMAP, so the
     /// handle is searched among the loaded resource modules.
     /// </summary>
-    internal static int LoadBitmap(CBitmap* a, uint nIDResource) => izm((CGdiObject*)(a), (void*)(LoadBitmapW(AfxFindResourceHandle((ushort*)(nIDResource), 2u), (ushort*)(nIDResource))));
+    internal static int LoadBitmap(CBitmap* a, uint nIDResource) => CGdiObjectAttach((CGdiObject*)(a), (void*)(LoadBitmapW(AfxFindResourceHandle((ushort*)(nIDResource), 2u), (ushort*)(nIDResource))));
 
     internal static void TextBoxDataExchange(CDlgTextBox* a, CDataExchange* pDX)
     {
-        els((CWnd*)a, pDX);
+        CWndDoDataExchange((CWnd*)a, pDX);
         DDX_Control(pDX, 1001, (CWnd*)&a->m_editText);
         DDX_Text(pDX, 1001, &a->m_strText);
     }
 
-    internal static AFX_MSGMAP* GetTextBoxMessageMap(CDlgTextBox* a) => fww();
+    internal static AFX_MSGMAP* GetTextBoxMessageMap(CDlgTextBox* a) => GetTextBoxThisMessageMap();
 
     internal static void OnTextBoxKeyUp(CDlgTextBox* a, uint nChar, uint nRepCnt, uint nFlags) => OnKeyUp((CWnd*)a, nChar, nRepCnt, nFlags);
 
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int GetItemRect(Anchor.CDlgMan* a, HWND__* hWnd, tagRECT* lpRect) => GetWindowRect(hWnd, lpRect) != 0 && ScreenToClient(a->m_hDlgWindow, (tagPOINT*)(lpRect)) != 0 && ScreenToClient(a->m_hDlgWindow, (tagPOINT*)(lpRect) + 1) != 0 ? 1 : 0;
 
-    internal static int ShowMessageBox(CWnd* a, char* lpszText, char* lpszCaption, uint nType) => izu(a, lpszText, lpszCaption, nType);
+    internal static int ShowMessageBox(CWnd* a, char* lpszText, char* lpszCaption, uint nType) => CWndMessageBox(a, lpszText, lpszCaption, nType);
 
     /// <summary>
     /// MoveWindow takes a size, not corners; a rectangle of (10,20)-(110,70) moves to 10,20 with
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static int AnchorAdd(Anchor.CDlgAnchor* a, uint uID, uint uFlag) => fxm(a, GetDlgItem(a->m_pDlgWindow, (int)uID), uFlag);
+    internal static int AnchorAdd(Anchor.CDlgAnchor* a, uint uID, uint uFlag) => AnchorAddWindow(a, GetDlgItem(a->m_pDlgWindow, (int)uID), uFlag);
 
     /// <summary>
     /// Returns 1 only when the handle is a window and its client rectangle was read. The window is
@@ -101,7 +101,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static HICON__* GetIcon(CWnd* a, int bBigIcon) => (HICON__*)SendMessage(a->m_hWnd, 127u, (uint)bBigIcon, 0);
 
-    internal static void OnSizeDefault(CWnd* a, uint nType, int cx, int cy) => ixr(a);
+    internal static void OnSizeDefault(CWnd* a, uint nType, int cx, int cy) => CWndDefault(a);
 
     internal static void DestroyDlgMan(Anchor.CDlgMan* a)
     {
@@ -152,13 +152,13 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static AFX_MSGMAP* GetFilletRectSampleMessageMap(CFilletRectSample* a) => fyc();
+    internal static AFX_MSGMAP* GetFilletRectSampleMessageMap(CFilletRectSample* a) => GetFilletRectSampleThisMessageMap();
 
     /// <summary>
     /// Positions at or past the count trigger the invalid-parameter handler instead of reading past
     /// the vector.
     /// </summary>
-    internal static stDrag** DragAt(ann* a, uint _Pos)
+    internal static stDrag** DragAt(DragVector* a, uint _Pos)
     {
         if (_Pos >= DragCount(a))
         {
@@ -171,7 +171,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Pointer subtraction yields an element count, not a byte count.
     /// </summary>
-    internal static uint DragCount(ann* a) => (uint)(a->_Mylast - a->_Myfirst);
+    internal static uint DragCount(DragVector* a) => (uint)(a->_Mylast - a->_Myfirst);
 
     /// <summary>
     /// Bit 0 of b asks for the storage to be freed after the native graphics is released; without
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
     {
         pt->X *= scl;
         pt->Y *= scl;
-        epc(a, pt);
+        AssignPointF(a, pt);
         return a;
     }
 
@@ -232,7 +232,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void DestroySolidBrush(Gdiplus.SolidBrush* a) => fyo((Gdiplus.Brush*)a);
+    internal static void DestroySolidBrush(Gdiplus.SolidBrush* a) => DestroyBrush((Gdiplus.Brush*)a);
 
     internal static Gdiplus.Status SetBrushStatus(Gdiplus.Brush* a, Gdiplus.Status status)
     {
@@ -276,7 +276,7 @@ internal unsafe partial class Module1
 
     internal static Gdiplus.Status FillRectangleI(Gdiplus.Graphics* a, Gdiplus.Brush* brush, int x, int y, int width, int height) => SetGraphicsStatus(a, GdipFillRectangleI(a->nativeGraphics, brush->nativeBrush, x, y, width, height));
 
-    internal static void DestroyBitmap(Gdiplus.Bitmap* a) => fze((Gdiplus.Image*)a);
+    internal static void DestroyBitmap(Gdiplus.Bitmap* a) => DestroyImage((Gdiplus.Image*)a);
 
     internal static Gdiplus.Status SetImageStatus(Gdiplus.Image* a, Gdiplus.Status status)
     {
@@ -325,54 +325,54 @@ internal unsafe partial class Module1
 
     internal static void AboutDataExchange(CAboutDlg* a, CDataExchange* pDX)
     {
-        els((CWnd*)a, pDX);
+        CWndDoDataExchange((CWnd*)a, pDX);
         DDX_Control(pDX, 1069, (CWnd*)&a->m_btnLink);
         DDX_Control(pDX, 1068, (CWnd*)&a->m_staticInfo);
         DDX_Control(pDX, 1079, (CWnd*)&a->m_staticVersion);
     }
 
-    internal static AFX_MSGMAP* GetAboutMessageMap(CAboutDlg* a) => fzy();
+    internal static AFX_MSGMAP* GetAboutMessageMap(CAboutDlg* a) => GetAboutThisMessageMap();
 
     internal static void DestroyAboutDlg(CAboutDlg* a)
     {
     }
 
-    internal static AFX_MSGMAP* GetAppMessageMap(KReportApp* a) => gad();
+    internal static AFX_MSGMAP* GetAppMessageMap(KReportApp* a) => GetAppThisMessageMap();
 
-    internal static void DestroyWinApp(DevSdk.Mfc.WinApp* a) => jcl((CWinAppEx*)a);
+    internal static void DestroyWinApp(DevSdk.Mfc.WinApp* a) => DestroyCWinAppEx((CWinAppEx*)a);
 
-    internal static void DestroyMap(anq* a) => gaq((anp*)a);
+    internal static void DestroyMap(StringMap* a) => DestroyMapTree((StringMapTree*)a);
 
-    internal static anq* AssignMap(anq* a, anq* b)
+    internal static StringMap* AssignMap(StringMap* a, StringMap* b)
     {
-        gap((anp*)a, (anp*)b);
+        TreeAssign((StringMapTree*)a, (StringMapTree*)b);
         return a;
     }
 
-    internal static void DestroyTree(any* a) => DestroyTreeVal((anz*)a);
+    internal static void DestroyTree(TreeVal* a) => DestroyTreeVal((TreePtr*)a);
 
-    internal static void DestroyTreeVal(anz* a) => DestroyTreeNod((aoa*)a);
+    internal static void DestroyTreeVal(TreePtr* a) => DestroyTreeNod((TreeNod*)a);
 
-    internal static void DestroyTreeNod(aoa* a) => DestroyTreePtr((aob*)a);
+    internal static void DestroyTreeNod(TreeNod* a) => DestroyTreePtr((MapTraits*)a);
 
-    internal static void DestroyTreePtr(aob* a) => gbb((aoc*)a);
+    internal static void DestroyTreePtr(MapTraits* a) => DestroyTreeContainerAux((TreeContainerBase*)a);
 
-    internal static NativePairA* GetAllocator(anp* a, NativePairA* b)
+    internal static NativePairA* GetAllocator(StringMapTree* a, NativePairA* b)
     {
         // The allocator is taken from byte offset 20 of the tree.
         InitAllocator(b, (NativePairA*)((byte*)a + 20));
         return b;
     }
 
-    internal static et* GetKeyComparer(anp* a, et* b) => b;
+    internal static StringLess* GetKeyComparer(StringMapTree* a, StringLess* b) => b;
 
     /// <summary>
     /// The root, size and both extreme links must all be rebuilt from the copy. An empty source
     /// leaves the extremes pointing at the head rather than at a real node.
     /// </summary>
-    internal static void CopyTree(anp* a, anp* _Right)
+    internal static void CopyTree(StringMapTree* a, StringMapTree* _Right)
     {
-        *Root(a) = gax(a, *Root(_Right), a->_Myhead);
+        *Root(a) = TreeCopySubtree(a, *Root(_Right), a->_Myhead);
         a->_Mysize = TreeSize(_Right);
         if (*IsNil(*Root(a)) == 0)
         {
@@ -391,9 +391,9 @@ internal unsafe partial class Module1
     /// leftmost node and its right slot the rightmost node, so an empty tree has all three pointing
     /// back at the head.
     /// </summary>
-    internal static void InitTree(anp* a)
+    internal static void InitTree(StringMapTree* a)
     {
-        a->_Myhead = gbq(a);
+        a->_Myhead = TreeBuyHeadNode(a);
         *IsNil(a->_Myhead) = 1;
         *Root(a) = a->_Myhead;
         *LeftMost(a) = a->_Myhead;
@@ -409,29 +409,29 @@ internal unsafe partial class Module1
     /// Node layout assumes 4-byte pointers: left child at 0, parent at 4, right at 8, the stored
     /// value at 12, color byte at 20 and the nil flag at 21.
     /// </summary>
-    internal static sbyte* IsNil(aoa._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 21);
+    internal static sbyte* IsNil(TreeNod._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 21);
 
-    internal static aoa._Node** LeftOf(aoa._Node* _Pnode) => (aoa._Node**)_Pnode;
+    internal static TreeNod._Node** LeftOf(TreeNod._Node* _Pnode) => (TreeNod._Node**)_Pnode;
 
-    internal static aoa._Node** ParentOf(aoa._Node* _Pnode) => (aoa._Node**)((byte*)_Pnode + 4);
+    internal static TreeNod._Node** ParentOf(TreeNod._Node* _Pnode) => (TreeNod._Node**)((byte*)_Pnode + 4);
 
-    internal static aoa._Node** RightOf(aoa._Node* _Pnode) => (aoa._Node**)((byte*)_Pnode + 8);
+    internal static TreeNod._Node** RightOf(TreeNod._Node* _Pnode) => (TreeNod._Node**)((byte*)_Pnode + 8);
 
-    internal static anp.iterator* TreeBegin(anp* a, anp.iterator* b)
+    internal static StringMapTree.iterator* TreeBegin(StringMapTree* a, StringMapTree.iterator* b)
     {
         InitIterator(b, *LeftMost(a), a);
         return b;
     }
 
-    internal static anp.iterator* TreeEnd(anp* a, anp.iterator* b)
+    internal static StringMapTree.iterator* TreeEnd(StringMapTree* a, StringMapTree.iterator* b)
     {
         InitIterator(b, a->_Myhead, a);
         return b;
     }
 
-    internal static uint TreeSize(anp* a) => a->_Mysize;
+    internal static uint TreeSize(StringMapTree* a) => a->_Mysize;
 
-    internal static aoa._Node** LeftMost(anp* a)
+    internal static TreeNod._Node** LeftMost(StringMapTree* a)
     {
         var nodePtr = LeftOf(a->_Myhead);
         return nodePtr;
@@ -441,7 +441,7 @@ internal unsafe partial class Module1
     /// Follows right links until the next child is nil. The argument itself must not be the nil
     /// head.
     /// </summary>
-    internal static aoa._Node* MaxNode(aoa._Node* _Pnode)
+    internal static TreeNod._Node* MaxNode(TreeNod._Node* _Pnode)
     {
         while (*IsNil(*RightOf(_Pnode)) == 0)
         {
@@ -455,7 +455,7 @@ internal unsafe partial class Module1
     /// Follows left links until the next child is nil. The argument itself must not be the nil
     /// head.
     /// </summary>
-    internal static aoa._Node* MinNode(aoa._Node* _Pnode)
+    internal static TreeNod._Node* MinNode(TreeNod._Node* _Pnode)
     {
         while (*IsNil(*LeftOf(_Pnode)) == 0)
         {
@@ -465,13 +465,13 @@ internal unsafe partial class Module1
         return _Pnode;
     }
 
-    internal static aoa._Node** RightMost(anp* a)
+    internal static TreeNod._Node** RightMost(StringMapTree* a)
     {
         var pNode = RightOf(a->_Myhead);
         return pNode;
     }
 
-    internal static aoa._Node** Root(anp* a)
+    internal static TreeNod._Node** Root(StringMapTree* a)
     {
         var pNode = ParentOf(a->_Myhead);
         return pNode;
@@ -480,15 +480,15 @@ internal unsafe partial class Module1
     /// <summary>
     /// The count is ignored; exactly one node is freed.
     /// </summary>
-    internal static void DeallocateNode(aod* a, aoa._Node* _Ptr, uint count) => delete((void*)(_Ptr));
+    internal static void DeallocateNode(TreeNodeAllocator* a, TreeNod._Node* _Ptr, uint count) => delete((void*)(_Ptr));
 
-    internal static void DestroyNodePointer(aoe* a, aoa._Node** _Ptr) => DestroyPointer(_Ptr);
+    internal static void DestroyNodePointer(TreeNodePtrAllocator* a, TreeNod._Node** _Ptr) => DestroyPointer(_Ptr);
 
-    internal static sbyte* ColorOf(aoa._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 20);
+    internal static sbyte* ColorOf(TreeNod._Node* _Pnode) => (sbyte*)((byte*)_Pnode + 20);
 
-    internal static aof* ValueOf(aoa._Node* _Pnode) => (aof*)((byte*)_Pnode + 12);
+    internal static StringMapPair* ValueOf(TreeNod._Node* _Pnode) => (StringMapPair*)((byte*)_Pnode + 12);
 
-    internal static void ClearTree(anp* a)
+    internal static void ClearTree(StringMapTree* a)
     {
         EraseSubtree(a, *Root(a));
         *Root(a) = a->_Myhead;
@@ -502,7 +502,7 @@ internal unsafe partial class Module1
     /// bounded by tree height. The left child is read before the node is destroyed because the node
     /// cannot be touched after it is freed.
     /// </summary>
-    internal static void EraseSubtree(anp* a, aoa._Node* _Rootnode)
+    internal static void EraseSubtree(StringMapTree* a, TreeNod._Node* _Rootnode)
     {
         var node = _Rootnode;
         while (*IsNil(node) == 0)
@@ -510,24 +510,24 @@ internal unsafe partial class Module1
             EraseSubtree(a, *RightOf(node));
             node = *LeftOf(node);
             // The node allocator lives at byte offset 12 of the tree object.
-            DestroyNode((aod*)((byte*)a + 12), _Rootnode);
-            DeallocateNode((aod*)((byte*)a + 12), _Rootnode, 1);
+            DestroyNode((TreeNodeAllocator*)((byte*)a + 12), _Rootnode);
+            DeallocateNode((TreeNodeAllocator*)((byte*)a + 12), _Rootnode, 1);
             _Rootnode = node;
         }
     }
 
-    internal static aoa._Node* AllocateNode(aod* a, uint _Count) => gcx(_Count, default);
+    internal static TreeNod._Node* AllocateNode(TreeNodeAllocator* a, uint _Count) => AllocateTreeNodes(_Count, default);
 
-    internal static void ConstructNodePointer(aoe* a, aoa._Node** _Ptr, aoa._Node** _Val) => ConstructPointer(_Ptr, _Val);
+    internal static void ConstructNodePointer(TreeNodePtrAllocator* a, TreeNod._Node** _Ptr, TreeNod._Node** _Val) => ConstructPointer(_Ptr, _Val);
 
-    internal static anp.iterator* InitIterator(anp.iterator* a, aoa._Node* _Pnode, anp* _Plist)
+    internal static StringMapTree.iterator* InitIterator(StringMapTree.iterator* a, TreeNod._Node* _Pnode, StringMapTree* _Plist)
     {
-        InitConstIterator((anp.const_iterator*)a, _Pnode, _Plist);
+        InitConstIterator((StringMapTree.const_iterator*)a, _Pnode, _Plist);
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IteratorEquals(anp.const_iterator* a, anp.const_iterator* _Right)
+    internal static bool IteratorEquals(StringMapTree.const_iterator* a, StringMapTree.const_iterator* _Right)
     {
         // Both iterators must be attached to the same container; otherwise the invalid-parameter
         // handler runs before the node pointers are compared.
@@ -541,7 +541,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IteratorNotEquals(anp.const_iterator* a, anp.const_iterator* _Right)
+    internal static bool IteratorNotEquals(StringMapTree.const_iterator* a, StringMapTree.const_iterator* _Right)
     {
         var result = !IteratorEquals(a, _Right);
         return result;
@@ -551,7 +551,7 @@ internal unsafe partial class Module1
     /// The pivot's left subtree becomes the rotated node's right subtree. The root link is updated
     /// when the rotated node was the root; otherwise the parent's matching child slot is updated.
     /// </summary>
-    internal static void RotateLeft(anp* a, aoa._Node* _Wherenode)
+    internal static void RotateLeft(StringMapTree* a, TreeNod._Node* _Wherenode)
     {
         var pivot = *RightOf(_Wherenode);
         *RightOf(_Wherenode) = *LeftOf(pivot);
@@ -581,7 +581,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Mirror of RotateLeft, with the pivot taken from the left child.
     /// </summary>
-    internal static void RotateRight(anp* a, aoa._Node* _Wherenode)
+    internal static void RotateRight(StringMapTree* a, TreeNod._Node* _Wherenode)
     {
         var pivot = *LeftOf(_Wherenode);
         *LeftOf(_Wherenode) = *RightOf(pivot);
@@ -608,40 +608,40 @@ internal unsafe partial class Module1
         *ParentOf(_Wherenode) = pivot;
     }
 
-    internal static void DestroyNode(aod* a, aoa._Node* _Ptr) => DestroyObject(_Ptr);
+    internal static void DestroyNode(TreeNodeAllocator* a, TreeNod._Node* _Ptr) => DestroyObject(_Ptr);
 
-    internal static anp.const_iterator* InitConstIterator(anp.const_iterator* a, aoa._Node* _Pnode, anp* _Plist)
+    internal static StringMapTree.const_iterator* InitConstIterator(StringMapTree.const_iterator* a, TreeNod._Node* _Pnode, StringMapTree* _Plist)
     {
-        InitBidIterator((aog*)a);
+        InitBidIterator((TreeIteratorBase*)a);
         a->_Ptr = _Pnode;
         if (_Plist == null)
         {
             _invalid_parameter_noinfo();
         }
 
-        epq((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
+        SetIteratorContainer((_Iterator_base_aux*)a, (_Container_base_aux*)_Plist);
         return a;
     }
 
-    internal static anp.const_iterator* Increment(anp.const_iterator* a)
+    internal static StringMapTree.const_iterator* Increment(StringMapTree.const_iterator* a)
     {
         IncrementIterator(a);
         return a;
     }
 
-    internal static aoa._Node* NodeOf(anp.const_iterator* a) => a->_Ptr;
+    internal static TreeNod._Node* NodeOf(StringMapTree.const_iterator* a) => a->_Ptr;
 
-    internal static aog* InitBidIterator(aog* a)
+    internal static TreeIteratorBase* InitBidIterator(TreeIteratorBase* a)
     {
-        InitIteratorBase((aoh*)a);
+        InitIteratorBase((TreeIteratorCore*)a);
         return a;
     }
 
-    internal static void DestroyPair(aof* a) => ion((CStringRef*)a);
+    internal static void DestroyPair(StringMapPair* a) => DestroyCString((CStringRef*)a);
 
-    internal static aoh* InitIteratorBase(aoh* a)
+    internal static TreeIteratorCore* InitIteratorBase(TreeIteratorCore* a)
     {
-        epp((_Iterator_base_aux*)a);
+        ConstructIteratorBaseAux((_Iterator_base_aux*)a);
         return a;
     }
 
@@ -649,7 +649,7 @@ internal unsafe partial class Module1
     /// Advances to the in-order successor. Incrementing the end position (the nil head) triggers
     /// the invalid-parameter handler.
     /// </summary>
-    internal static void IncrementIterator(anp.const_iterator* a)
+    internal static void IncrementIterator(StringMapTree.const_iterator* a)
     {
         if (!HasContainer((_Iterator_base_aux*)a))
         {
@@ -667,7 +667,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            aoa._Node* pNode;
+            TreeNod._Node* pNode;
             // Otherwise climb while coming up from a right child. Passing the maximum stops at the
             // head, which yields the end iterator.
             while (true)
@@ -685,19 +685,19 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static aoe* InitNodePointerAllocator(aoe* a, NativePairA* b) => a;
+    internal static TreeNodePtrAllocator* InitNodePointerAllocator(TreeNodePtrAllocator* a, NativePairA* b) => a;
 
-    internal static void DestroyPointer(aoa._Node** _Ptr)
+    internal static void DestroyPointer(TreeNod._Node** _Ptr)
     {
     }
 
-    internal static aod* InitNodeAllocator(aod* a, NativePairA* b) => a;
+    internal static TreeNodeAllocator* InitNodeAllocator(TreeNodeAllocator* a, NativePairA* b) => a;
 
-    internal static void ConstructPointer(aoa._Node** _Ptr, aoa._Node** _Val)
+    internal static void ConstructPointer(TreeNod._Node** _Ptr, TreeNod._Node** _Val)
     {
-        aoa._Node** newPtr;
+        TreeNod._Node** newPtr;
         var pointer = _Ptr;
-        pointer = (aoa._Node**)@new(4u, pointer);
+        pointer = (TreeNod._Node**)@new(4u, pointer);
         if (pointer != null)
         {
             *pointer = *_Val;
@@ -709,14 +709,14 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void DestroyObject(aoa._Node* _Ptr) => DestructNode(_Ptr, 0);
+    internal static void DestroyObject(TreeNod._Node* _Ptr) => DestructNode(_Ptr, 0);
 
     internal static EmptyBase* InitEmptyBase(EmptyBase* a, NativePairA* b) => a;
 
     /// <summary>
     /// Bit 0 of b asks for the node memory to be freed after its value is destroyed.
     /// </summary>
-    internal static void* DestructNode(aoa._Node* a, uint b)
+    internal static void* DestructNode(TreeNod._Node* a, uint b)
     {
         DestroyNodeMembers(a);
         if ((b & 1) != 0)
@@ -727,7 +727,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void DestroyNodeMembers(aoa._Node* a) => DestroyPair((aof*)((byte*)a + 12));
+    internal static void DestroyNodeMembers(TreeNod._Node* a) => DestroyPair((StringMapPair*)((byte*)a + 12));
 
     internal static void PreLoadState(CWinAppEx* a)
     {
@@ -791,22 +791,22 @@ internal unsafe partial class Module1
     /// </summary>
     internal static HICON__* SetStaticIcon(CStatic* a, HICON__* hIcon) => (HICON__*)SendMessage(a->m_hWnd, 368u, (uint)hIcon, 0);
 
-    internal static void DestroyDrag(stDrag* a) => gpi((DevSdk.File.Element2dA**)((byte*)a + 4));
+    internal static void DestroyDrag(stDrag* a) => DeleteRubberElement((DevSdk.File.Element2dA**)((byte*)a + 4));
 
-    internal static void CopyPaper(KReportDoc.CPaper* a, KReportDoc.CPaper* from) => gdt(a, from);
+    internal static void CopyPaper(KReportDoc.CPaper* a, KReportDoc.CPaper* from) => AssignPaper(a, from);
 
-    internal static void CopySnap(KReportDoc.CSnap* a, KReportDoc.CSnap* from) => gec(a, from);
+    internal static void CopySnap(KReportDoc.CSnap* a, KReportDoc.CSnap* from) => AssignSnap(a, from);
 
-    internal static void CopyDisp(KReportDoc.CDisp* a, KReportDoc.CDisp* from) => gel(a, from);
+    internal static void CopyDisp(KReportDoc.CDisp* a, KReportDoc.CDisp* from) => AssignDisp(a, from);
 
     /// <summary>
     /// Appends every data unit to vecSelect; entries already in vecSelect are kept.
     /// </summary>
-    internal static void SelectAllUnits(KReportDoc* a, alf* vecSelect)
+    internal static void SelectAllUnits(KReportDoc* a, Element2dVector* vecSelect)
     {
         for (var i = 0; (uint)i < DragCount(&a->vecDataExUnit); i++)
         {
-            gll(vecSelect, *DragAt(&a->vecDataExUnit, (uint)i));
+            SelectDragElement(vecSelect, *DragAt(&a->vecDataExUnit, (uint)i));
         }
     }
 
@@ -814,17 +814,17 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* GetDocRuntimeClass()
     {
-        var classReal = jfd();
+        var classReal = GetDocumentBaseRuntimeClass();
         return classReal;
     }
 
     internal static AFX_MSGMAP* GetDocMessageMap(KReportDoc* a)
     {
-        var result = gfr();
+        var result = GetDocThisMessageMap();
         return result;
     }
 
-    internal static void DestroyUimg(DevSdk.File.Element2dUimg* a) => jey((DevSdk.File.Element2dImage*)a);
+    internal static void DestroyUimg(DevSdk.File.Element2dUimg* a) => DestroyElement2dImage((DevSdk.File.Element2dImage*)a);
 
     /// <summary>
     /// Collapses the base result to 0 or 1.
@@ -832,7 +832,7 @@ internal unsafe partial class Module1
     internal static int NewDocument(KReportDoc* a)
     {
         int result;
-        if (jex((DevSdk.Mfc.MFCDocumentCommon*)a) == 0)
+        if (OnNewDocumentCommon((DevSdk.Mfc.MFCDocumentCommon*)a) == 0)
         {
             result = 0;
         }
@@ -857,9 +857,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int OpenDocument(KReportDoc* a, char* lpszPathName)
     {
-        gev(a);
+        ClearDataLoaded(a);
         int result;
-        if (jdt((DevSdk.Mfc.MFCDocumentCommon*)a, lpszPathName) == 0)
+        if (OnOpenDocumentCommon((DevSdk.Mfc.MFCDocumentCommon*)a, lpszPathName) == 0)
         {
             result = 0;
         }
@@ -869,7 +869,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            ivi((CDocument*)a, 0, 0, 0);
+            CDocumentUpdateAllViews((CDocument*)a, 0, 0, 0);
             if (GetMainFrame() != null)
             {
                 DoNothing(GetMainFrame());

@@ -6,13 +6,13 @@ using std;
 internal partial class Module1
 {
     /// <summary>
-    /// The mode is stored in field_1A8 before gfk runs, so the calls that follow run with the new
+    /// The mode is stored in field_1A8 before ClearStaleDataUnits runs, so the calls that follow run with the new
     /// mode already set. The same order holds in the other SetViewMode methods.
     /// </summary>
     internal unsafe static void SetViewMode15(KReportDoc* doc)
     {
         doc->field_1A8 = 15;
-        gfk(doc);
+        ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
     }
@@ -20,7 +20,7 @@ internal partial class Module1
     internal unsafe static void SetViewMode16(KReportDoc* doc)
     {
         doc->field_1A8 = 16;
-        gfk(doc);
+        ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
     }
@@ -28,7 +28,7 @@ internal partial class Module1
     internal unsafe static void SetViewMode17(KReportDoc* doc)
     {
         doc->field_1A8 = 17;
-        gfk(doc);
+        ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
     }
@@ -36,7 +36,7 @@ internal partial class Module1
     internal unsafe static void SetViewMode1(KReportDoc* doc)
     {
         doc->field_1A8 = 1;
-        gfk(doc);
+        ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
     }
@@ -44,7 +44,7 @@ internal partial class Module1
     internal unsafe static void SetViewMode0(KReportDoc* doc)
     {
         doc->field_1A8 = 0;
-        gfk(doc);
+        ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
     }
@@ -52,23 +52,23 @@ internal partial class Module1
     internal unsafe static void RefreshViewLayout(KReportDoc* doc)
     {
         ResetLayoutParts(doc);
-        gfb(doc);
+        RedrawDocViews(doc);
     }
 
     internal unsafe static void ResetLayoutParts(KReportDoc* doc)
     {
-        gfc(doc);
-        gfd(doc);
+        ClearUnitsAndResetProperties(doc);
+        FlushDocView(doc);
     }
 
     internal unsafe static void RefreshDocumentState(KReportDoc* doc)
     {
-        gff(doc);
+        RefreshDocViews(doc);
     }
 
     internal unsafe static void RedrawDocumentView(KReportDoc* doc)
     {
-        gfb(doc);
+        RedrawDocViews(doc);
     }
 
     internal unsafe static void ActivateMainFrame(KReportDoc* doc)
@@ -86,14 +86,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The properties window is reset only when hsn reports something other than select_object_not.
+    /// The properties window is reset only when GetPropertiesWndMode reports something other than select_object_not.
     /// </summary>
     internal unsafe static void SelectPropertyAndRefresh(KReportDoc* doc)
     {
-        gls(doc->field_1DC);
-        gfk(doc);
-        ivi((CDocument*)doc, 0, 0, 0);
-        if (enumProperty.select_object_not != hsn((CPropertiesWnd*)&GetMainFrame()->field_B3A4))
+        UndoEdit(doc->field_1DC);
+        ClearStaleDataUnits(doc);
+        CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
+        if (enumProperty.select_object_not != GetPropertiesWndMode((CPropertiesWnd*)&GetMainFrame()->field_B3A4))
         {
             ResetPropertiesWnd(GetMainFrame());
         }
@@ -101,10 +101,10 @@ internal partial class Module1
 
     internal unsafe static void SelectAltPropertyAndRefresh(KReportDoc* doc)
     {
-        glt(doc->field_1DC);
-        gfk(doc);
-        ivi((CDocument*)doc, 0, 0, 0);
-        if (enumProperty.select_object_not != hsn((CPropertiesWnd*)&GetMainFrame()->field_B3A4))
+        RedoEdit(doc->field_1DC);
+        ClearStaleDataUnits(doc);
+        CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
+        if (enumProperty.select_object_not != GetPropertiesWndMode((CPropertiesWnd*)&GetMainFrame()->field_B3A4))
         {
             ResetPropertiesWnd(GetMainFrame());
         }
@@ -119,11 +119,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// ioq returns 0 on a match, so only that result counts as equal.
+    /// CStringCompare returns 0 on a match, so only that result counts as equal.
     /// </summary>
     internal unsafe static bool AreStringsEqual(CStringRef* str1, char* psz2)
     {
-        if (ioq(str1, psz2) == 0)
+        if (CStringCompare(str1, psz2) == 0)
         {
             return true;
         }
@@ -134,28 +134,28 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies the pointers of _Right into vec in one of four ways, chosen by comparing _Right's fck
-    /// count with vec's fck count and with vec's capacity. Assigning a vector to itself returns at
+    /// Copies the pointers of _Right into vec in one of four ways, chosen by comparing _Right's GetElementCount
+    /// count with vec's GetElementCount count and with vec's capacity. Assigning a vector to itself returns at
     /// once.
     /// </summary>
-    internal unsafe static std.alf* AssignElementVector(std.alf* vec, std.alf* _Right)
+    internal unsafe static std.Element2dVector* AssignElementVector(std.Element2dVector* vec, std.Element2dVector* _Right)
     {
         if (vec != _Right)
         {
-            if (fck(_Right) == 0)
+            if (GetElementCount(_Right) == 0)
             {
-                gmz(vec);
+                ClearElement2dVector(vec);
             }
-            else if (fck(_Right) <= fck(vec))
+            else if (GetElementCount(_Right) <= GetElementCount(vec))
             {
-                DevSdk.File.Element2dA** newLast = gpr(_Right->field_0C, _Right->field_10, vec->field_0C);
+                DevSdk.File.Element2dA** newLast = UncheckedCopyElement2d(_Right->field_0C, _Right->field_10, vec->field_0C);
                 DestroyElementRange(vec, newLast, vec->field_10);
-                vec->field_10 = vec->field_0C + (int)fck(_Right);
+                vec->field_10 = vec->field_0C + (int)GetElementCount(_Right);
             }
-            else if (fck(_Right) <= GetVectorSize(vec))
+            else if (GetElementCount(_Right) <= GetVectorSize(vec))
             {
-                DevSdk.File.Element2dA** middle = _Right->field_0C + (int)fck(vec);
-                gpr(_Right->field_0C, middle, vec->field_0C);
+                DevSdk.File.Element2dA** middle = _Right->field_0C + (int)GetElementCount(vec);
+                UncheckedCopyElement2d(_Right->field_0C, middle, vec->field_0C);
                 vec->field_10 = RelocateElementRange(vec, middle, _Right->field_10, vec->field_10);
             }
             else
@@ -169,7 +169,7 @@ internal partial class Module1
                     FreeElementBlock(&vec->field_8, vec->field_0C, (uint)(vec->field_14 - vec->field_0C));
                 }
 
-                if (ReserveVectorCapacity(vec, fck(_Right)))
+                if (ReserveVectorCapacity(vec, GetElementCount(_Right)))
                 {
                     vec->field_10 = RelocateElementRange(vec, _Right->field_0C, _Right->field_10, vec->field_0C);
                 }
@@ -180,26 +180,26 @@ internal partial class Module1
         return vec;
     }
 
-    internal unsafe static std.aoo* GetVectorBegin(std.alf* vec, std.aoo* result)
+    internal unsafe static std.Element2dVectorIterator* GetVectorBegin(std.Element2dVector* vec, std.Element2dVectorIterator* result)
     {
         InitVectorIterator(result, vec->field_0C, (std._Container_base_aux*)vec);
         return result;
     }
 
-    internal unsafe static std.aoo* GetVectorEnd(std.alf* vec, std.aoo* result)
+    internal unsafe static std.Element2dVectorIterator* GetVectorEnd(std.Element2dVector* vec, std.Element2dVectorIterator* result)
     {
         InitVectorIterator(result, vec->field_10, (std._Container_base_aux*)vec);
         return result;
     }
 
     /// <summary>
-    /// When gnr returns null, there is no view to flush and the call does nothing.
+    /// When GetActiveReportView returns null, there is no view to flush and the call does nothing.
     /// </summary>
     internal unsafe static void FlushMfcView()
     {
-        if (gnr() != null)
+        if (GetActiveReportView() != null)
         {
-            jdo((DevSdk.Mfc.MFCViewCommon*)gnr());
+            RefreshViewCommon((DevSdk.Mfc.MFCViewCommon*)GetActiveReportView());
         }
     }
 
@@ -209,7 +209,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool HasNextEntry(UndoHandle* handle)
     {
-        if (fdp(&handle->field_4) != 0 && handle->field_1C < fdp(&handle->field_4) - 1)
+        if (GetUndoUnitCount(&handle->field_4) != 0 && handle->field_1C < GetUndoUnitCount(&handle->field_4) - 1)
         {
             return true;
         }
@@ -221,21 +221,21 @@ internal partial class Module1
 
     internal unsafe static void ResetUndoCursor(UndoHandle* handle)
     {
-        gpt(&handle->field_4);
+        ClearUndoUnits(&handle->field_4);
         // -1 puts the cursor before index 0, so HasNextEntry reports true whenever there is at
         // least one entry.
         handle->field_1C = -1;
-        fds(handle);
+        FreeUndoUnitStorage(handle);
     }
 
-    internal unsafe static DevSdk.File.Element2dA** DereferenceIterator(std.aoo* it)
+    internal unsafe static DevSdk.File.Element2dA** DereferenceIterator(std.Element2dVectorIterator* it)
     {
         DevSdk.File.Element2dA** element;
-        element = DereferenceElement((std.aop*)it);
+        element = DereferenceElement((std.Element2dVectorConstIterator*)it);
         return element;
     }
 
-    internal unsafe static bool IsIteratorNotEqual(std.aop* it, std.aop* _Right)
+    internal unsafe static bool IsIteratorNotEqual(std.Element2dVectorConstIterator* it, std.Element2dVectorConstIterator* _Right)
     {
         if (!AreIteratorsEqual(it, _Right))
         {
@@ -247,33 +247,33 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void ClearIteratorAdapter(std.aoy* adapter)
+    internal unsafe static void ClearIteratorAdapter(std.Element2dVectorVal* adapter)
     {
-        gnf((std.apd*)adapter);
+        DestroyElement2dVectorAux((std.Element2dContainerBase*)adapter);
     }
 
-    internal unsafe static void ReleaseAdapterB(std.apc* adapter)
+    internal unsafe static void ReleaseAdapterB(std.DragVectorVal* adapter)
     {
-        gnp((std.apf*)adapter);
+        DestroyDragVectorAux((std.DragContainerBase*)adapter);
     }
 
-    internal unsafe static void DestroyUndoEntryA(DevSdk.Ut.aos* entry)
+    internal unsafe static void DestroyUndoEntryA(DevSdk.Ut.EditUndoUnit* entry)
     {
-        ffu((DevSdk.Ut.UndoUnit*)entry);
+        DestroyUndoUnit((DevSdk.Ut.UndoUnit*)entry);
     }
 
-    internal unsafe static void DestroyUndoEntryB(DevSdk.Ut.aot* entry)
+    internal unsafe static void DestroyUndoEntryB(DevSdk.Ut.UndoUnitB* entry)
     {
-        ffu((DevSdk.Ut.UndoUnit*)entry);
+        DestroyUndoUnit((DevSdk.Ut.UndoUnit*)entry);
     }
 
     /// <summary>
-    /// An index at or beyond the fdp count goes to _invalid_parameter_noinfo before the pointer
+    /// An index at or beyond the GetUndoUnitCount count goes to _invalid_parameter_noinfo before the pointer
     /// arithmetic.
     /// </summary>
-    internal unsafe static DevSdk.Ut.UndoUnit** GetUndoUnitAt(std.alk* units, uint _Pos)
+    internal unsafe static DevSdk.Ut.UndoUnit** GetUndoUnitAt(std.UndoUnitVector* units, uint _Pos)
     {
-        if (_Pos >= fdp(units))
+        if (_Pos >= GetUndoUnitCount(units))
         {
             _invalid_parameter_noinfo();
         }
@@ -285,7 +285,7 @@ internal partial class Module1
     /// Measures field_0C to field_14, the allocated capacity in elements, not the filled part that
     /// ends at field_10. Storage that was never allocated counts as 0.
     /// </summary>
-    internal unsafe static uint GetVectorSize(std.alf* vec)
+    internal unsafe static uint GetVectorSize(std.Element2dVector* vec)
     {
         uint size;
         if (vec->field_0C == null)
@@ -302,9 +302,9 @@ internal partial class Module1
     /// <summary>
     /// All three pointers are nulled before any check, so a zero or over-limit request leaves an
     /// empty vector and never the old block. Returns false only for zero. When the request exceeds
-    /// GetVectorMaxSize, god is called and no block is allocated.
+    /// GetVectorMaxSize, ThrowElement2dVectorTooLong is called and no block is allocated.
     /// </summary>
-    internal unsafe static bool ReserveVectorCapacity(std.alf* vec, uint _Capacity)
+    internal unsafe static bool ReserveVectorCapacity(std.Element2dVector* vec, uint _Capacity)
     {
         vec->field_0C = null;
         vec->field_10 = null;
@@ -317,7 +317,7 @@ internal partial class Module1
         {
             if (GetVectorMaxSize(vec) < _Capacity)
             {
-                god();
+                ThrowElement2dVectorTooLong();
             }
             else
             {
@@ -332,16 +332,16 @@ internal partial class Module1
         return true;
     }
 
-    internal unsafe static void DestroyElementRange(std.alf* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last)
+    internal unsafe static void DestroyElementRange(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last)
     {
-        gpv(_First, _Last, &vec->field_8);
+        DestroyElement2dRange(_First, _Last, &vec->field_8);
     }
 
     /// <summary>
     /// Elements are destroyed before their block is freed. Storage that was never allocated skips
     /// straight to nulling the pointers.
     /// </summary>
-    internal unsafe static void ClearVector(std.alf* vec)
+    internal unsafe static void ClearVector(std.Element2dVector* vec)
     {
         if (vec->field_0C != null)
         {
@@ -354,9 +354,9 @@ internal partial class Module1
         vec->field_14 = null;
     }
 
-    internal unsafe static DevSdk.File.Element2dA** FillElementsAndAdvance(std.alf* vec, DevSdk.File.Element2dA** _Ptr, uint _Count, DevSdk.File.Element2dA** _Val)
+    internal unsafe static DevSdk.File.Element2dA** FillElementsAndAdvance(std.Element2dVector* vec, DevSdk.File.Element2dA** _Ptr, uint _Count, DevSdk.File.Element2dA** _Val)
     {
-        gpw(_Ptr, _Count, _Val, &vec->field_8);
+        UninitializedFillNElement2d(_Ptr, _Count, _Val, &vec->field_8);
         var end = _Ptr + (int)_Count;
         return end;
     }
@@ -383,7 +383,7 @@ internal partial class Module1
         delete(_Ptr);
     }
 
-    internal unsafe static uint GetDragListSize(std.ann* list)
+    internal unsafe static uint GetDragListSize(std.DragVector* list)
     {
         uint size;
         if (list->field_0C == null)
@@ -397,7 +397,7 @@ internal partial class Module1
         return size;
     }
 
-    internal unsafe static std.ape* GetDragListEnd(std.ann* list, std.ape* result)
+    internal unsafe static std.DragIterator* GetDragListEnd(std.DragVector* list, std.DragIterator* result)
     {
         InitDragIterator(result, list->field_10, (std._Container_base_aux*)list);
         return result;
@@ -405,9 +405,9 @@ internal partial class Module1
 
     /// <summary>
     /// Same rules as ReserveVectorCapacity. Pointers are nulled first, zero returns false, and when
-    /// the request exceeds GetDragListMaxSize, gol is called.
+    /// the request exceeds GetDragListMaxSize, ThrowDragVectorTooLong is called.
     /// </summary>
-    internal unsafe static bool ReserveDragListCapacity(std.ann* list, uint _Capacity)
+    internal unsafe static bool ReserveDragListCapacity(std.DragVector* list, uint _Capacity)
     {
         list->field_0C = null;
         list->field_10 = null;
@@ -420,7 +420,7 @@ internal partial class Module1
         {
             if (GetDragListMaxSize(list) < _Capacity)
             {
-                gol();
+                ThrowDragVectorTooLong();
             }
             else
             {
@@ -436,7 +436,7 @@ internal partial class Module1
     /// <summary>
     /// Same order as ClearVector: release the range, then the block, then null the three pointers.
     /// </summary>
-    internal unsafe static void ClearDragList(std.ann* list)
+    internal unsafe static void ClearDragList(std.DragVector* list)
     {
         if (list->field_0C != null)
         {
@@ -449,9 +449,9 @@ internal partial class Module1
         list->field_14 = null;
     }
 
-    internal unsafe static stDrag** AllocateDragBlock(std.ann* list, stDrag** _Ptr, uint _Count, stDrag** _Val)
+    internal unsafe static stDrag** AllocateDragBlock(std.DragVector* list, stDrag** _Ptr, uint _Count, stDrag** _Val)
     {
-        gpx(_Ptr, _Count, _Val, &list->field_8);
+        UninitializedFillNDrag(_Ptr, _Count, _Val, &list->field_8);
         var end = _Ptr + (int)_Count;
         return end;
     }
@@ -467,15 +467,15 @@ internal partial class Module1
         return allocator;
     }
 
-    internal unsafe static std.aoo* InitVectorIterator(std.aoo* it, DevSdk.File.Element2dA** _Ptr, std._Container_base_aux* _Pvector)
+    internal unsafe static std.Element2dVectorIterator* InitVectorIterator(std.Element2dVectorIterator* it, DevSdk.File.Element2dA** _Ptr, std._Container_base_aux* _Pvector)
     {
-        InitElementIterator((std.aop*)it, _Ptr, _Pvector);
+        InitElementIterator((std.Element2dVectorConstIterator*)it, _Ptr, _Pvector);
         return it;
     }
 
-    internal unsafe static std.aoo* IncrementVectorIterator(std.aoo* it)
+    internal unsafe static std.Element2dVectorIterator* IncrementVectorIterator(std.Element2dVectorIterator* it)
     {
-        IncrementElementIterator((std.aop*)it);
+        IncrementElementIterator((std.Element2dVectorConstIterator*)it);
         return it;
     }
 
@@ -483,14 +483,14 @@ internal partial class Module1
     /// Both the missing-container check and the at-or-past-end check call
     /// _invalid_parameter_noinfo. The end iterator can be built but never dereferenced.
     /// </summary>
-    internal unsafe static DevSdk.File.Element2dA** DereferenceElement(std.aop* it)
+    internal unsafe static DevSdk.File.Element2dA** DereferenceElement(std.Element2dVectorConstIterator* it)
     {
         if (!HasContainer((std._Iterator_base_aux*)it))
         {
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)it->field_4 >= (uint)ffq((std._Iterator_base_aux*)it)->field_10)
+        if ((uint)it->field_4 >= (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10)
         {
             _invalid_parameter_noinfo();
         }
@@ -503,7 +503,7 @@ internal partial class Module1
     /// Both iterators must pass the HasContainer and IteratorsEqual checks before their positions
     /// are compared.
     /// </summary>
-    internal unsafe static bool AreIteratorsEqual(std.aop* it, std.aop* _Right)
+    internal unsafe static bool AreIteratorsEqual(std.Element2dVectorConstIterator* it, std.Element2dVectorConstIterator* _Right)
     {
         if (!HasContainer((std._Iterator_base_aux*)it) || !IteratorsEqual((std._Iterator_base_aux*)it, (std._Iterator_base_aux*)_Right))
         {
@@ -520,16 +520,16 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void ClearListAdapter(std.alm* adapter)
+    internal unsafe static void ClearListAdapter(std.UndoUnitVectorVal* adapter)
     {
-        gnz((std.aln*)adapter);
+        DestroyUndoUnitVectorAux((std.UndoUnitContainerBase*)adapter);
     }
 
     /// <summary>
     /// Same rules for the undo set. Pointers are nulled first, zero returns false, and when the
-    /// request exceeds fen, feo is called.
+    /// request exceeds GetUndoUnitMaxSize, ThrowUndoSetTooLong is called.
     /// </summary>
-    internal unsafe static bool ReserveSetCapacity(std.alk* set, uint _Capacity)
+    internal unsafe static bool ReserveSetCapacity(std.UndoUnitVector* set, uint _Capacity)
     {
         set->field_C = null;
         set->field_10 = null;
@@ -540,13 +540,13 @@ internal partial class Module1
         }
         else
         {
-            if (fen(set) < _Capacity)
+            if (GetUndoUnitMaxSize(set) < _Capacity)
             {
-                feo();
+                ThrowUndoSetTooLong();
             }
             else
             {
-                set->field_C = fep(&set->field_8, _Capacity);
+                set->field_C = AllocateUndoUnits(&set->field_8, _Capacity);
                 set->field_10 = set->field_C;
                 set->field_14 = set->field_C + (int)_Capacity;
             }
@@ -555,12 +555,12 @@ internal partial class Module1
         return true;
     }
 
-    internal unsafe static void ClearSetStorage(std.alk* set)
+    internal unsafe static void ClearSetStorage(std.UndoUnitVector* set)
     {
         if (set->field_C != null)
         {
-            fdz(set, set->field_C, set->field_10);
-            feh(&set->field_8, set->field_C, (uint)(set->field_14 - set->field_C));
+            DestroyUndoUnitRange(set, set->field_C, set->field_10);
+            DeallocateUndoUnits(&set->field_8, set->field_C, (uint)(set->field_14 - set->field_C));
         }
 
         set->field_C = null;
@@ -579,19 +579,19 @@ internal partial class Module1
         return allocator;
     }
 
-    internal unsafe static std.aop* GetVectorBeginIterator(std.alf* vec, std.aop* result)
+    internal unsafe static std.Element2dVectorConstIterator* GetVectorBeginIterator(std.Element2dVector* vec, std.Element2dVectorConstIterator* result)
     {
         InitElementIterator(result, vec->field_0C, (std._Container_base_aux*)vec);
         return result;
     }
 
-    internal unsafe static std.aop* GetVectorEndIterator(std.alf* vec, std.aop* result)
+    internal unsafe static std.Element2dVectorConstIterator* GetVectorEndIterator(std.Element2dVector* vec, std.Element2dVectorConstIterator* result)
     {
         InitElementIterator(result, vec->field_10, (std._Container_base_aux*)vec);
         return result;
     }
 
-    internal unsafe static uint GetVectorMaxSize(std.alf* vec)
+    internal unsafe static uint GetVectorMaxSize(std.Element2dVector* vec)
     {
         var maxSize = GetElementMaxCount(&vec->field_8);
         return maxSize;
@@ -599,25 +599,25 @@ internal partial class Module1
 
     internal unsafe static DevSdk.File.Element2dA** AllocateElementBlock(NativePairB* allocator, uint _Count)
     {
-        var block = gqc(_Count, 0);
+        var block = AllocateElement2dPointers(_Count, 0);
         return block;
     }
 
-    internal unsafe static std.ape* GetDragListBegin(std.ann* list, std.ape* result)
+    internal unsafe static std.DragIterator* GetDragListBegin(std.DragVector* list, std.DragIterator* result)
     {
         InitDragIterator(result, list->field_0C, (std._Container_base_aux*)list);
         return result;
     }
 
-    internal unsafe static uint GetDragListMaxSize(std.ann* list)
+    internal unsafe static uint GetDragListMaxSize(std.DragVector* list)
     {
         var maxSize = GetDragMaxCount(&list->field_8);
         return maxSize;
     }
 
-    internal unsafe static void FreeDragRange(std.ann* list, stDrag** _First, stDrag** _Last)
+    internal unsafe static void FreeDragRange(std.DragVector* list, stDrag** _First, stDrag** _Last)
     {
-        gqd(_First, _Last, &list->field_8);
+        DestroyDragRange(_First, _Last, &list->field_8);
     }
 
     internal unsafe static void FreeDragBlock(NativePairC* allocator, stDrag** _Ptr, uint count)
@@ -627,7 +627,7 @@ internal partial class Module1
 
     internal unsafe static stDrag** AllocateDragStorage(NativePairC* allocator, uint _Count)
     {
-        var block = gqi(_Count, 0);
+        var block = AllocateDragPointers(_Count, 0);
         return block;
     }
 
@@ -635,15 +635,15 @@ internal partial class Module1
     /// The base is reset first. _Ptr must lie between field_0C and field_10 inclusive, so an end
     /// iterator is accepted. The comparisons cast the pointers to uint and are therefore unsigned.
     /// </summary>
-    internal unsafe static std.aop* InitElementIterator(std.aop* it, DevSdk.File.Element2dA** _Ptr, std._Container_base_aux* _Pvector)
+    internal unsafe static std.Element2dVectorConstIterator* InitElementIterator(std.Element2dVectorConstIterator* it, DevSdk.File.Element2dA** _Ptr, std._Container_base_aux* _Pvector)
     {
-        ResetElementIteratorBase((std.apg*)it);
+        ResetElementIteratorBase((std.Element2dVectorIteratorBase*)it);
         if (_Pvector == null || (uint)_Pvector->field_0C > (uint)_Ptr || !((uint)_Ptr <= (uint)_Pvector->field_10))
         {
             _invalid_parameter_noinfo();
         }
 
-        epq((std._Iterator_base_aux*)it, _Pvector);
+        SetIteratorContainer((std._Iterator_base_aux*)it, _Pvector);
         it->field_4 = _Ptr;
         return it;
     }
@@ -652,14 +652,14 @@ internal partial class Module1
     /// Stepping is rejected once field_4 has reached field_10, so the iterator never moves past
     /// end.
     /// </summary>
-    internal unsafe static std.aop* IncrementElementIterator(std.aop* it)
+    internal unsafe static std.Element2dVectorConstIterator* IncrementElementIterator(std.Element2dVectorConstIterator* it)
     {
         if (!HasContainer((std._Iterator_base_aux*)it))
         {
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)it->field_4 >= (uint)ffq((std._Iterator_base_aux*)it)->field_10)
+        if ((uint)it->field_4 >= (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10)
         {
             _invalid_parameter_noinfo();
         }
@@ -672,7 +672,7 @@ internal partial class Module1
     /// Distance is counted in elements, not bytes. Example: positions 5 and 2 give 3, and the
     /// reversed order gives -3.
     /// </summary>
-    internal unsafe static int GetIteratorDistance(std.aop* it, std.aop* _Right)
+    internal unsafe static int GetIteratorDistance(std.Element2dVectorConstIterator* it, std.Element2dVectorConstIterator* _Right)
     {
         if (!HasContainer((std._Iterator_base_aux*)it) || !IteratorsEqual((std._Iterator_base_aux*)it, (std._Iterator_base_aux*)_Right))
         {
@@ -683,13 +683,13 @@ internal partial class Module1
         return distance;
     }
 
-    internal unsafe static std.ape* InitDragIterator(std.ape* it, stDrag** _Ptr, std._Container_base_aux* _Pvector)
+    internal unsafe static std.DragIterator* InitDragIterator(std.DragIterator* it, stDrag** _Ptr, std._Container_base_aux* _Pvector)
     {
-        InitDragIteratorFull((std.aoq*)it, _Ptr, _Pvector);
+        InitDragIteratorFull((std.DragConstIterator*)it, _Ptr, _Pvector);
         return it;
     }
 
-    internal unsafe static int GetDragIteratorDistance(std.aoq* it, std.aoq* _Right)
+    internal unsafe static int GetDragIteratorDistance(std.DragConstIterator* it, std.DragConstIterator* _Right)
     {
         if (!HasContainer((std._Iterator_base_aux*)it) || !IteratorsEqual((std._Iterator_base_aux*)it, (std._Iterator_base_aux*)_Right))
         {
@@ -700,15 +700,15 @@ internal partial class Module1
         return distance;
     }
 
-    internal unsafe static std.apg* ResetElementIteratorBase(std.apg* it)
+    internal unsafe static std.Element2dVectorIteratorBase* ResetElementIteratorBase(std.Element2dVectorIteratorBase* it)
     {
-        ResetIteratorCore((std.aph*)it);
+        ResetIteratorCore((std.Element2dVectorIteratorCore*)it);
         return it;
     }
 
-    internal unsafe static std.aph* ResetIteratorCore(std.aph* it)
+    internal unsafe static std.Element2dVectorIteratorCore* ResetIteratorCore(std.Element2dVectorIteratorCore* it)
     {
-        epp((std._Iterator_base_aux*)it);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)it);
         return it;
     }
 
@@ -743,40 +743,40 @@ internal partial class Module1
         return maxCount;
     }
 
-    internal unsafe static std.aoo* AdvanceVectorIterator(std.aoo* it, int _Off)
+    internal unsafe static std.Element2dVectorIterator* AdvanceVectorIterator(std.Element2dVectorIterator* it, int _Off)
     {
-        OffsetElementIterator((std.aop*)it, _Off);
+        OffsetElementIterator((std.Element2dVectorConstIterator*)it, _Off);
         return it;
     }
 
-    internal unsafe static std.ape* AdvanceDragIterator(std.ape* it, int _Off)
+    internal unsafe static std.DragIterator* AdvanceDragIterator(std.DragIterator* it, int _Off)
     {
-        OffsetDragIterator((std.aoq*)it, _Off);
+        OffsetDragIterator((std.DragConstIterator*)it, _Off);
         return it;
     }
 
-    internal unsafe static std.aoq* InitDragIteratorFull(std.aoq* it, stDrag** _Ptr, std._Container_base_aux* _Pvector)
+    internal unsafe static std.DragConstIterator* InitDragIteratorFull(std.DragConstIterator* it, stDrag** _Ptr, std._Container_base_aux* _Pvector)
     {
-        ResetDragIteratorBase((std.api*)it);
+        ResetDragIteratorBase((std.DragIteratorBase*)it);
         if (_Pvector == null || (uint)_Pvector->field_0C > (uint)_Ptr || !((uint)_Ptr <= (uint)_Pvector->field_10))
         {
             _invalid_parameter_noinfo();
         }
 
-        epq((std._Iterator_base_aux*)it, _Pvector);
+        SetIteratorContainer((std._Iterator_base_aux*)it, _Pvector);
         it->field_4 = _Ptr;
         return it;
     }
 
-    internal unsafe static std.api* ResetDragIteratorBase(std.api* it)
+    internal unsafe static std.DragIteratorBase* ResetDragIteratorBase(std.DragIteratorBase* it)
     {
-        ResetDragIteratorCore((std.apj*)it);
+        ResetDragIteratorCore((std.DragIteratorCore*)it);
         return it;
     }
 
-    internal unsafe static std.apj* ResetDragIteratorCore(std.apj* it)
+    internal unsafe static std.DragIteratorCore* ResetDragIteratorCore(std.DragIteratorCore* it)
     {
-        epp((std._Iterator_base_aux*)it);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)it);
         return it;
     }
 
@@ -784,14 +784,14 @@ internal partial class Module1
     /// The target may equal field_10 (end) but may not lie past it or before field_0C. Example:
     /// with begin at 0 and end at 5, offsets that land on 0 through 5 are accepted.
     /// </summary>
-    internal unsafe static std.aop* OffsetElementIterator(std.aop* it, int _Off)
+    internal unsafe static std.Element2dVectorConstIterator* OffsetElementIterator(std.Element2dVectorConstIterator* it, int _Off)
     {
         if (!HasContainer((std._Iterator_base_aux*)it))
         {
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)(it->field_4 + _Off) > (uint)ffq((std._Iterator_base_aux*)it)->field_10 || (uint)(it->field_4 + _Off) < (uint)ffq((std._Iterator_base_aux*)it)->field_0C)
+        if ((uint)(it->field_4 + _Off) > (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10 || (uint)(it->field_4 + _Off) < (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_0C)
         {
             _invalid_parameter_noinfo();
         }
@@ -800,14 +800,14 @@ internal partial class Module1
         return it;
     }
 
-    internal unsafe static std.aoq* OffsetDragIterator(std.aoq* it, int _Off)
+    internal unsafe static std.DragConstIterator* OffsetDragIterator(std.DragConstIterator* it, int _Off)
     {
         if (!HasContainer((std._Iterator_base_aux*)it))
         {
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)(it->field_4 + _Off) > (uint)ffq((std._Iterator_base_aux*)it)->field_10 || (uint)(it->field_4 + _Off) < (uint)ffq((std._Iterator_base_aux*)it)->field_0C)
+        if ((uint)(it->field_4 + _Off) > (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10 || (uint)(it->field_4 + _Off) < (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_0C)
         {
             _invalid_parameter_noinfo();
         }
@@ -822,8 +822,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static CArchive* WriteStringToArchive(CArchive* archive, CStringRef* str)
     {
-        AfxWriteStringLength(archive, (uint)ixv((ATL.gt*)str), 1);
-        isa(archive, (void*)ioj((ATL.gt*)str), (uint)(ixv((ATL.gt*)str) * 2));
+        AfxWriteStringLength(archive, (uint)CStringGetLength((ATL.CSimpleString*)str), 1);
+        CArchiveWrite(archive, (void*)CStringGetString((ATL.CSimpleString*)str), (uint)(CStringGetLength((ATL.CSimpleString*)str) * 2));
         return archive;
     }
 
@@ -831,11 +831,11 @@ internal partial class Module1
     /// Compares pointer identity, not content. Returns the first matching index, or -1 when the
     /// vector is empty or holds no match.
     /// </summary>
-    internal unsafe static int FindElementIndex(std.alf* vec, DevSdk.File.Element2dA* target)
+    internal unsafe static int FindElementIndex(std.Element2dVector* vec, DevSdk.File.Element2dA* target)
     {
-        for (int i = 0; i < (int)fck(vec); i++)
+        for (int i = 0; i < (int)GetElementCount(vec); i++)
         {
-            if (*(DevSdk.File.Element2dA**)fcl(vec, (uint)i) == target)
+            if (*(DevSdk.File.Element2dA**)GetElementAt(vec, (uint)i) == target)
             {
                 return i;
             }
@@ -845,16 +845,16 @@ internal partial class Module1
 
     /// <summary>
     /// Each slot is tested as an int for nonzero before it is read as a pointer. Flag 1 makes
-    /// DestroyDragNode delete the node after gdr. The vector itself is handed to gqm only after
+    /// DestroyDragNode delete the node after DestroyDragUnit. The vector itself is handed to ClearDragVector only after
     /// every node is gone.
     /// </summary>
-    internal unsafe static void ReleaseDragVector(std.ann* vec)
+    internal unsafe static void ReleaseDragVector(std.DragVector* vec)
     {
-        for (int i = 0; i < (int)fyf(vec); i++)
+        for (int i = 0; i < (int)GetDragVectorSize(vec); i++)
         {
-            if (*(int*)fye(vec, (uint)i) != 0)
+            if (*(int*)GetDragAt(vec, (uint)i) != 0)
             {
-                stDrag* drag = *(stDrag**)fye(vec, (uint)i);
+                stDrag* drag = *(stDrag**)GetDragAt(vec, (uint)i);
                 void* result = default;
                 if (drag != null)
                 {
@@ -863,7 +863,7 @@ internal partial class Module1
             }
         }
 
-        gqm(vec);
+        ClearDragVector(vec);
     }
 
     /// <summary>
@@ -879,21 +879,21 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static DevSdk.File.Element2dA** RelocateElementRange(std.alf* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
+    internal unsafe static DevSdk.File.Element2dA** RelocateElementRange(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        var end = grl(_First, _Last, _Ptr, &vec->field_8);
+        var end = UninitializedCopyElement2dRange(_First, _Last, _Ptr, &vec->field_8);
         return end;
     }
 
-    internal unsafe static DevSdk.File.Element2dA** RelocateIteratorRange(std.alf* vec, std.aop _First, std.aop _Last, DevSdk.File.Element2dA** _Ptr)
+    internal unsafe static DevSdk.File.Element2dA** RelocateIteratorRange(std.Element2dVector* vec, std.Element2dVectorConstIterator _First, std.Element2dVectorConstIterator _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        var end = grm(_First, _Last, _Ptr, &vec->field_8);
+        var end = UninitializedCopyElement2dIteratorRange(_First, _Last, _Ptr, &vec->field_8);
         return end;
     }
 
-    internal unsafe static DevSdk.File.Element2dA** RelocateElementRangeAlt(std.alf* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
+    internal unsafe static DevSdk.File.Element2dA** RelocateElementRangeAlt(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        var end = grq(_First, _Last, _Ptr, &vec->field_8);
+        var end = UncheckedUninitializedMoveElement2d(_First, _Last, _Ptr, &vec->field_8);
         return end;
     }
 
@@ -902,9 +902,9 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static stDrag** RelocateDragRange(std.ann* list, stDrag** _First, stDrag** _Last, stDrag** _Ptr)
+    internal unsafe static stDrag** RelocateDragRange(std.DragVector* list, stDrag** _First, stDrag** _Last, stDrag** _Ptr)
     {
-        var end = gru(_First, _Last, _Ptr, &list->field_8);
+        var end = UninitializedCopyDragRange(_First, _Last, _Ptr, &list->field_8);
         return end;
     }
 
@@ -919,12 +919,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// gdr always runs. The node's memory is released only when bit 0 of flags is set, so a caller
+    /// DestroyDragUnit always runs. The node's memory is released only when bit 0 of flags is set, so a caller
     /// passing 0 keeps ownership of the memory.
     /// </summary>
     internal unsafe static void* DestroyDragNode(stDrag* node, uint flags)
     {
-        gdr(node);
+        DestroyDragUnit(node);
         if ((flags & 1) != 0)
         {
             delete(node);
@@ -932,7 +932,7 @@ internal partial class Module1
         return node;
     }
 
-    internal unsafe static ATL.apk* InitNarrowStringBuffer(ATL.apk* buffer, uint nElements)
+    internal unsafe static ATL.NarrowTempBuffer* InitNarrowStringBuffer(ATL.NarrowTempBuffer* buffer, uint nElements)
     {
         // field_0 is nulled before allocating, so it never holds a stale value if the allocation
         // raises.
@@ -945,7 +945,7 @@ internal partial class Module1
     /// Only a heap block is freed. When field_0 points at the inline storage in field_4, nothing is
     /// released.
     /// </summary>
-    internal unsafe static void ReleaseNarrowStringBuffer(ATL.apk* buffer)
+    internal unsafe static void ReleaseNarrowStringBuffer(ATL.NarrowTempBuffer* buffer)
     {
         if (buffer->field_0 != (sbyte*)&buffer->field_4)
         {
@@ -953,20 +953,20 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static sbyte* GetNarrowStringPointer(ATL.apk* buffer)
+    internal unsafe static sbyte* GetNarrowStringPointer(ATL.NarrowTempBuffer* buffer)
     {
         var pointer = buffer->field_0;
         return pointer;
     }
 
-    internal unsafe static ATL.apl* InitWideStringBuffer(ATL.apl* buffer, uint nElements)
+    internal unsafe static ATL.WideTempBuffer* InitWideStringBuffer(ATL.WideTempBuffer* buffer, uint nElements)
     {
         buffer->field_0 = null;
         AllocateWideBuffer(buffer, nElements);
         return buffer;
     }
 
-    internal unsafe static void ReleaseWideStringBuffer(ATL.apl* buffer)
+    internal unsafe static void ReleaseWideStringBuffer(ATL.WideTempBuffer* buffer)
     {
         if (buffer->field_0 != (char*)&buffer->field_4)
         {
@@ -974,35 +974,35 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static char* GetWideStringPointer(ATL.apl* buffer)
+    internal unsafe static char* GetWideStringPointer(ATL.WideTempBuffer* buffer)
     {
         var pointer = buffer->field_0;
         return pointer;
     }
 
-    internal unsafe static sbyte* AllocateNarrowBuffer(ATL.apk* buffer, uint nElements)
+    internal unsafe static sbyte* AllocateNarrowBuffer(ATL.NarrowTempBuffer* buffer, uint nElements)
     {
-        var pointer = AllocateNarrowBufferInternal(buffer, gta(nElements, 1));
+        var pointer = AllocateNarrowBufferInternal(buffer, AtlMultiplyThrowUInt(nElements, 1));
         return pointer;
     }
 
-    internal unsafe static void FreeNarrowBuffer(ATL.apk* buffer)
+    internal unsafe static void FreeNarrowBuffer(ATL.NarrowTempBuffer* buffer)
     {
         FreeBuffer(buffer->field_0);
     }
 
-    internal unsafe static char* AllocateWideBuffer(ATL.apl* buffer, uint nElements)
+    internal unsafe static char* AllocateWideBuffer(ATL.WideTempBuffer* buffer, uint nElements)
     {
-        var pointer = AllocateWideBufferInternal(buffer, gta(nElements, 2));
+        var pointer = AllocateWideBufferInternal(buffer, AtlMultiplyThrowUInt(nElements, 2));
         return pointer;
     }
 
-    internal unsafe static void FreeWideBuffer(ATL.apl* buffer)
+    internal unsafe static void FreeWideBuffer(ATL.WideTempBuffer* buffer)
     {
         FreeBuffer(buffer->field_0);
     }
 
-    internal unsafe static bool IsDragIteratorNotEqual(std.aoq* it, std.aoq* _Right)
+    internal unsafe static bool IsDragIteratorNotEqual(std.DragConstIterator* it, std.DragConstIterator* _Right)
     {
         if (!AreDragIteratorsEqual(it, _Right))
         {
@@ -1018,7 +1018,7 @@ internal partial class Module1
     /// Requests of 128 bytes or fewer use the inline storage at field_4. Only larger ones take a
     /// heap block.
     /// </summary>
-    internal unsafe static sbyte* AllocateNarrowBufferInternal(ATL.apk* buffer, uint nBytes)
+    internal unsafe static sbyte* AllocateNarrowBufferInternal(ATL.NarrowTempBuffer* buffer, uint nBytes)
     {
         if (nBytes > 128)
         {
@@ -1031,7 +1031,7 @@ internal partial class Module1
         return buffer->field_0;
     }
 
-    internal unsafe static char* AllocateWideBufferInternal(ATL.apl* buffer, uint nBytes)
+    internal unsafe static char* AllocateWideBufferInternal(ATL.WideTempBuffer* buffer, uint nBytes)
     {
         if (nBytes > 128)
         {
@@ -1045,7 +1045,7 @@ internal partial class Module1
         return buffer->field_0;
     }
 
-    internal unsafe static bool AreDragIteratorsEqual(std.aoq* it, std.aoq* _Right)
+    internal unsafe static bool AreDragIteratorsEqual(std.DragConstIterator* it, std.DragConstIterator* _Right)
     {
         if (!HasContainer((std._Iterator_base_aux*)it) || !IteratorsEqual((std._Iterator_base_aux*)it, (std._Iterator_base_aux*)_Right))
         {
@@ -1063,29 +1063,29 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A null result goes to eme with a fixed code. field_0 is assigned only after that check.
+    /// A null result goes to AtlThrowHresult with a fixed code. field_0 is assigned only after that check.
     /// </summary>
-    internal unsafe static void GrowNarrowBuffer(ATL.apk* buffer, uint nBytes)
+    internal unsafe static void GrowNarrowBuffer(ATL.NarrowTempBuffer* buffer, uint nBytes)
     {
         var result = (sbyte*)AllocateBuffer(nBytes);
         if (result == null)
         {
-            eme(unchecked((int)0x8007000E));
+            AtlThrowHresult(unchecked((int)0x8007000E));
         }
         buffer->field_0 = result;
     }
 
-    internal unsafe static void GrowWideBuffer(ATL.apl* buffer, uint nBytes)
+    internal unsafe static void GrowWideBuffer(ATL.WideTempBuffer* buffer, uint nBytes)
     {
         var result = (char*)AllocateBuffer(nBytes);
         if (result == null)
         {
-            eme(unchecked((int)0x8007000E));
+            AtlThrowHresult(unchecked((int)0x8007000E));
         }
         buffer->field_0 = result;
     }
 
-    internal unsafe static DevSdk.File.Element2dA** GetCheckedIterator(std.aoo* _It)
+    internal unsafe static DevSdk.File.Element2dA** GetCheckedIterator(std.Element2dVectorIterator* _It)
     {
         std._Different_checked_iterator_base_type_tag tag = default;
         var baseIterator = GetElement2dBase((std.Element2dConstIterator*)_It, tag);
@@ -1131,7 +1131,7 @@ internal partial class Module1
 
     internal unsafe static void FillRangeElements(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, NativePairB* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
-        gsg(_First, _Count, _Val);
+        FillNElement2d(_First, _Count, _Val);
     }
 
     internal unsafe static std._Scalar_ptr_iterator_tag GetScalarDragTag(stDrag*** first, stDrag*** last)
@@ -1142,7 +1142,7 @@ internal partial class Module1
 
     internal unsafe static void FillDragRange(stDrag** _First, uint _Count, stDrag** _Val, NativePairC* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
-        gsh(_First, _Count, _Val);
+        FillNDrag(_First, _Count, _Val);
     }
 
     /// <summary>

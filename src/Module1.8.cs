@@ -22,20 +22,20 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetOutputWndMessageMap(COutputWnd* outputWnd)
     {
-        AFX_MSGMAP* result = Module1.hia();
+        AFX_MSGMAP* result = Module1.GetOutputWndThisMessageMap();
         return result;
     }
 
     internal static unsafe void OnOutputWndSize(COutputWnd* outputWnd, uint nType, int cx, int cy)
     {
-        Module1.jve((CBasePane*)outputWnd, nType, cx, cy);
+        Module1.CBasePaneOnSize((CBasePane*)outputWnd, nType, cx, cy);
         // The base pane handler runs first. The child at +816 then receives the new cx and cy.
-        Module1.jvd((CWnd*)((byte*)outputWnd + 816), 0, -1, -1, cx, cy, 22u);
+        Module1.CWndSetWindowPos((CWnd*)((byte*)outputWnd + 816), 0, -1, -1, cx, cy, 22u);
     }
 
     internal static unsafe AFX_MSGMAP* GetOutputListMessageMap(COutputList* outputList)
     {
-        AFX_MSGMAP* result = Module1.him();
+        AFX_MSGMAP* result = Module1.GetOutputListThisMessageMap();
         return result;
     }
 
@@ -59,7 +59,7 @@ internal partial class Module1
     internal static unsafe int IsHideInAutoHideMode(CDockablePane* pane)
     {
         // This reads one shared value and ignores the pane, so every pane gets the same answer.
-        int result = *egu;
+        int result = *HideInAutoHideMode;
         return result;
     }
 
@@ -272,7 +272,7 @@ internal partial class Module1
 
     internal static unsafe HICON__* GetPaneIcon(CBasePane* pane, int bBigIcon)
     {
-        HICON__* result = Module1.fxp((CWnd*)pane, bBigIcon);
+        HICON__* result = Module1.GetWndIcon((CWnd*)pane, bBigIcon);
         return result;
     }
 
@@ -319,7 +319,7 @@ internal partial class Module1
 
     internal static unsafe CWnd* GetParentWnd(CWnd* wnd)
     {
-        CWnd* result = Module1.jfk(GetParent((HWND__*)(*(int*)((byte*)wnd + 32))));
+        CWnd* result = Module1.CWndFromHandle(GetParent((HWND__*)(*(int*)((byte*)wnd + 32))));
         return result;
     }
 
@@ -327,13 +327,13 @@ internal partial class Module1
     {
         // The owner handle at +56 is used when it is set. When it is zero, the parent window
         // stands in as the owner.
-        CWnd* result = ((*(int*)((byte*)wnd + 56) == 0) ? Module1.GetParentWnd(wnd) : Module1.jfk((HWND__*)(*(int*)((byte*)wnd + 56))));
+        CWnd* result = ((*(int*)((byte*)wnd + 56) == 0) ? Module1.GetParentWnd(wnd) : Module1.CWndFromHandle((HWND__*)(*(int*)((byte*)wnd + 56))));
         return result;
     }
 
     internal static unsafe void OnWindowPosChanging(CWnd* wnd, tagWINDOWPOS* lpwndpos)
     {
-        Module1.ixr(wnd);
+        Module1.CWndDefault(wnd);
     }
 
     internal static unsafe void SetWndFont(CWnd* wnd, CFont* pFont, int bRedraw)
@@ -380,12 +380,12 @@ internal partial class Module1
 
     internal static unsafe void DisposeLineCapStartCombo(ComboBoxLineCapStart* combo)
     {
-        Module1.jpw((DevSdk.Ct.ComboBoxLineCap*)combo);
+        Module1.DestroyComboBoxLineCap((DevSdk.Ct.ComboBoxLineCap*)combo);
     }
 
     internal static unsafe void DisposeLineCapEndCombo(ComboBoxLineCapEnd* combo)
     {
-        Module1.jpw((DevSdk.Ct.ComboBoxLineCap*)combo);
+        Module1.DestroyComboBoxLineCap((DevSdk.Ct.ComboBoxLineCap*)combo);
     }
 
     internal static unsafe void InitComboBoxDummy(CComboBoxDummy* combo)
@@ -394,7 +394,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeComboBoxDummy(CComboBoxDummy* combo)
     {
-        Module1.izo((CComboBox*)combo);
+        Module1.DestroyCComboBox((CComboBox*)combo);
     }
 
     /// <summary>
@@ -404,24 +404,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ApplyFilletRadius(PropertyGridPropertyFilletRad* property, DevSdk.File.Element2dRect* ptr, DevSdk.File.Element2dRect* rubber, CStringRef* val)
     {
-        *(double*)((byte*)rubber + 112) = Module1._wtof(Module1.ioj((ATL.gt*)val));
+        *(double*)((byte*)rubber + 112) = Module1._wtof(Module1.CStringGetString((ATL.CSimpleString*)val));
         *(double*)((byte*)ptr + 112) = *(double*)((byte*)rubber + 112);
         *(double*)((byte*)property + 232) = *(double*)((byte*)ptr + 112);
     }
 
     internal static unsafe void DisposeFilletRadProperty(PropertyGridPropertyFilletRad* property)
     {
-        Module1.hlt((PropertyGridPropertyBaseSpin*)property);
+        Module1.DestroyPropertyBaseSpin((PropertyGridPropertyBaseSpin*)property);
     }
 
     internal static unsafe void DisposePropertyBase(PropertyGridPropertyBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeAlignBase(PropertyGridPropertyAlignBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeAlignProperty(PropertyGridPropertyAlign* property)
@@ -433,7 +433,7 @@ internal partial class Module1
     {
         // The combo index is cast straight to StringAlignment, so the items must stay in the order
         // Near, Center, Far (0, 1, 2).
-        Gdiplus.StringAlignment result = (Gdiplus.StringAlignment)(Module1.fco((CComboBox*)combo));
+        Gdiplus.StringAlignment result = (Gdiplus.StringAlignment)(Module1.CComboBoxGetCurSel((CComboBox*)combo));
         return result;
     }
 
@@ -447,7 +447,7 @@ internal partial class Module1
         // The combo's selection index is used as the position in the double table at +840. The
         // combo items must keep the same order and count as that table. Image and hatch alpha read
         // the same table.
-        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.fco((CComboBox*)combo));
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
         return result;
     }
 
@@ -464,7 +464,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeAlphaBase(PropertyGridPropertyAlphaBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeLineAlphaProperty(PropertyGridPropertyLineAlpha* property)
@@ -474,13 +474,13 @@ internal partial class Module1
 
     internal static unsafe void ApplyImageAlpha(PropertyGridPropertyImageAlpha* property, DevSdk.File.Element2dImage* ptr, DevSdk.File.Element2dImage* rubber, CComboBoxDummy* combo)
     {
-        *(double*)((byte*)rubber + 160) = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.fco((CComboBox*)combo));
+        *(double*)((byte*)rubber + 160) = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
         *(double*)((byte*)ptr + 160) = *(double*)((byte*)rubber + 160);
     }
 
     internal static unsafe void DisposeImageBase(PropertyGridPropertyImageBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeImageAlphaProperty(PropertyGridPropertyImageAlpha* property)
@@ -490,7 +490,7 @@ internal partial class Module1
 
     internal static unsafe double GetHatchAlpha(PropertyGridPropertyHatchAlpha* property, CComboBoxDummy* combo)
     {
-        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.fco((CComboBox*)combo));
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
         return result;
     }
 
@@ -507,7 +507,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeHatchBase(PropertyGridPropertyHatchBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeHatchAlphaProperty(PropertyGridPropertyHatchAlpha* property)
@@ -517,7 +517,7 @@ internal partial class Module1
 
     internal static unsafe double GetFontSize(PropertyGridPropertyFontSize* property, CComboBoxDummy* combo)
     {
-        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 816), (uint)Module1.fco((CComboBox*)combo));
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 816), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
         // Font size uses its own table at +816. Its combo order must match that table.
         return result;
     }
@@ -542,7 +542,7 @@ internal partial class Module1
     {
         // The font style is the int stored at the start of the selected entry. The combo order
         // must match the vector at +888.
-        Gdiplus.FontStyle result = (Gdiplus.FontStyle)(*(int*)(Module1.ValueVectorAt((ValueVector*)((byte*)Module1.GetPropertiesWnd() + 888), (uint)Module1.fco((CComboBox*)combo))));
+        Gdiplus.FontStyle result = (Gdiplus.FontStyle)(*(int*)(Module1.ValueVectorAt((ValueVector*)((byte*)Module1.GetPropertiesWnd() + 888), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo))));
         return result;
     }
 
@@ -566,7 +566,7 @@ internal partial class Module1
     {
         // Index 0 stores 1 and every other index stores 0, so the combo's first item must be the
         // enabled choice.
-        int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+        int enabled = ((Module1.CComboBoxGetCurSel((CComboBox*)combo) == 0) ? 1 : 0);
         *(int*)((byte*)rubber + 152) = enabled;
         *(int*)((byte*)ptr + 152) = enabled;
     }
@@ -579,7 +579,7 @@ internal partial class Module1
     internal static unsafe double GetLineWidth(PropertyGridPropertyLineWidth* property, CComboBoxDummy* combo)
     {
         // Line width uses the table at +864. Line alpha is in a separate table at +840.
-        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 864), (uint)Module1.fco((CComboBox*)combo));
+        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 864), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
         return result;
     }
 
@@ -601,7 +601,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeLineTypeBase(PropertyGridPropertyLineTypeBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeLineTypeProperty(PropertyGridPropertyLineType* property)
@@ -611,7 +611,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeHatchPatternBase(PropertyGridPropertyHatchPatternBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeHatchPatternProperty(PropertyGridPropertyHatchPattern* property)
@@ -621,7 +621,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeFontNameTextBase(PropertyGridPropertyFontNameTextBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeFontNameTextProperty(PropertyGridPropertyFontNameText* property)
@@ -631,7 +631,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeFontNameBarcodeBase(PropertyGridPropertyFontNameBarcodeBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeFontNameBarcodeProperty(PropertyGridPropertyFontNameBarcode* property)
@@ -641,7 +641,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeLineCapStartBase(PropertyGridPropertyLineCapStartBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeLineCapStartProperty(PropertyGridPropertyLineCapStart* property)
@@ -651,7 +651,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeLineCapEndBase(PropertyGridPropertyLineCapEndBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeLineCapEndProperty(PropertyGridPropertyLineCapEnd* property)
@@ -664,7 +664,7 @@ internal partial class Module1
         // default(emFilletMode) is 0 and the switch has no default branch. Indices 0 to 2 map
         // straight through, and any other index writes mode 0.
         DevSdk.File.Element2dRect.emFilletMode emFilletMode = default(DevSdk.File.Element2dRect.emFilletMode);
-        int index = Module1.fco((CComboBox*)combo);
+        int index = Module1.CComboBoxGetCurSel((CComboBox*)combo);
         switch (index)
         {
             case 0:
@@ -695,28 +695,28 @@ internal partial class Module1
             case 0:
                 {
                     // Index 0 of the combo means "on": it stores 1. Every other index stores 0.
-                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    int enabled = ((Module1.CComboBoxGetCurSel((CComboBox*)combo) == 0) ? 1 : 0);
                     *(int*)((byte*)rubber + 120) = enabled;
                     *(int*)((byte*)ptr + 120) = enabled;
                     break;
                 }
             case 1:
                 {
-                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    int enabled = ((Module1.CComboBoxGetCurSel((CComboBox*)combo) == 0) ? 1 : 0);
                     *(int*)((byte*)rubber + 124) = enabled;
                     *(int*)((byte*)ptr + 124) = enabled;
                     break;
                 }
             case 2:
                 {
-                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    int enabled = ((Module1.CComboBoxGetCurSel((CComboBox*)combo) == 0) ? 1 : 0);
                     *(int*)((byte*)rubber + 128) = enabled;
                     *(int*)((byte*)ptr + 128) = enabled;
                     break;
                 }
             case 3:
                 {
-                    int enabled = ((Module1.fco((CComboBox*)combo) == 0) ? 1 : 0);
+                    int enabled = ((Module1.CComboBoxGetCurSel((CComboBox*)combo) == 0) ? 1 : 0);
                     *(int*)((byte*)rubber + 132) = enabled;
                     *(int*)((byte*)ptr + 132) = enabled;
                     break;
@@ -733,12 +733,12 @@ internal partial class Module1
     {
         // The rubber name is assigned first, and that call's result feeds the assignment into ptr.
         // Both copies receive the same text.
-        Module1.iod((CStringRef*)((byte*)ptr + 40), Module1.iod((CStringRef*)((byte*)rubber + 40), val));
+        Module1.CStringAssign((CStringRef*)((byte*)ptr + 40), Module1.CStringAssign((CStringRef*)((byte*)rubber + 40), val));
     }
 
     internal static unsafe void DisposeObjectNameBase(PropertyGridPropertyObjectNameBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeObjectNameProperty(PropertyGridPropertyObjectName* property)
@@ -765,7 +765,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeColorPropertyBase(PropertyGridColorPropertyBase* property)
     {
-        Module1.kbv((CMFCPropertyGridColorProperty*)property);
+        Module1.DestroyCMFCPropertyGridColorProperty((CMFCPropertyGridColorProperty*)property);
     }
 
     internal static unsafe void DisposeLineColorProperty(PropertyGridColorPropertyElement2dLine* property)
@@ -786,7 +786,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeColorPropertyRectBase(PropertyGridColorPropertyRectBase* property)
     {
-        Module1.kbv((CMFCPropertyGridColorProperty*)property);
+        Module1.DestroyCMFCPropertyGridColorProperty((CMFCPropertyGridColorProperty*)property);
     }
 
     internal static unsafe void DisposeRectForeColorProperty(PropertyGridColorPropertyElement2dRectF* property)
@@ -823,7 +823,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeColorPropertyFontBase(PropertyGridColorPropertyFontBase* property)
     {
-        Module1.kbv((CMFCPropertyGridColorProperty*)property);
+        Module1.DestroyCMFCPropertyGridColorProperty((CMFCPropertyGridColorProperty*)property);
     }
 
     internal static unsafe void DisposeFontColorProperty(PropertyGridColorPropertyFont* property)
@@ -835,12 +835,12 @@ internal partial class Module1
     {
         // The same chained assignment as the object name: rubber first, then ptr from that call's
         // result.
-        Module1.iod((CStringRef*)((byte*)ptr + 136), Module1.iod((CStringRef*)((byte*)rubber + 136), val));
+        Module1.CStringAssign((CStringRef*)((byte*)ptr + 136), Module1.CStringAssign((CStringRef*)((byte*)rubber + 136), val));
     }
 
     internal static unsafe void DisposeTextBase(PropertyGridPropertyTextBase* property)
     {
-        Module1.kbz((CMFCPropertyGridProperty*)property);
+        Module1.DestroyCMFCPropertyGridProperty((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void DisposeTextProperty(PropertyGridPropertyText* property)
@@ -850,18 +850,18 @@ internal partial class Module1
 
     internal static unsafe void DisposePropertiesToolBar(CPropertiesToolBar* toolBar)
     {
-        Module1.kbq((CMFCToolBar*)toolBar);
+        Module1.DestroyCMFCToolBar((CMFCToolBar*)toolBar);
     }
 
     internal static unsafe void DisposeValueEntry(ValueEntry* entry)
     {
         // Only the string at +4 is released. The style int needs no cleanup.
-        Module1.ion((CStringRef*)((byte*)entry + 4));
+        Module1.DestroyCString((CStringRef*)((byte*)entry + 4));
     }
 
     internal static unsafe AFX_MSGMAP* GetPropertiesWndMessageMap(CPropertiesWnd* propertiesWnd)
     {
-        AFX_MSGMAP* result = Module1.hrb();
+        AFX_MSGMAP* result = Module1.GetPropertiesWndThisMessageMap();
         return result;
     }
 
@@ -870,108 +870,108 @@ internal partial class Module1
     {
         // Only index 0 counts as defaults. Every other index, including one that is not a valid
         // item, counts as element mode.
-        bool result = (Module1.fco((CComboBox*)((byte*)propertiesWnd + 920)) == 0);
+        bool result = (Module1.CComboBoxGetCurSel((CComboBox*)((byte*)propertiesWnd + 920)) == 0);
         return result;
     }
 
     internal static unsafe void ShowSelectedElementProperties(CPropertiesWnd* propertiesWnd)
     {
-        KReportDoc* doc = Module1.fcp();
+        KReportDoc* doc = Module1.GetCurrentReportDoc();
         if (doc != null)
         {
-            // Type 0 means nothing is selected. The list is then left with no element groups
+            // A count of 0 means nothing is selected. The list is then left with no element groups
             // added.
-            int selectedType = (int)Module1.fyf((std.ann*)((byte*)doc + 452));
-            if (selectedType == 0)
+            int selectedCount = (int)Module1.GetDragVectorSize((std.DragVector*)((byte*)doc + 452));
+            if (selectedCount == 0)
             {
                 return;
             }
-            int hxzType = Module1.hxz();
-            int hyaType = Module1.hya();
-            int hybType = Module1.hyb();
-            int hycType = Module1.hyc();
-            int hydFlag = Module1.hyd();
-            int hyeFlag = Module1.hye();
-            // The result of hyf is not kept.
-            Module1.hyf();
-            int hygType = Module1.hyg();
-            int hyhType = Module1.hyh();
-            int hyiType = Module1.hyi();
-            int hyjType = Module1.hyj();
-            int hykType = Module1.hyk();
-            int hylType = Module1.hyl();
-            int hymType = Module1.hym();
-            int hynType = Module1.hyn();
-            int hyoType = Module1.hyo();
-            // From here on, the hsb group is matched against hyg's value minus hyh's, not against
-            // hyg's own result.
-            hygType -= hyhType;
-            // hry runs before any group is added, whatever the selected type.
-            Module1.hry(propertiesWnd);
-            // A nonzero hyeFlag suppresses both the hrs group and the hrt group below.
-            if (hyeFlag == 0)
+            int lineCount = Module1.CountSelectedLines();
+            int textCount = Module1.CountSelectedTexts();
+            int barcodeCount = Module1.CountSelectedBarcodes();
+            int rectCount = Module1.CountSelectedRects();
+            int anyText = Module1.CountSelectedTextsAsFlag();
+            int anyImage = Module1.CountSelectedImagesAsFlag();
+            // The result of CountSelectedSelRects is not kept.
+            Module1.CountSelectedSelRects();
+            int imageCount = Module1.CountSelectedImages();
+            int userImageCount = Module1.CountSelectedUserImages();
+            int type8Count = Module1.CountSelectedType8();
+            int type9Count = Module1.CountSelectedType9();
+            int type10Count = Module1.CountSelectedType10();
+            int type11Count = Module1.CountSelectedType11();
+            int type12Count = Module1.CountSelectedType12();
+            int type13Count = Module1.CountSelectedType13();
+            int type14Count = Module1.CountSelectedType14();
+            // From here on, the AddImageGroup group is matched against CountSelectedImages's value
+            // minus CountSelectedUserImages's, not against CountSelectedImages's own result.
+            imageCount -= userImageCount;
+            // AddObjectGroup runs before any group is added, whatever the selected type.
+            Module1.AddObjectGroup(propertiesWnd);
+            // A nonzero anyImage suppresses both the AddLineGroup group and the AddFillGroup group below.
+            if (anyImage == 0)
             {
-                Module1.hrs(propertiesWnd);
+                Module1.AddLineGroup(propertiesWnd);
             }
             // These checks are independent ifs, not else-ifs, so one selected type can receive
             // several groups.
-            if (hybType == selectedType)
+            if (barcodeCount == selectedCount)
             {
-                Module1.hrw(propertiesWnd);
+                Module1.AddBarcodeGroup(propertiesWnd);
             }
-            if (hycType == selectedType && hyeFlag == 0)
+            if (rectCount == selectedCount && anyImage == 0)
             {
-                Module1.hrt(propertiesWnd);
+                Module1.AddFillGroup(propertiesWnd);
             }
-            // hrz needs both flags to be zero in addition to the type match.
-            if (hycType == selectedType && hyeFlag == 0 && hydFlag == 0)
+            // AddFilletGroup needs both flags to be zero in addition to the type match.
+            if (rectCount == selectedCount && anyImage == 0 && anyText == 0)
             {
-                Module1.hrz(propertiesWnd);
+                Module1.AddFilletGroup(propertiesWnd);
             }
-            if (hyaType == selectedType)
+            if (textCount == selectedCount)
             {
-                Module1.hru(propertiesWnd);
-                Module1.hrv(propertiesWnd);
+                Module1.AddTextGroup(propertiesWnd);
+                Module1.AddFontGroup(propertiesWnd);
             }
-            if (hxzType == selectedType)
+            if (lineCount == selectedCount)
             {
-                Module1.hrx(propertiesWnd);
+                Module1.AddLineEndsGroup(propertiesWnd);
             }
-            if (hygType == selectedType)
+            if (imageCount == selectedCount)
             {
-                Module1.hsb(propertiesWnd);
+                Module1.AddImageGroup(propertiesWnd);
             }
-            if (hyhType == selectedType)
+            if (userImageCount == selectedCount)
             {
-                Module1.hsc(propertiesWnd);
+                Module1.AddUserImageGroup(propertiesWnd);
             }
-            if (hyiType == selectedType)
+            if (type8Count == selectedCount)
             {
-                Module1.hsd(propertiesWnd);
+                Module1.AddType8Group(propertiesWnd);
             }
-            if (hyjType == selectedType)
+            if (type9Count == selectedCount)
             {
-                Module1.hse(propertiesWnd);
+                Module1.AddType9Group(propertiesWnd);
             }
-            if (hykType == selectedType)
+            if (type10Count == selectedCount)
             {
-                Module1.hsf(propertiesWnd);
+                Module1.AddType10Group(propertiesWnd);
             }
-            if (hylType == selectedType)
+            if (type11Count == selectedCount)
             {
-                Module1.hsg(propertiesWnd);
+                Module1.AddType11Group(propertiesWnd);
             }
-            if (hymType == selectedType)
+            if (type12Count == selectedCount)
             {
-                Module1.hsh(propertiesWnd);
+                Module1.AddType12Group(propertiesWnd);
             }
-            if (hynType == selectedType)
+            if (type13Count == selectedCount)
             {
-                Module1.hsi(propertiesWnd);
+                Module1.AddType13Group(propertiesWnd);
             }
-            if (hyoType == selectedType)
+            if (type14Count == selectedCount)
             {
-                Module1.hsj(propertiesWnd);
+                Module1.AddType14Group(propertiesWnd);
             }
         }
     }
@@ -982,10 +982,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ShowDefaultProperties(CPropertiesWnd* propertiesWnd)
     {
-        Module1.hrs(propertiesWnd);
-        Module1.hrt(propertiesWnd);
-        Module1.hrw(propertiesWnd);
-        Module1.hrv(propertiesWnd);
+        Module1.AddLineGroup(propertiesWnd);
+        Module1.AddFillGroup(propertiesWnd);
+        Module1.AddBarcodeGroup(propertiesWnd);
+        Module1.AddFontGroup(propertiesWnd);
     }
 
     internal static unsafe void RefreshPropertyList(CPropertiesWnd* propertiesWnd)
@@ -993,11 +993,11 @@ internal partial class Module1
         // The grid is processed and repainted before the new groups are added, and the whole pane
         // is repainted after them. 261 is RDW_INVALIDATE | RDW_ERASE | RDW_UPDATENOW, so each
         // repaint happens immediately.
-        Module1.kbp((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080));
+        Module1.RemoveAllGridProperties((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080));
         Module1.RedrawWnd((CWnd*)((byte*)propertiesWnd + 4080), null, null, 261u);
         // Combo index 0 at +920 means defaults mode. IsDefaultsSelected and GetPropertyMode use
         // the same test.
-        if (Module1.fco((CComboBox*)((byte*)propertiesWnd + 920)) == 0)
+        if (Module1.CComboBoxGetCurSel((CComboBox*)((byte*)propertiesWnd + 920)) == 0)
         {
             Module1.ShowDefaultProperties(propertiesWnd);
         }
@@ -1010,7 +1010,7 @@ internal partial class Module1
 
     internal static unsafe void OnExpandAllProperties(CPropertiesWnd* propertiesWnd)
     {
-        Module1.kbi((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080), 1);
+        Module1.ExpandAllGridProperties((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080), 1);
     }
 
     internal static unsafe void OnUpdateExpandAllProperties(CPropertiesWnd* propertiesWnd, CCmdUI* pCmdUI)
@@ -1019,10 +1019,10 @@ internal partial class Module1
 
     internal static unsafe void OnSortProperties(CPropertiesWnd* propertiesWnd)
     {
-        // The sort state is inverted: a zero result from imn turns sorting on, and any nonzero
+        // The sort state is inverted: a zero result from IsGridAlphabeticMode turns sorting on, and any nonzero
         // result turns it off.
-        int toggled = ((Module1.imn((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080)) == 0) ? 1 : 0);
-        Module1.kbh((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080), toggled);
+        int toggled = ((Module1.IsGridAlphabeticMode((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080)) == 0) ? 1 : 0);
+        Module1.SetGridAlphabeticMode((CMFCPropertyGridCtrl*)((byte*)propertiesWnd + 4080), toggled);
     }
 
     internal static unsafe void OnProperties1(CPropertiesWnd* propertiesWnd)
@@ -1043,20 +1043,20 @@ internal partial class Module1
 
     internal static unsafe void OnPropertiesWndSetFocus(CPropertiesWnd* propertiesWnd, CWnd* pOldWnd)
     {
-        Module1.kaz((CDockablePane*)propertiesWnd, pOldWnd);
-        Module1.iwe((CWnd*)((byte*)propertiesWnd + 4080));
+        Module1.CDockablePaneOnSetFocus((CDockablePane*)propertiesWnd, pOldWnd);
+        Module1.CWndSetFocus((CWnd*)((byte*)propertiesWnd + 4080));
     }
 
     internal static unsafe void OnPropertiesWndSettingChange(CPropertiesWnd* propertiesWnd, uint uFlags, char* lpszSection)
     {
-        Module1.kay((CDockablePane*)propertiesWnd, uFlags, lpszSection);
-        Module1.hsm(propertiesWnd);
+        Module1.CDockablePaneOnSettingChange((CDockablePane*)propertiesWnd, uFlags, lpszSection);
+        Module1.SetPropertyListFont(propertiesWnd);
     }
 
     internal static unsafe enumProperty GetPropertyMode(CPropertiesWnd* propertiesWnd)
     {
         // Defaults mode maps to 0. Every other combo index maps to 1.
-        return (enumProperty)((Module1.fco((CComboBox*)((byte*)propertiesWnd + 920)) == 0) ? 0 : 1);
+        return (enumProperty)((Module1.CComboBoxGetCurSel((CComboBox*)((byte*)propertiesWnd + 920)) == 0) ? 0 : 1);
     }
 
     internal static unsafe uint GetValueVectorSize(ValueVector* vector)
@@ -1085,7 +1085,7 @@ internal partial class Module1
     internal static unsafe ValueEntry* ConstructValueEntry(ValueEntry* entry, Gdiplus.FontStyle* _Val1, CStringRef* _Val2)
     {
         *(int*)(byte*)entry = *(int*)_Val1;
-        Module1.iok((CStringRef*)((byte*)entry + 4), _Val2);
+        Module1.CStringCopyConstruct((CStringRef*)((byte*)entry + 4), _Val2);
         return entry;
     }
 
@@ -1098,18 +1098,18 @@ internal partial class Module1
 
     internal static unsafe int OnEditPropertyBase(PropertyGridPropertyBase* property, tagPOINT* pt)
     {
-        // efp is true only between the start of an edit here and the reset in the end-edit path.
-        Module1.efp = true;
-        int result = Module1.kar((CMFCPropertyGridProperty*)property, pt);
+        // InPlaceEditActive is true only between the start of an edit here and the reset in the end-edit path.
+        Module1.InPlaceEditActive = true;
+        int result = Module1.GridPropertyOnClickValue((CMFCPropertyGridProperty*)property, pt);
         return result;
     }
 
     internal static unsafe int OnEndEditPropertyBase(PropertyGridPropertyBase* property)
     {
-        // hwj runs while efp is still true, and the flag is cleared before the base end-edit call.
-        Module1.hwj(property);
-        Module1.efp = false;
-        int result = Module1.kaq((CMFCPropertyGridProperty*)property);
+        // ApplyPropertyBaseEditText runs while InPlaceEditActive is still true, and the flag is cleared before the base end-edit call.
+        Module1.ApplyPropertyBaseEditText(property);
+        Module1.InPlaceEditActive = false;
+        int result = Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);
         return result;
     }
 
@@ -1119,10 +1119,10 @@ internal partial class Module1
 
     internal static unsafe void OnSelectAlignCombo(PropertyGridPropertyAlignBase* property)
     {
-        // The derived handler (hwl) runs before the base selection handling in kap. Each OnSelect
+        // The derived handler (ApplyAlignComboSelection) runs before the base selection handling in GridPropertyOnSelectCombo. Each OnSelect
         // method below follows this order.
-        Module1.hwl(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyAlignComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyAlphaCombo(PropertyGridPropertyAlphaBase* property, CComboBoxDummy* combo)
@@ -1131,8 +1131,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectAlphaCombo(PropertyGridPropertyAlphaBase* property)
     {
-        Module1.hwm(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyAlphaComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyImageCombo(PropertyGridPropertyImageBase* property, CComboBoxDummy* combo)
@@ -1141,8 +1141,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectImageCombo(PropertyGridPropertyImageBase* property)
     {
-        Module1.hwn(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyImageComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyHatchCombo(PropertyGridPropertyHatchBase* property, CComboBoxDummy* combo)
@@ -1151,8 +1151,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectHatchCombo(PropertyGridPropertyHatchBase* property)
     {
-        Module1.hwo(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyHatchComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyLineTypeCombo(PropertyGridPropertyLineTypeBase* property, DevSdk.Ct.ComboBoxLineType* combo)
@@ -1161,8 +1161,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectLineTypeCombo(PropertyGridPropertyLineTypeBase* property)
     {
-        Module1.hwp(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyLineTypeComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyHatchPatternCombo(PropertyGridPropertyHatchPatternBase* property, DevSdk.Ct.ComboBoxHatch* combo)
@@ -1171,8 +1171,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectHatchPatternCombo(PropertyGridPropertyHatchPatternBase* property)
     {
-        Module1.hwq(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyHatchPatternComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyFontNameTextCombo(PropertyGridPropertyFontNameTextBase* property, DevSdk.Ct.ComboBoxFontName* combo)
@@ -1181,8 +1181,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectFontNameTextCombo(PropertyGridPropertyFontNameTextBase* property)
     {
-        Module1.hwr(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyFontNameTextComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyFontNameBarcodeCombo(PropertyGridPropertyFontNameBarcodeBase* property, DevSdk.Ct.ComboBoxFontName* combo)
@@ -1191,8 +1191,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectFontNameBarcodeCombo(PropertyGridPropertyFontNameBarcodeBase* property)
     {
-        Module1.hws(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyFontNameBarcodeComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyLineCapStartCombo(PropertyGridPropertyLineCapStartBase* property, ComboBoxLineCapStart* combo)
@@ -1201,8 +1201,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectLineCapStartCombo(PropertyGridPropertyLineCapStartBase* property)
     {
-        Module1.hwt(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyLineCapStartComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyLineCapEndCombo(PropertyGridPropertyLineCapEndBase* property, ComboBoxLineCapEnd* combo)
@@ -1211,23 +1211,23 @@ internal partial class Module1
 
     internal static unsafe void OnSelectLineCapEndCombo(PropertyGridPropertyLineCapEndBase* property)
     {
-        Module1.hwu(property);
-        Module1.kap((CMFCPropertyGridProperty*)property);
+        Module1.ApplyLineCapEndComboSelection(property);
+        Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe int OnEditObjectName(PropertyGridPropertyObjectNameBase* property, tagPOINT* pt)
     {
-        Module1.efp = true;
-        int result = Module1.kar((CMFCPropertyGridProperty*)property, pt);
+        Module1.InPlaceEditActive = true;
+        int result = Module1.GridPropertyOnClickValue((CMFCPropertyGridProperty*)property, pt);
         return result;
     }
 
     internal static unsafe int OnEndEditObjectName(PropertyGridPropertyObjectNameBase* property)
     {
-        // hwv runs while efp is still true, and the flag is cleared before the base end-edit call.
-        Module1.hwv(property);
-        Module1.efp = false;
-        int result = Module1.kaq((CMFCPropertyGridProperty*)property);
+        // ApplyObjectNameEditText runs while InPlaceEditActive is still true, and the flag is cleared before the base end-edit call.
+        Module1.ApplyObjectNameEditText(property);
+        Module1.InPlaceEditActive = false;
+        int result = Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);
         return result;
     }
 

@@ -127,7 +127,7 @@ internal unsafe partial class Module1
     internal static CChildFrame* NewChildFrame()
     {
         var frame = (CChildFrame*)@new((uint)sizeof(CChildFrame));
-        *(void***)frame = childFrameVtable != null ? childFrameVtable : childFrameVtable = MakeVtable((void*)(delegate*<CChildFrame*, AFX_MSGMAP*>)&fbv, (void*)(delegate*<CChildFrame*, tagCREATESTRUCTW*, int>)&fca);
+        *(void***)frame = childFrameVtable != null ? childFrameVtable : childFrameVtable = MakeVtable((void*)(delegate*<CChildFrame*, AFX_MSGMAP*>)&GetChildFrameMessageMap, (void*)(delegate*<CChildFrame*, tagCREATESTRUCTW*, int>)&ChildFramePreCreateWindow);
         return frame;
     }
 
@@ -167,7 +167,7 @@ internal unsafe partial class Module1
     {
         DevSdk.Mfc.MFCDocumentCommon* common = &doc->@base;
         int version = (int)GetFormatVersion();
-        int count = (int)fck(&common->elements);
+        int count = (int)GetElementCount(&common->elements);
         if (IsArchiveLoading(ar) != 0)
         {
             ReadArchiveInt(ar, &version);
@@ -181,9 +181,9 @@ internal unsafe partial class Module1
         {
             WriteArchiveInt(ar, version);
         }
-        eza(ar, (uint*)&doc->m_paper, sizeof(KReportDoc.CPaper) / 4);
-        eza(ar, (uint*)&doc->m_snap, sizeof(KReportDoc.CSnap) / 4);
-        eza(ar, (uint*)&doc->m_disp, sizeof(KReportDoc.CDisp) / 4);
+        SerializeElements(ar, (uint*)&doc->m_paper, sizeof(KReportDoc.CPaper) / 4);
+        SerializeElements(ar, (uint*)&doc->m_snap, sizeof(KReportDoc.CSnap) / 4);
+        SerializeElements(ar, (uint*)&doc->m_disp, sizeof(KReportDoc.CDisp) / 4);
         if (IsArchiveLoading(ar) != 0)
         {
             ReadArchiveInt(ar, &count);
@@ -198,7 +198,7 @@ internal unsafe partial class Module1
             WriteArchiveInt(ar, count);
             for (int i = 0; i < count; i++)
             {
-                SerializeElement(ar, *fcl(&common->elements, (uint)i));
+                SerializeElement(ar, *GetElementAt(&common->elements, (uint)i));
             }
         }
     }
@@ -226,7 +226,7 @@ internal unsafe partial class Module1
         Command(Resource.ID_OBJECT_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnObjectSettings),
         Command(Resource.ID_EDIT_FIND, (void*)(delegate*<CMainFrame*, void>)&OnEditFind));
 
-    internal static AFX_MSGMAP* fbw() => childFrameMap != null ? childFrameMap : childFrameMap = MakeMessageMap(null);
+    internal static AFX_MSGMAP* GetChildFrameThisMessageMap() => childFrameMap != null ? childFrameMap : childFrameMap = MakeMessageMap(null);
 
     internal static AFX_MSGMAP* GetViewThisMessageMap() => viewMap != null ? viewMap : viewMap = MakeMessageMap(null,
         Message(WM_CREATE, AfxSig.@is, (void*)(delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateBase),
@@ -239,12 +239,12 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* GetStatusBarThisMessageMap() => statusBarMap != null ? statusBarMap : statusBarMap = MakeMessageMap(null,
         Message(WM_LBUTTONDOWN, AfxSig.vwp, (void*)(delegate*<KReportStatusBar*, uint, CPoint, void>)&OnStatusBarMouseEvent));
 
-    internal static AFX_MSGMAP* hia() => outputWndMap != null ? outputWndMap : outputWndMap = MakeMessageMap(null,
+    internal static AFX_MSGMAP* GetOutputWndThisMessageMap() => outputWndMap != null ? outputWndMap : outputWndMap = MakeMessageMap(null,
         Message(WM_SIZE, AfxSig.vwii, (void*)(delegate*<COutputWnd*, uint, int, int, void>)&OnOutputWndSize));
 
-    internal static AFX_MSGMAP* him() => outputListMap != null ? outputListMap : outputListMap = MakeMessageMap(null);
+    internal static AFX_MSGMAP* GetOutputListThisMessageMap() => outputListMap != null ? outputListMap : outputListMap = MakeMessageMap(null);
 
-    internal static AFX_MSGMAP* gfr() => docMap != null ? docMap : docMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDocumentBaseMessageMap,
+    internal static AFX_MSGMAP* GetDocThisMessageMap() => docMap != null ? docMap : docMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDocumentBaseMessageMap,
         Command(Resource.ID_EDIT_FUNC2, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc2),
         Command(Resource.ID_EDIT_FUNC3, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc3),
         Command(Resource.ID_EDIT_FUNC4, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc4),
@@ -277,18 +277,18 @@ internal unsafe partial class Module1
         Command(Resource.ID_DOC_COMMAND4, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerFour),
         Command(Resource.ID_EDIT_SELECT_ALL, (void*)(delegate*<KReportDoc*, void>)&SelectAllElements));
 
-    internal static AFX_MSGMAP* gad() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap,
+    internal static AFX_MSGMAP* GetAppThisMessageMap() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap,
         Command(Resource.ID_APP_ABOUT, (void*)(delegate*<KReportApp*, void>)&OnAppAbout));
 
     // The document's own logic.
 
-    internal static CDocument* ivb() => GetActiveDocument();
+    internal static CDocument* GetActiveCDocument() => GetActiveDocument();
 
     internal static KReportDoc* GetActiveReportDoc() => (KReportDoc*)GetActiveDocument();
 
-    internal static KReportView* gnr() => (KReportView*)afxActiveView;
+    internal static KReportView* GetActiveReportView() => (KReportView*)afxActiveView;
 
-    internal static void RefreshReportDoc(KReportDoc* doc) => ivi((CDocument*)doc, 0, 0, 0);
+    internal static void RefreshReportDoc(KReportDoc* doc) => CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
 
     internal static void ResetReportDocState(KReportDoc* doc) => ClearDataUnits(doc);
 
@@ -321,38 +321,38 @@ internal unsafe partial class Module1
         ReleaseGraphics(&graphics);
     }
 
-    internal static HICON__* fxp(CWnd* wnd, int bBigIcon) => GetIcon(wnd, bBigIcon);
+    internal static HICON__* GetWndIcon(CWnd* wnd, int bBigIcon) => GetIcon(wnd, bBigIcon);
 
-    internal static Gdiplus.PointF* epc(Gdiplus.PointF* a, Gdiplus.PointF* pt) => CopyPointF(a, pt);
+    internal static Gdiplus.PointF* AssignPointF(Gdiplus.PointF* a, Gdiplus.PointF* pt) => CopyPointF(a, pt);
 
     /// <summary>Before an open: nothing is loaded yet, so a failed read leaves the flag at 0.</summary>
-    internal static void gev(KReportDoc* doc) => doc->dataLoaded = 0;
+    internal static void ClearDataLoaded(KReportDoc* doc) => doc->dataLoaded = 0;
 
-    internal static void gfb(KReportDoc* doc) => ivi((CDocument*)doc, 0, 0, 0);
+    internal static void RedrawDocViews(KReportDoc* doc) => CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
 
     /// <summary>The data units are dropped and the properties pane reset, as the SetEditFunc handlers do.</summary>
-    internal static void gfc(KReportDoc* doc)
+    internal static void ClearUnitsAndResetProperties(KReportDoc* doc)
     {
         ClearDataUnits(doc);
         ResetPropertiesWnd(GetMainFrame());
     }
 
-    internal static void gfd(KReportDoc* doc) => FlushMfcView();
+    internal static void FlushDocView(KReportDoc* doc) => FlushMfcView();
 
-    internal static void gff(KReportDoc* doc) => ivi((CDocument*)doc, 0, 0, 0);
+    internal static void RefreshDocViews(KReportDoc* doc) => CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
 
     /// <summary>After a view-mode change the data units of the old mode are dropped.</summary>
-    internal static void gfk(KReportDoc* doc) => ClearDataUnits(doc);
+    internal static void ClearStaleDataUnits(KReportDoc* doc) => ClearDataUnits(doc);
 
     /// <summary>Selects a data unit's element: the element a drag stands for is at +0.</summary>
-    internal static void gll(std.alf* vecSelect, stDrag* drag) => AppendElement(vecSelect, *(DevSdk.File.Element2dA**)drag);
+    internal static void SelectDragElement(std.Element2dVector* vecSelect, stDrag* drag) => AppendElement(vecSelect, *(DevSdk.File.Element2dA**)drag);
 
-    internal static void gdr(stDrag* drag) => DestroyDrag(drag);
+    internal static void DestroyDragUnit(stDrag* drag) => DestroyDrag(drag);
 
     /// <summary>Undo: the unit at the cursor gives back the elements before its edit; the cursor steps back.</summary>
-    internal static void gls(DevSdk.Ut.UndoHandle* handle)
+    internal static void UndoEdit(DevSdk.Ut.UndoHandle* handle)
     {
-        if (feb(handle))
+        if (CanUndo(handle))
         {
             SwapUndoUnit(*GetUndoUnitAt(&handle->field_4, (uint)handle->field_1C));
             handle->field_1C--;
@@ -360,7 +360,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Redo: the cursor steps on to the next unit, which applies its edit again.</summary>
-    internal static void glt(DevSdk.Ut.UndoHandle* handle)
+    internal static void RedoEdit(DevSdk.Ut.UndoHandle* handle)
     {
         if (HasNextEntry(handle))
         {
@@ -374,6 +374,6 @@ internal unsafe partial class Module1
     /// <summary>
     /// Called when an undo-unit vector is asked for more than its maximum size.
     /// </summary>
-    internal static void feo() => ThrowVectorTooLong();
+    internal static void ThrowUndoSetTooLong() => ThrowVectorTooLong();
 
 }

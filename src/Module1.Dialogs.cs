@@ -44,7 +44,7 @@ internal unsafe partial class Module1
     internal static CDlgConfig* NewDlgConfig()
     {
         var dialog = (CDlgConfig*)@new((uint)sizeof(CDlgConfig));
-        ConstructDialog(dialog, Resource.IDD_CONFIG, dlgConfigVtable != null ? dlgConfigVtable : dlgConfigVtable = MakeVtable((void*)(delegate*<CDlgConfig*, AFX_MSGMAP*>)&fcx, null, null, (void*)(delegate*<CDlgConfig*, int>)&fdb, (void*)(delegate*<CDlgConfig*, CDataExchange*, void>)&fcw));
+        ConstructDialog(dialog, Resource.IDD_CONFIG, dlgConfigVtable != null ? dlgConfigVtable : dlgConfigVtable = MakeVtable((void*)(delegate*<CDlgConfig*, AFX_MSGMAP*>)&GetConfigMessageMap, null, null, (void*)(delegate*<CDlgConfig*, int>)&OnInitConfigDialog, (void*)(delegate*<CDlgConfig*, CDataExchange*, void>)&DoConfigDataExchange));
         if (snapPageVtable == null)
         {
             snapPageVtable = MakeVtable((void*)(delegate*<CDlgConfigSnap*, AFX_MSGMAP*>)&GetMessageMapSnap, null, (void*)(delegate*<CDlgConfigSnap*, tagMSG*, int>)&PreTranslateMessageSnap, null, (void*)(delegate*<CDlgConfigSnap*, CDataExchange*, void>)&DoDataExchangeSnap);
@@ -74,7 +74,7 @@ internal unsafe partial class Module1
         FreeTabs(&dialog->pages);
         OnCleanup((DlgConfigTab*)&dialog->field_340);
         OnCleanup((DlgConfigTab*)&dialog->field_80);
-        fcs((DevSdk.Dlg.DlgCommon*)dialog);
+        DestroyDlgCommon((DevSdk.Dlg.DlgCommon*)dialog);
         delete(dialog);
     }
 
@@ -93,16 +93,16 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A new tab chosen in the tab control (TCM_GETCURSEL) shows its page.</summary>
-    internal static void OnConfigTabChange(CDlgConfig* dialog) => ive(&dialog->field_440, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_440), 4875, 0, 0));
+    internal static void OnConfigTabChange(CDlgConfig* dialog) => SetTabCurSel(&dialog->field_440, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_440), 4875, 0, 0));
 
-    internal static AFX_MSGMAP* fcy() => configMap != null ? configMap : configMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetConfigThisMessageMap() => configMap != null ? configMap : configMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Command(IDOK, (void*)(delegate*<CDlgConfig*, void>)&OnConfigOK),
-        Command(IDHELP, (void*)(delegate*<CDlgConfig*, void>)&fda),
+        Command(IDHELP, (void*)(delegate*<CDlgConfig*, void>)&OnConfigHelp),
         new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = 1041, nLastID = 1041, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CDlgConfig*, void>)&OnConfigTabChange });
 
-    internal static AFX_MSGMAP* fgk() => snapPageMap != null ? snapPageMap : snapPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetSnapPageThisMessageMap() => snapPageMap != null ? snapPageMap : snapPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
-    internal static AFX_MSGMAP* fgb() => dispPageMap != null ? dispPageMap : dispPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetDispPageThisMessageMap() => dispPageMap != null ? dispPageMap : dispPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     /// <summary>
     /// The settings command: the dialog shows the report's snap settings (check 1043, grid steps in
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void OnSettings(CMainFrame* frame)
     {
-        KReportDoc* doc = fcp();
+        KReportDoc* doc = GetCurrentReportDoc();
         CDlgConfig* dialog = NewDlgConfig();
         byte* snap = (byte*)&dialog->field_80;
         var gridX = (DevSdk.Ct.AutoSpin*)(snap + 120);
@@ -125,18 +125,18 @@ internal unsafe partial class Module1
             var settings = new KReportDoc.CSnap { snap = *(int*)(snap + 696), gridX = (int)gridX->value, gridY = (int)gridY->value };
             CopySnap(&doc->m_snap, &settings);
             CopyDisp(&doc->m_disp, disp);
-            ivi((CDocument*)doc, 0, 0, 0);
+            CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
         }
         DestroyDlgConfig(dialog);
     }
 
-    internal static void gdt(KReportDoc.CPaper* paper, KReportDoc.CPaper* from) => *paper = *from;
+    internal static void AssignPaper(KReportDoc.CPaper* paper, KReportDoc.CPaper* from) => *paper = *from;
 
-    internal static void gec(KReportDoc.CSnap* snap, KReportDoc.CSnap* from) => *snap = *from;
+    internal static void AssignSnap(KReportDoc.CSnap* snap, KReportDoc.CSnap* from) => *snap = *from;
 
-    internal static void gel(KReportDoc.CDisp* disp, KReportDoc.CDisp* from) => *disp = *from;
+    internal static void AssignDisp(KReportDoc.CDisp* disp, KReportDoc.CDisp* from) => *disp = *from;
 
-    internal static AFX_MSGMAP* fhb() => uimgMap != null ? uimgMap : uimgMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetUimgThisMessageMap() => uimgMap != null ? uimgMap : uimgMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Command(IDHELP, (void*)(delegate*<CDlgConfigUimg*, void>)&OnHelp));
 
     internal static void OnImageSettings(CMainFrame* frame)
@@ -168,7 +168,7 @@ internal unsafe partial class Module1
 
     internal static int OnInitPageConf(CDlgPageConf* dialog)
     {
-        irp((CDialog*)dialog);
+        CDialogOnInitDialog((CDialog*)dialog);
         RefreshPageBitmaps(dialog);
         return 1;
     }
@@ -177,15 +177,15 @@ internal unsafe partial class Module1
     {
         for (int i = 0; i < 6; i++)
         {
-            iwa(PageSpin(dialog, i));
+            ReadSpinBuddyValue(PageSpin(dialog, i));
         }
         DialogOnOK((CDialog*)dialog);
     }
 
     /// <summary>Both pictures follow radio group 1005: a landscape page shows the alternate bitmap.</summary>
-    internal static void fvh(CDlgPageConf* dialog)
+    internal static void UpdatePageOrientationBitmaps(CDlgPageConf* dialog)
     {
-        ivu((CWnd*)dialog, 1);
+        CWndUpdateData((CWnd*)dialog, 1);
         if (*(int*)((byte*)dialog + 1740) == (int)KReport.ORIENT.ORIENT_HORIZONTAL)
         {
             SetPageBitmapAlternate(dialog);
@@ -196,7 +196,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static AFX_MSGMAP* fvn() => pageConfMap != null ? pageConfMap : pageConfMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetPageConfThisMessageMap() => pageConfMap != null ? pageConfMap : pageConfMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Command(IDOK, (void*)(delegate*<CDlgPageConf*, void>)&OnPageOK),
         Command(IDHELP, (void*)(delegate*<CDlgPageConf*, void>)&ShowPageHelp),
         Command(1005, (void*)(delegate*<CDlgPageConf*, void>)&RefreshPageBitmaps),
@@ -206,7 +206,7 @@ internal unsafe partial class Module1
     /// <summary>The page settings command: OK stores the page, its orientation, margins and checks in the report's paper.</summary>
     internal static void OnPageSettings(CMainFrame* frame)
     {
-        KReportDoc* doc = fcp();
+        KReportDoc* doc = GetCurrentReportDoc();
         CDlgPageConf* dialog = NewDlgPageConf();
         KReportDoc.CPaper paper = doc->m_paper;
         int* fields = (int*)&paper;
@@ -227,14 +227,14 @@ internal unsafe partial class Module1
             paper.check1034 = *(int*)((byte*)dialog + 1744);
             paper.check1035 = *(int*)((byte*)dialog + 1748);
             CopyPaper(&doc->m_paper, &paper);
-            ivi((CDocument*)doc, 0, 0, 0);
+            CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
         }
         delete(dialog);
     }
 
     // The text box and the about box.
 
-    internal static AFX_MSGMAP* fww() => textBoxMap != null ? textBoxMap : textBoxMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetTextBoxThisMessageMap() => textBoxMap != null ? textBoxMap : textBoxMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Message(WM_KEYUP, AfxSig.vwww, (void*)(delegate*<CDlgTextBox*, uint, uint, uint, void>)&OnTextBoxKeyUp));
 
     /// <summary>
@@ -243,7 +243,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void OnTextBox(CMainFrame* frame)
     {
-        KReportDoc* doc = fcp();
+        KReportDoc* doc = GetCurrentReportDoc();
         for (uint i = 0; i < DragCount(&doc->vecDataExUnit); i++)
         {
             var element = *(DevSdk.File.Element2dA**)*DragAt(&doc->vecDataExUnit, i);
@@ -253,21 +253,21 @@ internal unsafe partial class Module1
             }
             var dialog = (CDlgTextBox*)@new((uint)sizeof(CDlgTextBox));
             ConstructDialog(dialog, Resource.IDD_TEXTBOX, textBoxVtable != null ? textBoxVtable : textBoxVtable = MakeVtable((void*)(delegate*<CDlgTextBox*, AFX_MSGMAP*>)&GetTextBoxMessageMap, null, null, null, (void*)(delegate*<CDlgTextBox*, CDataExchange*, void>)&TextBoxDataExchange));
-            iod(&dialog->m_strText, (ATL.CStringRef*)((byte*)element + 136));
+            CStringAssign(&dialog->m_strText, (ATL.CStringRef*)((byte*)element + 136));
             if (DoModal((CDialog*)dialog) == IDOK)
             {
                 RecordUndo(doc->field_1DC, &doc->@base);
                 ApplyText(null, (DevSdk.File.Element2dTextA*)element, *(DevSdk.File.Element2dTextA**)((byte*)*DragAt(&doc->vecDataExUnit, i) + 4), &dialog->m_strText);
-                ivi((CDocument*)doc, 0, 0, 0);
+                CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
                 ResetPropertiesWnd(frame);
             }
-            ion(&dialog->m_strText);
+            DestroyCString(&dialog->m_strText);
             delete(dialog);
             return;
         }
     }
 
-    internal static AFX_MSGMAP* fzy() => aboutMap != null ? aboutMap : aboutMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetAboutThisMessageMap() => aboutMap != null ? aboutMap : aboutMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     internal static void OnAppAbout(KReportApp* app)
     {
@@ -279,7 +279,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>AnchorAdd: the control's rectangle in the dialog's client coordinates heads the item list; 0 for no control.</summary>
-    internal static int fxm(Anchor.CDlgAnchor* anchor, HWND__* hWnd, uint uFlag)
+    internal static int AnchorAddWindow(Anchor.CDlgAnchor* anchor, HWND__* hWnd, uint uFlag)
     {
         Anchor.CDlgMan manager;
         InitDlgMan(&manager)->m_hDlgWindow = anchor->m_pDlgWindow;

@@ -18,28 +18,28 @@ internal unsafe partial class Module1
         if (hr < 0) _com_issue_error(hr);
     }
 
-    internal static void fkt(ComPointerA* ptr)
+    internal static void ReleaseMatchCollection(ComPointerA* ptr)
     {
         if (*(int*)ptr != 0) ((delegate*<void*, uint>)ComSlot(*(void**)ptr, 2))(*(void**)ptr);
     }
 
-    internal static void fku(ComPointerB* ptr) => fkt((ComPointerA*)ptr);
+    internal static void ReleaseMatch(ComPointerB* ptr) => ReleaseMatchCollection((ComPointerA*)ptr);
 
-    internal static void fkw(ComPointerC* ptr) => fkt((ComPointerA*)ptr);
+    internal static void ReleaseRegExp(ComPointerC* ptr) => ReleaseMatchCollection((ComPointerA*)ptr);
 
-    internal static void flu(DispatchPointer* ptr) => fkt((ComPointerA*)ptr);
+    internal static void ReleaseDispatch(DispatchPointer* ptr) => ReleaseMatchCollection((ComPointerA*)ptr);
 
-    internal static void flt(DispatchPointer* ptr)
+    internal static void AddRefDispatch(DispatchPointer* ptr)
     {
         if (*(int*)ptr != 0) ((delegate*<void*, uint>)ComSlot(*(void**)ptr, 1))(*(void**)ptr);
     }
 
     /// <summary>__uuidof(RegExp), the class the find creates.</summary>
-    internal static _GUID* fkx() => CLSID_RegExp;
+    internal static _GUID* UuidOfRegExp() => CLSID_RegExp;
 
-    internal static _GUID* fln() => IID_IMatchCollection;
+    internal static _GUID* UuidOfMatchCollection() => IID_IMatchCollection;
 
-    internal static _GUID* flp() => IID_IMatch;
+    internal static _GUID* UuidOfMatch() => IID_IMatch;
 
     internal static _bstr_t NewBstr(char* text)
     {
@@ -69,7 +69,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static bool MatchText(DlgFindTxt* dialog, IRegExp* regExp, ATL.CStringRef* text)
     {
-        _bstr_t source = NewBstr(ioj((ATL.gt*)text));
+        _bstr_t source = NewBstr(CStringGetString((ATL.CSimpleString*)text));
         IDispatch* result;
         int hr = ((delegate*<IRegExp*, char*, IDispatch**, int>)ComSlot(regExp, 13))(regExp, GetWideString(&source), &result);
         ResetBstrWrapper(&source);
@@ -108,12 +108,12 @@ internal unsafe partial class Module1
     /// first, wrapping to the top when wrap is checked); the next search starts after the last one
     /// found. A pattern that does not parse gives its message. Returns how many were found.
     /// </summary>
-    internal static int SelectMatches(DlgFindTxt* dialog, bool all)
+    internal static int SelectMatches(DlgFindTxt* dialog, bool UndoUnitIterator)
     {
         KReportDoc* doc = GetActiveReportDoc();
-        std.alf* elements = &doc->@base.elements;
-        int count = (int)fck(elements);
-        int start = all ? 0 : *(int*)((byte*)dialog + 128);
+        std.Element2dVector* elements = &doc->@base.elements;
+        int count = (int)GetElementCount(elements);
+        int start = UndoUnitIterator ? 0 : *(int*)((byte*)dialog + 128);
         ComPointerC regExp;
         InitComPointerC(&regExp, 0);
         ComCheck(CoCreateInstance(GetGuid(), null, 23, IID_IRegExp, (void**)&regExp));
@@ -132,9 +132,9 @@ internal unsafe partial class Module1
         int found = 0;
         try
         {
-            for (int i = start; i < start + count && (all || found == 0) && (i < count || *(int*)((byte*)dialog + 912) != 0); i++)
+            for (int i = start; i < start + count && (UndoUnitIterator || found == 0) && (i < count || *(int*)((byte*)dialog + 912) != 0); i++)
             {
-                DevSdk.File.Element2dA* element = *fcl(elements, (uint)(i % count));
+                DevSdk.File.Element2dA* element = *GetElementAt(elements, (uint)(i % count));
                 if (element->elementType == ElementTypeText && MatchText(dialog, re, (ATL.CStringRef*)((byte*)element + 136)))
                 {
                     var unit = (DevSdk.File.Element2dA**)@new((uint)sizeof(stDrag));
@@ -150,7 +150,7 @@ internal unsafe partial class Module1
         {
             fixed (char* message = "Syntax error in regular expression")
             {
-                izu((CWnd*)dialog, message, null, 0);
+                CWndMessageBox((CWnd*)dialog, message, null, 0);
             }
         }
         ReleaseComPointerC(&regExp);
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Find next (F3, button 1061): the next matching text element alone is selected.</summary>
-    internal static void fjv(DlgFindTxt* dialog)
+    internal static void FindNext(DlgFindTxt* dialog)
     {
         if (SelectMatches(dialog, false) == 0)
         {
@@ -169,14 +169,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Start again: the text and options are read anew and the first match is selected.</summary>
-    internal static void fjy(DlgFindTxt* dialog)
+    internal static void RestartFind(DlgFindTxt* dialog)
     {
-        ivu((CWnd*)dialog, 1);
-        fjv(dialog);
+        CWndUpdateData((CWnd*)dialog, 1);
+        FindNext(dialog);
     }
 
     /// <summary>Find all (button 1062 after the count is reset): every match is selected and counted in 1001.</summary>
-    internal static void fkg(DlgFindTxt* dialog)
+    internal static void FindAll(DlgFindTxt* dialog)
     {
         *(int*)((byte*)dialog + 124) += SelectMatches(dialog, true);
         fixed (char* text = (*(int*)((byte*)dialog + 124)).ToString())
@@ -192,8 +192,8 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP_ENTRY ControlNotify(uint code, uint id, void* handler) => new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = code, nID = id, nLastID = id, nSig = (int)AfxSig.vv, pfn = handler };
 
     /// <summary>Each option and a changed find text start the search again.</summary>
-    internal static AFX_MSGMAP* fjq() => findMap != null ? findMap : findMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(1061, (void*)(delegate*<DlgFindTxt*, void>)&fjv),
+    internal static AFX_MSGMAP* GetFindThisMessageMap() => findMap != null ? findMap : findMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Command(1061, (void*)(delegate*<DlgFindTxt*, void>)&FindNext),
         Command(1062, (void*)(delegate*<DlgFindTxt*, void>)&ResetCounter),
         Command(1064, (void*)(delegate*<DlgFindTxt*, void>)&ResetAll),
         Command(1065, (void*)(delegate*<DlgFindTxt*, void>)&ResetSearchState),
@@ -210,9 +210,9 @@ internal unsafe partial class Module1
         var dialog = (DlgFindTxt*)@new((uint)sizeof(DlgFindTxt));
         ConstructDialog(dialog, Resource.IDD_FINDTXT, findVtable != null ? findVtable : findVtable = MakeVtable((void*)(delegate*<DlgFindTxt*, AFX_MSGMAP*>)&GetMessageMapFind, null, (void*)(delegate*<DlgFindTxt*, tagMSG*, int>)&PreTranslateFind, null, (void*)(delegate*<DlgFindTxt*, CDataExchange*, void>)&DoDataExchangeFind));
         DoModal((CDialog*)dialog);
-        ion((ATL.CStringRef*)((byte*)dialog + 892));
-        ion((ATL.CStringRef*)((byte*)dialog + 908));
-        iru((CDialog*)dialog);
+        DestroyCString((ATL.CStringRef*)((byte*)dialog + 892));
+        DestroyCString((ATL.CStringRef*)((byte*)dialog + 908));
+        DestroyCDialog((CDialog*)dialog);
         delete(dialog);
     }
 }

@@ -124,12 +124,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Brush's destructor.
     /// </summary>
-    internal static void fyo(Gdiplus.Brush* brush) => GdipDeleteBrush(brush->nativeBrush);
+    internal static void DestroyBrush(Gdiplus.Brush* brush) => GdipDeleteBrush(brush->nativeBrush);
 
     /// <summary>
     /// Image's destructor.
     /// </summary>
-    internal static void fze(Gdiplus.Image* image) => GdipDisposeImage(image->nativeImage);
+    internal static void DestroyImage(Gdiplus.Image* image) => GdipDisposeImage(image->nativeImage);
 
     internal static uint GetColorArgb(Gdiplus.Color* color) => color->Argb;
 

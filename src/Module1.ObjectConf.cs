@@ -27,29 +27,29 @@ internal unsafe partial class Module1
     internal static readonly void** namePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfName*, AFX_MSGMAP*>)&GetNameMessageMap, (delegate*<CDlgObjectConfName*, int>)&OnInitNameDialog, (delegate*<CDlgObjectConfName*, CDataExchange*, void>)&DoNameDataExchange, (delegate*<CDlgObjectConfName*, Element2dA*, void>)&SaveNameToElement, (delegate*<CDlgObjectConfName*, Element2dA*, AutoTabCtrl*, int>)&ApplyNamePage, (delegate*<CDlgObjectConfName*, void>)&DestroyNamePage);
     internal static readonly void** linePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfLine*, AFX_MSGMAP*>)&GetLineMessageMap, (delegate*<CDlgObjectConfLine*, int>)&OnInitLineDialog, (delegate*<CDlgObjectConfLine*, CDataExchange*, void>)&DoLineDataExchange, (delegate*<CDlgObjectConfLine*, Element2dA*, void>)&ShowLinePage, (delegate*<CDlgObjectConfLine*, Element2dA*, AutoTabCtrl*, int>)&ApplyLinePage, (delegate*<CDlgObjectConfLine*, void>)&DestroyLinePage);
     internal static readonly void** drawPageVtable = ObjectPageVtable((delegate*<CDlgObjectConfDraw*, AFX_MSGMAP*>)&GetDrawMessageMap, (delegate*<CDlgObjectConfDraw*, int>)&OnInitDrawDialog, (delegate*<CDlgObjectConfDraw*, CDataExchange*, void>)&DoDrawDataExchange, (delegate*<CDlgObjectConfDraw*, Element2dA*, void>)&ShowDrawPage, (delegate*<CDlgObjectConfDraw*, Element2dA*, AutoTabCtrl*, int>)&ApplyDrawPage, (delegate*<CDlgObjectConfDraw*, void>)&DestroyDrawPage);
-    internal static readonly void** filletPageVtable = ObjectPageVtable((delegate*<CDlgObjectConfFillet*, AFX_MSGMAP*>)&GetFilletMessageMap, (delegate*<CDlgObjectConfFillet*, int>)&OnInitFilletDialog, (delegate*<CDlgObjectConfFillet*, CDataExchange*, void>)&DoFilletDataExchange, (delegate*<CDlgObjectConfFillet*, Element2dA*, void>)&ShowFilletPage, (delegate*<CDlgObjectConfFillet*, Element2dA*, AutoTabCtrl*, int>)&ApplyFilletPage, (delegate*<CDialog*, void>)&iru);
+    internal static readonly void** filletPageVtable = ObjectPageVtable((delegate*<CDlgObjectConfFillet*, AFX_MSGMAP*>)&GetFilletMessageMap, (delegate*<CDlgObjectConfFillet*, int>)&OnInitFilletDialog, (delegate*<CDlgObjectConfFillet*, CDataExchange*, void>)&DoFilletDataExchange, (delegate*<CDlgObjectConfFillet*, Element2dA*, void>)&ShowFilletPage, (delegate*<CDlgObjectConfFillet*, Element2dA*, AutoTabCtrl*, int>)&ApplyFilletPage, (delegate*<CDialog*, void>)&DestroyCDialog);
     internal static readonly void** fontPageVtable = ObjectPageVtable((delegate*<CDlgObjectConfFont*, AFX_MSGMAP*>)&GetFontMessageMap, (delegate*<CDlgObjectConfFont*, int>)&OnInitFontDialog, (delegate*<CDlgObjectConfFont*, CDataExchange*, void>)&DoFontDataExchange, (delegate*<CDlgObjectConfFont*, Element2dA*, void>)&ShowFontPage, (delegate*<CDlgObjectConfFont*, Element2dA*, AutoTabCtrl*, int>)&ApplyFontPage, (delegate*<CDlgObjectConfFont*, void>)&DestroyFontPage);
     internal static readonly void** imagePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfImage*, AFX_MSGMAP*>)&GetImageMessageMap, (delegate*<CDlgObjectConfImage*, int>)&OnInitImageDialog, (delegate*<CDlgObjectConfImage*, CDataExchange*, void>)&DoImageDataExchange, (delegate*<CDlgObjectConfImage*, Element2dA*, void>)&ShowImagePage, (delegate*<CDlgObjectConfImage*, Element2dA*, AutoTabCtrl*, int>)&ApplyImagePage, (delegate*<CDlgObjectConfImage*, void>)&DestroyImagePage);
-    internal static readonly void** barcodePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfBarcode*, AFX_MSGMAP*>)&GetBarcodeMessageMap, null, (delegate*<CDlgObjectConfBarcode*, CDataExchange*, void>)&DoBarcodeDataExchange, null, null, (delegate*<CDialog*, void>)&iru);
+    internal static readonly void** barcodePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfBarcode*, AFX_MSGMAP*>)&GetBarcodeMessageMap, null, (delegate*<CDlgObjectConfBarcode*, CDataExchange*, void>)&DoBarcodeDataExchange, null, null, (delegate*<CDialog*, void>)&DestroyCDialog);
 
     internal static AFX_MSGMAP* objectConfMap, namePageMap, linePageMap, drawPageMap, filletPageMap, fontPageMap, imagePageMap, barcodePageMap, filletSampleMap;
 
-    internal static AFX_MSGMAP* fnd() => objectConfMap != null ? objectConfMap : objectConfMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetObjectConfThisMessageMap() => objectConfMap != null ? objectConfMap : objectConfMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Command(IDOK, (void*)(delegate*<CDlgObjectConf*, void>)&OnObjectConfOK),
         Command(IDHELP, (void*)(delegate*<CDlgObjectConf*, void>)&OnHelpObject),
         Message(83, AfxSig.vv, (void*)(delegate*<CDlgObjectConf*, void>)&OnHelpInfo), // WM_HELPINFO
         new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = 1017, nLastID = 1017, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CDlgObjectConf*, void>)&OnObjectTabChange });
 
-    internal static AFX_MSGMAP* fve() => namePageMap != null ? namePageMap : namePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetObjectConfNameThisMessageMap() => namePageMap != null ? namePageMap : namePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Message(WM_CHAR, AfxSig.vwww, (void*)(delegate*<CDlgObjectConfName*, uint, uint, uint, void>)&OnNameChar));
 
-    internal static AFX_MSGMAP* fur() => linePageMap != null ? linePageMap : linePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetObjectConfLineThisMessageMap() => linePageMap != null ? linePageMap : linePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Message(WM_VSCROLL, AfxSig.vwwx, (void*)(delegate*<CDlgObjectConfLine*, uint, uint, CScrollBar*, void>)&OnLineVScroll));
 
-    internal static AFX_MSGMAP* fsn() => drawPageMap != null ? drawPageMap : drawPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfDrawThisMessageMap() => drawPageMap != null ? drawPageMap : drawPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     /// <summary>The mode radios 1007 to 1009, the corner checks 1022 to 1025 and the radius edit each refresh the page.</summary>
-    internal static AFX_MSGMAP* ftc() => filletPageMap != null ? filletPageMap : filletPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+    internal static AFX_MSGMAP* GetObjectConfFilletThisMessageMap() => filletPageMap != null ? filletPageMap : filletPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Command(1007, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand1),
         Command(1008, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand2),
         Command(1009, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand3),
@@ -59,14 +59,14 @@ internal unsafe partial class Module1
         Command(1025, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand7),
         new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 0x300, nID = 1026, nLastID = 1026, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand8 });
 
-    internal static AFX_MSGMAP* ftv() => fontPageMap != null ? fontPageMap : fontPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfFontThisMessageMap() => fontPageMap != null ? fontPageMap : fontPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
-    internal static AFX_MSGMAP* fuh() => imagePageMap != null ? imagePageMap : imagePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfImageThisMessageMap() => imagePageMap != null ? imagePageMap : imagePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
-    internal static AFX_MSGMAP* fpz() => barcodePageMap != null ? barcodePageMap : barcodePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfBarcodeThisMessageMap() => barcodePageMap != null ? barcodePageMap : barcodePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     /// <summary>The fillet sample is a static control: nothing of its own in its map.</summary>
-    internal static AFX_MSGMAP* fyc() => filletSampleMap != null ? filletSampleMap : filletSampleMap = MakeMessageMap(null);
+    internal static AFX_MSGMAP* GetFilletRectSampleThisMessageMap() => filletSampleMap != null ? filletSampleMap : filletSampleMap = MakeMessageMap(null);
 
     /// <summary>
     /// The dialog for the element with the pages its kind has, as the properties pane groups them:
@@ -130,18 +130,18 @@ internal unsafe partial class Module1
         {
             CWnd* page = *GetCWndAt(&dialog->pages, i);
             uint templateId = *(uint*)((byte*)page + 84);
-            ivf(&dialog->field_9C, templateId, templateId, (CDialog*)page);
+            AddTabPage(&dialog->field_9C, templateId, templateId, (CDialog*)page);
             void* show = Virtual(page, Vt.ShowElement);
             if (show != null)
             {
                 ((delegate*<CWnd*, Element2dA*, void>)show)(page, dialog->element);
             }
         }
-        ive(&dialog->field_9C, 0);
+        SetTabCurSel(&dialog->field_9C, 0);
         return result;
     }
 
-    internal static void OnObjectTabChange(CDlgObjectConf* dialog) => ive(&dialog->field_9C, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_9C), 4875, 0, 0));
+    internal static void OnObjectTabChange(CDlgObjectConf* dialog) => SetTabCurSel(&dialog->field_9C, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_9C), 4875, 0, 0));
 
     /// <summary>
     /// OK: an undo unit is recorded, then every page in turn writes its values into the element;
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void OnObjectConfOK(CDlgObjectConf* dialog)
     {
-        RecordUndo(fcp()->field_1DC, &fcp()->@base);
+        RecordUndo(GetCurrentReportDoc()->field_1DC, &GetCurrentReportDoc()->@base);
         for (uint i = 0; i < GetCWndSize(&dialog->pages); i++)
         {
             CWnd* page = *GetCWndAt(&dialog->pages, i);
@@ -171,14 +171,14 @@ internal unsafe partial class Module1
             delete(page);
         }
         ClearCWndVector(&dialog->pages);
-        iru((CDialog*)dialog);
+        DestroyCDialog((CDialog*)dialog);
         delete(dialog);
     }
 
     /// <summary>The object settings command: the dialog for the element of the first data unit, whose rubber copy is made anew after OK; nothing when none is selected.</summary>
     internal static void OnObjectSettings(CMainFrame* frame)
     {
-        KReportDoc* doc = fcp();
+        KReportDoc* doc = GetCurrentReportDoc();
         if (DragCount(&doc->vecDataExUnit) == 0)
         {
             return;
@@ -187,9 +187,9 @@ internal unsafe partial class Module1
         if (DoModal((CDialog*)dialog) == IDOK)
         {
             var unit = (Element2dA**)*DragAt(&doc->vecDataExUnit, 0);
-            gpi(unit + 1);
+            DeleteRubberElement(unit + 1);
             unit[1] = CopyElement(unit[0]);
-            ivi((CDocument*)doc, 0, 0, 0);
+            CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
             ResetPropertiesWnd(frame);
         }
         DestroyDlgObjectConf(dialog);
@@ -256,8 +256,8 @@ internal unsafe partial class Module1
 
     internal static void DestroyNamePage(CDlgObjectConfName* page)
     {
-        ion(&page->field_D0);
-        iru((CDialog*)page);
+        DestroyCString(&page->field_D0);
+        DestroyCDialog((CDialog*)page);
     }
 
     /// <summary>Line width in the spin 1050, colour in 1022, alpha in 1023, the line types in 1021.</summary>
@@ -276,7 +276,7 @@ internal unsafe partial class Module1
             return 0;
         }
         ActivateLinePage(page, ptr, tab);
-        iwa((AutoSpin*)((byte*)page + 128));
+        ReadSpinBuddyValue((AutoSpin*)((byte*)page + 128));
         *(double*)((byte*)ptr + 16) = ((AutoSpin*)((byte*)page + 128))->value;
         StoreColor(page, 1022, (byte*)ptr + 24);
         StoreNumber(page, 1023, (double*)((byte*)ptr + 32));
@@ -287,8 +287,8 @@ internal unsafe partial class Module1
     {
         SyncLineColor((ComboBoxLineColor*)((byte*)page + 264));
         ClearCombo((ComboBoxAlpha*)((byte*)page + 408));
-        izo((CComboBox*)((byte*)page + 544));
-        iru((CDialog*)page);
+        DestroyCComboBox((CComboBox*)((byte*)page + 544));
+        DestroyCDialog((CDialog*)page);
     }
 
     /// <summary>Fore colour in 1040, back colour in 1032, the hatch patterns in 1022, hatch alpha in 1041.</summary>
@@ -313,9 +313,9 @@ internal unsafe partial class Module1
     {
         SyncHatchFrontColor((ComboBoxHatchFrontColor*)((byte*)page + 124));
         SyncHatchBackColor((ComboBoxHatchBackColor*)((byte*)page + 268));
-        izo((CComboBox*)((byte*)page + 396));
+        DestroyCComboBox((CComboBox*)((byte*)page + 396));
         ClearCombo((ComboBoxAlpha*)((byte*)page + 528));
-        iru((CDialog*)page);
+        DestroyCDialog((CDialog*)page);
     }
 
     /// <summary>
@@ -326,7 +326,7 @@ internal unsafe partial class Module1
     {
         *(int*)((byte*)page + 792) = *(int*)((byte*)ptr + 104);
         memcpy((byte*)page + 776, (byte*)ptr + 120, 16);
-        ivu((CWnd*)page, 0);
+        CWndUpdateData((CWnd*)page, 0);
         SetSpinValue((AutoSpin*)((byte*)page + 464), *(double*)((byte*)ptr + 112));
         UpdateFilletControls(page);
     }
@@ -334,7 +334,7 @@ internal unsafe partial class Module1
     internal static int ApplyFilletPage(CDlgObjectConfFillet* page, Element2dA* ptr, AutoTabCtrl* tab)
     {
         ActivateFilletPage(page, ptr, tab);
-        iwa((AutoSpin*)((byte*)page + 464));
+        ReadSpinBuddyValue((AutoSpin*)((byte*)page + 464));
         *(int*)((byte*)ptr + 104) = *(int*)((byte*)page + 792);
         *(double*)((byte*)ptr + 112) = ((AutoSpin*)((byte*)page + 464))->value;
         memcpy((byte*)ptr + 120, (byte*)page + 776, 16);
@@ -365,11 +365,11 @@ internal unsafe partial class Module1
 
     internal static void DestroyFontPage(CDlgObjectConfFont* page)
     {
-        izo((CComboBox*)((byte*)page + 128));
+        DestroyCComboBox((CComboBox*)((byte*)page + 128));
         SyncFontSize((ComboBoxFontSize*)((byte*)page + 264));
-        izo((CComboBox*)((byte*)page + 380));
+        DestroyCComboBox((CComboBox*)((byte*)page + 380));
         SyncFontColor((ComboBoxFontColor*)((byte*)page + 472));
-        iru((CDialog*)page);
+        DestroyCDialog((CDialog*)page);
     }
 
     /// <summary>Image alpha in 1055, the fixed rate in the check 1047 (+264).</summary>
@@ -377,7 +377,7 @@ internal unsafe partial class Module1
     {
         ShowCombo(page, 1055, Array.ConvertAll(alphas, Number), Number(*(double*)((byte*)ptr + 160)));
         *(int*)((byte*)page + 264) = *(int*)((byte*)ptr + 152);
-        ivu((CWnd*)page, 0);
+        CWndUpdateData((CWnd*)page, 0);
     }
 
     internal static int ApplyImagePage(CDlgObjectConfImage* page, Element2dA* ptr, AutoTabCtrl* tab)
@@ -391,6 +391,6 @@ internal unsafe partial class Module1
     internal static void DestroyImagePage(CDlgObjectConfImage* page)
     {
         ClearCombo((ComboBoxAlpha*)((byte*)page + 128));
-        iru((CDialog*)page);
+        DestroyCDialog((CDialog*)page);
     }
 }

@@ -12,7 +12,7 @@ internal unsafe partial class Module1
     // Properties pane.
     internal static AFX_MSGMAP* propertiesWndMap;
 
-    internal unsafe static AFX_MSGMAP* hrb() => propertiesWndMap != null ? propertiesWndMap : propertiesWndMap = MakeMessageMap(null,
+    internal unsafe static AFX_MSGMAP* GetPropertiesWndThisMessageMap() => propertiesWndMap != null ? propertiesWndMap : propertiesWndMap = MakeMessageMap(null,
         Message(WM_SETFOCUS, AfxSig.vW, (void*)(delegate*<CPropertiesWnd*, CWnd*, void>)&OnPropertiesWndSetFocus),
         Message(WM_SETTINGCHANGE, AfxSig.vws, (void*)(delegate*<CPropertiesWnd*, uint, char*, void>)&OnPropertiesWndSettingChange),
         new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = Resource.ID_PROPERTIES_MODE, nLastID = Resource.ID_PROPERTIES_MODE, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CPropertiesWnd*, void>)&ResetPropertyList },
@@ -25,10 +25,10 @@ internal unsafe partial class Module1
         UpdateCommand(Resource.ID_PROPERTIES2, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateProperties2));
     internal unsafe static void ResetPropertyList(CPropertiesWnd* propertiesWnd) => RefreshPropertyList(propertiesWnd);
     /// <summary>select_object_not means the pane shows the defaults, so a selection change needs no reset.</summary>
-    internal unsafe static enumProperty hsn(CPropertiesWnd* propertiesWnd) => GetPropertyMode(propertiesWnd);
+    internal unsafe static enumProperty GetPropertiesWndMode(CPropertiesWnd* propertiesWnd) => GetPropertyMode(propertiesWnd);
 
     /// <summary>SetPropListFont: the grid and the mode combo take the system font.</summary>
-    internal unsafe static void hsm(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void SetPropertyListFont(CPropertiesWnd* propertiesWnd)
     {
         SetWndFont((CWnd*)&propertiesWnd->m_wndPropList, null, 1);
         SetWndFont((CWnd*)&propertiesWnd->m_wndObjectCombo, null, 1);
@@ -80,7 +80,7 @@ internal unsafe partial class Module1
             var style = (Gdiplus.FontStyle)i;
             ConstructValueEntry(*(std.ValueEntry**)((byte*)&propertiesWnd->m_fontStyles + 16), &style, &name);
             *(int*)((byte*)&propertiesWnd->m_fontStyles + 16) += 8;
-            ion(&name);
+            DestroyCString(&name);
         }
         foreach (string mode in new[] { "Defaults", "Selection" })
         {
@@ -110,12 +110,12 @@ internal unsafe partial class Module1
     {
         ClearDataUnits(doc);
         ClearDragList(&doc->vecDataExUnit);
-        uint count = fck(&doc->@base.elements);
+        uint count = GetElementCount(&doc->@base.elements);
         ReserveDragListCapacity(&doc->vecDataExUnit, count);
         for (uint i = 0; i < count; i++)
         {
             var unit = (Element2dA**)@new((uint)sizeof(stDrag));
-            unit[0] = *fcl(&doc->@base.elements, i);
+            unit[0] = *GetElementAt(&doc->@base.elements, i);
             unit[1] = CopyElement(unit[0]);
             *doc->vecDataExUnit._Mylast++ = (stDrag*)unit;
         }
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
     // The groups: each lists its properties with the first selected element's values, or in
     // defaults mode with the designer's defaults at the main frame's offsets.
 
-    internal static byte* Shown(int frameOffset, int elementOffset) => IsDefaultsSelected(GetPropertiesWnd()) ? (byte*)GetMainFrame() + frameOffset : *(byte**)*fye(&fcp()->vecDataExUnit, 0) + elementOffset;
+    internal static byte* Shown(int frameOffset, int elementOffset) => IsDefaultsSelected(GetPropertiesWnd()) ? (byte*)GetMainFrame() + frameOffset : *(byte**)*GetDragAt(&GetCurrentReportDoc()->vecDataExUnit, 0) + elementOffset;
 
     internal static CMFCPropertyGridProperty* AddProperty(CPropertiesWnd* propertiesWnd, int size, void** vtable, string name, string value, params string[] options)
     {
@@ -144,14 +144,14 @@ internal unsafe partial class Module1
         AddGridProperty(&propertiesWnd->m_wndPropList, &property->@base);
     }
 
-    /// <summary>hry runs before any group; the others each add one group of properties.</summary>
-    internal unsafe static void hry(CPropertiesWnd* propertiesWnd)
+    /// <summary>AddObjectGroup runs before any group; the others each add one group of properties.</summary>
+    internal unsafe static void AddObjectGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Object");
-        AddProperty(propertiesWnd, sizeof(PropertyGridPropertyObjectName), objectNameVtable, "Name", new string(ioj((gt*)Shown(0, 40))));
+        AddProperty(propertiesWnd, sizeof(PropertyGridPropertyObjectName), objectNameVtable, "Name", new string(CStringGetString((CSimpleString*)Shown(0, 40))));
     }
 
-    internal unsafe static void hrs(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddLineGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Line");
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyLineWidth), lineWidthVtable, "LineWidth", Number(*(double*)Shown(44200, 16)), Array.ConvertAll(lineWidths, Number));
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyLineType), lineTypeVtable, "LineType", lineTypes[0], lineTypes);
     }
 
-    internal unsafe static void hrt(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddFillGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Fill");
         AddColorProperty(propertiesWnd, rectForeColorVtable, "ForeColor", Shown(44212, 84));
@@ -170,15 +170,15 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The text's own group: its string and its two alignments.</summary>
-    internal unsafe static void hru(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddTextGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Text");
-        AddProperty(propertiesWnd, sizeof(PropertyGridPropertyText), textVtable, "String", new string(ioj((gt*)Shown(0, 136))));
+        AddProperty(propertiesWnd, sizeof(PropertyGridPropertyText), textVtable, "String", new string(CStringGetString((CSimpleString*)Shown(0, 136))));
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyAlign), alignVtable, "Align", alignments[0], alignments);
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyLineAlign), lineAlignVtable, "LineAlign", alignments[0], alignments);
     }
 
-    internal unsafe static void hrv(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddFontGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Font");
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyFontNameText), fontNameTextVtable, "FontName", fontNames[0], fontNames);
@@ -187,13 +187,13 @@ internal unsafe partial class Module1
         AddColorProperty(propertiesWnd, fontColorVtable, "FontColor", Shown(44180, 156));
     }
 
-    internal unsafe static void hrw(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddBarcodeGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Barcode");
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyFontNameBarcode), fontNameBarcodeVtable, "BarcodeFont", fontNames[0], fontNames);
     }
 
-    internal unsafe static void hrx(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddLineEndsGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "LineEnds");
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyLineCapStart), lineCapStartVtable, "CapStart", lineCaps[0], lineCaps);
@@ -201,7 +201,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The fillet: its mode, its radius (a spin property) and the four corners (+228 says which).</summary>
-    internal unsafe static void hrz(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddFilletGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Fillet");
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyFilletMode), filletModeVtable, "FilletMode", Option(filletModes, *(int*)Shown(0, 104)), filletModes);
@@ -217,7 +217,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal unsafe static void hsb(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddImageGroup(CPropertiesWnd* propertiesWnd)
     {
         AddGridGroup(&propertiesWnd->m_wndPropList, "Image");
         AddProperty(propertiesWnd, sizeof(PropertyGridPropertyImageAlpha), imageAlphaVtable, "ImageAlpha", Number(*(double*)Shown(0, 160)), Array.ConvertAll(alphas, Number));
@@ -225,35 +225,35 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A user image is an image: the same group.</summary>
-    internal unsafe static void hsc(CPropertiesWnd* propertiesWnd) => hsb(propertiesWnd);
+    internal unsafe static void AddUserImageGroup(CPropertiesWnd* propertiesWnd) => AddImageGroup(propertiesWnd);
 
     // The SDK's other kinds (8 to 14): the first commit holds no property class that edits them, so
     // their groups list nothing.
-    internal unsafe static void hsd(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddType8Group(CPropertiesWnd* propertiesWnd)
     {
     }
 
-    internal unsafe static void hse(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddType9Group(CPropertiesWnd* propertiesWnd)
     {
     }
 
-    internal unsafe static void hsf(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddType10Group(CPropertiesWnd* propertiesWnd)
     {
     }
 
-    internal unsafe static void hsg(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddType11Group(CPropertiesWnd* propertiesWnd)
     {
     }
 
-    internal unsafe static void hsh(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddType12Group(CPropertiesWnd* propertiesWnd)
     {
     }
 
-    internal unsafe static void hsi(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddType13Group(CPropertiesWnd* propertiesWnd)
     {
     }
 
-    internal unsafe static void hsj(CPropertiesWnd* propertiesWnd)
+    internal unsafe static void AddType14Group(CPropertiesWnd* propertiesWnd)
     {
     }
 
@@ -263,34 +263,34 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int CountSelected(int type)
     {
-        std.ann* units = &fcp()->vecDataExUnit;
+        std.DragVector* units = &GetCurrentReportDoc()->vecDataExUnit;
         int count = 0;
-        for (uint i = 0; i < fyf(units); i++)
+        for (uint i = 0; i < GetDragVectorSize(units); i++)
         {
-            count += IsKindOf(*(Element2dA**)*fye(units, i), type) ? 1 : 0;
+            count += IsKindOf(*(Element2dA**)*GetDragAt(units, i), type) ? 1 : 0;
         }
         return count;
     }
 
-    // The kinds ShowSelectedElementProperties matches against the number of data units. hyd and
-    // hye are used as flags: texts get no fillet, images neither line nor fill; hyg less hyh are
-    // the plain images; hyf's result is unused.
-    internal unsafe static int hxz() => CountSelected(ElementTypeLine);
-    internal unsafe static int hya() => CountSelected(ElementTypeText);
-    internal unsafe static int hyb() => CountSelected(ElementTypeBarcode);
-    internal unsafe static int hyc() => CountSelected(ElementTypeRect);
-    internal unsafe static int hyd() => CountSelected(ElementTypeText);
-    internal unsafe static int hye() => CountSelected(ElementTypeImage);
-    internal unsafe static int hyf() => CountSelected(ElementTypeSelRect);
-    internal unsafe static int hyg() => CountSelected(ElementTypeImage);
-    internal unsafe static int hyh() => CountSelected(ElementTypeUimg);
-    internal unsafe static int hyi() => CountSelected(8);
-    internal unsafe static int hyj() => CountSelected(9);
-    internal unsafe static int hyk() => CountSelected(10);
-    internal unsafe static int hyl() => CountSelected(11);
-    internal unsafe static int hym() => CountSelected(12);
-    internal unsafe static int hyn() => CountSelected(13);
-    internal unsafe static int hyo() => CountSelected(14);
+    // The kinds ShowSelectedElementProperties matches against the number of data units. CountSelectedTextsAsFlag and
+    // CountSelectedImagesAsFlag are used as flags: texts get no fillet, images neither line nor fill; CountSelectedImages less CountSelectedUserImages are
+    // the plain images; CountSelectedSelRects's result is unused.
+    internal unsafe static int CountSelectedLines() => CountSelected(ElementTypeLine);
+    internal unsafe static int CountSelectedTexts() => CountSelected(ElementTypeText);
+    internal unsafe static int CountSelectedBarcodes() => CountSelected(ElementTypeBarcode);
+    internal unsafe static int CountSelectedRects() => CountSelected(ElementTypeRect);
+    internal unsafe static int CountSelectedTextsAsFlag() => CountSelected(ElementTypeText);
+    internal unsafe static int CountSelectedImagesAsFlag() => CountSelected(ElementTypeImage);
+    internal unsafe static int CountSelectedSelRects() => CountSelected(ElementTypeSelRect);
+    internal unsafe static int CountSelectedImages() => CountSelected(ElementTypeImage);
+    internal unsafe static int CountSelectedUserImages() => CountSelected(ElementTypeUimg);
+    internal unsafe static int CountSelectedType8() => CountSelected(8);
+    internal unsafe static int CountSelectedType9() => CountSelected(9);
+    internal unsafe static int CountSelectedType10() => CountSelected(10);
+    internal unsafe static int CountSelectedType11() => CountSelected(11);
+    internal unsafe static int CountSelectedType12() => CountSelected(12);
+    internal unsafe static int CountSelectedType13() => CountSelected(13);
+    internal unsafe static int CountSelectedType14() => CountSelected(14);
 
     // Taking a value to the defaults or to the selection.
 
@@ -305,11 +305,11 @@ internal unsafe partial class Module1
             ((delegate*<void*, void*, void>)Virtual(property, Vt.SetDefault))(property, value);
             return;
         }
-        RecordUndo(fcp()->field_1DC, &fcp()->@base);
-        std.ann* units = &fcp()->vecDataExUnit;
-        for (uint i = 0; i < fyf(units); i++)
+        RecordUndo(GetCurrentReportDoc()->field_1DC, &GetCurrentReportDoc()->@base);
+        std.DragVector* units = &GetCurrentReportDoc()->vecDataExUnit;
+        for (uint i = 0; i < GetDragVectorSize(units); i++)
         {
-            void** unit = (void**)*fye(units, i);
+            void** unit = (void**)*GetDragAt(units, i);
             ((delegate*<void*, void*, void*, void*, void>)Virtual(property, Vt.Apply))(property, unit[0], unit[1], value);
         }
     }
@@ -322,11 +322,11 @@ internal unsafe partial class Module1
             ((delegate*<void*, int, void>)Virtual(property, Vt.SetDefault))(property, property->m_Color);
             return 1;
         }
-        RecordUndo(fcp()->field_1DC, &fcp()->@base);
-        std.ann* units = &fcp()->vecDataExUnit;
-        for (uint i = 0; i < fyf(units); i++)
+        RecordUndo(GetCurrentReportDoc()->field_1DC, &GetCurrentReportDoc()->@base);
+        std.DragVector* units = &GetCurrentReportDoc()->vecDataExUnit;
+        for (uint i = 0; i < GetDragVectorSize(units); i++)
         {
-            void** unit = (void**)*fye(units, i);
+            void** unit = (void**)*GetDragAt(units, i);
             ((delegate*<void*, void*, void*, int, void>)Virtual(property, Vt.Apply))(property, unit[0], unit[1], property->m_Color);
         }
         return 1;
@@ -340,7 +340,7 @@ internal unsafe partial class Module1
         CStringRef text = default;
         GetWndText(((CMFCPropertyGridProperty*)property)->m_pWndInPlace, &text);
         ApplyToSelection(property, &text);
-        ion(&text);
+        DestroyCString(&text);
     }
 
     /// <summary>The properties whose Apply the first commit does not hold change no element.</summary>
@@ -349,18 +349,18 @@ internal unsafe partial class Module1
     }
 
     // Property classes: end-edit and combo-select handlers.
-    internal unsafe static void hwj(PropertyGridPropertyBase* property) => ApplyEditText(property);
-    internal unsafe static void hwl(PropertyGridPropertyAlignBase* property) => ApplyCombo(property);
-    internal unsafe static void hwm(PropertyGridPropertyAlphaBase* property) => ApplyCombo(property);
-    internal unsafe static void hwn(PropertyGridPropertyImageBase* property) => ApplyCombo(property);
-    internal unsafe static void hwo(PropertyGridPropertyHatchBase* property) => ApplyCombo(property);
-    internal unsafe static void hwp(PropertyGridPropertyLineTypeBase* property) => ApplyCombo(property);
-    internal unsafe static void hwq(PropertyGridPropertyHatchPatternBase* property) => ApplyCombo(property);
-    internal unsafe static void hwr(PropertyGridPropertyFontNameTextBase* property) => ApplyCombo(property);
-    internal unsafe static void hws(PropertyGridPropertyFontNameBarcodeBase* property) => ApplyCombo(property);
-    internal unsafe static void hwt(PropertyGridPropertyLineCapStartBase* property) => ApplyCombo(property);
-    internal unsafe static void hwu(PropertyGridPropertyLineCapEndBase* property) => ApplyCombo(property);
-    internal unsafe static void hwv(PropertyGridPropertyObjectNameBase* property) => ApplyEditText(property);
+    internal unsafe static void ApplyPropertyBaseEditText(PropertyGridPropertyBase* property) => ApplyEditText(property);
+    internal unsafe static void ApplyAlignComboSelection(PropertyGridPropertyAlignBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyAlphaComboSelection(PropertyGridPropertyAlphaBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyImageComboSelection(PropertyGridPropertyImageBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyHatchComboSelection(PropertyGridPropertyHatchBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyLineTypeComboSelection(PropertyGridPropertyLineTypeBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyHatchPatternComboSelection(PropertyGridPropertyHatchPatternBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyFontNameTextComboSelection(PropertyGridPropertyFontNameTextBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyFontNameBarcodeComboSelection(PropertyGridPropertyFontNameBarcodeBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyLineCapStartComboSelection(PropertyGridPropertyLineCapStartBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyLineCapEndComboSelection(PropertyGridPropertyLineCapEndBase* property) => ApplyCombo(property);
+    internal unsafe static void ApplyObjectNameEditText(PropertyGridPropertyObjectNameBase* property) => ApplyEditText(property);
     internal unsafe static void ApplyPropertyBaseValue(PropertyGridPropertyBase* pThis) => ApplyEditText(pThis);
     internal unsafe static void ApplyTextPropertyValue(PropertyGridPropertyTextBase* pThis) => ApplyEditText(pThis);
     internal unsafe static void ApplySpinEditValueA(SpinEditPropertyA* pThis) => ApplyEditText(pThis);
@@ -381,7 +381,7 @@ internal unsafe partial class Module1
 
     // Spin properties' destructors: the spin control they own (+188) goes first.
     internal static void* SpinAt(void* property) => *(void**)((byte*)property + 188);
-    internal unsafe static void hlt(PropertyGridPropertyBaseSpin* property) { ReleaseAutoSpin((PropertyGridPropertyBaseSpin.SpinControl*)SpinAt(property)); delete(SpinAt(property)); DisposePropertyBase((PropertyGridPropertyBase*)property); }
+    internal unsafe static void DestroyPropertyBaseSpin(PropertyGridPropertyBaseSpin* property) { ReleaseAutoSpin((PropertyGridPropertyBaseSpin.SpinControl*)SpinAt(property)); delete(SpinAt(property)); DisposePropertyBase((PropertyGridPropertyBase*)property); }
     internal unsafe static void DestroySpinPropertyA(SpinPropertyA* pThis) { ReleaseAutoSpinA((SpinPropertyA.SpinControl*)SpinAt(pThis)); delete(SpinAt(pThis)); DestroySpinEditA((SpinEditPropertyA*)pThis); }
     internal unsafe static void DestroySpinPropertyB(SpinPropertyB* pThis) { ReleaseAutoSpinB((SpinPropertyB.SpinControl*)SpinAt(pThis)); delete(SpinAt(pThis)); DestroySpinEditB((SpinEditPropertyB*)pThis); }
     internal unsafe static void DestroySpinPropertyC(SpinPropertyC* pThis) { ReleaseAutoSpinC((SpinPropertyC.SpinControl*)SpinAt(pThis)); delete(SpinAt(pThis)); DestroySpinEditC((SpinEditPropertyC*)pThis); }
@@ -418,6 +418,6 @@ internal unsafe partial class Module1
     internal static readonly void** lineCapEndVtable = PropertyVtable((delegate*<PropertyGridPropertyLineCapEnd*, void>)&DisposeLineCapEndProperty, (delegate*<PropertyGridPropertyLineCapEndBase*, void>)&OnSelectLineCapEndCombo, null, null, (delegate*<PropertyGridPropertyLineCapEndBase*, ComboBoxLineCapEnd*, void>)&ApplyLineCapEndCombo, ignoreElementValue);
 
     internal static bool bSpinButtonClicked;
-    internal static bool efp;
-    internal static int* egu = (int*)Module1.@new(4U);
+    internal static bool InPlaceEditActive;
+    internal static int* HideInAutoHideMode = (int*)Module1.@new(4U);
 }

@@ -14,21 +14,21 @@ internal unsafe partial class Module1
     /// <summary>
     /// _Iterator_base_aux(): the iterator belongs to no container.
     /// </summary>
-    internal static void epp(std._Iterator_base_aux* _Pit)
+    internal static void ConstructIteratorBaseAux(std._Iterator_base_aux* _Pit)
     {
         _Pit->_Myaux = null;
     }
 
-    internal static void ConstructIteratorBase(std._Iterator_base_aux* _Pit) => epp(_Pit);
+    internal static void ConstructIteratorBase(std._Iterator_base_aux* _Pit) => ConstructIteratorBaseAux(_Pit);
 
-    internal static void InitIteratorBaseAux(std._Iterator_base_aux* _Pit) => epp(_Pit);
+    internal static void InitIteratorBaseAux(std._Iterator_base_aux* _Pit) => ConstructIteratorBaseAux(_Pit);
 
     /// <summary>
     /// _Set_container: the iterator takes the container's _Aux_cont. A container whose storage was
     /// only zeroed (its constructor never ran) gets its _Aux_cont here, pointing back to it, so
     /// its iterators still pass the same-container checks.
     /// </summary>
-    internal static void epq(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont)
+    internal static void SetIteratorContainer(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont)
     {
         if (_Pcont == null)
         {
@@ -44,14 +44,14 @@ internal unsafe partial class Module1
         _Pit->_Myaux = _Pcont->_Myownedaux;
     }
 
-    internal static void AdoptContainer(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont) => epq(_Pit, _Pcont);
+    internal static void AdoptContainer(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont) => SetIteratorContainer(_Pit, _Pcont);
 
-    internal static void AttachToContainer(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont) => epq(_Pit, _Pcont);
+    internal static void AttachToContainer(std._Iterator_base_aux* _Pit, std._Container_base_aux* _Pcont) => SetIteratorContainer(_Pit, _Pcont);
 
     /// <summary>
     /// _Getmycont: the container reached through the iterator's _Aux_cont, or null.
     /// </summary>
-    internal static std._Container_base_aux* ffq(std._Iterator_base_aux* _Pit)
+    internal static std._Container_base_aux* GetMyContainer(std._Iterator_base_aux* _Pit)
     {
         if (!HasContainer(_Pit))
         {
@@ -60,7 +60,7 @@ internal unsafe partial class Module1
         return GetContainer(_Pit->_Myaux);
     }
 
-    internal static std._Container_base_aux* GetIteratorContainer(std._Iterator_base_aux* _Pit) => ffq(_Pit);
+    internal static std._Container_base_aux* GetIteratorContainer(std._Iterator_base_aux* _Pit) => GetMyContainer(_Pit);
 
     // ---- ~_Container_base_aux_alloc_real: a container's _Aux_cont is freed with it ----
 
@@ -80,33 +80,33 @@ internal unsafe partial class Module1
 
     internal static void ReleaseVectorBase(std.DocumentContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 
-    internal static void fhm(std.VectorHolderBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyDoubleVectorAux(std.VectorHolderBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 
-    internal static void fnw(std.TabVectorAllocator* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyConfigTabVectorAux(std.TabVectorAllocator* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 
-    internal static void frw(VectorCore* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyCWndVectorAux(VectorCore* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 
-    internal static void gnf(std.apd* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyElement2dVectorAux(std.Element2dContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 
-    internal static void gnp(std.apf* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyDragVectorAux(std.DragContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 
-    internal static void gnz(std.aln* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyUndoUnitVectorAux(std.UndoUnitContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 
     // ---- vector::_Xlen: reserving past max_size ----
 
-    internal static void foc() => ThrowVectorTooLong();
+    internal static void ThrowConfigTabVectorTooLong() => ThrowVectorTooLong();
 
-    internal static void fsa() => ThrowVectorTooLong();
+    internal static void ThrowCWndVectorTooLong() => ThrowVectorTooLong();
 
-    internal static void god() => ThrowVectorTooLong();
+    internal static void ThrowElement2dVectorTooLong() => ThrowVectorTooLong();
 
-    internal static void gol() => ThrowVectorTooLong();
+    internal static void ThrowDragVectorTooLong() => ThrowVectorTooLong();
 
     // ---- _Allocate(count, T*): count elements from operator new ----
     // A count whose byte size does not fit in 32 bits is std::bad_alloc. A zero count still gets
     // a block of its own.
 
-    internal static DevSdk.Ut.UndoUnit** fex(uint _Count, int _Ty)
+    internal static DevSdk.Ut.UndoUnit** AllocateUndoUnitPointers(uint _Count, int _Ty)
     {
         if (_Count != 0U && uint.MaxValue / _Count < 4U)
         {
@@ -115,7 +115,7 @@ internal unsafe partial class Module1
         return (DevSdk.Ut.UndoUnit**)@new(_Count * 4U);
     }
 
-    internal static double* fhy(uint _Count, int _Ty)
+    internal static double* AllocateDoubleValues(uint _Count, int _Ty)
     {
         if (_Count != 0U && uint.MaxValue / _Count < 8U)
         {
@@ -124,7 +124,7 @@ internal unsafe partial class Module1
         return (double*)@new(_Count * 8U);
     }
 
-    internal static DlgConfigTab** fow(uint _Count, int _Ty)
+    internal static DlgConfigTab** AllocateConfigTabPointers(uint _Count, int _Ty)
     {
         if (_Count != 0U && uint.MaxValue / _Count < 4U)
         {
@@ -133,7 +133,7 @@ internal unsafe partial class Module1
         return (DlgConfigTab**)@new(_Count * 4U);
     }
 
-    internal static CWnd** fsb(uint _Count, int _Ty)
+    internal static CWnd** AllocateCWndPointers(uint _Count, int _Ty)
     {
         if (_Count != 0U && uint.MaxValue / _Count < 4U)
         {
@@ -142,7 +142,7 @@ internal unsafe partial class Module1
         return (CWnd**)@new(_Count * 4U);
     }
 
-    internal static DevSdk.File.Element2dA** gqc(uint _Count, int _Ty)
+    internal static DevSdk.File.Element2dA** AllocateElement2dPointers(uint _Count, int _Ty)
     {
         if (_Count != 0U && uint.MaxValue / _Count < 4U)
         {
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
         return (DevSdk.File.Element2dA**)@new(_Count * 4U);
     }
 
-    internal static stDrag** gqi(uint _Count, int _Ty)
+    internal static stDrag** AllocateDragPointers(uint _Count, int _Ty)
     {
         if (_Count != 0U && uint.MaxValue / _Count < 4U)
         {
@@ -183,17 +183,17 @@ internal unsafe partial class Module1
 
     // ---- vector<UndoUnit*> ----
 
-    internal static void fet(DevSdk.Ut.UndoUnit** _First, uint _Count, DevSdk.Ut.UndoUnit** _Val, std.AllocatorRef* _Al)
+    internal static void UninitializedFillNUndoUnit(DevSdk.Ut.UndoUnit** _First, uint _Count, DevSdk.Ut.UndoUnit** _Val, std.AllocatorRef* _Al)
     {
-        UninitializedFillUndoUnits(_First, _Count, _Val, _Al, ffa(&_First, &_First), default(std._Range_checked_iterator_tag));
+        UninitializedFillUndoUnits(_First, _Count, _Val, _Al, GetUndoUnitScalarTag(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
 
-    internal static DevSdk.Ut.UndoUnit** ffd(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.AllocatorRef* _Al)
+    internal static DevSdk.Ut.UndoUnit** UninitializedCopyUndoUnitRange(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.AllocatorRef* _Al)
     {
-        return CopyForwardRange(_First, _Last, _Dest, _Al, ffa(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+        return CopyForwardRange(_First, _Last, _Dest, _Al, GetUndoUnitScalarTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void ffh(DevSdk.Ut.UndoUnit** _First, uint _Count, DevSdk.Ut.UndoUnit** _Val)
+    internal static void FillNUndoUnit(DevSdk.Ut.UndoUnit** _First, uint _Count, DevSdk.Ut.UndoUnit** _Val)
     {
         FillCount(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
@@ -201,34 +201,34 @@ internal unsafe partial class Module1
     /// <summary>
     /// The undefined-move path copies: pointers are moved by copying them.
     /// </summary>
-    internal static DevSdk.Ut.UndoUnit** ffm(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.AllocatorRef* _Al)
+    internal static DevSdk.Ut.UndoUnit** UncheckedUninitializedCopyUndoUnit(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.AllocatorRef* _Al)
     {
-        return CopyForwardRange(_First, _Last, _Dest, _Al, ffa(&_First, &_Dest), default(std._Range_checked_iterator_tag));
+        return CopyForwardRange(_First, _Last, _Dest, _Al, GetUndoUnitScalarTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
     // ---- vector<double> ----
 
-    internal static void fie(double* _First, uint _Count, double* _Val)
+    internal static void FillNDouble(double* _First, uint _Count, double* _Val)
     {
         FillDoubles(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
 
-    internal static void fig(double* _First, uint _Count, double* _Val, std.DoubleAllocator* _Al)
+    internal static void UninitializedFillNDouble(double* _First, uint _Count, double* _Val, std.DoubleAllocator* _Al)
     {
         FillDoublesAlloc(_First, _Count, _Val, _Al, PassCopyTag(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void fii(double* _First, double* _Last, std.DoubleAllocator* _Al)
+    internal static void DestroyDoubleRange(double* _First, double* _Last, std.DoubleAllocator* _Al)
     {
         DestroyRange(_First, _Last, _Al, PassCopyTag(&_First, &_First));
     }
 
-    internal static double* fil(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* _Al)
+    internal static double* UncheckedUninitializedCopyDouble(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* _Al)
     {
         return CopyDoublesForward(_First, _Last, _Dest, _Al, PassCopyTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static double* fin(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* _Al)
+    internal static double* UninitializedCopyDoubleRange(double* _First, double* _Last, double* _Dest, std.DoubleAllocator* _Al)
     {
         return CopyDoublesForward(_First, _Last, _Dest, _Al, PassCopyTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -245,54 +245,54 @@ internal unsafe partial class Module1
 
     // ---- vector<DlgConfigTab*> ----
 
-    internal static void fop(DlgConfigTab** _First, uint _Count, DlgConfigTab** _Val, std.ElementAllocator* _Al)
+    internal static void UninitializedFillNConfigTab(DlgConfigTab** _First, uint _Count, DlgConfigTab** _Val, std.ElementAllocator* _Al)
     {
         FillConfigRange(_First, _Count, _Val, _Al, GetScalarTagForConfig(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void foq(DlgConfigTab** _First, DlgConfigTab** _Last, std.ElementAllocator* _Al)
+    internal static void DestroyConfigTabRange(DlgConfigTab** _First, DlgConfigTab** _Last, std.ElementAllocator* _Al)
     {
         DestroyConfigElements(_First, _Last, _Al, GetScalarTagForConfig(&_First, &_First));
     }
 
-    internal static DlgConfigTab** foz(DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Dest, std.ElementAllocator* _Al)
+    internal static DlgConfigTab** UninitializedCopyConfigTabRange(DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Dest, std.ElementAllocator* _Al)
     {
         return MoveConfigForward(_First, _Last, _Dest, _Al, GetScalarTagForConfig(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void fpf(DlgConfigTab** _First, uint _Count, DlgConfigTab** _Val)
+    internal static void FillNConfigTab(DlgConfigTab** _First, uint _Count, DlgConfigTab** _Val)
     {
         FillConfigElements(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
 
-    internal static DlgConfigTab** fpk(DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Dest, std.ElementAllocator* _Al)
+    internal static DlgConfigTab** UncheckedUninitializedCopyConfigTab(DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Dest, std.ElementAllocator* _Al)
     {
         return MoveConfigForward(_First, _Last, _Dest, _Al, GetScalarTagForConfig(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
     // ---- vector<CWnd*> ----
 
-    internal static void fqj(CWnd** _First, uint _Count, CWnd** _Val, CWndAllocator* _Al)
+    internal static void UninitializedFillNCWnd(CWnd** _First, uint _Count, CWnd** _Val, CWndAllocator* _Al)
     {
         FillCWndRange(_First, _Count, _Val, _Al, GetScalarTagForCWnd(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
 
-    internal static CWnd** fqo(CWnd** _First, CWnd** _Last, CWnd** _Dest, CWndAllocator* _Al)
+    internal static CWnd** UninitializedCopyCWndRange(CWnd** _First, CWnd** _Last, CWnd** _Dest, CWndAllocator* _Al)
     {
         return MoveCWndForward(_First, _Last, _Dest, _Al, GetScalarTagForCWnd(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void fqs(CWnd** _First, uint _Count, CWnd** _Val)
+    internal static void FillNCWnd(CWnd** _First, uint _Count, CWnd** _Val)
     {
         FillCWndElements(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
 
-    internal static CWnd** fqx(CWnd** _First, CWnd** _Last, CWnd** _Dest, CWndAllocator* _Al)
+    internal static CWnd** UncheckedUninitializedCopyCWnd(CWnd** _First, CWnd** _Last, CWnd** _Dest, CWndAllocator* _Al)
     {
         return MoveCWndForward(_First, _Last, _Dest, _Al, GetScalarTagForCWnd(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void frn(CWnd** _First, CWnd** _Last, CWndAllocator* _Al)
+    internal static void DestroyCWndPointerRange(CWnd** _First, CWnd** _Last, CWndAllocator* _Al)
     {
         DestroyCWndElements(_First, _Last, _Al, GetScalarTagForCWnd(&_First, &_First));
     }
@@ -324,7 +324,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// clear(): the elements are destroyed and last returns to first; the storage is kept.
     /// </summary>
-    internal static void gmz(std.alf* vec)
+    internal static void ClearElement2dVector(std.Element2dVector* vec)
     {
         if (vec->field_0C != vec->field_10)
         {
@@ -336,23 +336,23 @@ internal unsafe partial class Module1
     /// <summary>
     /// copy over existing elements; returns the end of what was written.
     /// </summary>
-    internal static DevSdk.File.Element2dA** gpr(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest)
+    internal static DevSdk.File.Element2dA** UncheckedCopyElement2d(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest)
     {
         std.random_access_iterator_tag category = default(std.random_access_iterator_tag);
         return CopyRangeToElements(_First, _Last, _Dest, *PassThroughIteratorTag(&category, &_First, &_Dest), GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void gpv(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, std.NativePairB* _Al)
+    internal static void DestroyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, std.NativePairB* _Al)
     {
         NoOpRangeDestroy(_First, _Last, _Al, GetScalarIteratorTag(&_First, &_First));
     }
 
-    internal static void gpw(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, std.NativePairB* _Al)
+    internal static void UninitializedFillNElement2d(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, std.NativePairB* _Al)
     {
         FillRangeElements(_First, _Count, _Val, _Al, GetScalarIteratorTag(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void gsg(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val)
+    internal static void FillNElement2d(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val)
     {
         FillElement2dRange(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
@@ -360,7 +360,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copies into raw storage; returns the end of what was written.
     /// </summary>
-    internal static DevSdk.File.Element2dA** grl(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    internal static DevSdk.File.Element2dA** UninitializedCopyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
     {
         return CopyElement2dRange(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -369,7 +369,7 @@ internal unsafe partial class Module1
     /// Copies the range between two checked iterators into raw storage: their positions are taken
     /// as they are.
     /// </summary>
-    internal static DevSdk.File.Element2dA** grm(std.aop _First, std.aop _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    internal static DevSdk.File.Element2dA** UninitializedCopyElement2dIteratorRange(std.Element2dVectorConstIterator _First, std.Element2dVectorConstIterator _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
     {
         DevSdk.File.Element2dA** first = _First.field_4;
         DevSdk.File.Element2dA** last = _Last.field_4;
@@ -379,7 +379,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Moves into raw storage, which for pointers is a copy.
     /// </summary>
-    internal static DevSdk.File.Element2dA** grq(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    internal static DevSdk.File.Element2dA** UncheckedUninitializedMoveElement2d(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
     {
         return MoveElement2dRange(_First, _Last, _Dest, _Al, GetUndefinedMoveTag(&_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -391,7 +391,7 @@ internal unsafe partial class Module1
 
     // ---- vector<stDrag*> ----
 
-    internal static uint fyf(std.ann* vec)
+    internal static uint GetDragVectorSize(std.DragVector* vec)
     {
         return (uint)((int)vec->_Mylast - (int)vec->_Myfirst >> 2);
     }
@@ -399,9 +399,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// operator[]: a position at or past the size goes to _invalid_parameter_noinfo.
     /// </summary>
-    internal static stDrag** fye(std.ann* vec, uint _Pos)
+    internal static stDrag** GetDragAt(std.DragVector* vec, uint _Pos)
     {
-        if (_Pos >= fyf(vec))
+        if (_Pos >= GetDragVectorSize(vec))
         {
             _invalid_parameter_noinfo();
         }
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// clear(): the elements are destroyed and last returns to first; the storage is kept.
     /// </summary>
-    internal static void gqm(std.ann* vec)
+    internal static void ClearDragVector(std.DragVector* vec)
     {
         if (vec->field_0C != vec->field_10)
         {
@@ -420,12 +420,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void gpx(stDrag** _First, uint _Count, stDrag** _Val, std.NativePairC* _Al)
+    internal static void UninitializedFillNDrag(stDrag** _First, uint _Count, stDrag** _Val, std.NativePairC* _Al)
     {
         FillDragRange(_First, _Count, _Val, _Al, GetScalarDragTag(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void gsh(stDrag** _First, uint _Count, stDrag** _Val)
+    internal static void FillNDrag(stDrag** _First, uint _Count, stDrag** _Val)
     {
         FillDragRange(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
@@ -433,12 +433,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroying pointer elements does nothing.
     /// </summary>
-    internal static void gqd(stDrag** _First, stDrag** _Last, std.NativePairC* _Al)
+    internal static void DestroyDragRange(stDrag** _First, stDrag** _Last, std.NativePairC* _Al)
     {
         CopyPointerRangeNoop(_First, _Last, _Al, GetScalarDragTag(&_First, &_First));
     }
 
-    internal static stDrag** gru(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* _Al)
+    internal static stDrag** UninitializedCopyDragRange(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* _Al)
     {
         return CopyDragRangeChecked(_First, _Last, _Dest, _Al, GetScalarDragTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -459,7 +459,7 @@ internal unsafe partial class Module1
         if (where != null)
         {
             *(int*)where = *(int*)_Val;
-            iok((ATL.CStringRef*)((byte*)where + 4), (ATL.CStringRef*)((byte*)_Val + 4));
+            CStringCopyConstruct((ATL.CStringRef*)((byte*)where + 4), (ATL.CStringRef*)((byte*)_Val + 4));
         }
     }
 
@@ -468,7 +468,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DestructValueEntry(std.ValueEntry* entry)
     {
-        ion((ATL.CStringRef*)((byte*)entry + 4));
+        DestroyCString((ATL.CStringRef*)((byte*)entry + 4));
     }
 
     /// <summary>
@@ -533,7 +533,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Placement copy construction of a 24-byte point.
     /// </summary>
-    internal static void fav(DevSdk.Ge.Point3d* _Ptr, DevSdk.Ge.Point3d* _Val)
+    internal static void ConstructPoint3d(DevSdk.Ge.Point3d* _Ptr, DevSdk.Ge.Point3d* _Val)
     {
         void* where = @new(24U, _Ptr);
         if (where != null)
@@ -542,7 +542,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void fax(DevSdk.Ge.Point2d* _Ptr, DevSdk.Ge.Point2d* _Val)
+    internal static void ConstructPoint2d(DevSdk.Ge.Point2d* _Ptr, DevSdk.Ge.Point2d* _Val)
     {
         void* where = @new(16U, _Ptr);
         if (where != null)
@@ -551,7 +551,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void faz(DevSdk.Ge.Vector3d* _Ptr, DevSdk.Ge.Vector3d* _Val)
+    internal static void ConstructVector3d(DevSdk.Ge.Vector3d* _Ptr, DevSdk.Ge.Vector3d* _Val)
     {
         void* where = @new(24U, _Ptr);
         if (where != null)
@@ -560,7 +560,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void fbb(DevSdk.Ge.Vector2d* _Ptr, DevSdk.Ge.Vector2d* _Val)
+    internal static void ConstructVector2d(DevSdk.Ge.Vector2d* _Ptr, DevSdk.Ge.Vector2d* _Val)
     {
         void* where = @new(16U, _Ptr);
         if (where != null)
@@ -569,117 +569,117 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static DevSdk.Ge.Point3d* ezd(std.ee _First, std.ee _Last, DevSdk.Ge.Point3d* _Dest, std.od* _Al)
+    internal static DevSdk.Ge.Point3d* UninitializedCopyPoint3dRange(std.Point3dConstIterator _First, std.Point3dConstIterator _Last, DevSdk.Ge.Point3d* _Dest, std.Point3dAllocator* _Al)
     {
-        byte* first = (byte*)faa(&_First);
-        byte* last = (byte*)faa(&_Last);
+        byte* first = (byte*)UnwrapPoint3dIterator(&_First);
+        byte* last = (byte*)UnwrapPoint3dIterator(&_Last);
         byte* dest = (byte*)_Dest;
         try
         {
             for (; first != last; first += 24, dest += 24)
             {
-                ezr(_Al, (DevSdk.Ge.Point3d*)dest, (DevSdk.Ge.Point3d*)first);
+                Point3dAllocatorConstruct(_Al, (DevSdk.Ge.Point3d*)dest, (DevSdk.Ge.Point3d*)first);
             }
         }
         catch
         {
             for (byte* next = (byte*)_Dest; next != dest; next += 24)
             {
-                ezs(_Al, (DevSdk.Ge.Point3d*)next);
+                Point3dAllocatorDestroy(_Al, (DevSdk.Ge.Point3d*)next);
             }
             throw;
         }
         return (DevSdk.Ge.Point3d*)dest;
     }
 
-    internal static DevSdk.Ge.Point2d* eze(std.ef _First, std.ef _Last, DevSdk.Ge.Point2d* _Dest, std.oh* _Al)
+    internal static DevSdk.Ge.Point2d* UninitializedCopyPoint2dRange(std.Point2dConstIterator _First, std.Point2dConstIterator _Last, DevSdk.Ge.Point2d* _Dest, std.Point2dAllocator* _Al)
     {
-        byte* first = (byte*)fad(&_First);
-        byte* last = (byte*)fad(&_Last);
+        byte* first = (byte*)UnwrapPoint2dIterator(&_First);
+        byte* last = (byte*)UnwrapPoint2dIterator(&_Last);
         byte* dest = (byte*)_Dest;
         try
         {
             for (; first != last; first += 16, dest += 16)
             {
-                ezt(_Al, (DevSdk.Ge.Point2d*)dest, (DevSdk.Ge.Point2d*)first);
+                Point2dAllocatorConstruct(_Al, (DevSdk.Ge.Point2d*)dest, (DevSdk.Ge.Point2d*)first);
             }
         }
         catch
         {
             for (byte* next = (byte*)_Dest; next != dest; next += 16)
             {
-                ezu(_Al, (DevSdk.Ge.Point2d*)next);
+                Point2dAllocatorDestroy(_Al, (DevSdk.Ge.Point2d*)next);
             }
             throw;
         }
         return (DevSdk.Ge.Point2d*)dest;
     }
 
-    internal static DevSdk.Ge.Vector3d* ezf(std.eg _First, std.eg _Last, DevSdk.Ge.Vector3d* _Dest, std.ol* _Al)
+    internal static DevSdk.Ge.Vector3d* UninitializedCopyVector3dRange(std.Vector3dConstIterator _First, std.Vector3dConstIterator _Last, DevSdk.Ge.Vector3d* _Dest, std.Vector3dAllocator* _Al)
     {
-        byte* first = (byte*)fag(&_First);
-        byte* last = (byte*)fag(&_Last);
+        byte* first = (byte*)UnwrapVector3dIterator(&_First);
+        byte* last = (byte*)UnwrapVector3dIterator(&_Last);
         byte* dest = (byte*)_Dest;
         try
         {
             for (; first != last; first += 24, dest += 24)
             {
-                ezv(_Al, (DevSdk.Ge.Vector3d*)dest, (DevSdk.Ge.Vector3d*)first);
+                Vector3dAllocatorConstruct(_Al, (DevSdk.Ge.Vector3d*)dest, (DevSdk.Ge.Vector3d*)first);
             }
         }
         catch
         {
             for (byte* next = (byte*)_Dest; next != dest; next += 24)
             {
-                ezw(_Al, (DevSdk.Ge.Vector3d*)next);
+                Vector3dAllocatorDestroy(_Al, (DevSdk.Ge.Vector3d*)next);
             }
             throw;
         }
         return (DevSdk.Ge.Vector3d*)dest;
     }
 
-    internal static DevSdk.Ge.Vector2d* ezg(std.eh _First, std.eh _Last, DevSdk.Ge.Vector2d* _Dest, std.oq* _Al)
+    internal static DevSdk.Ge.Vector2d* UninitializedCopyVector2dRange(std.Vector2dConstIterator _First, std.Vector2dConstIterator _Last, DevSdk.Ge.Vector2d* _Dest, std.Vector2dAllocator* _Al)
     {
-        byte* first = (byte*)faj(&_First);
-        byte* last = (byte*)faj(&_Last);
+        byte* first = (byte*)UnwrapVector2dIterator(&_First);
+        byte* last = (byte*)UnwrapVector2dIterator(&_Last);
         byte* dest = (byte*)_Dest;
         try
         {
             for (; first != last; first += 16, dest += 16)
             {
-                ezx(_Al, (DevSdk.Ge.Vector2d*)dest, (DevSdk.Ge.Vector2d*)first);
+                Vector2dAllocatorConstruct(_Al, (DevSdk.Ge.Vector2d*)dest, (DevSdk.Ge.Vector2d*)first);
             }
         }
         catch
         {
             for (byte* next = (byte*)_Dest; next != dest; next += 16)
             {
-                ezy(_Al, (DevSdk.Ge.Vector2d*)next);
+                Vector2dAllocatorDestroy(_Al, (DevSdk.Ge.Vector2d*)next);
             }
             throw;
         }
         return (DevSdk.Ge.Vector2d*)dest;
     }
 
-    internal static DevSdk.Tp.TpFace** ezh(std.ej _First, std.ej _Last, DevSdk.Tp.TpFace** _Dest, std.qa* _Al)
+    internal static DevSdk.Tp.TpFace** UninitializedCopyTpFaceRange(std.TpFaceConstIterator _First, std.TpFaceConstIterator _Last, DevSdk.Tp.TpFace** _Dest, std.TpFaceAllocator* _Al)
     {
-        DevSdk.Tp.TpFace** first = fam(&_First);
-        DevSdk.Tp.TpFace** last = fam(&_Last);
-        return fao(first, last, _Dest, _Al, ezo(&first, &_Dest), default(std._Range_checked_iterator_tag));
+        DevSdk.Tp.TpFace** first = UnwrapTpFaceIterator(&_First);
+        DevSdk.Tp.TpFace** last = UnwrapTpFaceIterator(&_Last);
+        return CopyTpFaceRange(first, last, _Dest, _Al, TpFaceRawPointerCategory(&first, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static int* ezi(std.ek _First, std.ek _Last, int* _Dest, std.rg* _Al)
+    internal static int* UninitializedCopyIntRange(std.IntConstIterator _First, std.IntConstIterator _Last, int* _Dest, std.IntAllocator* _Al)
     {
-        int* first = fap(&_First);
-        int* last = fap(&_Last);
-        return far(first, last, _Dest, _Al, ezq(&first, &_Dest), default(std._Range_checked_iterator_tag));
+        int* first = UnwrapIntIterator(&_First);
+        int* last = UnwrapIntIterator(&_Last);
+        return CopyIntRange(first, last, _Dest, _Al, IntRawPointerCategory(&first, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static DevSdk.Ds.DsObjectA** ezj(std.em _First, std.em _Last, DevSdk.Ds.DsObjectA** _Dest, std.th* _Al)
+    internal static DevSdk.Ds.DsObjectA** UninitializedCopyDsObjectRange(std.DsObjectConstIterator _First, std.DsObjectConstIterator _Last, DevSdk.Ds.DsObjectA** _Dest, std.DsObjectAllocator* _Al)
     {
-        DevSdk.Ds.DsObjectA** first = fas(&_First);
-        DevSdk.Ds.DsObjectA** last = fas(&_Last);
-        return fau(first, last, _Dest, _Al, ezp(&first, &_Dest), default(std._Range_checked_iterator_tag));
+        DevSdk.Ds.DsObjectA** first = UnwrapDsObjectIterator(&_First);
+        DevSdk.Ds.DsObjectA** last = UnwrapDsObjectIterator(&_Last);
+        return CopyDsObjectRange(first, last, _Dest, _Al, DsObjectRawPointerCategory(&first, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
     // ---- map<CString, ...>'s tree ----
@@ -687,13 +687,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// _Buynode for the head: a node with null links, black, not nil (InitTree marks it nil).
     /// </summary>
-    internal static aoa._Node* gbq(anp* tree)
+    internal static TreeNod._Node* TreeBuyHeadNode(StringMapTree* tree)
     {
-        aoa._Node* node = AllocateNode((aod*)((byte*)tree + 12), 1U);
-        aoa._Node* none = null;
-        ConstructNodePointer((aoe*)((byte*)tree + 16), LeftOf(node), &none);
-        ConstructNodePointer((aoe*)((byte*)tree + 16), ParentOf(node), &none);
-        ConstructNodePointer((aoe*)((byte*)tree + 16), RightOf(node), &none);
+        TreeNod._Node* node = AllocateNode((TreeNodeAllocator*)((byte*)tree + 12), 1U);
+        TreeNod._Node* none = null;
+        ConstructNodePointer((TreeNodePtrAllocator*)((byte*)tree + 16), LeftOf(node), &none);
+        ConstructNodePointer((TreeNodePtrAllocator*)((byte*)tree + 16), ParentOf(node), &none);
+        ConstructNodePointer((TreeNodePtrAllocator*)((byte*)tree + 16), RightOf(node), &none);
         *ColorOf(node) = 1;
         *IsNil(node) = 0;
         return node;
@@ -703,7 +703,7 @@ internal unsafe partial class Module1
     /// operator=: the tree is emptied, then rebuilt as a copy of _Right. Assigning a tree to itself
     /// changes nothing.
     /// </summary>
-    internal static void gap(anp* tree, anp* _Right)
+    internal static void TreeAssign(StringMapTree* tree, StringMapTree* _Right)
     {
         if (tree != _Right)
         {
@@ -717,7 +717,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// CPlex::FreeDataChain: each block starts with the address of the next; all are freed.
     /// </summary>
-    internal static void itb(int pBlocks)
+    internal static void CPlexFreeDataChain(int pBlocks)
     {
         int block = pBlocks;
         while (block != 0)
@@ -731,65 +731,65 @@ internal unsafe partial class Module1
     /// <summary>
     /// ~CList: every node is dropped (RemoveAll).
     /// </summary>
-    internal static void eun(ListOwner* owner)
+    internal static void DestroyCList(ListOwner* owner)
     {
-        exr((NodeList*)owner);
+        CListRemoveAll((NodeList*)owner);
     }
 
     // ---- ATL ----
 
     /// <summary>
-    /// AtlMultiplyThrow: nElements * size, or eme(E_INVALIDARG) when the product does not fit in
+    /// AtlMultiplyThrow: nElements * size, or AtlThrowHresult(E_INVALIDARG) when the product does not fit in
     /// 32 bits.
     /// </summary>
-    internal static uint gta(uint nElements, uint size)
+    internal static uint AtlMultiplyThrowUInt(uint nElements, uint size)
     {
         uint result;
         int hr = MultiplyUnsignedChecked(&result, nElements, size);
         if (hr < 0)
         {
-            eme(hr);
+            AtlThrowHresult(hr);
         }
         return result;
     }
 
     /// _Allocate for tree nodes (24 bytes each).
-    internal static aoa._Node* gcx(uint _Count, aoa._Node* _Ty)
+    internal static TreeNod._Node* AllocateTreeNodes(uint _Count, TreeNod._Node* _Ty)
     {
         if (_Count != 0U && uint.MaxValue / _Count < 24U) throw new System.OutOfMemoryException("bad allocation");
-        return (aoa._Node*)@new(_Count * 24U);
+        return (TreeNod._Node*)@new(_Count * 24U);
     }
       /// _Tree::_Copy: copies the subtree at _Rootnode under _Wherenode, returning its root (the head when empty).
-    internal static aoa._Node* gax(anp* tree, aoa._Node* _Rootnode, aoa._Node* _Wherenode)
+    internal static TreeNod._Node* TreeCopySubtree(StringMapTree* tree, TreeNod._Node* _Rootnode, TreeNod._Node* _Wherenode)
     {
-        aoa._Node* newRoot = tree->_Myhead;
+        TreeNod._Node* newRoot = tree->_Myhead;
         if (*IsNil(_Rootnode) == 0)
         {
-            aoa._Node* node = gbq(tree);
+            TreeNod._Node* node = TreeBuyHeadNode(tree);
             *LeftOf(node) = tree->_Myhead; *ParentOf(node) = _Wherenode; *RightOf(node) = tree->_Myhead;
             *(int*)ValueOf(node) = 0;
-            iok((ATL.CStringRef*)ValueOf(node), (ATL.CStringRef*)ValueOf(_Rootnode));
+            CStringCopyConstruct((ATL.CStringRef*)ValueOf(node), (ATL.CStringRef*)ValueOf(_Rootnode));
             *(int*)((byte*)ValueOf(node) + 4) = *(int*)((byte*)ValueOf(_Rootnode) + 4);
             *ColorOf(node) = *ColorOf(_Rootnode);
             newRoot = node;
             try
             {
-                *LeftOf(node) = gax(tree, *LeftOf(_Rootnode), node);
-                *RightOf(node) = gax(tree, *RightOf(_Rootnode), node);
+                *LeftOf(node) = TreeCopySubtree(tree, *LeftOf(_Rootnode), node);
+                *RightOf(node) = TreeCopySubtree(tree, *RightOf(_Rootnode), node);
             }
             catch { EraseSubtree(tree, newRoot); throw; }
         }
         return newRoot;
     }
       /// ~_Tree: every node, then the head, then the aux (base destructors).
-    internal static void gaq(anp* tree)
+    internal static void DestroyMapTree(StringMapTree* tree)
     {
         ClearTree(tree);
-        DeallocateNode((aod*)((byte*)tree + 12), tree->_Myhead, 1U);
+        DeallocateNode((TreeNodeAllocator*)((byte*)tree + 12), tree->_Myhead, 1U);
         tree->_Myhead = null;
         tree->_Mysize = 0;
-        DestroyTree((any*)tree);
+        DestroyTree((TreeVal*)tree);
     }
       /// ~_Container_base_aux_alloc_real of the tree.
-    internal static void gbb(aoc* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyTreeContainerAux(TreeContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
 }

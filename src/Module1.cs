@@ -7,7 +7,7 @@ internal partial class Module1
 	/// 1073741823 is 4294967295 / 4, the most 4-byte elements a 32-bit byte count can address. The
 	/// fallback to 1 is never taken, because the constant is always above zero.
 	/// </summary>
-	internal unsafe static uint exk(std.th* allocator)
+	internal unsafe static uint GetDsObjectAllocatorMaxSize(std.DsObjectAllocator* allocator)
 	{
 		uint result = 1073741823U;
 		uint result2;
@@ -23,16 +23,16 @@ internal partial class Module1
 		return result3;
 	}
 
-	internal unsafe static void exo(ListOwner* owner)
+	internal unsafe static void DestroyListOwner(ListOwner* owner)
 	{
-		Module1.eun(owner);
+		Module1.DestroyCList(owner);
 	}
 
 	/// <summary>
 	/// Follows the node chain through each node's first word until it reaches null. It then zeroes
 	/// the fields at offsets 4, 8, 12 and 16.
 	/// </summary>
-	internal unsafe static void exr(NodeList* list)
+	internal unsafe static void CListRemoveAll(NodeList* list)
 	{
 		NodeList.CNode* ptr = (NodeList.CNode*)(*(int*)((byte*)list + 4));
 		while (ptr != null)
@@ -43,98 +43,98 @@ internal partial class Module1
 		*(int*)((byte*)list + 16) = 0;
 		*(int*)((byte*)list + 8) = 0;
 		*(int*)((byte*)list + 4) = 0;
-		// Hands the block at offset 20 to itb and then clears the field, so a later call never
+		// Hands the block at offset 20 to CPlexFreeDataChain and then clears the field, so a later call never
 		// passes the same block again.
-		Module1.itb(*(int*)((byte*)list + 20));
+		Module1.CPlexFreeDataChain(*(int*)((byte*)list + 20));
 		*(int*)((byte*)list + 20) = 0;
 	}
 
 	/// <summary>
 	/// The allocator lives 8 bytes into the vector and is passed on with the range.
 	/// </summary>
-	internal unsafe static DevSdk.Ge.Point3d* exu(std.jh* vector, std.ee _First, std.ee _Last, DevSdk.Ge.Point3d* _Ptr)
+	internal unsafe static DevSdk.Ge.Point3d* Point3dVectorUcopy(std.Point3dVector* vector, std.Point3dConstIterator _First, std.Point3dConstIterator _Last, DevSdk.Ge.Point3d* _Ptr)
 	{
-		DevSdk.Ge.Point3d* result = Module1.ezd(_First, _Last, _Ptr, (std.od*)((byte*)vector + 8));
+		DevSdk.Ge.Point3d* result = Module1.UninitializedCopyPoint3dRange(_First, _Last, _Ptr, (std.Point3dAllocator*)((byte*)vector + 8));
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ge.Point2d* exv(std.ji* vector, std.ef _First, std.ef _Last, DevSdk.Ge.Point2d* _Ptr)
+	internal unsafe static DevSdk.Ge.Point2d* Point2dVectorUcopy(std.Point2dVector* vector, std.Point2dConstIterator _First, std.Point2dConstIterator _Last, DevSdk.Ge.Point2d* _Ptr)
 	{
-		DevSdk.Ge.Point2d* result = Module1.eze(_First, _Last, _Ptr, (std.oh*)((byte*)vector + 8));
+		DevSdk.Ge.Point2d* result = Module1.UninitializedCopyPoint2dRange(_First, _Last, _Ptr, (std.Point2dAllocator*)((byte*)vector + 8));
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ge.Vector3d* exw(std.mj* vector, std.eg _First, std.eg _Last, DevSdk.Ge.Vector3d* _Ptr)
+	internal unsafe static DevSdk.Ge.Vector3d* Vector3dVectorUcopy(std.Vector3dVector* vector, std.Vector3dConstIterator _First, std.Vector3dConstIterator _Last, DevSdk.Ge.Vector3d* _Ptr)
 	{
-		DevSdk.Ge.Vector3d* result = Module1.ezf(_First, _Last, _Ptr, (std.ol*)((byte*)vector + 8));
+		DevSdk.Ge.Vector3d* result = Module1.UninitializedCopyVector3dRange(_First, _Last, _Ptr, (std.Vector3dAllocator*)((byte*)vector + 8));
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ge.Vector2d* exx(std.mk* vector, std.eh _First, std.eh _Last, DevSdk.Ge.Vector2d* _Ptr)
+	internal unsafe static DevSdk.Ge.Vector2d* Vector2dVectorUcopy(std.Vector2dVector* vector, std.Vector2dConstIterator _First, std.Vector2dConstIterator _Last, DevSdk.Ge.Vector2d* _Ptr)
 	{
-		DevSdk.Ge.Vector2d* result = Module1.ezg(_First, _Last, _Ptr, (std.oq*)((byte*)vector + 8));
+		DevSdk.Ge.Vector2d* result = Module1.UninitializedCopyVector2dRange(_First, _Last, _Ptr, (std.Vector2dAllocator*)((byte*)vector + 8));
 		return result;
 	}
 
-	internal unsafe static DevSdk.Tp.TpFace** exy(std.mx* vector, std.ej _First, std.ej _Last, DevSdk.Tp.TpFace** _Ptr)
+	internal unsafe static DevSdk.Tp.TpFace** TpFaceVectorUcopy(std.TpFaceVector* vector, std.TpFaceConstIterator _First, std.TpFaceConstIterator _Last, DevSdk.Tp.TpFace** _Ptr)
 	{
-		DevSdk.Tp.TpFace** result = Module1.ezh(_First, _Last, _Ptr, (std.qa*)((byte*)vector + 8));
+		DevSdk.Tp.TpFace** result = Module1.UninitializedCopyTpFaceRange(_First, _Last, _Ptr, (std.TpFaceAllocator*)((byte*)vector + 8));
 		return result;
 	}
 
-	internal unsafe static int* exz(std.jv* vector, std.ek _First, std.ek _Last, int* _Ptr)
+	internal unsafe static int* IntVectorUcopy(std.IntVector* vector, std.IntConstIterator _First, std.IntConstIterator _Last, int* _Ptr)
 	{
-		int* result = Module1.ezi(_First, _Last, _Ptr, (std.rg*)((byte*)vector + 8));
+		int* result = Module1.UninitializedCopyIntRange(_First, _Last, _Ptr, (std.IntAllocator*)((byte*)vector + 8));
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ds.DsObjectA** eya(std.jt* vector, std.em _First, std.em _Last, DevSdk.Ds.DsObjectA** _Ptr)
+	internal unsafe static DevSdk.Ds.DsObjectA** DsObjectVectorUcopy(std.DsObjectVector* vector, std.DsObjectConstIterator _First, std.DsObjectConstIterator _Last, DevSdk.Ds.DsObjectA** _Ptr)
 	{
-		DevSdk.Ds.DsObjectA** result = Module1.ezj(_First, _Last, _Ptr, (std.th*)((byte*)vector + 8));
+		DevSdk.Ds.DsObjectA** result = Module1.UninitializedCopyDsObjectRange(_First, _Last, _Ptr, (std.DsObjectAllocator*)((byte*)vector + 8));
 		return result;
 	}
 
 	/// <summary>
 	/// These allocator conversions carry no state, so the result is returned untouched.
 	/// </summary>
-	internal unsafe static std.EmptyBase* eyc(std.EmptyBase* result, std.od* other)
+	internal unsafe static std.EmptyBase* RebindPoint3dAllocator(std.EmptyBase* result, std.Point3dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* eyf(std.EmptyBase* result, std.oh* other)
+	internal unsafe static std.EmptyBase* RebindPoint2dAllocator(std.EmptyBase* result, std.Point2dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* eyi(std.EmptyBase* result, std.ol* other)
+	internal unsafe static std.EmptyBase* RebindVector3dAllocator(std.EmptyBase* result, std.Vector3dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* eyl(std.EmptyBase* result, std.oq* other)
+	internal unsafe static std.EmptyBase* RebindVector2dAllocator(std.EmptyBase* result, std.Vector2dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* eyp(std.EmptyBase* result, std.qa* other)
+	internal unsafe static std.EmptyBase* RebindTpFaceAllocator(std.EmptyBase* result, std.TpFaceAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* eys(std.EmptyBase* result, std.rg* other)
+	internal unsafe static std.EmptyBase* RebindIntAllocator(std.EmptyBase* result, std.IntAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* eyu(std.EmptyBase* result, std.th* other)
+	internal unsafe static std.EmptyBase* RebindDsObjectAllocator(std.EmptyBase* result, std.DsObjectAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static void eyw(CMFCRestoredTabInfo* _Val)
+	internal unsafe static void DestroyRestoredTabInfo(CMFCRestoredTabInfo* _Val)
 	{
-		Module1.ion((ATL.CStringRef*)_Val);
+		Module1.DestroyCString((ATL.CStringRef*)_Val);
 	}
 
 	/// <summary>
@@ -142,25 +142,25 @@ internal partial class Module1
 	/// assignments can be chained.
 	/// </summary>
 	[SpecialName]
-	internal unsafe static std.abi* eyz(std.abi* src, std.abi* source)
+	internal unsafe static std.IntStringPair* AssignIntStringPair(std.IntStringPair* src, std.IntStringPair* source)
 	{
 		*(int*)src = *(int*)source;
-		Module1.iok((ATL.CStringRef*)((byte*)src + 4), (ATL.CStringRef*)((byte*)source + 4));
+		Module1.CStringCopyConstruct((ATL.CStringRef*)((byte*)src + 4), (ATL.CStringRef*)((byte*)source + 4));
 		return src;
 	}
 
 	/// <summary>
-	/// Writes or reads num 4-byte values in chunks, and which one depends on eoa. A null buffer is
+	/// Writes or reads num 4-byte values in chunks, and which one depends on CArchiveIsStoring. A null buffer is
 	/// rejected only when num is nonzero, so (null, 0) passes and moves nothing.
 	/// </summary>
-	internal unsafe static void eza(CArchive* _this, uint* value, int num)
+	internal unsafe static void SerializeElements(CArchive* _this, uint* value, int num)
 	{
 		bool flag = num != 0 && value == null;
 		if (flag)
 		{
 			Module1.AfxThrowInvalidArgException();
 		}
-		bool flag2 = Module1.eoa(_this) != 0;
+		bool flag2 = Module1.CArchiveIsStoring(_this) != 0;
 		if (flag2)
 		{
 			uint num2 = (uint)num;
@@ -180,7 +180,7 @@ internal partial class Module1
 					num3 = 536870911U;
 				}
 				uint num4 = num3;
-				Module1.isa(_this, (void*)ptr, num4 * 4U);
+				Module1.CArchiveWrite(_this, (void*)ptr, num4 * 4U);
 				num2 -= num4;
 				ptr += (ulong)num4;
 			}
@@ -201,16 +201,16 @@ internal partial class Module1
 					num6 = 536870911U;
 				}
 				uint num7 = num6;
-				Module1.eoc(_this, (void*)ptr2, num7 * 4U);
+				Module1.CArchiveRead(_this, (void*)ptr2, num7 * 4U);
 				num5 -= num7;
-				// Advances by the same byte count just passed to eoc, which is num7 elements of 4
+				// Advances by the same byte count just passed to CArchiveRead, which is num7 elements of 4
 				// bytes.
 				ptr2 = (uint*)((byte*)ptr2 + (ulong)(num7 * 4U));
 			}
 		}
 	}
 
-	internal unsafe static __POSITION* ezb(NodeList* source)
+	internal unsafe static __POSITION* CListGetHeadPosition(NodeList* source)
 	{
 		return (__POSITION*)(*(int*)((byte*)source + 4));
 	}
@@ -220,7 +220,7 @@ internal partial class Module1
 	/// caller therefore sees null after the last node. The returned value points 8 bytes into the
 	/// node.
 	/// </summary>
-	internal unsafe static uint* ezc(NodeList* _this, __POSITION** _Position)
+	internal unsafe static uint* CListGetNext(NodeList* _this, __POSITION** _Position)
 	{
 		NodeList.CNode* ptr = (NodeList.CNode*)(*(int*)_Position);
 		*(int*)_Position = *(int*)ptr;
@@ -231,32 +231,32 @@ internal partial class Module1
 	/// The non-scalar tag sends point and vector ranges through the per-element loops. The scalar
 	/// tag sends pointer and int ranges to a flat memmove.
 	/// </summary>
-	internal unsafe static std._Nonscalar_ptr_iterator_tag ezk(DevSdk.Ge.Point3d** _First, DevSdk.Ge.Point3d** _Last)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Point3dRawPointerCategory(DevSdk.Ge.Point3d** _First, DevSdk.Ge.Point3d** _Last)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag ezl(DevSdk.Ge.Point2d** _First, DevSdk.Ge.Point2d** _Last)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Point2dRawPointerCategory(DevSdk.Ge.Point2d** _First, DevSdk.Ge.Point2d** _Last)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag ezm(DevSdk.Ge.Vector3d** _First, DevSdk.Ge.Vector3d** _Last)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Vector3dRawPointerCategory(DevSdk.Ge.Vector3d** _First, DevSdk.Ge.Vector3d** _Last)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag ezn(DevSdk.Ge.Vector2d** _First, DevSdk.Ge.Vector2d** _Last)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Vector2dRawPointerCategory(DevSdk.Ge.Vector2d** _First, DevSdk.Ge.Vector2d** _Last)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static std._Scalar_ptr_iterator_tag ezo(DevSdk.Tp.TpFace*** _First, DevSdk.Tp.TpFace*** _Last)
+	internal unsafe static std._Scalar_ptr_iterator_tag TpFaceRawPointerCategory(DevSdk.Tp.TpFace*** _First, DevSdk.Tp.TpFace*** _Last)
 	{
 		return default(std._Scalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static std._Scalar_ptr_iterator_tag ezp(DevSdk.Ds.DsObjectA*** _First, DevSdk.Ds.DsObjectA*** _Last)
+	internal unsafe static std._Scalar_ptr_iterator_tag DsObjectRawPointerCategory(DevSdk.Ds.DsObjectA*** _First, DevSdk.Ds.DsObjectA*** _Last)
 	{
 		return default(std._Scalar_ptr_iterator_tag);
 	}
@@ -265,11 +265,11 @@ internal partial class Module1
 	/// Runs the per-element destroy step over the range. Point3d is stepped by 24 bytes, which is
 	/// three doubles.
 	/// </summary>
-	internal unsafe static void eyb(DevSdk.Ge.Point3d* _First, DevSdk.Ge.Point3d* _Last, std.od* _Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyPoint3dRange(DevSdk.Ge.Point3d* _First, DevSdk.Ge.Point3d* _Last, std.Point3dAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		while (_First != _Last)
 		{
-			Module1.ezs(_Al, _First);
+			Module1.Point3dAllocatorDestroy(_Al, _First);
 			_First = (DevSdk.Ge.Point3d*)((byte*)_First + 24);
 		}
 	}
@@ -277,29 +277,29 @@ internal partial class Module1
 	/// <summary>
 	/// Point2d elements are 16 bytes apart, which is two doubles.
 	/// </summary>
-	internal unsafe static void eye(DevSdk.Ge.Point2d* _First, DevSdk.Ge.Point2d* _Last, std.oh* _Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyPoint2dRange(DevSdk.Ge.Point2d* _First, DevSdk.Ge.Point2d* _Last, std.Point2dAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		while (_First != _Last)
 		{
-			Module1.ezu(_Al, _First);
+			Module1.Point2dAllocatorDestroy(_Al, _First);
 			_First = (DevSdk.Ge.Point2d*)((byte*)_First + 16);
 		}
 	}
 
-	internal unsafe static void eyh(DevSdk.Ge.Vector3d* _First, DevSdk.Ge.Vector3d* _Last, std.ol* _Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyVector3dRange(DevSdk.Ge.Vector3d* _First, DevSdk.Ge.Vector3d* _Last, std.Vector3dAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		while (_First != _Last)
 		{
-			Module1.ezw(_Al, _First);
+			Module1.Vector3dAllocatorDestroy(_Al, _First);
 			_First = (DevSdk.Ge.Vector3d*)((byte*)_First + 24);
 		}
 	}
 
-	internal unsafe static void eyk(DevSdk.Ge.Vector2d* _First, DevSdk.Ge.Vector2d* _Last, std.oq* _Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyVector2dRange(DevSdk.Ge.Vector2d* _First, DevSdk.Ge.Vector2d* _Last, std.Vector2dAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		while (_First != _Last)
 		{
-			Module1.ezy(_Al, _First);
+			Module1.Vector2dAllocatorDestroy(_Al, _First);
 			_First = (DevSdk.Ge.Vector2d*)((byte*)_First + 16);
 		}
 	}
@@ -308,114 +308,114 @@ internal partial class Module1
 	/// Pointer and int elements need no per-element teardown, so this scalar-tag overload and its
 	/// siblings do nothing.
 	/// </summary>
-	internal unsafe static void eyo(DevSdk.Tp.TpFace** _First, DevSdk.Tp.TpFace** _Last, std.qa* _Al, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyTpFaceRange(DevSdk.Tp.TpFace** _First, DevSdk.Tp.TpFace** _Last, std.TpFaceAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
 	{
 	}
 
-	internal unsafe static std._Scalar_ptr_iterator_tag ezq(int** _First, int** _Last)
+	internal unsafe static std._Scalar_ptr_iterator_tag IntRawPointerCategory(int** _First, int** _Last)
 	{
 		return default(std._Scalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static void eyr(int* _First, int* _Last, std.rg* _Al, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyIntRange(int* _First, int* _Last, std.IntAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
 	{
 	}
 
-	internal unsafe static void eyt(DevSdk.Ds.DsObjectA** _First, DevSdk.Ds.DsObjectA** _Last, std.th* _Al, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyDsObjectRange(DevSdk.Ds.DsObjectA** _First, DevSdk.Ds.DsObjectA** _Last, std.DsObjectAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
 	{
 	}
 
-	internal unsafe static void ezr(std.od* _this, DevSdk.Ge.Point3d* _Ptr, DevSdk.Ge.Point3d* _Val)
+	internal unsafe static void Point3dAllocatorConstruct(std.Point3dAllocator* _this, DevSdk.Ge.Point3d* _Ptr, DevSdk.Ge.Point3d* _Val)
 	{
-		Module1.fav((DevSdk.Ge.Point3d*)_Ptr, (DevSdk.Ge.Point3d*)_Val);
+		Module1.ConstructPoint3d((DevSdk.Ge.Point3d*)_Ptr, (DevSdk.Ge.Point3d*)_Val);
 	}
 
-	internal unsafe static void ezs(std.od* _this, DevSdk.Ge.Point3d* _Ptr)
+	internal unsafe static void Point3dAllocatorDestroy(std.Point3dAllocator* _this, DevSdk.Ge.Point3d* _Ptr)
 	{
-		Module1.faw(_Ptr);
+		Module1.DestroyPoint3d(_Ptr);
 	}
 
-	internal unsafe static void ezt(std.oh* _this, DevSdk.Ge.Point2d* _Ptr, DevSdk.Ge.Point2d* _Val)
+	internal unsafe static void Point2dAllocatorConstruct(std.Point2dAllocator* _this, DevSdk.Ge.Point2d* _Ptr, DevSdk.Ge.Point2d* _Val)
 	{
-		Module1.fax(_Ptr, _Val);
+		Module1.ConstructPoint2d(_Ptr, _Val);
 	}
 
-	internal unsafe static void ezu(std.oh* _this, DevSdk.Ge.Point2d* _Ptr)
+	internal unsafe static void Point2dAllocatorDestroy(std.Point2dAllocator* _this, DevSdk.Ge.Point2d* _Ptr)
 	{
-		Module1.fay(_Ptr);
+		Module1.DestroyPoint2d(_Ptr);
 	}
 
-	internal unsafe static void ezv(std.ol* _this, DevSdk.Ge.Vector3d* _Ptr, DevSdk.Ge.Vector3d* _Val)
+	internal unsafe static void Vector3dAllocatorConstruct(std.Vector3dAllocator* _this, DevSdk.Ge.Vector3d* _Ptr, DevSdk.Ge.Vector3d* _Val)
 	{
-		Module1.faz(_Ptr, _Val);
+		Module1.ConstructVector3d(_Ptr, _Val);
 	}
 
-	internal unsafe static void ezw(std.ol* _this, DevSdk.Ge.Vector3d* _Ptr)
+	internal unsafe static void Vector3dAllocatorDestroy(std.Vector3dAllocator* _this, DevSdk.Ge.Vector3d* _Ptr)
 	{
-		Module1.fba(_Ptr);
+		Module1.DestroyVector3d(_Ptr);
 	}
 
-	internal unsafe static void ezx(std.oq* _this, DevSdk.Ge.Vector2d* _Ptr, DevSdk.Ge.Vector2d* _Val)
+	internal unsafe static void Vector2dAllocatorConstruct(std.Vector2dAllocator* _this, DevSdk.Ge.Vector2d* _Ptr, DevSdk.Ge.Vector2d* _Val)
 	{
-		Module1.fbb(_Ptr, _Val);
+		Module1.ConstructVector2d(_Ptr, _Val);
 	}
 
-	internal unsafe static void ezy(std.oq* _this, DevSdk.Ge.Vector2d* _Ptr)
+	internal unsafe static void Vector2dAllocatorDestroy(std.Vector2dAllocator* _this, DevSdk.Ge.Vector2d* _Ptr)
 	{
-		Module1.fbc(_Ptr);
+		Module1.DestroyVector2d(_Ptr);
 	}
 
-	internal unsafe static DevSdk.Ge.Point3d* faa(std.ee* _It)
+	internal unsafe static DevSdk.Ge.Point3d* UnwrapPoint3dIterator(std.Point3dConstIterator* _It)
 	{
-		DevSdk.Ge.Point3d* ptr = Module1.fbd(_It, default(std._Different_checked_iterator_base_type_tag));
+		DevSdk.Ge.Point3d* ptr = Module1.UnwrapPoint3dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 		return ptr;
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag fab(std.ee* _this, DevSdk.Ge.Point3d** _Unchecked_next)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Point3dPointerCategory(std.Point3dConstIterator* _this, DevSdk.Ge.Point3d** _Unchecked_next)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static DevSdk.Ge.Point2d* fad(std.ef* _It)
+	internal unsafe static DevSdk.Ge.Point2d* UnwrapPoint2dIterator(std.Point2dConstIterator* _It)
 	{
-		DevSdk.Ge.Point2d* ptr = Module1.fbe(_It, default(std._Different_checked_iterator_base_type_tag));
+		DevSdk.Ge.Point2d* ptr = Module1.UnwrapPoint2dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 		return ptr;
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag fae(std.ef* _this, DevSdk.Ge.Point2d** _Unchecked_next)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Point2dPointerCategory(std.Point2dConstIterator* _this, DevSdk.Ge.Point2d** _Unchecked_next)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static DevSdk.Ge.Vector3d* fag(std.eg* _It)
+	internal unsafe static DevSdk.Ge.Vector3d* UnwrapVector3dIterator(std.Vector3dConstIterator* _It)
 	{
-		DevSdk.Ge.Vector3d* ptr = Module1.fbf(_It, default(std._Different_checked_iterator_base_type_tag));
+		DevSdk.Ge.Vector3d* ptr = Module1.UnwrapVector3dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 		return ptr;
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag fah(std.eg* _this, DevSdk.Ge.Vector3d** _Unchecked_next)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Vector3dPointerCategory(std.Vector3dConstIterator* _this, DevSdk.Ge.Vector3d** _Unchecked_next)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static DevSdk.Ge.Vector2d* faj(std.eh* _It)
+	internal unsafe static DevSdk.Ge.Vector2d* UnwrapVector2dIterator(std.Vector2dConstIterator* _It)
 	{
-		DevSdk.Ge.Vector2d* ptr = Module1.fbg(_It, default(std._Different_checked_iterator_base_type_tag));
+		DevSdk.Ge.Vector2d* ptr = Module1.UnwrapVector2dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 		return ptr;
 	}
 
-	internal unsafe static std._Nonscalar_ptr_iterator_tag fak(std.eh* _this, DevSdk.Ge.Vector2d** _Unchecked_next)
+	internal unsafe static std._Nonscalar_ptr_iterator_tag Vector2dPointerCategory(std.Vector2dConstIterator* _this, DevSdk.Ge.Vector2d** _Unchecked_next)
 	{
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static DevSdk.Tp.TpFace** fam(std.ej* _It)
+	internal unsafe static DevSdk.Tp.TpFace** UnwrapTpFaceIterator(std.TpFaceConstIterator* _It)
 	{
-		DevSdk.Tp.TpFace** ptr = Module1.fbh(_It, default(std._Different_checked_iterator_base_type_tag));
+		DevSdk.Tp.TpFace** ptr = Module1.UnwrapTpFaceIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 		return ptr;
 	}
 
-	internal unsafe static std._Scalar_ptr_iterator_tag fan(std.ej* _this, DevSdk.Tp.TpFace*** _Unchecked_next)
+	internal unsafe static std._Scalar_ptr_iterator_tag TpFacePointerCategory(std.TpFaceConstIterator* _this, DevSdk.Tp.TpFace*** _Unchecked_next)
 	{
 		return default(std._Scalar_ptr_iterator_tag);
 	}
@@ -425,7 +425,7 @@ internal partial class Module1
 	/// 12-byte span copies 3 elements. memmove_s tolerates overlapping ranges, and an empty range
 	/// returns _Dest unchanged.
 	/// </summary>
-	internal unsafe static DevSdk.Tp.TpFace** fao(DevSdk.Tp.TpFace** _First, DevSdk.Tp.TpFace** _Last, DevSdk.Tp.TpFace** _Dest, std.qa* _Al, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+	internal unsafe static DevSdk.Tp.TpFace** CopyTpFaceRange(DevSdk.Tp.TpFace** _First, DevSdk.Tp.TpFace** _Last, DevSdk.Tp.TpFace** _Dest, std.TpFaceAllocator* _Al, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
 	{
 		uint num = (uint)((int)((byte*)_Last - (byte*)_First) >> 2);
 		DevSdk.Tp.TpFace** result = _Dest + num;
@@ -436,18 +436,18 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static int* fap(std.ek* _It)
+	internal unsafe static int* UnwrapIntIterator(std.IntConstIterator* _It)
 	{
-		int* ptr = Module1.fbi(_It, default(std._Different_checked_iterator_base_type_tag));
+		int* ptr = Module1.UnwrapIntIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 		return ptr;
 	}
 
-	internal unsafe static std._Scalar_ptr_iterator_tag faq(std.ek* _this, int** _Unchecked_next)
+	internal unsafe static std._Scalar_ptr_iterator_tag IntPointerCategory(std.IntConstIterator* _this, int** _Unchecked_next)
 	{
 		return default(std._Scalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static int* far(int* _First, int* _Last, int* _Dest, std.rg* _Al, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+	internal unsafe static int* CopyIntRange(int* _First, int* _Last, int* _Dest, std.IntAllocator* _Al, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
 	{
 		uint num = (uint)((int)((byte*)_Last - (byte*)_First) >> 2);
 		int* result = _Dest + num;
@@ -458,18 +458,18 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ds.DsObjectA** fas(std.em* _It)
+	internal unsafe static DevSdk.Ds.DsObjectA** UnwrapDsObjectIterator(std.DsObjectConstIterator* _It)
 	{
-		DevSdk.Ds.DsObjectA** ptr = Module1.fbj(_It, default(std._Different_checked_iterator_base_type_tag));
+		DevSdk.Ds.DsObjectA** ptr = Module1.UnwrapDsObjectIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 		return ptr;
 	}
 
-	internal unsafe static std._Scalar_ptr_iterator_tag fat(std.em* _this, DevSdk.Ds.DsObjectA*** _Unchecked_next)
+	internal unsafe static std._Scalar_ptr_iterator_tag DsObjectPointerCategory(std.DsObjectConstIterator* _this, DevSdk.Ds.DsObjectA*** _Unchecked_next)
 	{
 		return default(std._Scalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static DevSdk.Ds.DsObjectA** fau(DevSdk.Ds.DsObjectA** _First, DevSdk.Ds.DsObjectA** _Last, DevSdk.Ds.DsObjectA** _Dest, std.th* _Al, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+	internal unsafe static DevSdk.Ds.DsObjectA** CopyDsObjectRange(DevSdk.Ds.DsObjectA** _First, DevSdk.Ds.DsObjectA** _Last, DevSdk.Ds.DsObjectA** _Dest, std.DsObjectAllocator* _Al, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
 	{
 		uint num = (uint)((int)((byte*)_Last - (byte*)_First) >> 2);
 		DevSdk.Ds.DsObjectA** result = _Dest + num;
@@ -480,150 +480,150 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void faw(DevSdk.Ge.Point3d* _Ptr)
+	internal unsafe static void DestroyPoint3d(DevSdk.Ge.Point3d* _Ptr)
 	{
 	}
 
-	internal unsafe static void fay(DevSdk.Ge.Point2d* _Ptr)
+	internal unsafe static void DestroyPoint2d(DevSdk.Ge.Point2d* _Ptr)
 	{
 	}
 
-	internal unsafe static void fba(DevSdk.Ge.Vector3d* _Ptr)
+	internal unsafe static void DestroyVector3d(DevSdk.Ge.Vector3d* _Ptr)
 	{
 	}
 
-	internal unsafe static void fbc(DevSdk.Ge.Vector2d* _Ptr)
+	internal unsafe static void DestroyVector2d(DevSdk.Ge.Vector2d* _Ptr)
 	{
 	}
 
-	internal unsafe static DevSdk.Ge.Point3d* fbd(std.ee* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static DevSdk.Ge.Point3d* UnwrapPoint3dIteratorTagged(std.Point3dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Point3d* result = Module1.fbk(_It);
+		DevSdk.Ge.Point3d* result = Module1.ReadPoint3dIteratorPointer(_It);
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ge.Point2d* fbe(std.ef* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static DevSdk.Ge.Point2d* UnwrapPoint2dIteratorTagged(std.Point2dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Point2d* result = Module1.fbl(_It);
+		DevSdk.Ge.Point2d* result = Module1.ReadPoint2dIteratorPointer(_It);
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ge.Vector3d* fbf(std.eg* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static DevSdk.Ge.Vector3d* UnwrapVector3dIteratorTagged(std.Vector3dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Vector3d* result = Module1.fbm(_It);
+		DevSdk.Ge.Vector3d* result = Module1.ReadVector3dIteratorPointer(_It);
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ge.Vector2d* fbg(std.eh* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static DevSdk.Ge.Vector2d* UnwrapVector2dIteratorTagged(std.Vector2dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Vector2d* result = Module1.fbn(_It);
+		DevSdk.Ge.Vector2d* result = Module1.ReadVector2dIteratorPointer(_It);
 		return result;
 	}
 
-	internal unsafe static DevSdk.Tp.TpFace** fbh(std.ej* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static DevSdk.Tp.TpFace** UnwrapTpFaceIteratorTagged(std.TpFaceConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Tp.TpFace** result = Module1.fbo(_It);
+		DevSdk.Tp.TpFace** result = Module1.ReadTpFaceIteratorPointer(_It);
 		return result;
 	}
 
-	internal unsafe static int* fbi(std.ek* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static int* UnwrapIntIteratorTagged(std.IntConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		int* result = Module1.fbp(_It);
+		int* result = Module1.ReadIntIteratorPointer(_It);
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ds.DsObjectA** fbj(std.em* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static DevSdk.Ds.DsObjectA** UnwrapDsObjectIteratorTagged(std.DsObjectConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ds.DsObjectA** result = Module1.fbq(_It);
+		DevSdk.Ds.DsObjectA** result = Module1.ReadDsObjectIteratorPointer(_It);
 		return result;
 	}
 
 	/// <summary>
-	/// The raw element pointer sits at offset 4 of the iterator. The same holds for fbl to fbq.
+	/// The raw element pointer sits at offset 4 of the iterator. The same holds for ReadPoint2dIteratorPointer to ReadDsObjectIteratorPointer.
 	/// </summary>
-	internal unsafe static DevSdk.Ge.Point3d* fbk(std.ee* src)
+	internal unsafe static DevSdk.Ge.Point3d* ReadPoint3dIteratorPointer(std.Point3dConstIterator* src)
 	{
 		return (DevSdk.Ge.Point3d*)(*(int*)((byte*)src + 4));
 	}
 
-	internal unsafe static DevSdk.Ge.Point2d* fbl(std.ef* src)
+	internal unsafe static DevSdk.Ge.Point2d* ReadPoint2dIteratorPointer(std.Point2dConstIterator* src)
 	{
 		return (DevSdk.Ge.Point2d*)(*(int*)((byte*)src + 4));
 	}
 
-	internal unsafe static DevSdk.Ge.Vector3d* fbm(std.eg* src)
+	internal unsafe static DevSdk.Ge.Vector3d* ReadVector3dIteratorPointer(std.Vector3dConstIterator* src)
 	{
 		return (DevSdk.Ge.Vector3d*)(*(int*)((byte*)src + 4));
 	}
 
-	internal unsafe static DevSdk.Ge.Vector2d* fbn(std.eh* src)
+	internal unsafe static DevSdk.Ge.Vector2d* ReadVector2dIteratorPointer(std.Vector2dConstIterator* src)
 	{
 		return (DevSdk.Ge.Vector2d*)(*(int*)((byte*)src + 4));
 	}
 
-	internal unsafe static DevSdk.Tp.TpFace** fbo(std.ej* src)
+	internal unsafe static DevSdk.Tp.TpFace** ReadTpFaceIteratorPointer(std.TpFaceConstIterator* src)
 	{
 		return (DevSdk.Tp.TpFace**)(*(int*)((byte*)src + 4));
 	}
 
-	internal unsafe static int* fbp(std.ek* src)
+	internal unsafe static int* ReadIntIteratorPointer(std.IntConstIterator* src)
 	{
 		return (int*)(*(int*)((byte*)src + 4));
 	}
 
-	internal unsafe static DevSdk.Ds.DsObjectA** fbq(std.em* src)
+	internal unsafe static DevSdk.Ds.DsObjectA** ReadDsObjectIteratorPointer(std.DsObjectConstIterator* src)
 	{
 		return (DevSdk.Ds.DsObjectA**)(*(int*)((byte*)src + 4));
 	}
 
-	internal unsafe static CRuntimeClass* fbs()
+	internal unsafe static CRuntimeClass* GetChildFrameBaseClass()
 	{
-		CRuntimeClass* result = Module1.iuy();
+		CRuntimeClass* result = Module1.GetChildFrameBaseRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* fbv(CChildFrame* _this)
+	internal unsafe static AFX_MSGMAP* GetChildFrameMessageMap(CChildFrame* _this)
 	{
-		AFX_MSGMAP* result = Module1.fbw();
+		AFX_MSGMAP* result = Module1.GetChildFrameThisMessageMap();
 		return result;
 	}
 
 	/// <summary>
-	/// Folds any nonzero result from iuu to exactly 1.
+	/// Folds any nonzero result from SdkChildFramePreCreateWindow to exactly 1.
 	/// </summary>
-	internal unsafe static int fca(CChildFrame* frame, tagCREATESTRUCTW* cs)
+	internal unsafe static int ChildFramePreCreateWindow(CChildFrame* frame, tagCREATESTRUCTW* cs)
 	{
-		return (Module1.iuu((DevSdk.Mfc.ChildFrame*)frame, cs) == 0) ? 0 : 1;
+		return (Module1.SdkChildFramePreCreateWindow((DevSdk.Mfc.ChildFrame*)frame, cs) == 0) ? 0 : 1;
 	}
 
 	/// <summary>
-	/// Fixed answers for the child frame hooks: 0 here and in fce, 1 in fcc and fcd.
+	/// Fixed answers for the child frame hooks: 0 here and in GetToolbarButtonToolTipText, 1 in MdiChildCanShowOnMdiTabs and CanShowOnWindowsMenu.
 	/// </summary>
-	internal unsafe static int fcb(CMDIChildWndEx* param_0)
+	internal unsafe static int MdiChildIsReadOnly(CMDIChildWndEx* param_0)
 	{
 		int num = 0;
 		return num;
 	}
 
-	internal unsafe static int fcc(CMDIChildWndEx* param_0)
+	internal unsafe static int MdiChildCanShowOnMdiTabs(CMDIChildWndEx* param_0)
 	{
 		int num = 1;
 		return num;
 	}
 
-	internal unsafe static int fcd(CMDIChildWndEx* param_0)
+	internal unsafe static int CanShowOnWindowsMenu(CMDIChildWndEx* param_0)
 	{
 		int num = 1;
 		return num;
 	}
 
-	internal unsafe static int fce(CMDIChildWndEx* param_0, CMFCToolBarButton* param_2, ATL.CStringRef* param_1)
+	internal unsafe static int GetToolbarButtonToolTipText(CMDIChildWndEx* param_0, CMFCToolBarButton* param_2, ATL.CStringRef* param_1)
 	{
 		int num = 0;
 		return num;
 	}
 
-	internal unsafe static void* fcf(uint nSize)
+	internal unsafe static void* CObjectOperatorNew(uint nSize)
 	{
 		void* result = @new(nSize);
 		return result;
@@ -632,7 +632,7 @@ internal partial class Module1
 	/// <summary>
 	/// Gives the element count as (end at +16 - begin at +12) / 4.
 	/// </summary>
-	internal unsafe static uint fck(std.alf* vector)
+	internal unsafe static uint GetElementCount(std.Element2dVector* vector)
 	{
 		return (uint)(*(int*)((byte*)vector + 16) - *(int*)((byte*)vector + 12) >> 2);
 	}
@@ -641,9 +641,9 @@ internal partial class Module1
 	/// Only positions 0 to size - 1 are valid. With 3 elements, _Pos 3 already triggers the
 	/// invalid-parameter handler.
 	/// </summary>
-	internal unsafe static DevSdk.File.Element2dA** fcl(std.alf* _this, uint _Pos)
+	internal unsafe static DevSdk.File.Element2dA** GetElementAt(std.Element2dVector* _this, uint _Pos)
 	{
-		bool flag = _Pos >= Module1.fck(_this);
+		bool flag = _Pos >= Module1.GetElementCount(_this);
 		if (flag)
 		{
 			_invalid_parameter_noinfo();
@@ -655,7 +655,7 @@ internal partial class Module1
 	/// <summary>
 	/// 334 is CB_SETCURSEL. It is sent to the window handle stored at offset 32 of the combo box.
 	/// </summary>
-	internal unsafe static int fcm(CComboBox* comboBox, int nSelect)
+	internal unsafe static int CComboBoxSetCurSel(CComboBox* comboBox, int nSelect)
 	{
 		int result = Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 334U, (uint)nSelect, 0);
 		return result;
@@ -664,7 +664,7 @@ internal partial class Module1
 	/// <summary>
 	/// 326 is CB_GETCOUNT.
 	/// </summary>
-	internal unsafe static int fcn(CComboBox* comboBox)
+	internal unsafe static int CComboBoxGetCount(CComboBox* comboBox)
 	{
 		int result = Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 326U, 0U, 0);
 		return result;
@@ -678,43 +678,43 @@ internal partial class Module1
 	/// <summary>
 	/// 327 is CB_GETCURSEL.
 	/// </summary>
-	internal unsafe static int fco(CComboBox* comboBox)
+	internal unsafe static int CComboBoxGetCurSel(CComboBox* comboBox)
 	{
 		int result = Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 327U, 0U, 0);
 		return result;
 	}
 
-	internal unsafe static KReportDoc* fcp()
+	internal unsafe static KReportDoc* GetCurrentReportDoc()
 	{
-		KReportDoc* result = (KReportDoc*)Module1.ivb();
+		KReportDoc* result = (KReportDoc*)Module1.GetActiveCDocument();
 		return result;
 	}
 
-	internal unsafe static void fcs(DevSdk.Dlg.DlgCommon* _this)
+	internal unsafe static void DestroyDlgCommon(DevSdk.Dlg.DlgCommon* _this)
 	{
-		Module1.iru((CDialog*)_this);
+		Module1.DestroyCDialog((CDialog*)_this);
 	}
 
 	/// <summary>
 	/// The base exchange runs first. Control 1041 is then bound to the tab control at offset 1088,
-	/// which fdb fills.
+	/// which OnInitConfigDialog fills.
 	/// </summary>
-	internal unsafe static void fcw(CDlgConfig* dialog, CDataExchange* pDX)
+	internal unsafe static void DoConfigDataExchange(CDlgConfig* dialog, CDataExchange* pDX)
 	{
-		Module1.els((CWnd*)dialog, pDX);
+		Module1.CWndDoDataExchange((CWnd*)dialog, pDX);
 		DDX_Control(pDX, 1041, (CWnd*)((byte*)dialog + 1088));
 	}
 
-	internal unsafe static AFX_MSGMAP* fcx(CDlgConfig* _this)
+	internal unsafe static AFX_MSGMAP* GetConfigMessageMap(CDlgConfig* _this)
 	{
-		AFX_MSGMAP* result = Module1.fcy();
+		AFX_MSGMAP* result = Module1.GetConfigThisMessageMap();
 		return result;
 	}
 
 	/// <summary>
 	/// Opens help with the value at offset 32 of the dialog.
 	/// </summary>
-	internal unsafe static void fda(CDlgConfig* dialog)
+	internal unsafe static void OnConfigHelp(CDlgConfig* dialog)
 	{
 		ShowHtmlHelp(*(int*)((byte*)dialog + 32));
 	}
@@ -723,11 +723,11 @@ internal partial class Module1
 	/// Both pages (at offsets 128 and 832) are added to the tab control before the selection. Index
 	/// 1, the second page, therefore exists when the flag at offset 124 picks it.
 	/// </summary>
-	internal unsafe static int fdb(CDlgConfig* dialog)
+	internal unsafe static int OnInitConfigDialog(CDlgConfig* dialog)
 	{
-		Module1.ivg((DevSdk.Dlg.DlgCommon*)dialog);
-		Module1.ivf((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 61463U, 231U, (CDialog*)((byte*)dialog + 128));
-		Module1.ivf((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 33022U, 235U, (CDialog*)((byte*)dialog + 832));
+		Module1.DlgCommonOnInitDialog((DevSdk.Dlg.DlgCommon*)dialog);
+		Module1.AddTabPage((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 61463U, 231U, (CDialog*)((byte*)dialog + 128));
+		Module1.AddTabPage((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 33022U, 235U, (CDialog*)((byte*)dialog + 832));
 		bool flag = *(int*)((byte*)dialog + 124) != 0;
 		int num;
 		if (flag)
@@ -738,49 +738,49 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		Module1.ive((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), num);
+		Module1.SetTabCurSel((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), num);
 		// Returning 1 lets the framework place the initial focus.
 		return 1;
 	}
 
 	/// <summary>
-	/// begin() wraps the pointer at +12 and end() (fdo) wraps the one at +16. Both are tied to this
+	/// begin() wraps the pointer at +12 and end() (GetUndoUnitVectorEnd) wraps the one at +16. Both are tied to this
 	/// vector for checking.
 	/// </summary>
-	internal unsafe static std.all* fdn(std.alk* vector, std.all* result)
+	internal unsafe static std.UndoUnitIterator* GetUndoUnitVectorBegin(std.UndoUnitVector* vector, std.UndoUnitIterator* result)
 	{
-		Module1.fec(result, (DevSdk.Ut.UndoUnit**)(*(int*)((byte*)vector + 12)), (std._Container_base_aux*)vector);
+		Module1.InitUndoUnitIterator(result, (DevSdk.Ut.UndoUnit**)(*(int*)((byte*)vector + 12)), (std._Container_base_aux*)vector);
 		return result;
 	}
 
-	internal unsafe static std.all* fdo(std.alk* vector, std.all* result)
+	internal unsafe static std.UndoUnitIterator* GetUndoUnitVectorEnd(std.UndoUnitVector* vector, std.UndoUnitIterator* result)
 	{
-		Module1.fec(result, (DevSdk.Ut.UndoUnit**)(*(int*)((byte*)vector + 16)), (std._Container_base_aux*)vector);
+		Module1.InitUndoUnitIterator(result, (DevSdk.Ut.UndoUnit**)(*(int*)((byte*)vector + 16)), (std._Container_base_aux*)vector);
 		return result;
 	}
 
-	internal unsafe static uint fdp(std.alk* _this)
+	internal unsafe static uint GetUndoUnitCount(std.UndoUnitVector* _this)
 	{
 		return (uint)(*(int*)((byte*)_this + 16) - *(int*)((byte*)_this + 12) >> 2);
 	}
 
-	internal unsafe static DevSdk.Ut.UndoUnit** fdt(std.all* _this)
+	internal unsafe static DevSdk.Ut.UndoUnit** DereferenceUndoUnitIterator(std.UndoUnitIterator* _this)
 	{
-		DevSdk.Ut.UndoUnit** result = Module1.fee((std.alg*)_this);
+		DevSdk.Ut.UndoUnit** result = Module1.DereferenceUndoUnitConstIterator((std.UndoUnitConstIterator*)_this);
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool fdv(std.alg* _this, std.alg* _Right)
+	internal unsafe static bool UndoUnitIteratorsNotEqual(std.UndoUnitConstIterator* _this, std.UndoUnitConstIterator* _Right)
 	{
-		return !Module1.fef(_this, _Right);
+		return !Module1.UndoUnitIteratorsEqual(_this, _Right);
 	}
 
 	/// <summary>
 	/// Gives capacity from the storage limit at +20. It returns 0 when no storage has been
 	/// allocated (begin at +12 is null).
 	/// </summary>
-	internal unsafe static uint fdw(std.alk* _this)
+	internal unsafe static uint GetUndoUnitCapacity(std.UndoUnitVector* _this)
 	{
 		uint result;
 		if (*(int*)((byte*)_this + 12) == 0)
@@ -794,34 +794,34 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void fdz(std.alk* _this, DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last)
+	internal unsafe static void DestroyUndoUnitRange(std.UndoUnitVector* _this, DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last)
 	{
-		Module1.fes(_First, _Last, (std.AllocatorRef*)((byte*)_this + 8), default);
+		Module1.DestroyUndoUnitPointers(_First, _Last, (std.AllocatorRef*)((byte*)_this + 8), default);
 	}
 
-	internal unsafe static DevSdk.Ut.UndoUnit** fea(std.alk* _this, DevSdk.Ut.UndoUnit** _Ptr, uint _Count, DevSdk.Ut.UndoUnit** _Val)
+	internal unsafe static DevSdk.Ut.UndoUnit** FillUndoUnitsAndAdvance(std.UndoUnitVector* _this, DevSdk.Ut.UndoUnit** _Ptr, uint _Count, DevSdk.Ut.UndoUnit** _Val)
 	{
-		Module1.fet(_Ptr, _Count, _Val, (std.AllocatorRef*)((byte*)_this + 8));
+		Module1.UninitializedFillNUndoUnit(_Ptr, _Count, _Val, (std.AllocatorRef*)((byte*)_this + 8));
 		// Returns one past the last filled slot, so a caller can keep appending there.
 		return _Ptr + _Count;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool feb(DevSdk.Ut.UndoHandle* handle)
+	internal unsafe static bool CanUndo(DevSdk.Ut.UndoHandle* handle)
 	{
 		// An index of -1 or lower at offset 28 means the handle holds nothing.
 		return *(int*)((byte*)handle + 28) > -1;
 	}
 
-	internal unsafe static std.all* fec(std.all* _this, DevSdk.Ut.UndoUnit** _Ptr, std._Container_base_aux* _Pvector)
+	internal unsafe static std.UndoUnitIterator* InitUndoUnitIterator(std.UndoUnitIterator* _this, DevSdk.Ut.UndoUnit** _Ptr, std._Container_base_aux* _Pvector)
 	{
-		Module1.fei((std.alg*)_this, _Ptr, _Pvector);
+		Module1.InitUndoUnitConstIterator((std.UndoUnitConstIterator*)_this, _Ptr, _Pvector);
 		return _this;
 	}
 
-	internal unsafe static std.all* fed(std.all* _this, int _Off)
+	internal unsafe static std.UndoUnitIterator* AdvanceUndoUnitIterator(std.UndoUnitIterator* _this, int _Off)
 	{
-		Module1.fej((std.alg*)_this, _Off);
+		Module1.AdvanceUndoUnitConstIterator((std.UndoUnitConstIterator*)_this, _Off);
 		return _this;
 	}
 
@@ -829,14 +829,14 @@ internal partial class Module1
 	/// Dereferencing requires an attached container and a position below its end. The end position
 	/// itself is rejected.
 	/// </summary>
-	internal unsafe static DevSdk.Ut.UndoUnit** fee(std.alg* _this)
+	internal unsafe static DevSdk.Ut.UndoUnit** DereferenceUndoUnitConstIterator(std.UndoUnitConstIterator* _this)
 	{
 		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this);
 		if (flag)
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = (uint)(*(int*)((byte*)_this + 4)) >= (uint)(*(int*)((byte*)Module1.ffq((std._Iterator_base_aux*)_this) + 16));
+		bool flag2 = (uint)(*(int*)((byte*)_this + 4)) >= (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 16));
 		if (flag2)
 		{
 			_invalid_parameter_noinfo();
@@ -845,7 +845,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool fef(std.alg* _this, std.alg* _Right)
+	internal unsafe static bool UndoUnitIteratorsEqual(std.UndoUnitConstIterator* _this, std.UndoUnitConstIterator* _Right)
 	{
 		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this) || !Module1.IteratorsEqual((std._Iterator_base_aux*)_this, (std._Iterator_base_aux*)_Right);
 		if (flag)
@@ -858,7 +858,7 @@ internal partial class Module1
 	/// <summary>
 	/// Frees the block whatever the element count passed in.
 	/// </summary>
-	internal unsafe static void feh(std.AllocatorRef* allocator, DevSdk.Ut.UndoUnit** _Ptr, uint param_1)
+	internal unsafe static void DeallocateUndoUnits(std.AllocatorRef* allocator, DevSdk.Ut.UndoUnit** _Ptr, uint param_1)
 	{
 		delete((void*)_Ptr);
 	}
@@ -867,15 +867,15 @@ internal partial class Module1
 	/// Detaches from any earlier container before attaching to the new one. _Ptr may equal end but
 	/// must not fall outside [begin, end], and a null container is rejected.
 	/// </summary>
-	internal unsafe static std.alg* fei(std.alg* _this, DevSdk.Ut.UndoUnit** _Ptr, std._Container_base_aux* _Pvector)
+	internal unsafe static std.UndoUnitConstIterator* InitUndoUnitConstIterator(std.UndoUnitConstIterator* _this, DevSdk.Ut.UndoUnit** _Ptr, std._Container_base_aux* _Pvector)
 	{
-		Module1.fel((std.alr*)_this);
+		Module1.ResetUndoUnitIteratorBase((std.UndoUnitIteratorBase*)_this);
 		bool flag = _Pvector == null || (uint)(*(int*)((byte*)_Pvector + 12)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((byte*)_Pvector + 16));
 		if (flag)
 		{
 			_invalid_parameter_noinfo();
 		}
-		Module1.epq((std._Iterator_base_aux*)_this, _Pvector);
+		Module1.SetIteratorContainer((std._Iterator_base_aux*)_this, _Pvector);
 		*(int*)((byte*)_this + 4) = (int)_Ptr;
 		return _this;
 	}
@@ -884,7 +884,7 @@ internal partial class Module1
 	/// _Off counts elements, so -2 moves 8 bytes back. The result may land anywhere from begin to
 	/// end inclusive, and the check happens before the stored position changes.
 	/// </summary>
-	internal unsafe static std.alg* fej(std.alg* _this, int _Off)
+	internal unsafe static std.UndoUnitConstIterator* AdvanceUndoUnitConstIterator(std.UndoUnitConstIterator* _this, int _Off)
 	{
 		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this);
 		if (flag)
@@ -892,7 +892,7 @@ internal partial class Module1
 			_invalid_parameter_noinfo();
 		}
 		uint num = (uint)(*(int*)((byte*)_this + 4) + _Off * 4);
-		bool flag2 = num > (uint)(*(int*)((byte*)Module1.ffq((std._Iterator_base_aux*)_this) + 16)) || num < (uint)(*(int*)((byte*)Module1.ffq((std._Iterator_base_aux*)_this) + 12));
+		bool flag2 = num > (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 16)) || num < (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 12));
 		if (flag2)
 		{
 			_invalid_parameter_noinfo();
@@ -901,7 +901,7 @@ internal partial class Module1
 		return _this;
 	}
 
-	internal unsafe static int fek(std.alg* _this, std.alg* _Right)
+	internal unsafe static int GetUndoUnitIteratorDistance(std.UndoUnitConstIterator* _this, std.UndoUnitConstIterator* _Right)
 	{
 		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this) || !Module1.IteratorsEqual((std._Iterator_base_aux*)_this, (std._Iterator_base_aux*)_Right);
 		if (flag)
@@ -912,32 +912,32 @@ internal partial class Module1
 		return *(int*)((byte*)_this + 4) - *(int*)((byte*)_Right + 4) >> 2;
 	}
 
-	internal unsafe static std.alr* fel(std.alr* _this)
+	internal unsafe static std.UndoUnitIteratorBase* ResetUndoUnitIteratorBase(std.UndoUnitIteratorBase* _this)
 	{
-		Module1.fem((std.als*)_this);
+		Module1.ResetUndoUnitIteratorCore((std.UndoUnitIteratorCore*)_this);
 		return _this;
 	}
 
-	internal unsafe static std.als* fem(std.als* _this)
+	internal unsafe static std.UndoUnitIteratorCore* ResetUndoUnitIteratorCore(std.UndoUnitIteratorCore* _this)
 	{
-		Module1.epp((std._Iterator_base_aux*)_this);
+		Module1.ConstructIteratorBaseAux((std._Iterator_base_aux*)_this);
 		return _this;
 	}
 
-	internal unsafe static uint fen(std.alk* _this)
+	internal unsafe static uint GetUndoUnitMaxSize(std.UndoUnitVector* _this)
 	{
-		return Module1.feq((std.AllocatorRef*)((byte*)_this + 8));
+		return Module1.GetUndoUnitAllocatorMaxSize((std.AllocatorRef*)((byte*)_this + 8));
 	}
 
 	/// <summary>
 	/// Allocates room for _Count pointers.
 	/// </summary>
-	internal unsafe static DevSdk.Ut.UndoUnit** fep(std.AllocatorRef* allocator, uint _Count)
+	internal unsafe static DevSdk.Ut.UndoUnit** AllocateUndoUnits(std.AllocatorRef* allocator, uint _Count)
 	{
-		return Module1.fex(_Count, 0);
+		return Module1.AllocateUndoUnitPointers(_Count, 0);
 	}
 
-	internal unsafe static uint feq(std.AllocatorRef* allocator)
+	internal unsafe static uint GetUndoUnitAllocatorMaxSize(std.AllocatorRef* allocator)
 	{
 		uint num = 1073741823U;
 		uint result;
@@ -952,22 +952,22 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static DevSdk.Ut.UndoUnit** feu(std.alk* _this, DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Ptr)
+	internal unsafe static DevSdk.Ut.UndoUnit** UninitializedCopyUndoUnits(std.UndoUnitVector* _this, DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Ptr)
 	{
-		return Module1.ffd(_First, _Last, _Ptr, (std.AllocatorRef*)((byte*)_this + 8));
+		return Module1.UninitializedCopyUndoUnitRange(_First, _Last, _Ptr, (std.AllocatorRef*)((byte*)_this + 8));
 	}
 
-	internal unsafe static DevSdk.Ut.UndoUnit** fey(DevSdk.Ut.UndoUnit*** _It)
+	internal unsafe static DevSdk.Ut.UndoUnit** UnwrapUndoUnitIterator(DevSdk.Ut.UndoUnit*** _It)
 	{
 		return Module1.ReadIterator(_It, default(std._Unchanged_checked_iterator_base_type_tag));
 	}
 
-	internal unsafe static std.random_access_iterator_tag* fez(std.random_access_iterator_tag* result, DevSdk.Ut.UndoUnit*** _First, DevSdk.Ut.UndoUnit*** _Last)
+	internal unsafe static std.random_access_iterator_tag* GetUndoUnitRandomAccessTag(std.random_access_iterator_tag* result, DevSdk.Ut.UndoUnit*** _First, DevSdk.Ut.UndoUnit*** _Last)
 	{
 		return result;
 	}
 
-	internal unsafe static std._Scalar_ptr_iterator_tag ffa(DevSdk.Ut.UndoUnit*** _First, DevSdk.Ut.UndoUnit*** _Last)
+	internal unsafe static std._Scalar_ptr_iterator_tag GetUndoUnitScalarTag(DevSdk.Ut.UndoUnit*** _First, DevSdk.Ut.UndoUnit*** _Last)
 	{
 		return default(std._Scalar_ptr_iterator_tag);
 	}
@@ -976,7 +976,7 @@ internal partial class Module1
 	/// Same 4-byte element copy as above. Here the count is signed, so a reversed range (num &lt;=
 	/// 0) copies nothing and returns a point before _Dest.
 	/// </summary>
-	internal unsafe static DevSdk.Ut.UndoUnit** ffb(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.random_access_iterator_tag categoryTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+	internal unsafe static DevSdk.Ut.UndoUnit** CopyUndoUnitsForward(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, DevSdk.Ut.UndoUnit** _Dest, std.random_access_iterator_tag categoryTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
 	{
 		int num = (int)((byte*)_Last - (byte*)_First) >> 2;
 		DevSdk.Ut.UndoUnit** result = _Dest + num;
@@ -987,7 +987,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void fes(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, std.AllocatorRef* _Al, std._Scalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyUndoUnitPointers(DevSdk.Ut.UndoUnit** _First, DevSdk.Ut.UndoUnit** _Last, std.AllocatorRef* _Al, std._Scalar_ptr_iterator_tag tag)
 	{
 	}
 }

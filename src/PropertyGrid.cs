@@ -5,7 +5,7 @@
 // +232, +248 in Module1.9.cs) and so do the fillet properties' (+228, +232 in Module1.8.cs).
 using System.Runtime.InteropServices;
 
-/// <summary>What hsn reports; select_object_not is the defaults mode (combo index 0, see GetPropertyMode).</summary>
+/// <summary>What GetPropertiesWndMode reports; select_object_not is the defaults mode (combo index 0, see GetPropertyMode).</summary>
 internal enum enumProperty
 {
     select_object_not = 0,

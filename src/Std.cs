@@ -41,13 +41,13 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairC { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairD { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairE { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct od { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct oh { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct ol { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct oq { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct qa { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct rg { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct th { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Point3dAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Point2dAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Vector3dAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Vector2dAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct TpFaceAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct IntAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct DsObjectAllocator { }
 
     /// <summary>
     /// The container's auxiliary object: its one word points back to the container, so checked
@@ -88,19 +88,19 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct DoubleVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct ValueVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct VectorBase { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct jh { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct ji { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct jt { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct jv { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct mj { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct mk { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct mx { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct Point3dVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct Point2dVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct DsObjectVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct IntVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct Vector3dVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct Vector2dVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct TpFaceVector { }
 
     /// <summary>
     /// vector&lt;Element2dA*&gt;: allocator at +8, first +12, last +16, end of storage +20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    internal unsafe struct alf
+    internal unsafe struct Element2dVector
     {
         [FieldOffset(8)] internal NativePairB field_8;
         [FieldOffset(12)] internal DevSdk.File.Element2dA** field_0C;
@@ -112,7 +112,7 @@ namespace std
     /// vector&lt;UndoUnit*&gt;: allocator at +8, first +12, last +16, end of storage +20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    internal unsafe struct alk
+    internal unsafe struct UndoUnitVector
     {
         [FieldOffset(8)] internal AllocatorRef field_8;
         [FieldOffset(12)] internal DevSdk.Ut.UndoUnit** field_C;
@@ -125,7 +125,7 @@ namespace std
     /// _Myfirst), last +16 (also _Mylast), end of storage +20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    internal unsafe struct ann
+    internal unsafe struct DragVector
     {
         [FieldOffset(8)] internal NativePairC field_8;
         [FieldOffset(12)] internal stDrag** _Myfirst;
@@ -147,12 +147,12 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct TabVectorAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct VectorHolder { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct VectorHolderBase { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct alm { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct aln { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct aoy { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct apd { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct apc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct apf { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct UndoUnitVectorVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct UndoUnitContainerBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct Element2dVectorVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Element2dContainerBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct DragVectorVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct DragContainerBase { }
 
     // Checked iterators (8 bytes) and their bases (4 bytes).
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ComboBoxConstIterator { }
@@ -170,29 +170,29 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ValueIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ValueIteratorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ValueIteratorCore { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct alg { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct all { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct alr { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct als { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct aoo { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ape { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct apg { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct aph { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct api { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct apj { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ee { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ef { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct eg { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct eh { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ej { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ek { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct em { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct UndoUnitConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct UndoUnitIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct UndoUnitIteratorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct UndoUnitIteratorCore { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Element2dVectorIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct DragIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct Element2dVectorIteratorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct Element2dVectorIteratorCore { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct DragIteratorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct DragIteratorCore { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Point3dConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Point2dConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Vector3dConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Vector2dConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct TpFaceConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct IntConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct DsObjectConstIterator { }
 
     /// <summary>
     /// vector&lt;Element2dA*&gt;::const_iterator: container link at +0, position at +4.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 8)]
-    internal unsafe struct aop
+    internal unsafe struct Element2dVectorConstIterator
     {
         [FieldOffset(4)] internal DevSdk.File.Element2dA** field_4;
     }
@@ -201,14 +201,14 @@ namespace std
     /// vector&lt;stDrag*&gt;::const_iterator: container link at +0, position at +4.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 8)]
-    internal unsafe struct aoq
+    internal unsafe struct DragConstIterator
     {
         [FieldOffset(4)] internal stDrag** field_4;
     }
 
     // Elements: pair<int, CString> (the int at +0, the string at +4).
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ValueEntry { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct abi { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct IntStringPair { }
 }
 
 // vector<CWnd*> and its iterators and allocator.
@@ -238,7 +238,7 @@ internal unsafe struct NodeList
 }
 
 /// <summary>
-/// The owner that exo tears down: a CList of the same shape as NodeList.
+/// The owner that DestroyListOwner tears down: a CList of the same shape as NodeList.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal unsafe struct ListOwner { }
 
@@ -258,9 +258,9 @@ internal unsafe struct NodeList
 /// element count +28.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 32)]
-internal unsafe struct anp
+internal unsafe struct StringMapTree
 {
-    [FieldOffset(24)] internal aoa._Node* _Myhead;
+    [FieldOffset(24)] internal TreeNod._Node* _Myhead;
     [FieldOffset(28)] internal uint _Mysize;
 
     /// <summary>
@@ -269,24 +269,24 @@ internal unsafe struct anp
     [StructLayout(LayoutKind.Explicit, Size = 8)]
     internal unsafe struct const_iterator
     {
-        [FieldOffset(4)] internal aoa._Node* _Ptr;
+        [FieldOffset(4)] internal TreeNod._Node* _Ptr;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 8)]
     internal unsafe struct iterator
     {
-        [FieldOffset(4)] internal aoa._Node* _Ptr;
+        [FieldOffset(4)] internal TreeNod._Node* _Ptr;
     }
 }
 
-// The map (anq) and the tree's destructor chain: _Tree_val (any), _Tree_ptr (anz), _Tree_nod (aoa),
-// the map traits (aob) and the aux base (aoc).
-[StructLayout(LayoutKind.Sequential, Size = 32)] internal unsafe struct anq { }
-[StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct any { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal unsafe struct anz { }
+// The map (StringMap) and the tree's destructor chain: _Tree_val (TreeVal), _Tree_ptr (TreePtr), _Tree_nod (TreeNod),
+// the map traits (MapTraits) and the aux base (TreeContainerBase).
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal unsafe struct StringMap { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct TreeVal { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal unsafe struct TreePtr { }
 
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal unsafe struct aoa
+internal unsafe struct TreeNod
 {
     /// <summary>
     /// Left +0, parent +4, right +8, value +12 (8 bytes), colour +20 (0 red, 1 black), nil +21.
@@ -294,12 +294,12 @@ internal unsafe struct aoa
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct _Node { }
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct aob { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct aoc { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct aod { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct aoe { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct aof { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct aog { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct aoh { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct et { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct MapTraits { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct TreeContainerBase { }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct TreeNodeAllocator { }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct TreeNodePtrAllocator { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct StringMapPair { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct TreeIteratorBase { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct TreeIteratorCore { }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct StringLess { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairA { }

@@ -169,7 +169,7 @@ namespace ATL
     /// CSimpleStringT, the CString's base.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 4)]
-    internal unsafe struct gt
+    internal unsafe struct CSimpleString
     {
         [FieldOffset(0)] internal char* m_pszData;
     }
@@ -178,7 +178,7 @@ namespace ATL
     /// CTempBuffer&lt;char, 128&gt;: the buffer in use at +0, the 128 inline bytes from +4.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 132)]
-    internal unsafe struct apk
+    internal unsafe struct NarrowTempBuffer
     {
         [FieldOffset(0)] internal sbyte* field_0;
         [FieldOffset(4)] internal sbyte field_4;
@@ -188,7 +188,7 @@ namespace ATL
     /// CTempBuffer&lt;wchar_t, 128&gt;: the buffer in use at +0, the 128 inline bytes from +4.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 132)]
-    internal unsafe struct apl
+    internal unsafe struct WideTempBuffer
     {
         [FieldOffset(0)] internal char* field_0;
         [FieldOffset(4)] internal char field_4;
@@ -200,7 +200,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// ~CString: one reference is released, and the storage is left null (an empty string).
     /// </summary>
-    internal static void ion(ATL.CStringRef* str)
+    internal static void DestroyCString(ATL.CStringRef* str)
     {
         char* data = str->m_pszData;
         str->m_pszData = null;
@@ -211,7 +211,7 @@ internal unsafe partial class Module1
     /// CString(const CString&amp;): str shares source's block. A string str still holds is
     /// released first, so the pair assignment that also calls this keeps the counts right.
     /// </summary>
-    internal static ATL.CStringRef* iok(ATL.CStringRef* str, ATL.CStringRef* source)
+    internal static ATL.CStringRef* CStringCopyConstruct(ATL.CStringRef* str, ATL.CStringRef* source)
     {
         char* old = str->m_pszData;
         str->m_pszData = ATL.CStringRef.Clone(source->m_pszData);
@@ -223,7 +223,7 @@ internal unsafe partial class Module1
     /// CString::operator=(const CString&amp;): shares source's block and releases the old one;
     /// assigning a string its own block changes nothing. Returns str.
     /// </summary>
-    internal static ATL.CStringRef* iod(ATL.CStringRef* str, ATL.CStringRef* source)
+    internal static ATL.CStringRef* CStringAssign(ATL.CStringRef* str, ATL.CStringRef* source)
     {
         char* data = ATL.CStringRef.Data(source->m_pszData);
         char* old = str->m_pszData;
@@ -235,25 +235,25 @@ internal unsafe partial class Module1
         return str;
     }
 
-    internal static ATL.CStringRef* AssignStringRef(ATL.CStringRef* str, ATL.CStringRef* source) => iod(str, source);
+    internal static ATL.CStringRef* AssignStringRef(ATL.CStringRef* str, ATL.CStringRef* source) => CStringAssign(str, source);
 
-    internal static ATL.CStringRef* CopyStringRef(ATL.CStringRef* str, ATL.CStringRef* source) => iod(str, source);
+    internal static ATL.CStringRef* CopyStringRef(ATL.CStringRef* str, ATL.CStringRef* source) => CStringAssign(str, source);
 
     /// <summary>
     /// GetString: the characters, never null.
     /// </summary>
-    internal static char* ioj(ATL.gt* str) => ATL.CStringRef.Data(str->m_pszData);
+    internal static char* CStringGetString(ATL.CSimpleString* str) => ATL.CStringRef.Data(str->m_pszData);
 
     /// <summary>
     /// GetLength: the character count from the header.
     /// </summary>
-    internal static int ixv(ATL.gt* str) => ATL.CStringRef.Length(str->m_pszData);
+    internal static int CStringGetLength(ATL.CSimpleString* str) => ATL.CStringRef.Length(str->m_pszData);
 
     /// <summary>
     /// Compare(psz): ordinal, by UTF-16 code unit, like wcscmp: negative, 0 when equal, positive.
     /// A null psz compares as the empty string.
     /// </summary>
-    internal static int ioq(ATL.CStringRef* str, char* psz)
+    internal static int CStringCompare(ATL.CStringRef* str, char* psz)
     {
         char* left = ATL.CStringRef.Data(str->m_pszData);
         char* right = psz == null ? ATL.CStringRef.Nil : psz;
@@ -270,13 +270,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// operator delete[] for the narrow copy a _bstr_t makes.
     /// </summary>
-    internal static void iny(sbyte* block) => delete(block);
+    internal static void DeleteCharArray(sbyte* block) => delete(block);
 
     /// <summary>
     /// AtlThrow: the HRESULT comes back as a COMException (ErrorCode = hr), e.g. E_OUTOFMEMORY
     /// (0x8007000E) when a temporary buffer cannot be allocated.
     /// </summary>
-    internal static void eme(int hr)
+    internal static void AtlThrowHresult(int hr)
     {
         throw new COMException("ATL exception", hr);
     }

@@ -119,7 +119,7 @@ namespace DevSdk.Mfc
     internal unsafe struct MFCDocumentCommon
     {
         [FieldOffset(0)] public CDocument @base;
-        [FieldOffset(84)] public std.alf elements;
+        [FieldOffset(84)] public std.Element2dVector elements;
     }
 
     /// <summary>CView's bytes (m_pDocument at +84); the program's view fields begin at +88.</summary>
@@ -221,7 +221,7 @@ namespace DevSdk.Ut
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal unsafe struct UndoHandle
     {
-        [FieldOffset(4)] public std.alk field_4;
+        [FieldOffset(4)] public std.UndoUnitVector field_4;
         [FieldOffset(28)] public int field_1C;
     }
 
@@ -232,19 +232,19 @@ namespace DevSdk.Ut
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal unsafe struct UndoUnit
     {
-        [FieldOffset(4)] public std.alf* elements;
-        [FieldOffset(8)] public std.alf snapshot;
+        [FieldOffset(4)] public std.Element2dVector* elements;
+        [FieldOffset(8)] public std.Element2dVector snapshot;
     }
 
     /// <summary>The unit RecordUndo makes: an edit of the document's elements.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 32)]
-    internal unsafe struct aos
+    internal unsafe struct EditUndoUnit
     {
         [FieldOffset(0)] public UndoUnit @base;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 32)]
-    internal unsafe struct aot
+    internal unsafe struct UndoUnitB
     {
         [FieldOffset(0)] public UndoUnit @base;
     }
@@ -285,7 +285,7 @@ internal unsafe partial class Module1
         foreach (int slot in StringSlots(element))
         {
             *(char**)((byte*)copy + slot) = null;
-            iok((ATL.CStringRef*)((byte*)copy + slot), (ATL.CStringRef*)((byte*)element + slot));
+            CStringCopyConstruct((ATL.CStringRef*)((byte*)copy + slot), (ATL.CStringRef*)((byte*)element + slot));
         }
         return copy;
     }
@@ -311,12 +311,12 @@ internal unsafe partial class Module1
     {
         foreach (int slot in StringSlots(element))
         {
-            ion((ATL.CStringRef*)((byte*)element + slot));
+            DestroyCString((ATL.CStringRef*)((byte*)element + slot));
         }
     }
 
     /// <summary>~Element2dImage: its strings are released; the memory stays with the caller.</summary>
-    internal static void jey(DevSdk.File.Element2dImage* image) => ReleaseElementStrings((DevSdk.File.Element2dA*)image);
+    internal static void DestroyElement2dImage(DevSdk.File.Element2dImage* image) => ReleaseElementStrings((DevSdk.File.Element2dA*)image);
 
     internal static void DeleteElement2dPointer(DevSdk.File.Element2dA** ptr)
     {
@@ -327,7 +327,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void gpi(DevSdk.File.Element2dA** element) => DeleteElement2dPointer(element);
+    internal static void DeleteRubberElement(DevSdk.File.Element2dA** element) => DeleteElement2dPointer(element);
 
     internal static void DeleteElementSettingPointer(DevSdk.File.Element2dSetting** ptr)
     {
@@ -338,14 +338,14 @@ internal unsafe partial class Module1
     internal static void DeleteSelRectPointer(DevSdk.File.Element2dSelRect** ptr) => DeleteElement2dPointer((DevSdk.File.Element2dA**)ptr);
 
     /// <summary>push_back through the vector's own assignment: a copy one longer is assigned back.</summary>
-    internal static void AppendElement(std.alf* vector, DevSdk.File.Element2dA* element)
+    internal static void AppendElement(std.Element2dVector* vector, DevSdk.File.Element2dA* element)
     {
-        uint count = fck(vector);
-        var longer = (std.alf*)@new((uint)sizeof(std.alf));
+        uint count = GetElementCount(vector);
+        var longer = (std.Element2dVector*)@new((uint)sizeof(std.Element2dVector));
         ReserveVectorCapacity(longer, count + 1);
         for (uint i = 0; i < count; i++)
         {
-            *longer->field_10++ = *fcl(vector, i);
+            *longer->field_10++ = *GetElementAt(vector, i);
         }
         *longer->field_10++ = element;
         AssignElementVector(vector, longer);
@@ -356,11 +356,11 @@ internal unsafe partial class Module1
     /// <summary>Deletes every element of the document and empties its list.</summary>
     internal static void DeleteElements(DevSdk.Mfc.MFCDocumentCommon* document)
     {
-        for (uint i = 0; i < fck(&document->elements); i++)
+        for (uint i = 0; i < GetElementCount(&document->elements); i++)
         {
-            DeleteElement(*fcl(&document->elements, i));
+            DeleteElement(*GetElementAt(&document->elements, i));
         }
-        gmz(&document->elements);
+        ClearElement2dVector(&document->elements);
     }
 
     /// <summary>
@@ -389,7 +389,7 @@ internal unsafe partial class Module1
         int offset = 4;
         foreach (int slot in StringSlots(element))
         {
-            eza(archive, (uint*)((byte*)element + offset), (slot - offset) / 4);
+            SerializeElements(archive, (uint*)((byte*)element + offset), (slot - offset) / 4);
             if (IsArchiveLoading(archive) != 0)
             {
                 ReadStringFromArchive(archive, (ATL.CStringRef*)((byte*)element + slot));
@@ -400,7 +400,7 @@ internal unsafe partial class Module1
             }
             offset = slot + 4;
         }
-        eza(archive, (uint*)((byte*)element + offset), (size - offset) / 4);
+        SerializeElements(archive, (uint*)((byte*)element + offset), (size - offset) / 4);
         element->elementType = type;
         element->elementSize = size;
         return element;
@@ -408,23 +408,23 @@ internal unsafe partial class Module1
 
     // Application, frame, document and view bases.
 
-    internal static CRuntimeClass* iuy() => GetBaseRuntimeClass();
+    internal static CRuntimeClass* GetChildFrameBaseRuntimeClass() => GetBaseRuntimeClass();
 
-    internal static int iuu(DevSdk.Mfc.ChildFrame* frame, tagCREATESTRUCTW* cs) => 1;
+    internal static int SdkChildFramePreCreateWindow(DevSdk.Mfc.ChildFrame* frame, tagCREATESTRUCTW* cs) => 1;
 
-    internal static CRuntimeClass* jfd() => GetBaseRuntimeClass();
+    internal static CRuntimeClass* GetDocumentBaseRuntimeClass() => GetBaseRuntimeClass();
 
     /// <summary>OnNewDocument: the document starts with no elements.</summary>
-    internal static int jex(DevSdk.Mfc.MFCDocumentCommon* document)
+    internal static int OnNewDocumentCommon(DevSdk.Mfc.MFCDocumentCommon* document)
     {
         DeleteElements(document);
         return 1;
     }
 
     /// <summary>OnOpenDocument: the file through the document's Serialize; 0 when it fails.</summary>
-    internal static int jdt(DevSdk.Mfc.MFCDocumentCommon* document, char* lpszPathName) => SerializeDocument((CDocument*)document, lpszPathName, true);
+    internal static int OnOpenDocumentCommon(DevSdk.Mfc.MFCDocumentCommon* document, char* lpszPathName) => SerializeDocument((CDocument*)document, lpszPathName, true);
 
-    internal static void jdo(DevSdk.Mfc.MFCViewCommon* view) => InvalidateViewCommon(view);
+    internal static void RefreshViewCommon(DevSdk.Mfc.MFCViewCommon* view) => InvalidateViewCommon(view);
 
     internal static int PreCreateViewCommon(DevSdk.Mfc.MFCViewCommon* view, tagCREATESTRUCTW* cs) => 1;
 
@@ -458,11 +458,11 @@ internal unsafe partial class Module1
 
     internal static void DestroyAutoEdit(DevSdk.Ct.AutoEdit* edit) => DestroyWindow(GetSafeHwnd((CWnd*)edit));
     internal static void DestroyAutoSpin(DevSdk.Ct.AutoSpin* spin) => DestroyWindow(GetSafeHwnd((CWnd*)spin));
-    internal static void jpw(DevSdk.Ct.ComboBoxLineCap* combo) => izo((CComboBox*)combo);
+    internal static void DestroyComboBoxLineCap(DevSdk.Ct.ComboBoxLineCap* combo) => DestroyCComboBox((CComboBox*)combo);
 
     // The settings dialog: dialog base, its spins and its tab control.
     /// <summary>DlgCommon::OnInitDialog: CDialog's.</summary>
-    internal static int ivg(DevSdk.Dlg.DlgCommon* dialog) => irp((CDialog*)dialog);
+    internal static int DlgCommonOnInitDialog(DevSdk.Dlg.DlgCommon* dialog) => CDialogOnInitDialog((CDialog*)dialog);
 
     internal static void** autoSpinVtable;
 
@@ -496,7 +496,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Takes the value from the buddy's text; a text that is no number keeps the old value.</summary>
-    internal static void iwa(DevSdk.Ct.AutoSpin* spin)
+    internal static void ReadSpinBuddyValue(DevSdk.Ct.AutoSpin* spin)
     {
         Win32Window buddy = SpinBuddy(spin);
         if (buddy != null && double.TryParse(buddy.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double value))
@@ -506,7 +506,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>AddPage: the page is made from its template inside the tab control, hidden; the tab gets its caption.</summary>
-    internal static int ivf(DevSdk.Ct.AutoTabCtrl* tab, uint nCaptionId, uint nTemplateId, CDialog* page)
+    internal static int AddTabPage(DevSdk.Ct.AutoTabCtrl* tab, uint nCaptionId, uint nTemplateId, CDialog* page)
     {
         CreateDialogWindow(page, GetSafeHwnd((CWnd*)tab), nTemplateId);
         List<string> items = FindWindow(GetSafeHwnd((CWnd*)tab)).Items;
@@ -515,7 +515,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SetCurSel: the page at the index is shown and the others hidden.</summary>
-    internal static void ive(DevSdk.Ct.AutoTabCtrl* tab, int nPage)
+    internal static void SetTabCurSel(DevSdk.Ct.AutoTabCtrl* tab, int nPage)
     {
         Win32Window window = FindWindow(GetSafeHwnd((CWnd*)tab));
         List<Win32Window> pages = Children(window.Handle);
@@ -530,32 +530,32 @@ internal unsafe partial class Module1
     }
 
     // The object settings dialog's colour and size combos: their destructors are CComboBox's.
-    internal static void ivk(ComboBoxColor* combo) => izo((CComboBox*)combo);
-    internal static void fhq(DevSdk.Ct.ComboBoxSize* combo) => izo((CComboBox*)combo);
+    internal static void DestroyComboBoxColor(ComboBoxColor* combo) => DestroyCComboBox((CComboBox*)combo);
+    internal static void DestroyComboBoxSize(DevSdk.Ct.ComboBoxSize* combo) => DestroyCComboBox((CComboBox*)combo);
 
     // Undo history.
     /// <summary>clear(): every unit is destroyed and freed; the storage is kept.</summary>
-    internal static void gpt(std.alk* units) => DropUndoUnits(units, 0);
+    internal static void ClearUndoUnits(std.UndoUnitVector* units) => DropUndoUnits(units, 0);
 
-    internal static void DropUndoUnits(std.alk* units, uint keep)
+    internal static void DropUndoUnits(std.UndoUnitVector* units, uint keep)
     {
-        while (fdp(units) > keep)
+        while (GetUndoUnitCount(units) > keep)
         {
             DevSdk.Ut.UndoUnit* unit = *--units->field_10;
-            DestroyUndoEntryA((DevSdk.Ut.aos*)unit);
+            DestroyUndoEntryA((DevSdk.Ut.EditUndoUnit*)unit);
             delete(unit);
         }
     }
 
     /// <summary>Frees the storage of the handle's unit vector.</summary>
-    internal static void fds(DevSdk.Ut.UndoHandle* handle) => ClearSetStorage(&handle->field_4);
+    internal static void FreeUndoUnitStorage(DevSdk.Ut.UndoHandle* handle) => ClearSetStorage(&handle->field_4);
 
     /// <summary>~UndoUnit: the snapshot's elements are deleted with their vector.</summary>
-    internal static void ffu(DevSdk.Ut.UndoUnit* unit)
+    internal static void DestroyUndoUnit(DevSdk.Ut.UndoUnit* unit)
     {
-        for (uint i = 0; i < fck(&unit->snapshot); i++)
+        for (uint i = 0; i < GetElementCount(&unit->snapshot); i++)
         {
-            DeleteElement(*fcl(&unit->snapshot, i));
+            DeleteElement(*GetElementAt(&unit->snapshot, i));
         }
         ClearVector(&unit->snapshot);
     }
@@ -566,18 +566,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void RecordUndo(DevSdk.Ut.UndoHandle* handle, DevSdk.Mfc.MFCDocumentCommon* document)
     {
-        std.alk* units = &handle->field_4;
+        std.UndoUnitVector* units = &handle->field_4;
         DropUndoUnits(units, (uint)(handle->field_1C + 1));
-        var unit = (DevSdk.Ut.UndoUnit*)@new((uint)sizeof(DevSdk.Ut.aos));
+        var unit = (DevSdk.Ut.UndoUnit*)@new((uint)sizeof(DevSdk.Ut.EditUndoUnit));
         unit->elements = &document->elements;
-        for (uint i = 0; i < fck(&document->elements); i++)
+        for (uint i = 0; i < GetElementCount(&document->elements); i++)
         {
-            AppendElement(&unit->snapshot, CopyElement(*fcl(&document->elements, i)));
+            AppendElement(&unit->snapshot, CopyElement(*GetElementAt(&document->elements, i)));
         }
-        std.alk longer;
-        uint count = fdp(units);
+        std.UndoUnitVector longer;
+        uint count = GetUndoUnitCount(units);
         ReserveSetCapacity(&longer, count + 1);
-        longer.field_10 = feu(&longer, units->field_C, units->field_10, longer.field_C);
+        longer.field_10 = UninitializedCopyUndoUnits(&longer, units->field_C, units->field_10, longer.field_C);
         *longer.field_10++ = unit;
         ClearSetStorage(units);
         units->field_C = longer.field_C;
@@ -589,7 +589,7 @@ internal unsafe partial class Module1
     /// <summary>Undo and redo of a unit: its snapshot and the document's elements change places.</summary>
     internal static void SwapUndoUnit(DevSdk.Ut.UndoUnit* unit)
     {
-        std.alf held = unit->snapshot;
+        std.Element2dVector held = unit->snapshot;
         unit->snapshot.field_0C = unit->elements->field_0C;
         unit->snapshot.field_10 = unit->elements->field_10;
         unit->snapshot.field_14 = unit->elements->field_14;

@@ -418,7 +418,7 @@ internal unsafe partial class Module1
         return window != null ? (CWnd*)window.Owner : null;
     }
 
-    internal static CWnd* jfk(HWND__* hWnd) => WindowFromHandle(hWnd);
+    internal static CWnd* CWndFromHandle(HWND__* hWnd) => WindowFromHandle(hWnd);
 
     internal static CFrameWnd* GetParentFrame(CWnd* wnd)
     {
@@ -434,14 +434,14 @@ internal unsafe partial class Module1
 
     internal static int CallDefaultWindowProc(CWnd* wnd) => 0;
 
-    internal static int ixr(CWnd* wnd) => 0;
+    internal static int CWndDefault(CWnd* wnd) => 0;
 
     internal static int ShowWnd(CWnd* wnd, int nCmdShow) => ShowWindow(GetSafeHwnd(wnd), nCmdShow);
 
-    internal static CWnd* iwe(CWnd* wnd) => WindowFromHandle(SetFocus(GetSafeHwnd(wnd)));
+    internal static CWnd* CWndSetFocus(CWnd* wnd) => WindowFromHandle(SetFocus(GetSafeHwnd(wnd)));
 
     /// <summary>SetWindowPos: the insert-after window comes as 0 (none); flag 2 keeps the position.</summary>
-    internal static int jvd(CWnd* wnd, int pWndInsertAfter, int x, int y, int cx, int cy, uint nFlags)
+    internal static int CWndSetWindowPos(CWnd* wnd, int pWndInsertAfter, int x, int y, int cx, int cy, uint nFlags)
     {
         Win32Window window = FindWindow(GetSafeHwnd(wnd));
         if (window == null)
@@ -458,7 +458,7 @@ internal unsafe partial class Module1
 
     internal static HICON__* SetWindowIcon(CWnd* wnd, HICON__* hIcon, int bBigIcon) => (HICON__*)SendMessageW(GetSafeHwnd(wnd), 128, (uint)bBigIcon, (int)hIcon);
 
-    internal static int izu(CWnd* wnd, char* lpszText, char* lpszCaption, uint nType)
+    internal static int CWndMessageBox(CWnd* wnd, char* lpszText, char* lpszCaption, uint nType)
     {
         Screen("message " + new string(lpszText));
         return 1;
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
     internal static CWnd* AfxGetMainWnd() => afxMainWnd;
 
     /// <summary>CWinAppEx's destructor: the main window goes with the application.</summary>
-    internal static void jcl(CWinAppEx* app) => DestroyWindow(GetSafeHwnd(afxMainWnd));
+    internal static void DestroyCWinAppEx(CWinAppEx* app) => DestroyWindow(GetSafeHwnd(afxMainWnd));
 
     /// <summary>The module state keeps the resource handle at +12.</summary>
     internal static void* AfxGetModuleState()
@@ -586,7 +586,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void jve(CBasePane* pane, uint nType, int cx, int cy)
+    internal static void CBasePaneOnSize(CBasePane* pane, uint nType, int cx, int cy)
     {
     }
 
@@ -638,12 +638,12 @@ internal unsafe partial class Module1
         afxActiveView = view;
         ShowWindow(GetSafeHwnd((CWnd*)view), 5);
         ShowWindow(GetSafeHwnd((CWnd*)frame), 5);
-        ivi(doc, 0, 0, 0);
+        CDocumentUpdateAllViews(doc, 0, 0, 0);
         return doc;
     }
 
     /// <summary>UpdateAllViews with no sender, hint 0 and no hint object.</summary>
-    internal static void ivi(CDocument* doc, int pSender, int lHint, int pHint)
+    internal static void CDocumentUpdateAllViews(CDocument* doc, int pSender, int lHint, int pHint)
     {
         if (documentViews.TryGetValue((int)doc, out List<int> views))
         {
@@ -792,10 +792,10 @@ internal unsafe partial class Module1
     // Archive over a file: the mode word at +24 has bit 0 set while loading.
 
     /// <summary>IsStoring: nonzero while storing.</summary>
-    internal static int eoa(CArchive* ar) => (*(int*)((byte*)ar + 24) & 1) == 0 ? 1 : 0;
+    internal static int CArchiveIsStoring(CArchive* ar) => (*(int*)((byte*)ar + 24) & 1) == 0 ? 1 : 0;
 
     /// <summary>Read: the number of bytes read, fewer at the end of the file.</summary>
-    internal static uint eoc(CArchive* ar, void* lpBuf, uint nMax)
+    internal static uint CArchiveRead(CArchive* ar, void* lpBuf, uint nMax)
     {
         var bytes = new byte[nMax];
         int count = archiveStreams[(int)ar].Read(bytes, 0, (int)nMax);
@@ -806,18 +806,18 @@ internal unsafe partial class Module1
         return (uint)count;
     }
 
-    internal static void isa(CArchive* ar, void* lpBuf, uint nMax)
+    internal static void CArchiveWrite(CArchive* ar, void* lpBuf, uint nMax)
     {
         var bytes = new byte[nMax];
         Marshal.Copy((IntPtr)lpBuf, bytes, 0, (int)nMax);
         archiveStreams[(int)ar].Write(bytes, 0, (int)nMax);
     }
 
-    internal static void WriteArchiveBytes(CArchive* ar, void* lpBuf, uint nMax) => isa(ar, lpBuf, nMax);
+    internal static void WriteArchiveBytes(CArchive* ar, void* lpBuf, uint nMax) => CArchiveWrite(ar, lpBuf, nMax);
 
     internal static void ReadArchiveBytes(CArchive* ar, void* lpBuf, uint nMax)
     {
-        if (eoc(ar, lpBuf, nMax) != nMax)
+        if (CArchiveRead(ar, lpBuf, nMax) != nMax)
         {
             throw new System.IO.EndOfStreamException();
         }
@@ -831,7 +831,7 @@ internal unsafe partial class Module1
 
     internal static CArchive* WriteArchiveLong(CArchive* ar, int l)
     {
-        isa(ar, &l, 4U);
+        CArchiveWrite(ar, &l, 4U);
         return ar;
     }
 

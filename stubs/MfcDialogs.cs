@@ -44,7 +44,7 @@ internal unsafe partial class Module1
             FindWindow(CreateWindowStandIn(null, hWnd, int.Parse(control[1]), control[0], control.Length > 2 ? control[2] : "")).Visible = true;
         }
         void* init = Virtual(dialog, Vt.OnInitDialog);
-        return init != null ? ((delegate*<void*, int>)init)(dialog) : irp(dialog);
+        return init != null ? ((delegate*<void*, int>)init)(dialog) : CDialogOnInitDialog(dialog);
     }
 
     /// <summary>
@@ -114,7 +114,7 @@ internal unsafe partial class Module1
 
     internal static void DialogOnOK(CDialog* dialog)
     {
-        if (ivu((CWnd*)dialog, 1) != 0)
+        if (CWndUpdateData((CWnd*)dialog, 1) != 0)
         {
             EndDialog(dialog, IDOK);
         }
@@ -241,7 +241,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A key while a dialog is up goes first to PreTranslateMessage of the focus window and of each
-    /// window above it up to the dialog (CDialog's, ira, where a dialog has none); 1 when one took it.
+    /// window above it up to the dialog (CDialog's, CDialogPreTranslateMessage, where a dialog has none); 1 when one took it.
     /// </summary>
     internal static int DialogKey(uint vk)
     {
@@ -250,7 +250,7 @@ internal unsafe partial class Module1
         for (Win32Window window = FindWindow(focusWindow); dialog != null && window != null; window = FindWindow(window.Parent))
         {
             void* pre = Virtual((void*)window.Owner, Vt.PreTranslateMessage);
-            if (pre != null ? ((delegate*<void*, tagMSG*, int>)pre)((void*)window.Owner, &msg) != 0 : window.ClassName == "dialog" && ira((CDialog*)window.Owner, &msg) != 0)
+            if (pre != null ? ((delegate*<void*, tagMSG*, int>)pre)((void*)window.Owner, &msg) != 0 : window.ClassName == "dialog" && CDialogPreTranslateMessage((CDialog*)window.Owner, &msg) != 0)
             {
                 return 1;
             }
@@ -265,12 +265,12 @@ internal unsafe partial class Module1
     // CWnd and CDialog members the program calls.
 
     /// <summary>CWnd::DoDataExchange: nothing to exchange.</summary>
-    internal static void els(CWnd* wnd, CDataExchange* pDX)
+    internal static void CWndDoDataExchange(CWnd* wnd, CDataExchange* pDX)
     {
     }
 
     /// <summary>UpdateData: DoDataExchange through the vtable; 0 when a DDV check failed.</summary>
-    internal static int ivu(CWnd* wnd, int bSaveAndValidate)
+    internal static int CWndUpdateData(CWnd* wnd, int bSaveAndValidate)
     {
         int* dx = stackalloc int[4] { bSaveAndValidate, (int)wnd, 0, 0 };
         void* exchange = Virtual(wnd, Vt.DoDataExchange);
@@ -289,16 +289,16 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CDialog::OnInitDialog: the members into the controls.</summary>
-    internal static int irp(CDialog* dialog)
+    internal static int CDialogOnInitDialog(CDialog* dialog)
     {
-        ivu((CWnd*)dialog, 0);
+        CWndUpdateData((CWnd*)dialog, 0);
         return 1;
     }
 
-    internal static int ipn(CWnd* wnd) => irp((CDialog*)wnd);
+    internal static int DialogBaseOnInitDialog(CWnd* wnd) => CDialogOnInitDialog((CDialog*)wnd);
 
     /// <summary>CDialog::PreTranslateMessage: Enter sends IDOK to the dialog and Escape IDCANCEL.</summary>
-    internal static int ira(CDialog* dialog, tagMSG* pMsg)
+    internal static int CDialogPreTranslateMessage(CDialog* dialog, tagMSG* pMsg)
     {
         if (pMsg->message != WM_KEYDOWN || (pMsg->wParam != 13 && pMsg->wParam != 27))
         {
@@ -309,7 +309,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>~CDialog: a window still there goes with it.</summary>
-    internal static void iru(CDialog* dialog)
+    internal static void DestroyCDialog(CDialog* dialog)
     {
         if (GetSafeHwnd((CWnd*)dialog) != null)
         {
@@ -317,10 +317,10 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ivc(CDialog* dialog) => iru(dialog);
+    internal static void CDialogOnDestroy(CDialog* dialog) => DestroyCDialog(dialog);
 
     /// <summary>GetDlgItem: the control's object, or a temporary CWnd for a control with none.</summary>
-    internal static CWnd* ixn(CWnd* wnd, int nID)
+    internal static CWnd* CWndGetDlgItem(CWnd* wnd, int nID)
     {
         HWND__* hWnd = GetDlgItem(GetSafeHwnd(wnd), nID);
         CWnd* control = WindowFromHandle(hWnd);
@@ -333,7 +333,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>EnableWindow: nonzero when the window was disabled before.</summary>
-    internal static int izd(CWnd* wnd, int bEnable)
+    internal static int CWndEnableWindow(CWnd* wnd, int bEnable)
     {
         Win32Window window = FindWindow(GetSafeHwnd(wnd));
         bool was = window.Enabled;
@@ -345,20 +345,20 @@ internal unsafe partial class Module1
         return was ? 0 : 1;
     }
 
-    internal static void izh(CWnd* wnd, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
+    internal static void CWndOnVScroll(CWnd* wnd, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
     {
     }
 
-    internal static void fwc(CWnd* wnd, int bShow, uint nStatus)
+    internal static void CWndOnShowWindow(CWnd* wnd, int bShow, uint nStatus)
     {
     }
 
-    internal static HBITMAP__* fwa(CBitmap* bitmap) => (HBITMAP__*)bitmap->m_hObject;
+    internal static HBITMAP__* CBitmapGetHandle(CBitmap* bitmap) => (HBITMAP__*)bitmap->m_hObject;
 
     /// <summary>CStatic::SetBitmap: STM_SETIMAGE with IMAGE_BITMAP; the old bitmap comes back.</summary>
-    internal static HBITMAP__* fwb(CStatic* control, HBITMAP__* hBitmap) => (HBITMAP__*)SendMessageW(control->m_hWnd, 370, 0, (int)hBitmap);
+    internal static HBITMAP__* CStaticSetBitmap(CStatic* control, HBITMAP__* hBitmap) => (HBITMAP__*)SendMessageW(control->m_hWnd, 370, 0, (int)hBitmap);
 
-    internal static int izm(CGdiObject* gdiObject, void* hObject) => AttachGdiObject(gdiObject, hObject);
+    internal static int CGdiObjectAttach(CGdiObject* gdiObject, void* hObject) => AttachGdiObject(gdiObject, hObject);
 
     /// <summary>HTML Help for a window: a screen line with its caption.</summary>
     internal static void ShowHtmlHelp(int hWnd) => Screen("help " + FindWindow(hWnd)?.Text);

@@ -69,7 +69,7 @@ internal unsafe partial class Module1
         return vtable;
     }
 
-    internal static readonly void** gridGroupVtable = PropertyVtable((void*)(delegate*<CMFCPropertyGridProperty*, void>)&kbz, null, null, null, null, null);
+    internal static readonly void** gridGroupVtable = PropertyVtable((void*)(delegate*<CMFCPropertyGridProperty*, void>)&DestroyCMFCPropertyGridProperty, null, null, null, null, null);
 
     /// <summary>CMFCPropertyGridProperty(name, value): a combo when it has options.</summary>
     internal static void ConstructGridProperty(CMFCPropertyGridProperty* property, string name, string value, params string[] options) =>
@@ -172,7 +172,7 @@ internal unsafe partial class Module1
             combo.Items.AddRange(shown.Options);
             combo.Selection = index;
             ((delegate*<void*, void>)Virtual(property, Vt.OnSelectCombo))(property);
-            izo(property->m_pWndCombo);
+            DestroyCComboBox(property->m_pWndCombo);
             delete(property->m_pWndCombo);
             property->m_pWndCombo = null;
         }
@@ -188,28 +188,28 @@ internal unsafe partial class Module1
     // The pane and toolbar bases of the properties pane.
 
     /// <summary>CDockablePane::OnSetFocus: the stand-in's pane base has nothing to do; the pane hands the focus on itself.</summary>
-    internal static void kaz(CDockablePane* pane, CWnd* pOldWnd)
+    internal static void CDockablePaneOnSetFocus(CDockablePane* pane, CWnd* pOldWnd)
     {
     }
 
     /// <summary>CDockablePane::OnSettingChange: the stand-in's panes keep no system metrics.</summary>
-    internal static void kay(CDockablePane* pane, uint uFlags, char* lpszSection)
+    internal static void CDockablePaneOnSettingChange(CDockablePane* pane, uint uFlags, char* lpszSection)
     {
     }
 
     /// <summary>~CMFCToolBar: its window goes.</summary>
-    internal static void kbq(CMFCToolBar* toolBar) => DestroyWindow(GetSafeHwnd((CWnd*)toolBar));
+    internal static void DestroyCMFCToolBar(CMFCToolBar* toolBar) => DestroyWindow(GetSafeHwnd((CWnd*)toolBar));
 
     /// <summary>~CComboBox: its window goes.</summary>
-    internal static void izo(CComboBox* combo) => DestroyWindow(GetSafeHwnd((CWnd*)combo));
+    internal static void DestroyCComboBox(CComboBox* combo) => DestroyWindow(GetSafeHwnd((CWnd*)combo));
 
     // The grid control.
 
     /// <summary>Nonzero while the grid is in alphabetic mode.</summary>
-    internal static int imn(CMFCPropertyGridCtrl* grid) => grid->m_bAlphabeticMode;
+    internal static int IsGridAlphabeticMode(CMFCPropertyGridCtrl* grid) => grid->m_bAlphabeticMode;
 
     /// <summary>SetAlphabeticMode: the grid lists its properties again, by name or in their groups.</summary>
-    internal static void kbh(CMFCPropertyGridCtrl* grid, int bSet)
+    internal static void SetGridAlphabeticMode(CMFCPropertyGridCtrl* grid, int bSet)
     {
         grid->m_bAlphabeticMode = bSet;
         ClearGridList(grid);
@@ -220,12 +220,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ExpandAll: the stand-in lists every group expanded already.</summary>
-    internal static void kbi(CMFCPropertyGridCtrl* grid, int bExpand)
+    internal static void ExpandAllGridProperties(CMFCPropertyGridCtrl* grid, int bExpand)
     {
     }
 
     /// <summary>RemoveAll: each listed property is destroyed through its vtable and freed; the grid lists nothing.</summary>
-    internal static void kbp(CMFCPropertyGridCtrl* grid)
+    internal static void RemoveAllGridProperties(CMFCPropertyGridCtrl* grid)
     {
         foreach (int property in gridProperties.Where(entry => entry.Value.Grid == (int)grid->m_hWnd).Select(entry => entry.Key).ToList())
         {
@@ -238,7 +238,7 @@ internal unsafe partial class Module1
     // The grid property's own functions: OnEdit (OnClickValue), OnEndEdit, OnSelectCombo, destructors.
 
     /// <summary>The in-place edit opens with the value's text; a spin control, if the property has one, follows it as its buddy.</summary>
-    internal static int kar(CMFCPropertyGridProperty* property, tagPOINT* point)
+    internal static int GridPropertyOnClickValue(CMFCPropertyGridProperty* property, tagPOINT* point)
     {
         GridProperty shown = gridProperties[(int)property];
         property->m_pWndInPlace = (CWnd*)@new((uint)sizeof(CEdit));
@@ -251,7 +251,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The edit's text becomes the value; the edit and its spin control go.</summary>
-    internal static int kaq(CMFCPropertyGridProperty* property)
+    internal static int GridPropertyOnEndEdit(CMFCPropertyGridProperty* property)
     {
         SetGridValue(property, FindWindow(GetSafeHwnd(property->m_pWndInPlace)).Text);
         DestroyWindow(GetSafeHwnd((CWnd*)property->m_pWndSpin));
@@ -262,21 +262,21 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The combo's selected item becomes the value.</summary>
-    internal static void kap(CMFCPropertyGridProperty* property)
+    internal static void GridPropertyOnSelectCombo(CMFCPropertyGridProperty* property)
     {
         Win32Window combo = FindWindow(GetSafeHwnd((CWnd*)property->m_pWndCombo));
         SetGridValue(property, combo.Items[combo.Selection]);
     }
 
-    internal static void kbz(CMFCPropertyGridProperty* property) => gridProperties.Remove((int)property);
+    internal static void DestroyCMFCPropertyGridProperty(CMFCPropertyGridProperty* property) => gridProperties.Remove((int)property);
 
-    internal static void kbv(CMFCPropertyGridColorProperty* property) => kbz(&property->@base);
+    internal static void DestroyCMFCPropertyGridColorProperty(CMFCPropertyGridColorProperty* property) => DestroyCMFCPropertyGridProperty(&property->@base);
 
-    internal static int CMFCPropertyGridProperty_OnClickValue(CMFCPropertyGridProperty* property, tagPOINT* point) => kar(property, point);
+    internal static int CMFCPropertyGridProperty_OnClickValue(CMFCPropertyGridProperty* property, tagPOINT* point) => GridPropertyOnClickValue(property, point);
 
-    internal static int CMFCPropertyGridProperty_OnEndEdit(CMFCPropertyGridProperty* property) => kaq(property);
+    internal static int CMFCPropertyGridProperty_OnEndEdit(CMFCPropertyGridProperty* property) => GridPropertyOnEndEdit(property);
 
-    internal static void CMFCPropertyGridProperty_OnSelectCombo(CMFCPropertyGridProperty* property) => kap(property);
+    internal static void CMFCPropertyGridProperty_OnSelectCombo(CMFCPropertyGridProperty* property) => GridPropertyOnSelectCombo(property);
 
-    internal static void DestroyPropertyGridProperty(CMFCPropertyGridProperty* property) => kbz(property);
+    internal static void DestroyPropertyGridProperty(CMFCPropertyGridProperty* property) => DestroyCMFCPropertyGridProperty(property);
 }

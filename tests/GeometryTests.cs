@@ -30,11 +30,11 @@ public unsafe class GeometryTests
     [Fact]
     public void CoordinateValuesAlmostEqualWithinAnAbsoluteTolerance()
     {
-        double one = 1.0, near = 1.0000000005, far = 1.00001;
+        double one = 1.0, near = 1.0000000005, CopyIntRange = 1.00001;
         DevSdk.Ge.CoordinateValue value;
         Module1.AssignDouble(&value, &one);
         Assert.True(Module1.AlmostEqual(&value, &near));
-        Assert.False(Module1.AlmostEqual(&value, &far));
+        Assert.False(Module1.AlmostEqual(&value, &CopyIntRange));
     }
 
     [Fact]

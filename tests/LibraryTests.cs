@@ -4,9 +4,9 @@ using Xunit;
 /// <summary>Job 17: the vector instantiations, their checked positions and ATL's CString.</summary>
 public unsafe class LibraryTests
 {
-    static std.alf* NewVector(params int[] pointers)
+    static std.Element2dVector* NewVector(params int[] pointers)
     {
-        var vector = (std.alf*)Module1.malloc(24U);
+        var vector = (std.Element2dVector*)Module1.malloc(24U);
         if (pointers.Length > 0)
         {
             Module1.ReserveVectorCapacity(vector, (uint)pointers.Length);
@@ -21,32 +21,32 @@ public unsafe class LibraryTests
     [Fact]
     public void ElementVectorGrowsAssignsAndFrees()
     {
-        std.alf* vector = NewVector(7);
-        std.alf* larger = NewVector(1, 2, 3);
+        std.Element2dVector* vector = NewVector(7);
+        std.Element2dVector* larger = NewVector(1, 2, 3);
         Module1.AssignElementVector(vector, larger);
-        Assert.Equal(3U, Module1.fck(vector));
-        Assert.Equal(3, (int)*Module1.fcl(vector, 2));
+        Assert.Equal(3U, Module1.GetElementCount(vector));
+        Assert.Equal(3, (int)*Module1.GetElementAt(vector, 2));
         Assert.NotEqual((IntPtr)larger->field_0C, (IntPtr)vector->field_0C);
 
         Module1.AssignElementVector(vector, NewVector(9));
-        Assert.Equal(1U, Module1.fck(vector));
-        Assert.Equal(9, (int)*Module1.fcl(vector, 0));
+        Assert.Equal(1U, Module1.GetElementCount(vector));
+        Assert.Equal(9, (int)*Module1.GetElementAt(vector, 0));
 
         Module1.AssignElementVector(vector, NewVector());
-        Assert.Equal(0U, Module1.fck(vector));
+        Assert.Equal(0U, Module1.GetElementCount(vector));
     }
 
     [Fact]
     public void PositionPastTheEndReachesTheInvalidParameterHandler()
     {
-        std.alf* vector = NewVector(1, 2);
-        Assert.Throws<InvalidOperationException>(() => Module1.fcl(vector, 2));
+        std.Element2dVector* vector = NewVector(1, 2);
+        Assert.Throws<InvalidOperationException>(() => Module1.GetElementAt(vector, 2));
     }
 
     [Fact]
     public void ReservingPastMaxSizeThrows()
     {
-        std.alf* vector = NewVector();
+        std.Element2dVector* vector = NewVector();
         Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveVectorCapacity(vector, Module1.GetVectorMaxSize(vector) + 1U));
     }
 
@@ -56,18 +56,18 @@ public unsafe class LibraryTests
         var first = (ATL.CStringRef*)Module1.malloc(4U);
         var second = (ATL.CStringRef*)Module1.malloc(4U);
         ATL.CStringRef.Set(first, "report");
-        Module1.iod(second, first);
+        Module1.CStringAssign(second, first);
         fixed (char* text = "report")
         {
-            Assert.Equal(0, Module1.ioq(second, text));
+            Assert.Equal(0, Module1.CStringCompare(second, text));
             Assert.True(Module1.AreStringsEqual(second, text));
         }
         fixed (char* other = "page")
         {
             Assert.False(Module1.AreStringsEqual(second, other));
         }
-        Module1.ion(first);
+        Module1.DestroyCString(first);
         Assert.Equal("report", ATL.CStringRef.ToManaged(second));
-        Assert.Equal(6, Module1.ixv((ATL.gt*)second));
+        Assert.Equal(6, Module1.CStringGetLength((ATL.CSimpleString*)second));
     }
 }

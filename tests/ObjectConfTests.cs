@@ -67,7 +67,7 @@ public unsafe class ObjectConfTests
         Assert.Equal("third", Name(line));
         Assert.Equal("third", Name(*(byte**)((byte*)*Module1.DragAt(&Module1.GetActiveReportDoc()->vecDataExUnit, 0) + 4)));
         StartTests.Input("command " + Resource.ID_EDIT_UNDO);
-        Assert.Equal("first", Name((byte*)*Module1.fcl(&Module1.GetActiveReportDoc()->@base.elements, 0)));
+        Assert.Equal("first", Name((byte*)*Module1.GetElementAt(&Module1.GetActiveReportDoc()->@base.elements, 0)));
     }
 
     [Fact]

@@ -26,7 +26,7 @@ public unsafe class StartTests
         var frame = (CMainFrame*)Module1.AfxGetMainWnd();
         Assert.Equal(0, doc->curEditFunc);
         Assert.Equal(0, doc->field_1A8);
-        Assert.Equal(0U, Module1.fck(&doc->@base.elements));
+        Assert.Equal(0U, Module1.GetElementCount(&doc->@base.elements));
         Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)frame)));
         Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)&frame->field_B3A4)));
         Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)&frame->m_wndOutput)));
@@ -83,8 +83,8 @@ public unsafe class StartTests
         Assert.Equal(7, opened->m_snap.gridX);
         Assert.Equal((int)KReport.ORIENT.ORIENT_HORIZONTAL, opened->m_paper.orientation);
         Assert.Equal(1, opened->m_paper.check1035);
-        Assert.Equal(1U, Module1.fck(&opened->@base.elements));
-        DevSdk.File.Element2dA* element = *Module1.fcl(&opened->@base.elements, 0);
+        Assert.Equal(1U, Module1.GetElementCount(&opened->@base.elements));
+        DevSdk.File.Element2dA* element = *Module1.GetElementAt(&opened->@base.elements, 0);
         Assert.Equal("title", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)element + 40)));
         Assert.Equal("Monthly report", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)element + 136)));
         Assert.Equal(12.5, *(double*)((byte*)element + 144));
@@ -103,7 +103,7 @@ public unsafe class StartTests
             Assert.Equal(0, Module1.OpenDocument(doc, missing));
         }
         Assert.Equal(9, doc->m_snap.gridX);
-        Assert.Equal(1U, Module1.fck(&doc->@base.elements));
+        Assert.Equal(1U, Module1.GetElementCount(&doc->@base.elements));
         Input("command " + Module1.ID_FILE_OPEN, "/nonexistent/report.rep");
         Assert.True(Module1.GetActiveReportDoc() == doc);
     }
@@ -124,7 +124,7 @@ public unsafe class StartTests
     public void ViewMousePressClearsItsStateAndReleaseEndsTheDrag()
     {
         Start();
-        var view = (byte*)Module1.gnr();
+        var view = (byte*)Module1.GetActiveReportView();
         *(int*)(view + 96) = 1;
         *(int*)(view + 100) = 5;
         Input("mouse 59648 down 10 20");

@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>Jobs 12 and 13: the undo history and the archive helpers.</summary>
 public unsafe class UndoArchiveTests
 {
-    static DevSdk.File.Element2dA* Element(KReportDoc* doc) => *Module1.fcl(&doc->@base.elements, 0);
+    static DevSdk.File.Element2dA* Element(KReportDoc* doc) => *Module1.GetElementAt(&doc->@base.elements, 0);
 
     static string Name(KReportDoc* doc) => ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)Element(doc) + 40));
 
@@ -44,18 +44,18 @@ public unsafe class UndoArchiveTests
         KReportDoc* doc = StartWithElement("a");
         Rename(doc, "b");
         Rename(doc, "c");
-        Module1.gls(doc->field_1DC);
-        Module1.gls(doc->field_1DC);
-        Module1.gls(doc->field_1DC);
+        Module1.UndoEdit(doc->field_1DC);
+        Module1.UndoEdit(doc->field_1DC);
+        Module1.UndoEdit(doc->field_1DC);
         Assert.Equal("a", Name(doc));
-        Assert.False(Module1.feb(doc->field_1DC));
-        Module1.glt(doc->field_1DC);
+        Assert.False(Module1.CanUndo(doc->field_1DC));
+        Module1.RedoEdit(doc->field_1DC);
         Assert.Equal("b", Name(doc));
         Rename(doc, "d");
         Assert.False(Module1.HasNextEntry(doc->field_1DC));
-        Module1.glt(doc->field_1DC);
+        Module1.RedoEdit(doc->field_1DC);
         Assert.Equal("d", Name(doc));
-        Module1.gls(doc->field_1DC);
+        Module1.UndoEdit(doc->field_1DC);
         Assert.Equal("b", Name(doc));
     }
 
@@ -65,14 +65,14 @@ public unsafe class UndoArchiveTests
         KReportDoc* doc = StartWithElement("kept");
         Assert.False(Module1.HasNextEntry(doc->field_1DC));
         Rename(doc, "renamed");
-        Module1.gls(doc->field_1DC);
+        Module1.UndoEdit(doc->field_1DC);
         Module1.ResetUndoCursor(doc->field_1DC);
         Assert.False(Module1.HasNextEntry(doc->field_1DC));
-        Assert.False(Module1.feb(doc->field_1DC));
-        Module1.glt(doc->field_1DC);
-        Module1.gls(doc->field_1DC);
+        Assert.False(Module1.CanUndo(doc->field_1DC));
+        Module1.RedoEdit(doc->field_1DC);
+        Module1.UndoEdit(doc->field_1DC);
         Assert.Equal("kept", Name(doc));
-        Assert.Equal(0U, Module1.fdp(&doc->field_1DC->field_4));
+        Assert.Equal(0U, Module1.GetUndoUnitCount(&doc->field_1DC->field_4));
     }
 
     static CArchive* Archive(MemoryStream stream, int loading)
@@ -96,7 +96,7 @@ public unsafe class UndoArchiveTests
         Assert.Equal(0, Module1.IsArchiveLoading(archive));
         fixed (uint* p = values)
         {
-            Module1.eza(archive, p, values.Length);
+            Module1.SerializeElements(archive, p, values.Length);
         }
         Module1.WriteStringToArchive(archive, str);
         ATL.CStringRef.Set(str, "");
@@ -108,7 +108,7 @@ public unsafe class UndoArchiveTests
         archive = Archive(stream, 1);
         Assert.Equal(1, Module1.IsArchiveLoading(archive));
         uint* read = stackalloc uint[3];
-        Module1.eza(archive, read, 3);
+        Module1.SerializeElements(archive, read, 3);
         var back = (ATL.CStringRef*)Module1.@new(4);
         Module1.ReadStringFromArchive(archive, back);
         var empty = (ATL.CStringRef*)Module1.@new(4);
@@ -131,8 +131,8 @@ public unsafe class UndoArchiveTests
     {
         var stream = new MemoryStream();
         CArchive* archive = Archive(stream, 0);
-        Assert.Throws<ArgumentException>(() => Module1.eza(archive, null, 2));
-        Module1.eza(archive, null, 0);
+        Assert.Throws<ArgumentException>(() => Module1.SerializeElements(archive, null, 2));
+        Module1.SerializeElements(archive, null, 0);
         Assert.Equal(0, stream.Length);
     }
 }
