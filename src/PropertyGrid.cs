@@ -2,7 +2,8 @@
 // property classes and the combo boxes they edit with. Each class keeps its base at offset 0
 // (the @base field), so its size follows the base's; own slots sit at their 32-bit offsets.
 // CMFCPropertyGridProperty ends at +228: the colour property's own slots start there (+228,
-// +232, +248 in Module1.PropertyEditors.cs) and so do the fillet properties' (+228, +232 in Module1.PanesAndProperties.cs).
+// +232, +248 in Module1.PropertyEditors.cs) and so do the fillet properties' (+228, +232 in
+// Module1.PanesAndProperties.cs).
 using System.Runtime.InteropServices;
 
 /// <summary>What GetPropertiesWndMode reports; select_object_not is the defaults mode (combo index 0, see GetPropertyMode).</summary>
