@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
 
-// The application's own functions that the first commit calls but does not hold: the start,
-// the classes' construction with their vtables and message maps, the report's Serialize, and the
-// document, view and undo logic they join.
+// The application's own functions: the start, the classes' construction with their vtables and
+// message maps, the report's Serialize, and the document, view and undo logic they join.
 internal unsafe partial class Module1
 {
     // The start: AfxWinMain's part, InitInstance, and the classes' construction with their

@@ -227,8 +227,7 @@ internal unsafe partial class Module1
     /// <summary>A user image is an image: the same group.</summary>
     internal unsafe static void AddUserImageGroup(CPropertiesWnd* propertiesWnd) => AddImageGroup(propertiesWnd);
 
-    // The SDK's other kinds (8 to 14): the first commit holds no property class that edits them, so
-    // their groups list nothing.
+    // The SDK's other kinds (8 to 14): no property class edits them, so their groups list nothing.
     internal unsafe static void AddType8Group(CPropertiesWnd* propertiesWnd)
     {
     }
@@ -343,7 +342,7 @@ internal unsafe partial class Module1
         DestroyCString(&text);
     }
 
-    /// <summary>The properties whose Apply the first commit does not hold change no element.</summary>
+    /// <summary>The properties that have no Apply change no element.</summary>
     internal static void IgnoreElementValue(void* property, void* ptr, void* rubber, void* value)
     {
     }

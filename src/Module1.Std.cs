@@ -4,9 +4,9 @@ using std;
 
 // The library functions the program instantiated (VC9's checked STL and MFC's CList): checked
 // iterator links, allocation, construction, copying, filling and destruction of the element
-// ranges of vectors, list and map. Each follows the sibling functions of the first commit that
-// call it: a vector is { aux +0, aux allocator +4, allocator +8, first +12, last +16, end +20 },
-// a checked iterator { the container's _Aux_cont +0, position +4 } (see src/Std.cs).
+// ranges of vectors, list and map. Each follows the sibling functions that call it: a vector is
+// { aux +0, aux allocator +4, allocator +8, first +12, last +16, end +20 }, a checked iterator
+// { the container's _Aux_cont +0, position +4 } (see src/Std.cs).
 internal unsafe partial class Module1
 {
     // ---- Checked iterator links ----

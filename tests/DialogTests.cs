@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-/// <summary>Jobs 5, 8, 9, 10 and 11: the settings, page, text box and about dialogs, the anchor.</summary>
+/// <summary>The settings, page, text box and about dialogs, the anchor.</summary>
 public unsafe class DialogTests
 {
     /// <summary>A command with the dialog's input lines after it; the screen lines it gave.</summary>

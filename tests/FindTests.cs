@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-/// <summary>Job 6: the find dialog over the report's text elements.</summary>
+/// <summary>The find dialog over the report's text elements.</summary>
 public unsafe class FindTests
 {
     /// <summary>The dialog's input lines, with what the report has selected after each.</summary>

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-/// <summary>Job 14: drawing through the program's GDI+ wrappers onto a bitmap, and its matrices.</summary>
+/// <summary>Drawing through the program's GDI+ wrappers onto a bitmap, and its matrices.</summary>
 public unsafe class GdiplusTests
 {
     [DllImport("gdiplus.dll")] static extern int GdiplusStartup(out System.IntPtr token, int[] input, System.IntPtr output);

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 15: point and rectangle arithmetic, near-equality and colours.</summary>
+/// <summary>Point and rectangle arithmetic, near-equality and colours.</summary>
 public unsafe class GeometryTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>Job 17: the vector instantiations, their checked positions and ATL's CString.</summary>
+/// <summary>The vector instantiations, their checked positions and ATL's CString.</summary>
 public unsafe class LibraryTests
 {
     static std.Element2dVector* NewVector(params int[] pointers)

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-/// <summary>Job 7: the object settings dialog for the selected element and its pages.</summary>
+/// <summary>The object settings dialog for the selected element and its pages.</summary>
 public unsafe class ObjectConfTests
 {
     static byte* StartWith(int type, int size, string name)

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-/// <summary>Job 18: the print command prints the report's page to the printer's file.</summary>
+/// <summary>The print command prints the report's page to the printer's file.</summary>
 public unsafe class PrintTests
 {
     /// <summary>The width and height in a PNG file's header.</summary>

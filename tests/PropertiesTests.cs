@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-/// <summary>Job 4: the properties pane lists the selection's groups and takes edited values.</summary>
+/// <summary>The properties pane lists the selection's groups and takes edited values.</summary>
 public unsafe class PropertiesTests
 {
     static DevSdk.File.Element2dA* StartWith(int type, int size)

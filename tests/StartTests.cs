@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Jobs 1, 2, 3 and 16: the start, commands through the message maps, open and save, bars.</summary>
+/// <summary>The start, commands through the message maps, open and save, bars.</summary>
 public unsafe class StartTests
 {
     internal static KReportDoc* Start()

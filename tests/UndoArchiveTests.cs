@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>Jobs 12 and 13: the undo history and the archive helpers.</summary>
+/// <summary>The undo history and the archive helpers.</summary>
 public unsafe class UndoArchiveTests
 {
     static DevSdk.File.Element2dA* Element(KReportDoc* doc) => *Module1.GetElementAt(&doc->@base.elements, 0);
