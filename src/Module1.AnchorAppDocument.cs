@@ -33,7 +33,7 @@ internal unsafe partial class Module1
     /// The resource ID is passed as an integer resource name, and type 2 is RT_BITMAP, so the
     /// handle is searched among the loaded resource modules.
     /// </summary>
-    internal static int LoadBitmap(CBitmap* a, uint nIDResource) => CGdiObjectAttach((CGdiObject*)(a), (void*)(LoadBitmapW(AfxFindResourceHandle((ushort*)(nIDResource), 2u), (ushort*)(nIDResource))));
+    internal static int LoadBitmap(CBitmap* a, uint nIDResource) => CGdiObjectAttach((CGdiObject*)(a), LoadBitmapW(AfxFindResourceHandle((ushort*)(nIDResource), 2u), (ushort*)(nIDResource)));
 
     internal static void TextBoxDataExchange(CDlgTextBox* a, CDataExchange* pDX)
     {
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
         a->pItemNext = default;
         a->uFlag = uFlag;
         // Copies the 16-byte rectangle into the item starting at byte offset 8.
-        memcpy((void*)((byte*)a + 8), lpRect, 16u);
+        memcpy((byte*)a + 8, lpRect, 16u);
         return a;
     }
 
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
         if (item != null)
         {
             FreeItems(a, item->pItemNext);
-            delete((void*)(item));
+            delete(item);
         }
     }
 
@@ -139,7 +139,7 @@ internal unsafe partial class Module1
         a->hWnd = default;
         a->pItemNext = default;
         a->uFlag = 0;
-        memset((void*)((byte*)a + 8), 0, 16u);
+        memset((byte*)a + 8, 0, 16u);
         return a;
     }
 
@@ -148,7 +148,7 @@ internal unsafe partial class Module1
         // Resets the anchor item embedded at byte offset 20 of the anchor object.
         InitAnchorItem((Anchor._CDlgAncItem*)((byte*)a + 20));
         a->m_pDlgWindow = default;
-        memset((void*)(&a->m_rcWindow), 0, 16u);
+        memset(&a->m_rcWindow, 0, 16u);
         return a;
     }
 
@@ -326,7 +326,7 @@ internal unsafe partial class Module1
     internal static void AboutDataExchange(CAboutDlg* a, CDataExchange* pDX)
     {
         CWndDoDataExchange((CWnd*)a, pDX);
-        DDX_Control(pDX, 1069, (CWnd*)&a->m_btnLink);
+        DDX_Control(pDX, 1069, &a->m_btnLink);
         DDX_Control(pDX, 1068, (CWnd*)&a->m_staticInfo);
         DDX_Control(pDX, 1079, (CWnd*)&a->m_staticVersion);
     }
@@ -480,7 +480,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The count is ignored; exactly one node is freed.
     /// </summary>
-    internal static void DeallocateNode(TreeNodeAllocator* a, TreeNod._Node* _Ptr, uint count) => delete((void*)(_Ptr));
+    internal static void DeallocateNode(TreeNodeAllocator* a, TreeNod._Node* _Ptr, uint count) => delete(_Ptr);
 
     internal static void DestroyNodePointer(TreeNodePtrAllocator* a, TreeNod._Node** _Ptr) => DestroyPointer(_Ptr);
 
@@ -721,7 +721,7 @@ internal unsafe partial class Module1
         DestroyNodeMembers(a);
         if ((b & 1) != 0)
         {
-            delete((void*)(a));
+            delete(a);
         }
 
         return a;

@@ -33,7 +33,7 @@ internal unsafe partial class Module1
         afxTooltipParams = InitToolTipInfo((CMFCToolTipInfo*)@new((uint)sizeof(CMFCToolTipInfo)));
         PreLoadState((CWinAppEx*)app);
         LoadCustomState((CWinAppEx*)app);
-        AddDocTemplate((void*)(delegate*<KReportDoc*>)&NewReportDoc, (void*)(delegate*<CChildFrame*>)&NewChildFrame, (void*)(delegate*<KReportView*>)&NewReportView);
+        AddDocTemplate((delegate*<KReportDoc*>)&NewReportDoc, (delegate*<CChildFrame*>)&NewChildFrame, (delegate*<KReportView*>)&NewReportView);
         CMainFrame* frame = NewMainFrame();
         afxMainWnd = (CWnd*)frame;
         if (CreateWnd(frame, null, 0, "frame", "KReport") == 0)
@@ -56,7 +56,7 @@ internal unsafe partial class Module1
     internal static KReportApp* NewReportApp()
     {
         var app = (KReportApp*)@new((uint)sizeof(KReportApp));
-        *(void***)app = appVtable != null ? appVtable : appVtable = MakeVtable((void*)(delegate*<KReportApp*, AFX_MSGMAP*>)&GetAppMessageMap, null, null, null, null, null, null, null, null, null, (void*)(delegate*<CWinAppEx*, void>)&SaveCustomState, (void*)(delegate*<DevSdk.Mfc.WinApp*, void>)&DestroyWinApp);
+        *(void***)app = appVtable != null ? appVtable : appVtable = MakeVtable((delegate*<KReportApp*, AFX_MSGMAP*>)&GetAppMessageMap, null, null, null, null, null, null, null, null, null, (delegate*<CWinAppEx*, void>)&SaveCustomState, (delegate*<DevSdk.Mfc.WinApp*, void>)&DestroyWinApp);
         return app;
     }
 
@@ -67,14 +67,14 @@ internal unsafe partial class Module1
         InitializeFrame(frame);
         if (mainFrameVtable == null)
         {
-            mainFrameVtable = MakeVtable((void*)(delegate*<CMainFrame*, AFX_MSGMAP*>)&GetMessageMap, (void*)(delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateClient);
-            mainFrameVtable[(int)Vt.CanDockPane] = (void*)(delegate*<CMDIFrameWndEx*, CDockablePane*, int>)&CanDockPane;
+            mainFrameVtable = MakeVtable((delegate*<CMainFrame*, AFX_MSGMAP*>)&GetMessageMap, (delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateClient);
+            mainFrameVtable[(int)Vt.CanDockPane] = (delegate*<CMDIFrameWndEx*, CDockablePane*, int>)&CanDockPane;
         }
         *(void***)frame = mainFrameVtable;
-        *(void***)&frame->m_wndStatusBar = statusBarVtable != null ? statusBarVtable : statusBarVtable = MakeVtable((void*)(delegate*<KReportStatusBar*, AFX_MSGMAP*>)&GetStatusBarMessageMap);
-        *(void***)&frame->m_wndOutput = outputWndVtable != null ? outputWndVtable : outputWndVtable = MakeVtable((void*)(delegate*<COutputWnd*, AFX_MSGMAP*>)&GetOutputWndMessageMap);
-        *(void***)&frame->m_wndOutput.field_330 = outputListVtable != null ? outputListVtable : outputListVtable = MakeVtable((void*)(delegate*<COutputList*, AFX_MSGMAP*>)&GetOutputListMessageMap);
-        *(void***)&frame->field_B3A4 = propertiesWndVtable != null ? propertiesWndVtable : propertiesWndVtable = MakeVtable((void*)(delegate*<CPropertiesWnd*, AFX_MSGMAP*>)&GetPropertiesWndMessageMap);
+        *(void***)&frame->m_wndStatusBar = statusBarVtable != null ? statusBarVtable : statusBarVtable = MakeVtable((delegate*<KReportStatusBar*, AFX_MSGMAP*>)&GetStatusBarMessageMap);
+        *(void***)&frame->m_wndOutput = outputWndVtable != null ? outputWndVtable : outputWndVtable = MakeVtable((delegate*<COutputWnd*, AFX_MSGMAP*>)&GetOutputWndMessageMap);
+        *(void***)&frame->m_wndOutput.field_330 = outputListVtable != null ? outputListVtable : outputListVtable = MakeVtable((delegate*<COutputList*, AFX_MSGMAP*>)&GetOutputListMessageMap);
+        *(void***)&frame->field_B3A4 = propertiesWndVtable != null ? propertiesWndVtable : propertiesWndVtable = MakeVtable((delegate*<CPropertiesWnd*, AFX_MSGMAP*>)&GetPropertiesWndMessageMap);
         return frame;
     }
 
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
     internal static CChildFrame* NewChildFrame()
     {
         var frame = (CChildFrame*)@new((uint)sizeof(CChildFrame));
-        *(void***)frame = childFrameVtable != null ? childFrameVtable : childFrameVtable = MakeVtable((void*)(delegate*<CChildFrame*, AFX_MSGMAP*>)&GetChildFrameMessageMap, (void*)(delegate*<CChildFrame*, tagCREATESTRUCTW*, int>)&ChildFramePreCreateWindow);
+        *(void***)frame = childFrameVtable != null ? childFrameVtable : childFrameVtable = MakeVtable((delegate*<CChildFrame*, AFX_MSGMAP*>)&GetChildFrameMessageMap, (delegate*<CChildFrame*, tagCREATESTRUCTW*, int>)&ChildFramePreCreateWindow);
         return frame;
     }
 
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
     internal static KReportDoc* NewReportDoc()
     {
         var doc = (KReportDoc*)@new((uint)sizeof(KReportDoc));
-        *(void***)doc = docVtable != null ? docVtable : docVtable = MakeVtable((void*)(delegate*<KReportDoc*, AFX_MSGMAP*>)&GetDocMessageMap, null, null, null, null, (void*)(delegate*<KReportDoc*, int>)&NewDocument, (void*)(delegate*<KReportDoc*, char*, int>)&OpenDocument, (void*)(delegate*<KReportDoc*, CArchive*, void>)&SerializeReport, null, null, null, (void*)(delegate*<KReportDoc*, void>)&DestroyDoc);
+        *(void***)doc = docVtable != null ? docVtable : docVtable = MakeVtable((delegate*<KReportDoc*, AFX_MSGMAP*>)&GetDocMessageMap, null, null, null, null, (delegate*<KReportDoc*, int>)&NewDocument, (delegate*<KReportDoc*, char*, int>)&OpenDocument, (delegate*<KReportDoc*, CArchive*, void>)&SerializeReport, null, null, null, (delegate*<KReportDoc*, void>)&DestroyDoc);
         doc->m_paper = new KReportDoc.CPaper { width = 210, height = 297, orientation = (int)KReport.ORIENT.ORIENT_VERTICAL };
         doc->m_snap = new KReportDoc.CSnap { snap = 1, gridX = 5, gridY = 5 };
         doc->m_disp = new KReportDoc.CDisp { showGrid = 1, showPaper = 1 };
@@ -148,11 +148,11 @@ internal unsafe partial class Module1
         var view = (KReportView*)@new((uint)sizeof(KReportView));
         if (viewVtable == null)
         {
-            viewVtable = MakeVtable((void*)(delegate*<KReportView*, AFX_MSGMAP*>)&GetViewMessageMap, (void*)(delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateView, null, null, null, null, null, null, (void*)(delegate*<KReportView*, CView*, int, CObject*, void>)&OnViewUpdate);
-            viewVtable[(int)Vt.OnBeginPrinting] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnBeginPrinting;
-            viewVtable[(int)Vt.OnPrepareDC] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnPrepareDC;
-            viewVtable[(int)Vt.OnPrint] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnPrint;
-            viewVtable[(int)Vt.OnEndPrinting] = (void*)(delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnEndPrinting;
+            viewVtable = MakeVtable((delegate*<KReportView*, AFX_MSGMAP*>)&GetViewMessageMap, (delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateView, null, null, null, null, null, null, (delegate*<KReportView*, CView*, int, CObject*, void>)&OnViewUpdate);
+            viewVtable[(int)Vt.OnBeginPrinting] = (delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnBeginPrinting;
+            viewVtable[(int)Vt.OnPrepareDC] = (delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnPrepareDC;
+            viewVtable[(int)Vt.OnPrint] = (delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnPrint;
+            viewVtable[(int)Vt.OnEndPrinting] = (delegate*<KReportView*, CDC*, CPrintInfo*, void>)&OnEndPrinting;
         }
         *(void***)view = viewVtable;
         return view;
@@ -205,79 +205,79 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* mainFrameMap, childFrameMap, viewMap, statusBarMap, outputWndMap, outputListMap, docMap, reportAppMap;
 
     internal static AFX_MSGMAP* GetMainFrameMessageMap() => mainFrameMap != null ? mainFrameMap : mainFrameMap = MakeMessageMap(null,
-        Message(WM_CREATE, AfxSig.@is, (void*)(delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateMainFrame),
-        Message(WM_ACTIVATE, AfxSig.vwWb, (void*)(delegate*<CMainFrame*, uint, CWnd*, int, void>)&OnWindowStateChanged),
-        Message(WM_MOUSEMOVE, AfxSig.vwp, (void*)(delegate*<CMainFrame*, uint, CPoint, void>)&ForwardMouseInput),
-        Command(Resource.ID_VIEW_PROPERTIES_SHOW, (void*)(delegate*<CMainFrame*, void>)&ShowPropertiesPane),
-        Command(Resource.ID_VIEW_PROPERTIES_HIDE, (void*)(delegate*<CMainFrame*, void>)&HidePropertiesPane),
-        Command(Resource.ID_VIEW_BAR1, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar1),
-        Command(Resource.ID_VIEW_BAR1 + 1, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar2),
-        Command(Resource.ID_VIEW_BAR1 + 2, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar3),
-        Command(Resource.ID_VIEW_BAR1 + 3, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar4),
-        Command(Resource.ID_VIEW_BAR1 + 4, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar5),
-        Command(Resource.ID_VIEW_BAR1 + 5, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar6),
-        Command(Resource.ID_VIEW_BAR1 + 6, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar7),
-        Command(Resource.ID_VIEW_BAR1 + 7, (void*)(delegate*<CMainFrame*, void>)&ToggleDockBar8),
-        Command(Resource.ID_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnSettings),
-        Command(Resource.ID_PAGE_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnPageSettings),
-        Command(Resource.ID_TEXT_BOX, (void*)(delegate*<CMainFrame*, void>)&OnTextBox),
-        Command(Resource.ID_IMAGE_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnImageSettings),
-        Command(Resource.ID_OBJECT_SETTINGS, (void*)(delegate*<CMainFrame*, void>)&OnObjectSettings),
-        Command(Resource.ID_EDIT_FIND, (void*)(delegate*<CMainFrame*, void>)&OnEditFind));
+        Message(WM_CREATE, AfxSig.@is, (delegate*<CMainFrame*, tagCREATESTRUCTW*, int>)&OnCreateMainFrame),
+        Message(WM_ACTIVATE, AfxSig.vwWb, (delegate*<CMainFrame*, uint, CWnd*, int, void>)&OnWindowStateChanged),
+        Message(WM_MOUSEMOVE, AfxSig.vwp, (delegate*<CMainFrame*, uint, CPoint, void>)&ForwardMouseInput),
+        Command(Resource.ID_VIEW_PROPERTIES_SHOW, (delegate*<CMainFrame*, void>)&ShowPropertiesPane),
+        Command(Resource.ID_VIEW_PROPERTIES_HIDE, (delegate*<CMainFrame*, void>)&HidePropertiesPane),
+        Command(Resource.ID_VIEW_BAR1, (delegate*<CMainFrame*, void>)&ToggleDockBar1),
+        Command(Resource.ID_VIEW_BAR1 + 1, (delegate*<CMainFrame*, void>)&ToggleDockBar2),
+        Command(Resource.ID_VIEW_BAR1 + 2, (delegate*<CMainFrame*, void>)&ToggleDockBar3),
+        Command(Resource.ID_VIEW_BAR1 + 3, (delegate*<CMainFrame*, void>)&ToggleDockBar4),
+        Command(Resource.ID_VIEW_BAR1 + 4, (delegate*<CMainFrame*, void>)&ToggleDockBar5),
+        Command(Resource.ID_VIEW_BAR1 + 5, (delegate*<CMainFrame*, void>)&ToggleDockBar6),
+        Command(Resource.ID_VIEW_BAR1 + 6, (delegate*<CMainFrame*, void>)&ToggleDockBar7),
+        Command(Resource.ID_VIEW_BAR1 + 7, (delegate*<CMainFrame*, void>)&ToggleDockBar8),
+        Command(Resource.ID_SETTINGS, (delegate*<CMainFrame*, void>)&OnSettings),
+        Command(Resource.ID_PAGE_SETTINGS, (delegate*<CMainFrame*, void>)&OnPageSettings),
+        Command(Resource.ID_TEXT_BOX, (delegate*<CMainFrame*, void>)&OnTextBox),
+        Command(Resource.ID_IMAGE_SETTINGS, (delegate*<CMainFrame*, void>)&OnImageSettings),
+        Command(Resource.ID_OBJECT_SETTINGS, (delegate*<CMainFrame*, void>)&OnObjectSettings),
+        Command(Resource.ID_EDIT_FIND, (delegate*<CMainFrame*, void>)&OnEditFind));
 
     internal static AFX_MSGMAP* GetChildFrameThisMessageMap() => childFrameMap != null ? childFrameMap : childFrameMap = MakeMessageMap(null);
 
     internal static AFX_MSGMAP* GetViewThisMessageMap() => viewMap != null ? viewMap : viewMap = MakeMessageMap(null,
-        Message(WM_CREATE, AfxSig.@is, (void*)(delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateBase),
-        Message(WM_DESTROY, AfxSig.vv, (void*)(delegate*<KReportView*, void>)&CleanupView),
-        Message(WM_LBUTTONDOWN, AfxSig.vwp, (void*)(delegate*<KReportView*, uint, CPoint, void>)&OnLButtonDownView),
-        Message(WM_LBUTTONUP, AfxSig.vwp, (void*)(delegate*<KReportView*, uint, CPoint, void>)&OnLButtonUpView),
-        Message(WM_CANCELMODE, AfxSig.vv, (void*)(delegate*<KReportView*, void>)&OnCancelMode),
-        Command(ID_FILE_PRINT, (void*)(delegate*<CView*, void>)&OnFilePrint));
+        Message(WM_CREATE, AfxSig.@is, (delegate*<KReportView*, tagCREATESTRUCTW*, int>)&OnCreateBase),
+        Message(WM_DESTROY, AfxSig.vv, (delegate*<KReportView*, void>)&CleanupView),
+        Message(WM_LBUTTONDOWN, AfxSig.vwp, (delegate*<KReportView*, uint, CPoint, void>)&OnLButtonDownView),
+        Message(WM_LBUTTONUP, AfxSig.vwp, (delegate*<KReportView*, uint, CPoint, void>)&OnLButtonUpView),
+        Message(WM_CANCELMODE, AfxSig.vv, (delegate*<KReportView*, void>)&OnCancelMode),
+        Command(ID_FILE_PRINT, (delegate*<CView*, void>)&OnFilePrint));
 
     internal static AFX_MSGMAP* GetStatusBarThisMessageMap() => statusBarMap != null ? statusBarMap : statusBarMap = MakeMessageMap(null,
-        Message(WM_LBUTTONDOWN, AfxSig.vwp, (void*)(delegate*<KReportStatusBar*, uint, CPoint, void>)&OnStatusBarMouseEvent));
+        Message(WM_LBUTTONDOWN, AfxSig.vwp, (delegate*<KReportStatusBar*, uint, CPoint, void>)&OnStatusBarMouseEvent));
 
     internal static AFX_MSGMAP* GetOutputWndThisMessageMap() => outputWndMap != null ? outputWndMap : outputWndMap = MakeMessageMap(null,
-        Message(WM_SIZE, AfxSig.vwii, (void*)(delegate*<COutputWnd*, uint, int, int, void>)&OnOutputWndSize));
+        Message(WM_SIZE, AfxSig.vwii, (delegate*<COutputWnd*, uint, int, int, void>)&OnOutputWndSize));
 
     internal static AFX_MSGMAP* GetOutputListThisMessageMap() => outputListMap != null ? outputListMap : outputListMap = MakeMessageMap(null);
 
-    internal static AFX_MSGMAP* GetDocThisMessageMap() => docMap != null ? docMap : docMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDocumentBaseMessageMap,
-        Command(Resource.ID_EDIT_FUNC2, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc2),
-        Command(Resource.ID_EDIT_FUNC3, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc3),
-        Command(Resource.ID_EDIT_FUNC4, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc4),
-        Command(Resource.ID_EDIT_FUNC5, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc5),
-        Command(Resource.ID_EDIT_FUNC6, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc6),
-        Command(Resource.ID_EDIT_FUNC7, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc7),
-        Command(Resource.ID_EDIT_FUNC8, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc8),
-        Command(Resource.ID_EDIT_FUNC9, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc9),
-        Command(Resource.ID_EDIT_FUNC10, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc10),
-        Command(Resource.ID_EDIT_FUNC11, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc11),
-        Command(Resource.ID_EDIT_FUNC12, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc12),
-        Command(Resource.ID_EDIT_FUNC13, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc13),
-        Command(Resource.ID_EDIT_FUNC14, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc14),
-        Command(Resource.ID_EDIT_FUNC18, (void*)(delegate*<KReportDoc*, void>)&SetEditFunc18),
-        Command(Resource.ID_VIEW_MODE0, (void*)(delegate*<KReportDoc*, void>)&SetViewMode0),
-        Command(Resource.ID_VIEW_MODE1, (void*)(delegate*<KReportDoc*, void>)&SetViewMode1),
-        Command(Resource.ID_VIEW_MODE15, (void*)(delegate*<KReportDoc*, void>)&SetViewMode15),
-        Command(Resource.ID_VIEW_MODE16, (void*)(delegate*<KReportDoc*, void>)&SetViewMode16),
-        Command(Resource.ID_VIEW_MODE17, (void*)(delegate*<KReportDoc*, void>)&SetViewMode17),
-        Command(Resource.ID_VIEW_REFRESH_LAYOUT, (void*)(delegate*<KReportDoc*, void>)&RefreshViewLayout),
-        Command(Resource.ID_VIEW_RESET_LAYOUT, (void*)(delegate*<KReportDoc*, void>)&ResetLayoutParts),
-        Command(Resource.ID_VIEW_REFRESH_STATE, (void*)(delegate*<KReportDoc*, void>)&RefreshDocumentState),
-        Command(Resource.ID_VIEW_REDRAW, (void*)(delegate*<KReportDoc*, void>)&RedrawDocumentView),
-        Command(Resource.ID_VIEW_PROPERTIES, (void*)(delegate*<KReportDoc*, void>)&ActivateMainFrame),
-        Command(Resource.ID_EDIT_UNDO, (void*)(delegate*<KReportDoc*, void>)&SelectPropertyAndRefresh),
-        Command(Resource.ID_EDIT_REDO, (void*)(delegate*<KReportDoc*, void>)&SelectAltPropertyAndRefresh),
-        Command(Resource.ID_DOC_COMMAND1, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerOne),
-        Command(Resource.ID_DOC_COMMAND2, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerTwo),
-        Command(Resource.ID_DOC_COMMAND3, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerThree),
-        Command(Resource.ID_DOC_COMMAND4, (void*)(delegate*<KReportDoc*, void>)&NoOpHandlerFour),
-        Command(Resource.ID_EDIT_SELECT_ALL, (void*)(delegate*<KReportDoc*, void>)&SelectAllElements));
+    internal static AFX_MSGMAP* GetDocThisMessageMap() => docMap != null ? docMap : docMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDocumentBaseMessageMap,
+        Command(Resource.ID_EDIT_FUNC2, (delegate*<KReportDoc*, void>)&SetEditFunc2),
+        Command(Resource.ID_EDIT_FUNC3, (delegate*<KReportDoc*, void>)&SetEditFunc3),
+        Command(Resource.ID_EDIT_FUNC4, (delegate*<KReportDoc*, void>)&SetEditFunc4),
+        Command(Resource.ID_EDIT_FUNC5, (delegate*<KReportDoc*, void>)&SetEditFunc5),
+        Command(Resource.ID_EDIT_FUNC6, (delegate*<KReportDoc*, void>)&SetEditFunc6),
+        Command(Resource.ID_EDIT_FUNC7, (delegate*<KReportDoc*, void>)&SetEditFunc7),
+        Command(Resource.ID_EDIT_FUNC8, (delegate*<KReportDoc*, void>)&SetEditFunc8),
+        Command(Resource.ID_EDIT_FUNC9, (delegate*<KReportDoc*, void>)&SetEditFunc9),
+        Command(Resource.ID_EDIT_FUNC10, (delegate*<KReportDoc*, void>)&SetEditFunc10),
+        Command(Resource.ID_EDIT_FUNC11, (delegate*<KReportDoc*, void>)&SetEditFunc11),
+        Command(Resource.ID_EDIT_FUNC12, (delegate*<KReportDoc*, void>)&SetEditFunc12),
+        Command(Resource.ID_EDIT_FUNC13, (delegate*<KReportDoc*, void>)&SetEditFunc13),
+        Command(Resource.ID_EDIT_FUNC14, (delegate*<KReportDoc*, void>)&SetEditFunc14),
+        Command(Resource.ID_EDIT_FUNC18, (delegate*<KReportDoc*, void>)&SetEditFunc18),
+        Command(Resource.ID_VIEW_MODE0, (delegate*<KReportDoc*, void>)&SetViewMode0),
+        Command(Resource.ID_VIEW_MODE1, (delegate*<KReportDoc*, void>)&SetViewMode1),
+        Command(Resource.ID_VIEW_MODE15, (delegate*<KReportDoc*, void>)&SetViewMode15),
+        Command(Resource.ID_VIEW_MODE16, (delegate*<KReportDoc*, void>)&SetViewMode16),
+        Command(Resource.ID_VIEW_MODE17, (delegate*<KReportDoc*, void>)&SetViewMode17),
+        Command(Resource.ID_VIEW_REFRESH_LAYOUT, (delegate*<KReportDoc*, void>)&RefreshViewLayout),
+        Command(Resource.ID_VIEW_RESET_LAYOUT, (delegate*<KReportDoc*, void>)&ResetLayoutParts),
+        Command(Resource.ID_VIEW_REFRESH_STATE, (delegate*<KReportDoc*, void>)&RefreshDocumentState),
+        Command(Resource.ID_VIEW_REDRAW, (delegate*<KReportDoc*, void>)&RedrawDocumentView),
+        Command(Resource.ID_VIEW_PROPERTIES, (delegate*<KReportDoc*, void>)&ActivateMainFrame),
+        Command(Resource.ID_EDIT_UNDO, (delegate*<KReportDoc*, void>)&SelectPropertyAndRefresh),
+        Command(Resource.ID_EDIT_REDO, (delegate*<KReportDoc*, void>)&SelectAltPropertyAndRefresh),
+        Command(Resource.ID_DOC_COMMAND1, (delegate*<KReportDoc*, void>)&NoOpHandlerOne),
+        Command(Resource.ID_DOC_COMMAND2, (delegate*<KReportDoc*, void>)&NoOpHandlerTwo),
+        Command(Resource.ID_DOC_COMMAND3, (delegate*<KReportDoc*, void>)&NoOpHandlerThree),
+        Command(Resource.ID_DOC_COMMAND4, (delegate*<KReportDoc*, void>)&NoOpHandlerFour),
+        Command(Resource.ID_EDIT_SELECT_ALL, (delegate*<KReportDoc*, void>)&SelectAllElements));
 
-    internal static AFX_MSGMAP* GetAppThisMessageMap() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap,
-        Command(Resource.ID_APP_ABOUT, (void*)(delegate*<KReportApp*, void>)&OnAppAbout));
+    internal static AFX_MSGMAP* GetAppThisMessageMap() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap,
+        Command(Resource.ID_APP_ABOUT, (delegate*<KReportApp*, void>)&OnAppAbout));
 
     // The document's own logic.
 

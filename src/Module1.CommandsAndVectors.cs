@@ -93,7 +93,7 @@ internal partial class Module1
         UndoEdit(doc->field_1DC);
         ClearStaleDataUnits(doc);
         CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
-        if (enumProperty.select_object_not != GetPropertiesWndMode((CPropertiesWnd*)&GetMainFrame()->field_B3A4))
+        if (enumProperty.select_object_not != GetPropertiesWndMode(&GetMainFrame()->field_B3A4))
         {
             ResetPropertiesWnd(GetMainFrame());
         }
@@ -104,7 +104,7 @@ internal partial class Module1
         RedoEdit(doc->field_1DC);
         ClearStaleDataUnits(doc);
         CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
-        if (enumProperty.select_object_not != GetPropertiesWndMode((CPropertiesWnd*)&GetMainFrame()->field_B3A4))
+        if (enumProperty.select_object_not != GetPropertiesWndMode(&GetMainFrame()->field_B3A4))
         {
             ResetPropertiesWnd(GetMainFrame());
         }
@@ -823,7 +823,7 @@ internal partial class Module1
     internal unsafe static CArchive* WriteStringToArchive(CArchive* archive, CStringRef* str)
     {
         AfxWriteStringLength(archive, (uint)CStringGetLength((ATL.CSimpleString*)str), 1);
-        CArchiveWrite(archive, (void*)CStringGetString((ATL.CSimpleString*)str), (uint)(CStringGetLength((ATL.CSimpleString*)str) * 2));
+        CArchiveWrite(archive, CStringGetString((ATL.CSimpleString*)str), (uint)(CStringGetLength((ATL.CSimpleString*)str) * 2));
         return archive;
     }
 
@@ -835,7 +835,7 @@ internal partial class Module1
     {
         for (int i = 0; i < (int)GetElementCount(vec); i++)
         {
-            if (*(DevSdk.File.Element2dA**)GetElementAt(vec, (uint)i) == target)
+            if (*GetElementAt(vec, (uint)i) == target)
             {
                 return i;
             }
@@ -854,7 +854,7 @@ internal partial class Module1
         {
             if (*(int*)GetDragAt(vec, (uint)i) != 0)
             {
-                stDrag* drag = *(stDrag**)GetDragAt(vec, (uint)i);
+                stDrag* drag = *GetDragAt(vec, (uint)i);
                 void* result = default;
                 if (drag != null)
                 {
@@ -947,7 +947,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ReleaseNarrowStringBuffer(ATL.NarrowTempBuffer* buffer)
     {
-        if (buffer->field_0 != (sbyte*)&buffer->field_4)
+        if (buffer->field_0 != &buffer->field_4)
         {
             FreeNarrowBuffer(buffer);
         }
@@ -968,7 +968,7 @@ internal partial class Module1
 
     internal unsafe static void ReleaseWideStringBuffer(ATL.WideTempBuffer* buffer)
     {
-        if (buffer->field_0 != (char*)&buffer->field_4)
+        if (buffer->field_0 != &buffer->field_4)
         {
             FreeWideBuffer(buffer);
         }
@@ -1026,7 +1026,7 @@ internal partial class Module1
         }
         else
         {
-            buffer->field_0 = (sbyte*)&buffer->field_4;
+            buffer->field_0 = &buffer->field_4;
         }
         return buffer->field_0;
     }
@@ -1039,7 +1039,7 @@ internal partial class Module1
         }
         else
         {
-            buffer->field_0 = (char*)&buffer->field_4;
+            buffer->field_0 = &buffer->field_4;
         }
 
         return buffer->field_0;

@@ -131,7 +131,7 @@ internal unsafe partial class Module1 {
         // not translated here and go on to normal dispatch.
         if (pMsg->message == 256)
         {
-            switch ((uint)pMsg->wParam)
+            switch (pMsg->wParam)
             {
                 case 13:
                 case 27:
@@ -172,7 +172,7 @@ internal unsafe partial class Module1 {
     {
         if (pMsg->message == 256)
         {
-            switch ((uint)pMsg->wParam)
+            switch (pMsg->wParam)
             {
                 case 13:
                 case 27:
@@ -193,7 +193,7 @@ internal unsafe partial class Module1 {
     {
         if (pMsg->message == 256)
         {
-            switch ((uint)pMsg->wParam)
+            switch (pMsg->wParam)
             {
                 case 13:
                 case 27:
@@ -265,7 +265,7 @@ internal unsafe partial class Module1 {
     {
         // The tolerance is absolute, not relative: 1.0 and 1.0000000005 compare equal. A NaN on
         // either side always gives false.
-        return 0.000000001 > fabs(*(double*)self - *(double*)value);
+        return 0.000000001 > fabs(*(double*)self - *value);
     }
 
     internal static void Clear(std.VectorHolder* _Al)
@@ -556,7 +556,7 @@ internal unsafe partial class Module1 {
         {
             // F3 (114) runs FindNext and then returns 0, so the key press is still dispatched
             // afterwards.
-            if ((uint)pMsg->wParam == 114)
+            if (pMsg->wParam == 114)
             {
                 FindNext(self);
                 return 0;

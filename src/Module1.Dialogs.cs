@@ -44,13 +44,13 @@ internal unsafe partial class Module1
     internal static CDlgConfig* NewDlgConfig()
     {
         var dialog = (CDlgConfig*)@new((uint)sizeof(CDlgConfig));
-        ConstructDialog(dialog, Resource.IDD_CONFIG, dlgConfigVtable != null ? dlgConfigVtable : dlgConfigVtable = MakeVtable((void*)(delegate*<CDlgConfig*, AFX_MSGMAP*>)&GetConfigMessageMap, null, null, (void*)(delegate*<CDlgConfig*, int>)&OnInitConfigDialog, (void*)(delegate*<CDlgConfig*, CDataExchange*, void>)&DoConfigDataExchange));
+        ConstructDialog(dialog, Resource.IDD_CONFIG, dlgConfigVtable != null ? dlgConfigVtable : dlgConfigVtable = MakeVtable((delegate*<CDlgConfig*, AFX_MSGMAP*>)&GetConfigMessageMap, null, null, (delegate*<CDlgConfig*, int>)&OnInitConfigDialog, (delegate*<CDlgConfig*, CDataExchange*, void>)&DoConfigDataExchange));
         if (snapPageVtable == null)
         {
-            snapPageVtable = MakeVtable((void*)(delegate*<CDlgConfigSnap*, AFX_MSGMAP*>)&GetMessageMapSnap, null, (void*)(delegate*<CDlgConfigSnap*, tagMSG*, int>)&PreTranslateMessageSnap, null, (void*)(delegate*<CDlgConfigSnap*, CDataExchange*, void>)&DoDataExchangeSnap);
-            snapPageVtable[(int)Vt.Apply] = (void*)(delegate*<CDlgConfigSnap*, int>)&OnInitDialogSnap;
-            dispPageVtable = MakeVtable((void*)(delegate*<CDlgConfigDisp*, AFX_MSGMAP*>)&GetMessageMap, null, (void*)(delegate*<CDlgConfigDisp*, tagMSG*, int>)&PreTranslateMessage, null, (void*)(delegate*<CDlgConfigDisp*, CDataExchange*, void>)&DoDataExchange);
-            dispPageVtable[(int)Vt.Apply] = (void*)(delegate*<CDlgConfigDisp*, int>)&OnInitDialog;
+            snapPageVtable = MakeVtable((delegate*<CDlgConfigSnap*, AFX_MSGMAP*>)&GetMessageMapSnap, null, (delegate*<CDlgConfigSnap*, tagMSG*, int>)&PreTranslateMessageSnap, null, (delegate*<CDlgConfigSnap*, CDataExchange*, void>)&DoDataExchangeSnap);
+            snapPageVtable[(int)Vt.Apply] = (delegate*<CDlgConfigSnap*, int>)&OnInitDialogSnap;
+            dispPageVtable = MakeVtable((delegate*<CDlgConfigDisp*, AFX_MSGMAP*>)&GetMessageMap, null, (delegate*<CDlgConfigDisp*, tagMSG*, int>)&PreTranslateMessage, null, (delegate*<CDlgConfigDisp*, CDataExchange*, void>)&DoDataExchange);
+            dispPageVtable[(int)Vt.Apply] = (delegate*<CDlgConfigDisp*, int>)&OnInitDialog;
         }
         ConstructDialog(&dialog->field_80, Resource.IDD_CONFIG_SNAP, snapPageVtable);
         InitAutoSpin((DevSdk.Ct.AutoSpin*)((byte*)&dialog->field_80 + 120));
@@ -95,14 +95,14 @@ internal unsafe partial class Module1
     /// <summary>A new tab chosen in the tab control (TCM_GETCURSEL) shows its page.</summary>
     internal static void OnConfigTabChange(CDlgConfig* dialog) => SetTabCurSel(&dialog->field_440, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_440), 4875, 0, 0));
 
-    internal static AFX_MSGMAP* GetConfigThisMessageMap() => configMap != null ? configMap : configMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(IDOK, (void*)(delegate*<CDlgConfig*, void>)&OnConfigOK),
-        Command(IDHELP, (void*)(delegate*<CDlgConfig*, void>)&OnConfigHelp),
-        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = 1041, nLastID = 1041, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CDlgConfig*, void>)&OnConfigTabChange });
+    internal static AFX_MSGMAP* GetConfigThisMessageMap() => configMap != null ? configMap : configMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Command(IDOK, (delegate*<CDlgConfig*, void>)&OnConfigOK),
+        Command(IDHELP, (delegate*<CDlgConfig*, void>)&OnConfigHelp),
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = 1041, nLastID = 1041, nSig = (int)AfxSig.vv, pfn = (delegate*<CDlgConfig*, void>)&OnConfigTabChange });
 
-    internal static AFX_MSGMAP* GetSnapPageThisMessageMap() => snapPageMap != null ? snapPageMap : snapPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetSnapPageThisMessageMap() => snapPageMap != null ? snapPageMap : snapPageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
-    internal static AFX_MSGMAP* GetDispPageThisMessageMap() => dispPageMap != null ? dispPageMap : dispPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetDispPageThisMessageMap() => dispPageMap != null ? dispPageMap : dispPageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     /// <summary>
     /// The settings command: the dialog shows the report's snap settings (check 1043, grid steps in
@@ -136,13 +136,13 @@ internal unsafe partial class Module1
 
     internal static void AssignDisp(KReportDoc.CDisp* disp, KReportDoc.CDisp* from) => *disp = *from;
 
-    internal static AFX_MSGMAP* GetUimgThisMessageMap() => uimgMap != null ? uimgMap : uimgMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(IDHELP, (void*)(delegate*<CDlgConfigUimg*, void>)&OnHelp));
+    internal static AFX_MSGMAP* GetUimgThisMessageMap() => uimgMap != null ? uimgMap : uimgMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Command(IDHELP, (delegate*<CDlgConfigUimg*, void>)&OnHelp));
 
     internal static void OnImageSettings(CMainFrame* frame)
     {
         var dialog = (CDlgConfigUimg*)@new((uint)sizeof(CDlgConfigUimg));
-        ConstructDialog(dialog, Resource.IDD_CONFIG_UIMG, uimgVtable != null ? uimgVtable : uimgVtable = MakeVtable((void*)(delegate*<CDlgConfigUimg*, AFX_MSGMAP*>)&GetMessageMapUimg, null, null, null, (void*)(delegate*<CDlgConfigUimg*, CDataExchange*, void>)&DoDataExchangeUimg));
+        ConstructDialog(dialog, Resource.IDD_CONFIG_UIMG, uimgVtable != null ? uimgVtable : uimgVtable = MakeVtable((delegate*<CDlgConfigUimg*, AFX_MSGMAP*>)&GetMessageMapUimg, null, null, null, (delegate*<CDlgConfigUimg*, CDataExchange*, void>)&DoDataExchangeUimg));
         InitAutoSpin((DevSdk.Ct.AutoSpin*)((byte*)dialog + 128));
         DoModal((CDialog*)dialog);
         delete(dialog);
@@ -156,7 +156,7 @@ internal unsafe partial class Module1
     internal static CDlgPageConf* NewDlgPageConf()
     {
         var dialog = (CDlgPageConf*)@new((uint)sizeof(CDlgPageConf));
-        ConstructDialog(dialog, Resource.IDD_PAGECONF, pageConfVtable != null ? pageConfVtable : pageConfVtable = MakeVtable((void*)(delegate*<CDlgPageConf*, AFX_MSGMAP*>)&GetPageMessageMap, null, null, (void*)(delegate*<CDlgPageConf*, int>)&OnInitPageConf, (void*)(delegate*<CDlgPageConf*, CDataExchange*, void>)&DoPageDataExchange));
+        ConstructDialog(dialog, Resource.IDD_PAGECONF, pageConfVtable != null ? pageConfVtable : pageConfVtable = MakeVtable((delegate*<CDlgPageConf*, AFX_MSGMAP*>)&GetPageMessageMap, null, null, (delegate*<CDlgPageConf*, int>)&OnInitPageConf, (delegate*<CDlgPageConf*, CDataExchange*, void>)&DoPageDataExchange));
         for (int i = 0; i < 6; i++)
         {
             InitAutoSpin(PageSpin(dialog, i));
@@ -196,12 +196,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static AFX_MSGMAP* GetPageConfThisMessageMap() => pageConfMap != null ? pageConfMap : pageConfMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(IDOK, (void*)(delegate*<CDlgPageConf*, void>)&OnPageOK),
-        Command(IDHELP, (void*)(delegate*<CDlgPageConf*, void>)&ShowPageHelp),
-        Command(1005, (void*)(delegate*<CDlgPageConf*, void>)&RefreshPageBitmaps),
-        Command(1006, (void*)(delegate*<CDlgPageConf*, void>)&RefreshPageBitmaps),
-        Message(WM_SHOWWINDOW, AfxSig.vbw, (void*)(delegate*<CDlgPageConf*, int, uint, void>)&OnPageShowWindow));
+    internal static AFX_MSGMAP* GetPageConfThisMessageMap() => pageConfMap != null ? pageConfMap : pageConfMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Command(IDOK, (delegate*<CDlgPageConf*, void>)&OnPageOK),
+        Command(IDHELP, (delegate*<CDlgPageConf*, void>)&ShowPageHelp),
+        Command(1005, (delegate*<CDlgPageConf*, void>)&RefreshPageBitmaps),
+        Command(1006, (delegate*<CDlgPageConf*, void>)&RefreshPageBitmaps),
+        Message(WM_SHOWWINDOW, AfxSig.vbw, (delegate*<CDlgPageConf*, int, uint, void>)&OnPageShowWindow));
 
     /// <summary>The page settings command: OK stores the page, its orientation, margins and checks in the report's paper.</summary>
     internal static void OnPageSettings(CMainFrame* frame)
@@ -234,8 +234,8 @@ internal unsafe partial class Module1
 
     // The text box and the about box.
 
-    internal static AFX_MSGMAP* GetTextBoxThisMessageMap() => textBoxMap != null ? textBoxMap : textBoxMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Message(WM_KEYUP, AfxSig.vwww, (void*)(delegate*<CDlgTextBox*, uint, uint, uint, void>)&OnTextBoxKeyUp));
+    internal static AFX_MSGMAP* GetTextBoxThisMessageMap() => textBoxMap != null ? textBoxMap : textBoxMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Message(WM_KEYUP, AfxSig.vwww, (delegate*<CDlgTextBox*, uint, uint, uint, void>)&OnTextBoxKeyUp));
 
     /// <summary>
     /// The text box command: the first text element among the report's data units and its rubber
@@ -252,7 +252,7 @@ internal unsafe partial class Module1
                 continue;
             }
             var dialog = (CDlgTextBox*)@new((uint)sizeof(CDlgTextBox));
-            ConstructDialog(dialog, Resource.IDD_TEXTBOX, textBoxVtable != null ? textBoxVtable : textBoxVtable = MakeVtable((void*)(delegate*<CDlgTextBox*, AFX_MSGMAP*>)&GetTextBoxMessageMap, null, null, null, (void*)(delegate*<CDlgTextBox*, CDataExchange*, void>)&TextBoxDataExchange));
+            ConstructDialog(dialog, Resource.IDD_TEXTBOX, textBoxVtable != null ? textBoxVtable : textBoxVtable = MakeVtable((delegate*<CDlgTextBox*, AFX_MSGMAP*>)&GetTextBoxMessageMap, null, null, null, (delegate*<CDlgTextBox*, CDataExchange*, void>)&TextBoxDataExchange));
             CStringAssign(&dialog->m_strText, (ATL.CStringRef*)((byte*)element + 136));
             if (DoModal((CDialog*)dialog) == IDOK)
             {
@@ -267,12 +267,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static AFX_MSGMAP* GetAboutThisMessageMap() => aboutMap != null ? aboutMap : aboutMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetAboutThisMessageMap() => aboutMap != null ? aboutMap : aboutMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     internal static void OnAppAbout(KReportApp* app)
     {
         var dialog = (CAboutDlg*)@new((uint)sizeof(CAboutDlg));
-        ConstructDialog(dialog, Resource.IDD_ABOUTBOX, aboutVtable != null ? aboutVtable : aboutVtable = MakeVtable((void*)(delegate*<CAboutDlg*, AFX_MSGMAP*>)&GetAboutMessageMap, null, null, null, (void*)(delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDataExchange));
+        ConstructDialog(dialog, Resource.IDD_ABOUTBOX, aboutVtable != null ? aboutVtable : aboutVtable = MakeVtable((delegate*<CAboutDlg*, AFX_MSGMAP*>)&GetAboutMessageMap, null, null, null, (delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDataExchange));
         DoModal((CDialog*)dialog);
         DestroyAboutDlg(dialog);
         delete(dialog);

@@ -192,23 +192,23 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP_ENTRY ControlNotify(uint code, uint id, void* handler) => new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = code, nID = id, nLastID = id, nSig = (int)AfxSig.vv, pfn = handler };
 
     /// <summary>Each option and a changed find text start the search again.</summary>
-    internal static AFX_MSGMAP* GetFindThisMessageMap() => findMap != null ? findMap : findMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(1061, (void*)(delegate*<DlgFindTxt*, void>)&FindNext),
-        Command(1062, (void*)(delegate*<DlgFindTxt*, void>)&ResetCounter),
-        Command(1064, (void*)(delegate*<DlgFindTxt*, void>)&ResetAll),
-        Command(1065, (void*)(delegate*<DlgFindTxt*, void>)&ResetSearchState),
-        Command(1066, (void*)(delegate*<DlgFindTxt*, void>)&ResetReplaceState),
-        Command(1068, (void*)(delegate*<DlgFindTxt*, void>)&ResetCaseState),
-        Command(1070, (void*)(delegate*<DlgFindTxt*, void>)&ResetWrapState),
-        ControlNotify(0x300, 1000, (void*)(delegate*<DlgFindTxt*, void>)&ResetSearchState),
-        ControlNotify(1, 1000, (void*)(delegate*<DlgFindTxt*, void>)&ResetSearchState),
-        Message(WM_DESTROY, AfxSig.vv, (void*)(delegate*<DlgFindTxt*, void>)&OnDestroy));
+    internal static AFX_MSGMAP* GetFindThisMessageMap() => findMap != null ? findMap : findMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Command(1061, (delegate*<DlgFindTxt*, void>)&FindNext),
+        Command(1062, (delegate*<DlgFindTxt*, void>)&ResetCounter),
+        Command(1064, (delegate*<DlgFindTxt*, void>)&ResetAll),
+        Command(1065, (delegate*<DlgFindTxt*, void>)&ResetSearchState),
+        Command(1066, (delegate*<DlgFindTxt*, void>)&ResetReplaceState),
+        Command(1068, (delegate*<DlgFindTxt*, void>)&ResetCaseState),
+        Command(1070, (delegate*<DlgFindTxt*, void>)&ResetWrapState),
+        ControlNotify(0x300, 1000, (delegate*<DlgFindTxt*, void>)&ResetSearchState),
+        ControlNotify(1, 1000, (delegate*<DlgFindTxt*, void>)&ResetSearchState),
+        Message(WM_DESTROY, AfxSig.vv, (delegate*<DlgFindTxt*, void>)&OnDestroy));
 
     /// <summary>The find command: the dialog until it is closed; what it selected stays selected.</summary>
     internal static void OnEditFind(CMainFrame* frame)
     {
         var dialog = (DlgFindTxt*)@new((uint)sizeof(DlgFindTxt));
-        ConstructDialog(dialog, Resource.IDD_FINDTXT, findVtable != null ? findVtable : findVtable = MakeVtable((void*)(delegate*<DlgFindTxt*, AFX_MSGMAP*>)&GetMessageMapFind, null, (void*)(delegate*<DlgFindTxt*, tagMSG*, int>)&PreTranslateFind, null, (void*)(delegate*<DlgFindTxt*, CDataExchange*, void>)&DoDataExchangeFind));
+        ConstructDialog(dialog, Resource.IDD_FINDTXT, findVtable != null ? findVtable : findVtable = MakeVtable((delegate*<DlgFindTxt*, AFX_MSGMAP*>)&GetMessageMapFind, null, (delegate*<DlgFindTxt*, tagMSG*, int>)&PreTranslateFind, null, (delegate*<DlgFindTxt*, CDataExchange*, void>)&DoDataExchangeFind));
         DoModal((CDialog*)dialog);
         DestroyCString((ATL.CStringRef*)((byte*)dialog + 892));
         DestroyCString((ATL.CStringRef*)((byte*)dialog + 908));

@@ -119,8 +119,8 @@ internal unsafe partial class Module1
 
 	internal static Gdiplus.PointF *ZeroPoint(Gdiplus.PointF *point)
 	{
-		*(float*)((IntPtr)point + 4) = (float)0;
-		*(float*)point = (float)0;
+		*(float*)((IntPtr)point + 4) = 0;
+		*(float*)point = 0;
 		return point;
 	}
 
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
 		Module1.DestroyMatrix(matrix);
 		if ((flags & 1U) != 0U)
 		{
-			Module1.FreeObject((void*)matrix);
+			Module1.FreeObject(matrix);
 		}
 		void* result = matrix;
 		return result;
@@ -546,7 +546,7 @@ internal unsafe partial class Module1
 
 	internal static void DeallocateBuffer(std.NativePairD *allocator, DevSdk.Ct.ComboBoxExEx **_Ptr, uint count)
 	{
-		Module1.@delete((void*)_Ptr);
+		Module1.@delete(_Ptr);
 	}
 
 	internal static DevSdk.Ct.ComboBoxExEx **AllocateBuffer(std.NativePairD *allocator, uint _Count)
@@ -725,7 +725,7 @@ internal unsafe partial class Module1
 		bool flag = count > 0;
 		if (flag)
 		{
-			Module1.memmove_s((void*)ptr, (uint)(count * 4), (void*)_First, (uint)(count * 4));
+			Module1.memmove_s(ptr, (uint)(count * 4), _First, (uint)(count * 4));
 		}
 		return ptr;
 	}
@@ -759,7 +759,7 @@ internal unsafe partial class Module1
 		bool flag = count > 0U;
 		if (flag)
 		{
-			Module1.memmove_s((void*)_Dest, count * 4U, (void*)_First, count * 4U);
+			Module1.memmove_s(_Dest, count * 4U, _First, count * 4U);
 		}
 		DevSdk.Ct.ComboBoxExEx** result = (DevSdk.Ct.ComboBoxExEx**)((IntPtr)_Dest + (int)(count * 4U));
 		return result;
@@ -884,7 +884,7 @@ internal unsafe partial class Module1
 
 	internal static int CreatePaletteFromLog(CPalette *palette, tagLOGPALETTE *lpLogPalette)
 	{
-		int result = Module1.AttachGdiObject((CGdiObject*)palette, (void*)Module1.CreatePalette(lpLogPalette));
+		int result = Module1.AttachGdiObject((CGdiObject*)palette, Module1.CreatePalette(lpLogPalette));
 		return result;
 	}
 
@@ -1204,7 +1204,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static HICON__ *LoadAppIcon(CWinApp *app, uint nIDResource)
 	{
-		HICON__* result = (HICON__*)Module1.LoadIconW(Module1.AfxFindResourceHandle((ushort)nIDResource, 14), (ushort)nIDResource);
+		HICON__* result = Module1.LoadIconW(Module1.AfxFindResourceHandle((ushort)nIDResource, 14), (ushort)nIDResource);
 		return result;
 	}
 

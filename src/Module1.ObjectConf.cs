@@ -34,36 +34,36 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* objectConfMap, namePageMap, linePageMap, drawPageMap, filletPageMap, fontPageMap, imagePageMap, barcodePageMap, filletSampleMap;
 
-    internal static AFX_MSGMAP* GetObjectConfThisMessageMap() => objectConfMap != null ? objectConfMap : objectConfMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(IDOK, (void*)(delegate*<CDlgObjectConf*, void>)&OnObjectConfOK),
-        Command(IDHELP, (void*)(delegate*<CDlgObjectConf*, void>)&OnHelpObject),
-        Message(83, AfxSig.vv, (void*)(delegate*<CDlgObjectConf*, void>)&OnHelpInfo), // WM_HELPINFO
-        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = 1017, nLastID = 1017, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CDlgObjectConf*, void>)&OnObjectTabChange });
+    internal static AFX_MSGMAP* GetObjectConfThisMessageMap() => objectConfMap != null ? objectConfMap : objectConfMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Command(IDOK, (delegate*<CDlgObjectConf*, void>)&OnObjectConfOK),
+        Command(IDHELP, (delegate*<CDlgObjectConf*, void>)&OnHelpObject),
+        Message(83, AfxSig.vv, (delegate*<CDlgObjectConf*, void>)&OnHelpInfo), // WM_HELPINFO
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = 1017, nLastID = 1017, nSig = (int)AfxSig.vv, pfn = (delegate*<CDlgObjectConf*, void>)&OnObjectTabChange });
 
-    internal static AFX_MSGMAP* GetObjectConfNameThisMessageMap() => namePageMap != null ? namePageMap : namePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Message(WM_CHAR, AfxSig.vwww, (void*)(delegate*<CDlgObjectConfName*, uint, uint, uint, void>)&OnNameChar));
+    internal static AFX_MSGMAP* GetObjectConfNameThisMessageMap() => namePageMap != null ? namePageMap : namePageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Message(WM_CHAR, AfxSig.vwww, (delegate*<CDlgObjectConfName*, uint, uint, uint, void>)&OnNameChar));
 
-    internal static AFX_MSGMAP* GetObjectConfLineThisMessageMap() => linePageMap != null ? linePageMap : linePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Message(WM_VSCROLL, AfxSig.vwwx, (void*)(delegate*<CDlgObjectConfLine*, uint, uint, CScrollBar*, void>)&OnLineVScroll));
+    internal static AFX_MSGMAP* GetObjectConfLineThisMessageMap() => linePageMap != null ? linePageMap : linePageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Message(WM_VSCROLL, AfxSig.vwwx, (delegate*<CDlgObjectConfLine*, uint, uint, CScrollBar*, void>)&OnLineVScroll));
 
-    internal static AFX_MSGMAP* GetObjectConfDrawThisMessageMap() => drawPageMap != null ? drawPageMap : drawPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfDrawThisMessageMap() => drawPageMap != null ? drawPageMap : drawPageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     /// <summary>The mode radios 1007 to 1009, the corner checks 1022 to 1025 and the radius edit each refresh the page.</summary>
-    internal static AFX_MSGMAP* GetObjectConfFilletThisMessageMap() => filletPageMap != null ? filletPageMap : filletPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(1007, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand1),
-        Command(1008, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand2),
-        Command(1009, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand3),
-        Command(1022, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand4),
-        Command(1023, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand5),
-        Command(1024, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand6),
-        Command(1025, (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand7),
-        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 0x300, nID = 1026, nLastID = 1026, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand8 });
+    internal static AFX_MSGMAP* GetObjectConfFilletThisMessageMap() => filletPageMap != null ? filletPageMap : filletPageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
+        Command(1007, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand1),
+        Command(1008, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand2),
+        Command(1009, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand3),
+        Command(1022, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand4),
+        Command(1023, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand5),
+        Command(1024, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand6),
+        Command(1025, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand7),
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 0x300, nID = 1026, nLastID = 1026, nSig = (int)AfxSig.vv, pfn = (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand8 });
 
-    internal static AFX_MSGMAP* GetObjectConfFontThisMessageMap() => fontPageMap != null ? fontPageMap : fontPageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfFontThisMessageMap() => fontPageMap != null ? fontPageMap : fontPageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
-    internal static AFX_MSGMAP* GetObjectConfImageThisMessageMap() => imagePageMap != null ? imagePageMap : imagePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfImageThisMessageMap() => imagePageMap != null ? imagePageMap : imagePageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
-    internal static AFX_MSGMAP* GetObjectConfBarcodeThisMessageMap() => barcodePageMap != null ? barcodePageMap : barcodePageMap = MakeMessageMap((void*)(delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
+    internal static AFX_MSGMAP* GetObjectConfBarcodeThisMessageMap() => barcodePageMap != null ? barcodePageMap : barcodePageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 
     /// <summary>The fillet sample is a static control: nothing of its own in its map.</summary>
     internal static AFX_MSGMAP* GetFilletRectSampleThisMessageMap() => filletSampleMap != null ? filletSampleMap : filletSampleMap = MakeMessageMap(null);

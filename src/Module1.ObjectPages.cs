@@ -830,9 +830,9 @@ internal unsafe partial class Module1
       }
 
       b = CWndGetDlgItem((CWnd*)a, 1052);
-      CWndEnableWindow((CWnd*)b, c);
+      CWndEnableWindow(b, c);
       b = CWndGetDlgItem((CWnd*)a, 1054);
-      CWndEnableWindow((CWnd*)b, c);
+      CWndEnableWindow(b, c);
       // Repaints the control bound to 1028 and erases its background, so the new radio choice
       // shows at once.
       InvalidateWindow((CWnd*)((nint)a + 688), 1);

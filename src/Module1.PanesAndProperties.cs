@@ -347,7 +347,7 @@ internal partial class Module1
     {
         // Message 384 is LB_ADDSTRING. The return value is the new item's index, or a negative
         // error code when the add fails.
-        int result = (int)(SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 384u, 0u, (int)lpszItem));
+        int result = SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 384u, 0u, (int)lpszItem);
         return result;
     }
 
@@ -361,7 +361,7 @@ internal partial class Module1
     internal static unsafe int GetListCount(CListBox* list)
     {
         // Message 395 is LB_GETCOUNT.
-        int result = (int)(SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 395u, 0u, 0));
+        int result = SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 395u, 0u, 0);
         return result;
     }
 
@@ -668,7 +668,7 @@ internal partial class Module1
         switch (index)
         {
             case 0:
-                emFilletMode = (DevSdk.File.Element2dRect.emFilletMode)0;
+                emFilletMode = 0;
                 break;
             case 1:
                 emFilletMode = (DevSdk.File.Element2dRect.emFilletMode)1;

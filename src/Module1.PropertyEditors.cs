@@ -187,7 +187,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DeallocateBuffer(std.NativePairE* pThis, std.ValueEntry* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal unsafe static std.ValueEntry* AllocateBuffer(std.NativePairE* pThis, uint _Count)
     {
@@ -871,7 +871,7 @@ internal partial class Module1
         // An empty range skips the memmove_s call and returns _Dest unchanged.
         if (count > 0u)
         {
-            memmove_s((void*)_Dest, count * 8u, (void*)_First, count * 8u);
+            memmove_s(_Dest, count * 8u, _First, count * 8u);
         }
         return result;
     }
@@ -913,9 +913,9 @@ internal partial class Module1
         DestructValueEntry(pThis);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)pThis);
+            delete(pThis);
         }
-        return (void*)pThis;
+        return pThis;
     }
     internal unsafe static double* UnwrapDoubleIterator(std.DoubleIterator* _It, std._Different_checked_iterator_base_type_tag tag)
     {

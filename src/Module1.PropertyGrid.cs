@@ -13,16 +13,16 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* propertiesWndMap;
 
     internal unsafe static AFX_MSGMAP* GetPropertiesWndThisMessageMap() => propertiesWndMap != null ? propertiesWndMap : propertiesWndMap = MakeMessageMap(null,
-        Message(WM_SETFOCUS, AfxSig.vW, (void*)(delegate*<CPropertiesWnd*, CWnd*, void>)&OnPropertiesWndSetFocus),
-        Message(WM_SETTINGCHANGE, AfxSig.vws, (void*)(delegate*<CPropertiesWnd*, uint, char*, void>)&OnPropertiesWndSettingChange),
-        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = Resource.ID_PROPERTIES_MODE, nLastID = Resource.ID_PROPERTIES_MODE, nSig = (int)AfxSig.vv, pfn = (void*)(delegate*<CPropertiesWnd*, void>)&ResetPropertyList },
-        Command(Resource.ID_EXPAND_ALL, (void*)(delegate*<CPropertiesWnd*, void>)&OnExpandAllProperties),
-        UpdateCommand(Resource.ID_EXPAND_ALL, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateExpandAllProperties),
-        Command(Resource.ID_SORTPROPERTIES, (void*)(delegate*<CPropertiesWnd*, void>)&OnSortProperties),
-        Command(Resource.ID_PROPERTIES1, (void*)(delegate*<CPropertiesWnd*, void>)&OnProperties1),
-        UpdateCommand(Resource.ID_PROPERTIES1, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateProperties1),
-        Command(Resource.ID_PROPERTIES2, (void*)(delegate*<CPropertiesWnd*, void>)&OnProperties2),
-        UpdateCommand(Resource.ID_PROPERTIES2, (void*)(delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateProperties2));
+        Message(WM_SETFOCUS, AfxSig.vW, (delegate*<CPropertiesWnd*, CWnd*, void>)&OnPropertiesWndSetFocus),
+        Message(WM_SETTINGCHANGE, AfxSig.vws, (delegate*<CPropertiesWnd*, uint, char*, void>)&OnPropertiesWndSettingChange),
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 1, nID = Resource.ID_PROPERTIES_MODE, nLastID = Resource.ID_PROPERTIES_MODE, nSig = (int)AfxSig.vv, pfn = (delegate*<CPropertiesWnd*, void>)&ResetPropertyList },
+        Command(Resource.ID_EXPAND_ALL, (delegate*<CPropertiesWnd*, void>)&OnExpandAllProperties),
+        UpdateCommand(Resource.ID_EXPAND_ALL, (delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateExpandAllProperties),
+        Command(Resource.ID_SORTPROPERTIES, (delegate*<CPropertiesWnd*, void>)&OnSortProperties),
+        Command(Resource.ID_PROPERTIES1, (delegate*<CPropertiesWnd*, void>)&OnProperties1),
+        UpdateCommand(Resource.ID_PROPERTIES1, (delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateProperties1),
+        Command(Resource.ID_PROPERTIES2, (delegate*<CPropertiesWnd*, void>)&OnProperties2),
+        UpdateCommand(Resource.ID_PROPERTIES2, (delegate*<CPropertiesWnd*, CCmdUI*, void>)&OnUpdateProperties2));
     internal unsafe static void ResetPropertyList(CPropertiesWnd* propertiesWnd) => RefreshPropertyList(propertiesWnd);
     /// <summary>select_object_not means the pane shows the defaults, so a selection change needs no reset.</summary>
     internal unsafe static enumProperty GetPropertiesWndMode(CPropertiesWnd* propertiesWnd) => GetPropertyMode(propertiesWnd);

@@ -180,7 +180,7 @@ internal partial class Module1
 					num3 = 536870911U;
 				}
 				uint num4 = num3;
-				Module1.CArchiveWrite(_this, (void*)ptr, num4 * 4U);
+				Module1.CArchiveWrite(_this, ptr, num4 * 4U);
 				num2 -= num4;
 				ptr += (ulong)num4;
 			}
@@ -201,7 +201,7 @@ internal partial class Module1
 					num6 = 536870911U;
 				}
 				uint num7 = num6;
-				Module1.CArchiveRead(_this, (void*)ptr2, num7 * 4U);
+				Module1.CArchiveRead(_this, ptr2, num7 * 4U);
 				num5 -= num7;
 				// Advances by the same byte count just passed to CArchiveRead, which is num7 elements of 4
 				// bytes.
@@ -327,7 +327,7 @@ internal partial class Module1
 
 	internal unsafe static void Point3dAllocatorConstruct(std.Point3dAllocator* _this, DevSdk.Ge.Point3d* _Ptr, DevSdk.Ge.Point3d* _Val)
 	{
-		Module1.ConstructPoint3d((DevSdk.Ge.Point3d*)_Ptr, (DevSdk.Ge.Point3d*)_Val);
+		Module1.ConstructPoint3d(_Ptr, _Val);
 	}
 
 	internal unsafe static void Point3dAllocatorDestroy(std.Point3dAllocator* _this, DevSdk.Ge.Point3d* _Ptr)
@@ -431,7 +431,7 @@ internal partial class Module1
 		DevSdk.Tp.TpFace** result = _Dest + num;
 		if (num > 0U)
 		{
-			Module1.memmove_s((void*)_Dest, num * 4U, (void*)_First, num * 4U);
+			Module1.memmove_s(_Dest, num * 4U, _First, num * 4U);
 		}
 		return result;
 	}
@@ -453,7 +453,7 @@ internal partial class Module1
 		int* result = _Dest + num;
 		if (num > 0U)
 		{
-			Module1.memmove_s((void*)_Dest, num * 4U, (void*)_First, num * 4U);
+			Module1.memmove_s(_Dest, num * 4U, _First, num * 4U);
 		}
 		return result;
 	}
@@ -475,7 +475,7 @@ internal partial class Module1
 		DevSdk.Ds.DsObjectA** result = _Dest + num;
 		if (num > 0U)
 		{
-			Module1.memmove_s((void*)_Dest, num * 4U, (void*)_First, num * 4U);
+			Module1.memmove_s(_Dest, num * 4U, _First, num * 4U);
 		}
 		return result;
 	}
@@ -860,7 +860,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DeallocateUndoUnits(std.AllocatorRef* allocator, DevSdk.Ut.UndoUnit** _Ptr, uint param_1)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	/// <summary>
@@ -982,7 +982,7 @@ internal partial class Module1
 		DevSdk.Ut.UndoUnit** result = _Dest + num;
 		if (num > 0)
 		{
-			Module1.memmove_s((void*)_Dest, (uint)(num * 4), (void*)_First, (uint)(num * 4));
+			Module1.memmove_s(_Dest, (uint)(num * 4), _First, (uint)(num * 4));
 		}
 		return result;
 	}

@@ -27,7 +27,7 @@ internal unsafe partial class Module1
         void* block;
         try
         {
-            block = (void*)Marshal.AllocHGlobal(new IntPtr((long)(size == 0U ? 1U : size)));
+            block = (void*)Marshal.AllocHGlobal(new IntPtr(size == 0U ? 1U : size));
         }
         catch (OutOfMemoryException)
         {

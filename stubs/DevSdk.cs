@@ -472,7 +472,7 @@ internal unsafe partial class Module1
         if (autoSpinVtable == null)
         {
             autoSpinVtable = MakeVtable();
-            autoSpinVtable[(int)Vt.PreSubclassWindow] = (void*)(delegate*<DevSdk.Ct.AutoSpin*, void>)&ShowSpinValue;
+            autoSpinVtable[(int)Vt.PreSubclassWindow] = (delegate*<DevSdk.Ct.AutoSpin*, void>)&ShowSpinValue;
         }
         *(void***)spin = autoSpinVtable;
     }

@@ -670,7 +670,7 @@ internal unsafe partial class Module1
         System.IO.Stream stream;
         try
         {
-            stream = loading ? (System.IO.Stream)System.IO.File.OpenRead(path) : System.IO.File.Create(path);
+            stream = loading ? System.IO.File.OpenRead(path) : System.IO.File.Create(path);
         }
         catch (Exception)
         {
@@ -737,12 +737,12 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* documentMap, appMap;
 
     internal static AFX_MSGMAP* GetDocumentBaseMessageMap() => documentMap != null ? documentMap : documentMap = MakeMessageMap(null,
-        Command(ID_FILE_SAVE, (void*)(delegate*<CDocument*, void>)&OnFileSave),
-        Command(ID_FILE_SAVE_AS, (void*)(delegate*<CDocument*, void>)&OnFileSaveAs));
+        Command(ID_FILE_SAVE, (delegate*<CDocument*, void>)&OnFileSave),
+        Command(ID_FILE_SAVE_AS, (delegate*<CDocument*, void>)&OnFileSaveAs));
 
     internal static AFX_MSGMAP* GetAppBaseMessageMap() => appMap != null ? appMap : appMap = MakeMessageMap(null,
-        Command(ID_FILE_NEW, (void*)(delegate*<CWinApp*, void>)&OnFileNew),
-        Command(ID_FILE_OPEN, (void*)(delegate*<CWinApp*, void>)&OnFileOpen));
+        Command(ID_FILE_NEW, (delegate*<CWinApp*, void>)&OnFileNew),
+        Command(ID_FILE_OPEN, (delegate*<CWinApp*, void>)&OnFileOpen));
 
     /// <summary>The file dialog (or the print dialog): the next input line is the chosen path; an empty line or end of input cancels.</summary>
     internal static string AfxFileDialog(string kind = "file")

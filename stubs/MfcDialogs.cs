@@ -125,8 +125,8 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* dialogMap;
 
     internal static AFX_MSGMAP* GetDialogBaseMessageMap() => dialogMap != null ? dialogMap : dialogMap = MakeMessageMap(null,
-        Command(IDOK, (void*)(delegate*<CDialog*, void>)&DialogOnOK),
-        Command(IDCANCEL, (void*)(delegate*<CDialog*, void>)&DialogOnCancel));
+        Command(IDOK, (delegate*<CDialog*, void>)&DialogOnOK),
+        Command(IDCANCEL, (delegate*<CDialog*, void>)&DialogOnCancel));
 
     internal static bool IsDescendant(Win32Window window, int hAncestor)
     {

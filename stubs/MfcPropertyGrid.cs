@@ -69,7 +69,7 @@ internal unsafe partial class Module1
         return vtable;
     }
 
-    internal static readonly void** gridGroupVtable = PropertyVtable((void*)(delegate*<CMFCPropertyGridProperty*, void>)&DestroyCMFCPropertyGridProperty, null, null, null, null, null);
+    internal static readonly void** gridGroupVtable = PropertyVtable((delegate*<CMFCPropertyGridProperty*, void>)&DestroyCMFCPropertyGridProperty, null, null, null, null, null);
 
     /// <summary>CMFCPropertyGridProperty(name, value): a combo when it has options.</summary>
     internal static void ConstructGridProperty(CMFCPropertyGridProperty* property, string name, string value, params string[] options) =>
