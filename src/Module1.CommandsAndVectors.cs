@@ -1106,8 +1106,7 @@ internal partial class Module1
 
     internal unsafe static std._Scalar_ptr_iterator_tag GetScalarIteratorTag(DevSdk.File.Element2dA*** first, DevSdk.File.Element2dA*** last)
     {
-        std._Scalar_ptr_iterator_tag _Dummy = default;
-        return _Dummy;
+        return default;
     }
 
     /// <summary>
@@ -1136,8 +1135,7 @@ internal partial class Module1
 
     internal unsafe static std._Scalar_ptr_iterator_tag GetScalarDragTag(stDrag*** first, stDrag*** last)
     {
-        std._Scalar_ptr_iterator_tag _Dummy = default;
-        return _Dummy;
+        return default;
     }
 
     internal unsafe static void FillDragRange(stDrag** _First, uint _Count, stDrag** _Val, NativePairC* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
@@ -1160,7 +1158,6 @@ internal partial class Module1
 
     internal unsafe static std._Undefined_move_tag GetUndefinedMoveTag(DevSdk.File.Element2dA*** it)
     {
-        std._Undefined_move_tag _Dummy = default;
-        return _Dummy;
+        return default;
     }
 }

@@ -55,8 +55,7 @@ internal unsafe partial class Module1 {
 
     internal static std.random_access_iterator_tag* PassIteratorTag(std.random_access_iterator_tag* pRetVal, DevSdk.Ut.UndoUnit*** iterator)
     {
-        std.random_access_iterator_tag* result = pRetVal;
-        return result;
+        return pRetVal;
     }
 
     /// <summary>
@@ -355,8 +354,7 @@ internal unsafe partial class Module1 {
 
     internal static std.random_access_iterator_tag* PassDoubleTag(std.random_access_iterator_tag* pRetVal, double** iterator)
     {
-        std.random_access_iterator_tag* result = pRetVal;
-        return result;
+        return pRetVal;
     }
 
     internal static void FillDoublesAlloc(double* _First, uint _Count, double* _Val, std.DoubleAllocator* allocator, std._Scalar_ptr_iterator_tag pointerTag,
@@ -431,8 +429,7 @@ internal unsafe partial class Module1 {
 
     internal static std.random_access_iterator_tag* PassTagThree(std.random_access_iterator_tag* pRetVal, double** first, double** last)
     {
-        std.random_access_iterator_tag* result = pRetVal;
-        return result;
+        return pRetVal;
     }
 
     internal static void FillDoublesRange(double* _First, double* _Last, double* _Val)
@@ -684,8 +681,7 @@ internal unsafe partial class Module1 {
 
     internal static _GUID* GetGuid()
     {
-        _GUID* result = UuidOfRegExp();
-        return result;
+        return UuidOfRegExp();
     }
 
     internal static DispatchPointer* AssignDispatch(DispatchPointer* self, DispatchPointer* cp)
@@ -712,8 +708,7 @@ internal unsafe partial class Module1 {
 
     internal static _GUID* GetIid()
     {
-        _GUID* result = UuidOfMatchCollection();
-        return result;
+        return UuidOfMatchCollection();
     }
 
     internal static void Attach(ComPointerA* self, IMatchCollection* pInterface)
@@ -727,8 +722,7 @@ internal unsafe partial class Module1 {
 
     internal static _GUID* GetIidAlt()
     {
-        _GUID* result = UuidOfMatch();
-        return result;
+        return UuidOfMatch();
     }
 
     internal static void AttachAlt(ComPointerB* self, IMatch* pInterface)
@@ -880,8 +874,7 @@ internal unsafe partial class Module1 {
     internal static char* GetWideString(_bstr_t* self)
     {
         // A wrapper with no data yields null, not an empty string.
-        char* result = (*(int*)self == 0) ? null : *AsWideCharPtr(*(_bstr_t.Data_t**)self);
-        return result;
+        return (*(int*)self == 0) ? null : *AsWideCharPtr(*(_bstr_t.Data_t**)self);
     }
 
     internal static uint GetFormatVersion()
@@ -917,8 +910,7 @@ internal unsafe partial class Module1 {
 
     internal static int OnInitDialogObject(CDlgObjectConf* self)
     {
-        int result = DialogBaseOnInitDialog((CWnd*)self);
-        return result;
+        return DialogBaseOnInitDialog((CWnd*)self);
     }
 
     internal static void OnHelpInfo(CDlgObjectConf* self)

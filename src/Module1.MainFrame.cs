@@ -7,14 +7,12 @@ internal unsafe partial class Module1
 {
 	internal static Gdiplus.Status SetWorldTransform(Gdiplus.Graphics *graphics, Gdiplus.Matrix *matrix)
 	{
-		Gdiplus.Status result = Module1.SetGraphicsStatus(graphics, Module1.GdipSetWorldTransform(*(int*)graphics, *(int*)matrix));
-		return result;
+		return Module1.SetGraphicsStatus(graphics, Module1.GdipSetWorldTransform(*(int*)graphics, *(int*)matrix));
 	}
 
 	internal static Gdiplus.Status SetPageUnit(Gdiplus.Graphics *graphics, Gdiplus.Unit unit)
 	{
-		Gdiplus.Status result = Module1.SetGraphicsStatus(graphics, Module1.GdipSetPageUnit(*(int*)graphics, unit));
-		return result;
+		return Module1.SetGraphicsStatus(graphics, Module1.GdipSetPageUnit(*(int*)graphics, unit));
 	}
 
 	/// <summary>
@@ -36,8 +34,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static int ReleaseWindowDC(CWnd *wnd, CDC *pDC)
 	{
-		int result = Module1.ReleaseDC(*(int*)((IntPtr)wnd + 32), *(int*)((IntPtr)pDC + 4));
-		return result;
+		return Module1.ReleaseDC(*(int*)((IntPtr)wnd + 32), *(int*)((IntPtr)pDC + 4));
 	}
 
 	/// <summary>
@@ -52,14 +49,12 @@ internal unsafe partial class Module1
 
 	internal static Gdiplus.Status TranslateMatrix(Gdiplus.Matrix *matrix, float offsetX, float offsetY, Gdiplus.MatrixOrder order)
 	{
-		Gdiplus.Status result = Module1.SetMatrixStatus(matrix, Module1.GdipTranslateMatrix(*(int*)matrix, offsetX, offsetY, order));
-		return result;
+		return Module1.SetMatrixStatus(matrix, Module1.GdipTranslateMatrix(*(int*)matrix, offsetX, offsetY, order));
 	}
 
 	internal static Gdiplus.Status ScaleMatrix(Gdiplus.Matrix *matrix, float scaleX, float scaleY, Gdiplus.MatrixOrder order)
 	{
-		Gdiplus.Status result = Module1.SetMatrixStatus(matrix, Module1.GdipScaleMatrix(*(int*)matrix, scaleX, scaleY, order));
-		return result;
+		return Module1.SetMatrixStatus(matrix, Module1.GdipScaleMatrix(*(int*)matrix, scaleX, scaleY, order));
 	}
 
 	/// <summary>
@@ -68,8 +63,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static Gdiplus.Status ResetMatrix(Gdiplus.Matrix *matrix)
 	{
-		Gdiplus.Status result = Module1.SetMatrixStatus(matrix, Module1.GdipSetMatrixElements(*(int*)matrix, 1f, 0f, 0f, 1f, 0f, 0f));
-		return result;
+		return Module1.SetMatrixStatus(matrix, Module1.GdipSetMatrixElements(*(int*)matrix, 1f, 0f, 0f, 1f, 0f, 0f));
 	}
 
 	/// <summary>
@@ -104,8 +98,7 @@ internal unsafe partial class Module1
 
 	internal static Gdiplus.Status DrawLine(Gdiplus.Graphics *graphics, Gdiplus.Pen *pen, float x1, float y1, float x2, float y2)
 	{
-		Gdiplus.Status result = Module1.SetGraphicsStatus(graphics, Module1.GdipDrawLine(*(int*)graphics, *(int*)pen, x1, y1, x2, y2));
-		return result;
+		return Module1.SetGraphicsStatus(graphics, Module1.GdipDrawLine(*(int*)graphics, *(int*)pen, x1, y1, x2, y2));
 	}
 
 	/// <summary>
@@ -113,8 +106,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static Gdiplus.Status DrawLine(Gdiplus.Graphics *graphics, Gdiplus.Pen *pen, Gdiplus.PointF *pt1, Gdiplus.PointF *pt2)
 	{
-		Gdiplus.Status result = Module1.DrawLine(graphics, pen, *(float*)pt1, *(float*)((IntPtr)pt1 + 4), *(float*)pt2, *(float*)((IntPtr)pt2 + 4));
-		return result;
+		return Module1.DrawLine(graphics, pen, *(float*)pt1, *(float*)((IntPtr)pt1 + 4), *(float*)pt2, *(float*)((IntPtr)pt2 + 4));
 	}
 
 	internal static Gdiplus.PointF *ZeroPoint(Gdiplus.PointF *point)
@@ -159,14 +151,12 @@ internal unsafe partial class Module1
 		{
 			Module1.FreeObject(matrix);
 		}
-		void* result = matrix;
-		return result;
+		return matrix;
 	}
 
 	internal static Gdiplus.Status SetMatrixElements(Gdiplus.Matrix *matrix, float m11, float m12, float m21, float m22, float dx, float dy)
 	{
-		Gdiplus.Status result = Module1.SetMatrixStatus(matrix, Module1.GdipSetMatrixElements(*(int*)matrix, m11, m12, m21, m22, dx, dy));
-		return result;
+		return Module1.SetMatrixStatus(matrix, Module1.GdipSetMatrixElements(*(int*)matrix, m11, m12, m21, m22, dx, dy));
 	}
 
 	/// <summary>
@@ -399,8 +389,7 @@ internal unsafe partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		double* result = (double*)(*(int*)((IntPtr)vector + 12) + (int)(_Pos * 8U));
-		return result;
+		return (double*)(*(int*)((IntPtr)vector + 12) + (int)(_Pos * 8U));
 	}
 
 	/// <summary>
@@ -409,8 +398,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static uint GetSize(std.ComboBoxVector *vector)
 	{
-		uint size = (uint)(*(int*)((IntPtr)vector + 16) - *(int*)((IntPtr)vector + 12) >> 2);
-		return size;
+		return (uint)(*(int*)((IntPtr)vector + 16) - *(int*)((IntPtr)vector + 12) >> 2);
 	}
 
 	internal static DevSdk.Ct.ComboBoxExEx **GetComboBoxAt(std.ComboBoxVector *vector, uint _Pos)
@@ -419,8 +407,7 @@ internal unsafe partial class Module1
 		{
 			Module1._invalid_parameter_noinfo();
 		}
-		DevSdk.Ct.ComboBoxExEx** result = (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12) + (int)(_Pos * 4U));
-		return result;
+		return (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12) + (int)(_Pos * 4U));
 	}
 
 	internal static void ClearContainer(std.ComboBoxContainer *container)
@@ -449,8 +436,7 @@ internal unsafe partial class Module1
 	internal static std.ComboBoxIterator *GetEndIterator(std.ComboBoxVector *vector, std.ComboBoxIterator *iterator)
 	{
 		Module1.InitIterator(iterator, (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 16)), (std._Container_base_aux*)vector);
-		std.ComboBoxIterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	/// <summary>
@@ -511,8 +497,7 @@ internal unsafe partial class Module1
 	internal unsafe static DevSdk.Ct.ComboBoxExEx **UninitializedFillN(std.ComboBoxVector *vector, DevSdk.Ct.ComboBoxExEx **_Ptr, uint _Count, DevSdk.Ct.ComboBoxExEx **_Val)
 	{
 		Module1.UninitializedFill(_Ptr, _Count, _Val, (std.NativePairD*)((IntPtr)vector + 8));
-		DevSdk.Ct.ComboBoxExEx** result = (DevSdk.Ct.ComboBoxExEx**)((IntPtr)_Ptr + (int)(_Count * 4U));
-		return result;
+		return (DevSdk.Ct.ComboBoxExEx**)((IntPtr)_Ptr + (int)(_Count * 4U));
 	}
 
 	internal static std.NativePairD *GetAllocator(std.NativePairD *allocator)
@@ -529,14 +514,12 @@ internal unsafe partial class Module1
 	internal static std.ComboBoxIterator *GetBeginIterator(std.ComboBoxVector *vector, std.ComboBoxIterator *iterator)
 	{
 		Module1.InitIterator(iterator, (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12)), (std._Container_base_aux*)vector);
-		std.ComboBoxIterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static uint GetMaxSize(std.ComboBoxVector *vector)
 	{
-		uint maxSize = Module1.MaxAllocationCount((std.NativePairD*)((IntPtr)vector + 8));
-		return maxSize;
+		return Module1.MaxAllocationCount((std.NativePairD*)((IntPtr)vector + 8));
 	}
 
 	internal unsafe static void DestroyRange(std.ComboBoxVector *vector, DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last)
@@ -551,8 +534,7 @@ internal unsafe partial class Module1
 
 	internal static DevSdk.Ct.ComboBoxExEx **AllocateBuffer(std.NativePairD *allocator, uint _Count)
 	{
-		DevSdk.Ct.ComboBoxExEx** result = Module1.AllocateComboBoxPointers(_Count, 0);
-		return result;
+		return Module1.AllocateComboBoxPointers(_Count, 0);
 	}
 
 	internal static std.ComboBoxIterator *InitIterator(std.ComboBoxIterator *iterator, DevSdk.Ct.ComboBoxExEx **_Ptr, std._Container_base_aux *_Pvector)
@@ -589,8 +571,7 @@ internal unsafe partial class Module1
 	internal unsafe static std.ComboBoxIterator *OffsetIterator(std.ComboBoxIterator *iterator, int _Off)
 	{
 		Module1.AdvanceIterator((std.ComboBoxConstIterator*)iterator, _Off);
-		std.ComboBoxIterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal static std.ComboBoxConstIterator *SetIteratorPointer(std.ComboBoxConstIterator *iterator, DevSdk.Ct.ComboBoxExEx **_Ptr, std._Container_base_aux *_Pvector)
@@ -637,14 +618,12 @@ internal unsafe partial class Module1
 			Module1._invalid_parameter_noinfo();
 		}
 		*(int*)((IntPtr)iterator + 4) += _Off * 4;
-		std.ComboBoxConstIterator* result = iterator;
-		return result;
+		return iterator;
 	}
 
 	internal unsafe static DevSdk.Ct.ComboBoxExEx **CopyRangeInto(std.ComboBoxVector *vector, DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Ptr)
 	{
-		DevSdk.Ct.ComboBoxExEx** result = Module1.UninitializedCopy(_First, _Last, _Ptr, (std.NativePairD*)((IntPtr)vector + 8));
-		return result;
+		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std.NativePairD*)((IntPtr)vector + 8));
 	}
 
 	internal unsafe static std.EmptyBase *GetSelf(std.EmptyBase *self, std.NativePairD *allocator)
@@ -654,8 +633,7 @@ internal unsafe partial class Module1
 
 	internal static std._Scalar_ptr_iterator_tag GetScalarIteratorTag(DevSdk.Ct.ComboBoxExEx ***first, DevSdk.Ct.ComboBoxExEx ***last)
 	{
-		std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-		return result;
+		return default(std._Scalar_ptr_iterator_tag);
 	}
 
 	internal static void FillRangeChecked(DevSdk.Ct.ComboBoxExEx **_First, uint _Count, DevSdk.Ct.ComboBoxExEx **_Val, std.NativePairD *allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag checkedTag)
@@ -672,8 +650,7 @@ internal unsafe partial class Module1
 
 	internal static DevSdk.Ct.ComboBoxExEx **UnwrapIterator(DevSdk.Ct.ComboBoxExEx ***_It)
 	{
-		DevSdk.Ct.ComboBoxExEx** result = Module1.DerefIterator(_It, default(std._Unchanged_checked_iterator_base_type_tag));
-		return result;
+		return Module1.DerefIterator(_It, default(std._Unchanged_checked_iterator_base_type_tag));
 	}
 
 	/// <summary>
@@ -691,26 +668,22 @@ internal unsafe partial class Module1
 
 	internal static std.random_access_iterator_tag *GetRandomAccessTag(std.random_access_iterator_tag *tag, DevSdk.Ct.ComboBoxExEx ***first, DevSdk.Ct.ComboBoxExEx ***last)
 	{
-		std.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	internal static std._Undefined_move_tag GetUndefinedMoveTag(DevSdk.Ct.ComboBoxExEx ***iterator)
 	{
-		std._Undefined_move_tag result = default(std._Undefined_move_tag);
-		return result;
+		return default(std._Undefined_move_tag);
 	}
 
 	internal static DevSdk.Ct.ComboBoxExEx **MoveRangeChecked(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Dest, std.NativePairD *_Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
 	{
-		DevSdk.Ct.ComboBoxExEx** result = Module1.UninitializedMove(_First, _Last, _Dest, _Al);
-		return result;
+		return Module1.UninitializedMove(_First, _Last, _Dest, _Al);
 	}
 
 	internal static DevSdk.Ct.ComboBoxExEx **DerefIterator(DevSdk.Ct.ComboBoxExEx ***_It, std._Unchanged_checked_iterator_base_type_tag baseTypeTag)
 	{
-		DevSdk.Ct.ComboBoxExEx** result = (DevSdk.Ct.ComboBoxExEx**)(*(int*)_It);
-		return result;
+		return (DevSdk.Ct.ComboBoxExEx**)(*(int*)_It);
 	}
 
 	/// <summary>
@@ -732,8 +705,7 @@ internal unsafe partial class Module1
 
 	internal static std.random_access_iterator_tag *GetRandomAccessTagRef(std.random_access_iterator_tag *tag, DevSdk.Ct.ComboBoxExEx ***iterator)
 	{
-		std.random_access_iterator_tag* result = tag;
-		return result;
+		return tag;
 	}
 
 	/// <summary>
@@ -761,8 +733,7 @@ internal unsafe partial class Module1
 		{
 			Module1.memmove_s(_Dest, count * 4U, _First, count * 4U);
 		}
-		DevSdk.Ct.ComboBoxExEx** result = (DevSdk.Ct.ComboBoxExEx**)((IntPtr)_Dest + (int)(count * 4U));
-		return result;
+		return (DevSdk.Ct.ComboBoxExEx**)((IntPtr)_Dest + (int)(count * 4U));
 	}
 
 	/// <summary>
@@ -772,8 +743,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
@@ -781,8 +751,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
@@ -790,8 +759,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
@@ -807,8 +775,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -816,8 +783,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -825,8 +791,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -839,21 +804,18 @@ internal unsafe partial class Module1
 		Module1.ShowToolbarCustomizeMenu((CFrameImpl*)((IntPtr)frame + 788), pMenuPane, uiToolbarID);
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
 	internal static int GetFrameFlags(CMDIFrameWndEx *frame)
 	{
-		int result = *(int*)((IntPtr)frame + 268);
-		return result;
+		return *(int*)((IntPtr)frame + 268);
 	}
 
 	internal static int IsBarShown(CWnd *wnd)
 	{
-		int result = Module1.IsWindowVisible(*(int*)((IntPtr)wnd + 32));
-		return result;
+		return Module1.IsWindowVisible(*(int*)((IntPtr)wnd + 32));
 	}
 
 	internal static void GetWindowBounds(CWnd *wnd, tagRECT *lpRect)
@@ -863,8 +825,7 @@ internal unsafe partial class Module1
 
 	internal static HINSTANCE__ *AfxGetResourceHandle()
 	{
-		HINSTANCE__* result = (HINSTANCE__*)(*(int*)((IntPtr)Module1.AfxGetModuleState() + 12));
-		return result;
+		return (HINSTANCE__*)(*(int*)((IntPtr)Module1.AfxGetModuleState() + 12));
 	}
 
 	/// <summary>
@@ -872,20 +833,17 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static uint SetPaletteColors(CPalette *palette, uint nStartIndex, uint nNumEntries, tagPALETTEENTRY *lpPaletteColors)
 	{
-		uint count = Module1.SetPaletteEntries(*(int*)((IntPtr)palette + 4), nStartIndex, nNumEntries, lpPaletteColors);
-		return count;
+		return Module1.SetPaletteEntries(*(int*)((IntPtr)palette + 4), nStartIndex, nNumEntries, lpPaletteColors);
 	}
 
 	internal static int ResizePaletteEntries(CPalette *palette, uint nNumEntries)
 	{
-		int result = Module1.ResizePalette(*(int*)((IntPtr)palette + 4), nNumEntries);
-		return result;
+		return Module1.ResizePalette(*(int*)((IntPtr)palette + 4), nNumEntries);
 	}
 
 	internal static int CreatePaletteFromLog(CPalette *palette, tagLOGPALETTE *lpLogPalette)
 	{
-		int result = Module1.AttachGdiObject((CGdiObject*)palette, Module1.CreatePalette(lpLogPalette));
-		return result;
+		return Module1.AttachGdiObject((CGdiObject*)palette, Module1.CreatePalette(lpLogPalette));
 	}
 
 	internal static void ResetRibbonButton(DevSdk.Mfc.RibbonButton *button)
@@ -895,32 +853,27 @@ internal unsafe partial class Module1
 
 	internal static int GetRibbonLeft(CMFCRibbonBaseElement *element)
 	{
-		int result = *(int*)((IntPtr)element + 112);
-		return result;
+		return *(int*)((IntPtr)element + 112);
 	}
 
 	internal static int GetRibbonTop(CMFCRibbonBaseElement *element)
 	{
-		int result = *(int*)((IntPtr)element + 116);
-		return result;
+		return *(int*)((IntPtr)element + 116);
 	}
 
 	internal static int GetRibbonWidth(CMFCRibbonBaseElement *element)
 	{
-		int result = *(int*)((IntPtr)element + 120);
-		return result;
+		return *(int*)((IntPtr)element + 120);
 	}
 
 	internal static int GetRibbonHeight(CMFCRibbonBaseElement *element)
 	{
-		int result = *(int*)((IntPtr)element + 124);
-		return result;
+		return *(int*)((IntPtr)element + 124);
 	}
 
 	internal static int GetRibbonKind(CMFCRibbonBaseElement *element)
 	{
-		int result = *(int*)((IntPtr)element + 132);
-		return result;
+		return *(int*)((IntPtr)element + 132);
 	}
 
 	/// <summary>
@@ -962,8 +915,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -971,8 +923,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
@@ -982,8 +933,7 @@ internal unsafe partial class Module1
 
 	internal static int GetSlotCount(RibbonElementArray *array)
 	{
-		int result = *(int*)((IntPtr)array + 8);
-		return result;
+		return *(int*)((IntPtr)array + 8);
 	}
 
 	/// <summary>
@@ -1008,23 +958,20 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
 	internal static uint GetElementId(CMFCRibbonBaseElement *element)
 	{
-		uint result = (uint)(*(int*)((IntPtr)element + 72));
-		return result;
+		return (uint)(*(int*)((IntPtr)element + 72));
 	}
 
 	internal static int TryGetElementKey(CMFCRibbonBaseElement *element, int *key)
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -1032,8 +979,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -1041,8 +987,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -1054,8 +999,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
@@ -1064,8 +1008,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static uint GetElementOrdinal(CMFCRibbonBaseElement *element)
 	{
-		uint result = (uint)(*(int*)((IntPtr)element + 72));
-		return result;
+		return (uint)(*(int*)((IntPtr)element + 72));
 	}
 
 	internal static void ResetElementLayout(CMFCRibbonBaseElement *element)
@@ -1076,8 +1019,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -1110,8 +1052,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -1139,8 +1080,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -1148,8 +1088,7 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
@@ -1157,29 +1096,25 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 
 	internal static int GetElementGroupId(CMFCRibbonBaseElement *element)
 	{
-		int result = *(int*)((IntPtr)element + 108);
-		return result;
+		return *(int*)((IntPtr)element + 108);
 	}
 
 	internal static int GetButtonIconIndex(CMFCRibbonButton *button)
 	{
-		int result = *(int*)((IntPtr)button + 284);
-		return result;
+		return *(int*)((IntPtr)button + 284);
 	}
 
 	internal static int CanButtonDrag(CMFCRibbonButton *button)
 	{
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
@@ -1187,15 +1122,13 @@ internal unsafe partial class Module1
 	{
 		checked
 		{
-			int result = 1;
-			return result;
+			return 1;
 		}
 	}
 
 	internal static int GetButtonCommandId(CMFCRibbonButton *button)
 	{
-		int result = *(int*)((IntPtr)button + 180);
-		return result;
+		return *(int*)((IntPtr)button + 180);
 	}
 
 	/// <summary>
@@ -1204,26 +1137,22 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static HICON__ *LoadAppIcon(CWinApp *app, uint nIDResource)
 	{
-		HICON__* result = Module1.LoadIconW(Module1.AfxFindResourceHandle((ushort)nIDResource, 14), (ushort)nIDResource);
-		return result;
+		return Module1.LoadIconW(Module1.AfxFindResourceHandle((ushort)nIDResource, 14), (ushort)nIDResource);
 	}
 
 	internal static uint GetToolBarButtonState(CToolBarCtrl *toolBar, uint nID)
 	{
-		uint result = (uint)Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1049U, nID, 0);
-		return result;
+		return (uint)Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1049U, nID, 0);
 	}
 
 	internal static int GetToolBarItemIndex(CToolBarCtrl *toolBar, int nIndex)
 	{
-		int result = Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1046U, (uint)nIndex, 0);
-		return result;
+		return Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1046U, (uint)nIndex, 0);
 	}
 
 	internal static CToolBarCtrl *AsToolBarCtrl(CToolBar *toolBar)
 	{
-		CToolBarCtrl* ptr = (CToolBarCtrl*)toolBar;
-		return ptr;
+		return (CToolBarCtrl*)toolBar;
 	}
 
 	/// <summary>

@@ -13,8 +13,7 @@ internal unsafe partial class Module1
     {
       UninitializedFillNConfigTab(_Ptr, _Count, _Val, (ElementAllocator*)((nint)a + 8));
       // Returns the slot just past the filled run, so a _Count of 3 advances _Ptr by 12 bytes.
-      DlgConfigTab** b = (DlgConfigTab**)((nint)_Ptr + (int)(_Count * 4u));
-      return b;
+      return (DlgConfigTab**)((nint)_Ptr + (int)(_Count * 4u));
     }
 
     internal static unsafe ElementAllocator* Identity(ElementAllocator* a)

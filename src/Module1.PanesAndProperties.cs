@@ -9,21 +9,18 @@ internal partial class Module1
     {
         // A null object yields a null handle rather than a dereference, so callers may pass a null
         // GDI object.
-        void* handle = (void*)((gdiObject != null) ? *(int*)((byte*)gdiObject + 4) : 0);
-        return handle;
+        return (void*)((gdiObject != null) ? *(int*)((byte*)gdiObject + 4) : 0);
     }
 
     internal static unsafe int RedrawWnd(CWnd* wnd, tagRECT* lpRectUpdate, CRgn* prgnUpdate, uint flags)
     {
         // With a null rect and a null region, RedrawWindow acts on the whole client area.
-        int result = RedrawWindow((HWND__*)(*(int*)((byte*)wnd + 32)), lpRectUpdate, (HRGN__*)Module1.GetSafeHandle((CGdiObject*)prgnUpdate), flags);
-        return result;
+        return RedrawWindow((HWND__*)(*(int*)((byte*)wnd + 32)), lpRectUpdate, (HRGN__*)Module1.GetSafeHandle((CGdiObject*)prgnUpdate), flags);
     }
 
     internal static unsafe AFX_MSGMAP* GetOutputWndMessageMap(COutputWnd* outputWnd)
     {
-        AFX_MSGMAP* result = Module1.GetOutputWndThisMessageMap();
-        return result;
+        return Module1.GetOutputWndThisMessageMap();
     }
 
     internal static unsafe void OnOutputWndSize(COutputWnd* outputWnd, uint nType, int cx, int cy)
@@ -35,8 +32,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetOutputListMessageMap(COutputList* outputList)
     {
-        AFX_MSGMAP* result = Module1.GetOutputListThisMessageMap();
-        return result;
+        return Module1.GetOutputListThisMessageMap();
     }
 
     internal static unsafe void IgnoreDockablePaneValue(CDockablePane* pane, uint value)
@@ -45,40 +41,34 @@ internal partial class Module1
 
     internal static unsafe uint GetDockablePaneTabLocation(CDockablePane* pane)
     {
-        uint result = (uint)(*(int*)((byte*)pane + 756));
-        return result;
+        return (uint)(*(int*)((byte*)pane + 756));
     }
 
     internal static unsafe int IsUnattached(CDockablePane* pane)
     {
         // The pane counts as unattached (1) unless both fields at +744 and +752 are nonzero.
-        int result = ((*(int*)((byte*)pane + 744) != 0 && *(int*)((byte*)pane + 752) != 0) ? 0 : 1);
-        return result;
+        return ((*(int*)((byte*)pane + 744) != 0 && *(int*)((byte*)pane + 752) != 0) ? 0 : 1);
     }
 
     internal static unsafe int IsHideInAutoHideMode(CDockablePane* pane)
     {
         // This reads one shared value and ignores the pane, so every pane gets the same answer.
-        int result = *HideInAutoHideMode;
-        return result;
+        return *HideInAutoHideMode;
     }
 
     internal static unsafe int GetAutoHideState(CDockablePane* pane)
     {
-        int result = *(int*)((byte*)pane + 684);
-        return result;
+        return *(int*)((byte*)pane + 684);
     }
 
     internal static unsafe int CanAutoHide(CDockablePane* pane)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int CanAcceptPane(CDockablePane* pane)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     /// <summary>
@@ -104,14 +94,12 @@ internal partial class Module1
 
     internal static unsafe int OnAfterShowPaneMenu(CPane* pane, int nMenuResult)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int OnBeforeShowPaneMenu(CPane* pane, CMenu* menu)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     /// <summary>
@@ -120,14 +108,12 @@ internal partial class Module1
     internal static unsafe CSize* CalcSize(CPane* pane, CSize* size, int bVertDock)
     {
         Module1.SetSize(size, 0, 0);
-        CSize* result = size;
-        return result;
+        return size;
     }
 
     internal static unsafe int GetExclusiveRowMode(CPane* pane)
     {
-        int result = *(int*)((byte*)pane + 328);
-        return result;
+        return *(int*)((byte*)pane + 328);
     }
 
     internal static unsafe void SetExclusiveRowMode(CPane* pane, int bExclusive)
@@ -137,29 +123,25 @@ internal partial class Module1
 
     internal static unsafe int IsDockable(CPane* pane)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int DoesAllowSiblingBars(CPane* pane)
     {
         // This returns the inverse of the exclusive-row field at +328. Setting exclusive mode
         // therefore stops sibling bars.
-        int result = ((*(int*)((byte*)pane + 328) == 0) ? 1 : 0);
-        return result;
+        return ((*(int*)((byte*)pane + 328) == 0) ? 1 : 0);
     }
 
     internal static unsafe int GetResizeStep(CPane* pane)
     {
         // A result of -1 is returned for every pane.
-        int result = -1;
-        return result;
+        return -1;
     }
 
     internal static unsafe int GetRecentRowIndex(CPane* pane)
     {
-        int result = *(int*)((byte*)pane + 324);
-        return result;
+        return *(int*)((byte*)pane + 324);
     }
 
     internal static unsafe void IgnoreBasePaneFlag(CBasePane* pane, int value)
@@ -168,14 +150,12 @@ internal partial class Module1
 
     internal static unsafe int IsTabbedDocument(CDockablePane* pane)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     internal static unsafe int CanBeDocked(CBasePane* pane)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe void OnRemoveFromMiniFrame(CBasePane* pane, CPaneFrameWnd* pMiniFrame)
@@ -193,8 +173,7 @@ internal partial class Module1
     internal static unsafe CSize* StretchPane(CBasePane* pane, CSize* size, int nLength, int bVert)
     {
         Module1.SetSize(size, 0, 0);
-        CSize* result = size;
-        return result;
+        return size;
     }
 
     internal static unsafe void OnMovePaneDivider(CBasePane* pane, CPaneDivider* divider)
@@ -233,47 +212,40 @@ internal partial class Module1
 
     internal static unsafe int IsAutoHideMode(CDockablePane* pane)
     {
-        int result = *(int*)((byte*)pane + 708);
-        return result;
+        return *(int*)((byte*)pane + 708);
     }
 
     internal static unsafe int CanFocus(CBasePane* pane)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe int CanBeResized(CBasePane* pane)
     {
         // The result is the masked bit itself (4 or 0), not 1 or 0, so callers must test for
         // nonzero.
-        int result = *(int*)((byte*)pane + 116) & 4;
-        return result;
+        return *(int*)((byte*)pane + 116) & 4;
     }
 
     internal static unsafe int CanBeClosed(CBasePane* pane)
     {
         // The result is 8 or 0, not 1 or 0. Test it for nonzero rather than comparing to 1.
-        int result = *(int*)((byte*)pane + 116) & 8;
-        return result;
+        return *(int*)((byte*)pane + 116) & 8;
     }
 
     internal static unsafe uint GetControlBarStyle(CBasePane* pane)
     {
-        uint result = (uint)(*(int*)((byte*)pane + 116));
-        return result;
+        return (uint)(*(int*)((byte*)pane + 116));
     }
 
     internal static unsafe uint GetPaneStyle(CBasePane* pane)
     {
-        uint result = (uint)(*(int*)((byte*)pane + 112));
-        return result;
+        return (uint)(*(int*)((byte*)pane + 112));
     }
 
     internal static unsafe HICON__* GetPaneIcon(CBasePane* pane, int bBigIcon)
     {
-        HICON__* result = Module1.GetWndIcon((CWnd*)pane, bBigIcon);
-        return result;
+        return Module1.GetWndIcon((CWnd*)pane, bBigIcon);
     }
 
     internal static unsafe void SetRecentVisibleState(CBasePane* pane, int bState)
@@ -283,52 +255,44 @@ internal partial class Module1
 
     internal static unsafe int GetRecentVisibleState(CBasePane* pane)
     {
-        int result = *(int*)((byte*)pane + 92);
-        return result;
+        return *(int*)((byte*)pane + 92);
     }
 
     internal static unsafe int IsRestoredFromRegistry(CBasePane* pane)
     {
-        int result = *(int*)((byte*)pane + 88);
-        return result;
+        return *(int*)((byte*)pane + 88);
     }
 
     internal static unsafe CDockSite* GetParentDockSite(CBasePane* pane)
     {
-        CDockSite* result = (CDockSite*)(*(int*)((byte*)pane + 140));
-        return result;
+        return (CDockSite*)(*(int*)((byte*)pane + 140));
     }
 
     internal static unsafe int HasAutoHideMode(CDockablePane* pane)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe uint GetEnabledAlignment(CBasePane* pane)
     {
-        uint result = (uint)(*(int*)((byte*)pane + 108));
-        return result;
+        return (uint)(*(int*)((byte*)pane + 108));
     }
 
     internal static unsafe int IsResizable(CDockablePane* pane)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     internal static unsafe CWnd* GetParentWnd(CWnd* wnd)
     {
-        CWnd* result = Module1.CWndFromHandle(GetParent((HWND__*)(*(int*)((byte*)wnd + 32))));
-        return result;
+        return Module1.CWndFromHandle(GetParent((HWND__*)(*(int*)((byte*)wnd + 32))));
     }
 
     internal static unsafe CWnd* GetOwnerWnd(CWnd* wnd)
     {
         // The owner handle at +56 is used when it is set. When it is zero, the parent window
         // stands in as the owner.
-        CWnd* result = ((*(int*)((byte*)wnd + 56) == 0) ? Module1.GetParentWnd(wnd) : Module1.CWndFromHandle((HWND__*)(*(int*)((byte*)wnd + 56))));
-        return result;
+        return ((*(int*)((byte*)wnd + 56) == 0) ? Module1.GetParentWnd(wnd) : Module1.CWndFromHandle((HWND__*)(*(int*)((byte*)wnd + 56))));
     }
 
     internal static unsafe void OnWindowPosChanging(CWnd* wnd, tagWINDOWPOS* lpwndpos)
@@ -347,8 +311,7 @@ internal partial class Module1
     {
         // Message 384 is LB_ADDSTRING. The return value is the new item's index, or a negative
         // error code when the add fails.
-        int result = SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 384u, 0u, (int)lpszItem);
-        return result;
+        return SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 384u, 0u, (int)lpszItem);
     }
 
     internal static unsafe void SetListHorizontalExtent(CListBox* list, int cxExtent)
@@ -361,8 +324,7 @@ internal partial class Module1
     internal static unsafe int GetListCount(CListBox* list)
     {
         // Message 395 is LB_GETCOUNT.
-        int result = SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 395u, 0u, 0);
-        return result;
+        return SendMessage((HWND__*)(*(int*)((byte*)list + 32)), 395u, 0u, 0);
     }
 
     internal static unsafe void ClearRect(CRect* rect)
@@ -374,8 +336,7 @@ internal partial class Module1
     {
         // The properties window is embedded in the main frame at a fixed offset, not allocated. It
         // lives exactly as long as the frame.
-        CPropertiesWnd* result = (CPropertiesWnd*)((byte*)Module1.GetMainFrame() + 45988);
-        return result;
+        return (CPropertiesWnd*)((byte*)Module1.GetMainFrame() + 45988);
     }
 
     internal static unsafe void DisposeLineCapStartCombo(ComboBoxLineCapStart* combo)
@@ -433,8 +394,7 @@ internal partial class Module1
     {
         // The combo index is cast straight to StringAlignment, so the items must stay in the order
         // Near, Center, Far (0, 1, 2).
-        Gdiplus.StringAlignment result = (Gdiplus.StringAlignment)(Module1.CComboBoxGetCurSel((CComboBox*)combo));
-        return result;
+        return (Gdiplus.StringAlignment)(Module1.CComboBoxGetCurSel((CComboBox*)combo));
     }
 
     internal static unsafe void DisposeLineAlignProperty(PropertyGridPropertyLineAlign* property)
@@ -447,8 +407,7 @@ internal partial class Module1
         // The combo's selection index is used as the position in the double table at +840. The
         // combo items must keep the same order and count as that table. Image and hatch alpha read
         // the same table.
-        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
-        return result;
+        return *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
     }
 
     internal static unsafe void SetDefaultLineAlpha(PropertyGridPropertyLineAlpha* property, CComboBoxDummy* combo)
@@ -490,8 +449,7 @@ internal partial class Module1
 
     internal static unsafe double GetHatchAlpha(PropertyGridPropertyHatchAlpha* property, CComboBoxDummy* combo)
     {
-        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
-        return result;
+        return *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 840), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
     }
 
     internal static unsafe void SetDefaultHatchAlpha(PropertyGridPropertyHatchAlpha* property, CComboBoxDummy* combo)
@@ -542,8 +500,7 @@ internal partial class Module1
     {
         // The font style is the int stored at the start of the selected entry. The combo order
         // must match the vector at +888.
-        Gdiplus.FontStyle result = (Gdiplus.FontStyle)(*(int*)(Module1.ValueVectorAt((ValueVector*)((byte*)Module1.GetPropertiesWnd() + 888), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo))));
-        return result;
+        return (Gdiplus.FontStyle)(*(int*)(Module1.ValueVectorAt((ValueVector*)((byte*)Module1.GetPropertiesWnd() + 888), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo))));
     }
 
     internal static unsafe void SetDefaultFontStyle(PropertyGridPropertyFontStyle* property, CComboBoxDummy* combo)
@@ -579,8 +536,7 @@ internal partial class Module1
     internal static unsafe double GetLineWidth(PropertyGridPropertyLineWidth* property, CComboBoxDummy* combo)
     {
         // Line width uses the table at +864. Line alpha is in a separate table at +840.
-        double result = *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 864), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
-        return result;
+        return *Module1.ElementAtChecked((DoubleVector*)((byte*)Module1.GetPropertiesWnd() + 864), (uint)Module1.CComboBoxGetCurSel((CComboBox*)combo));
     }
 
     internal static unsafe void SetDefaultLineWidth(PropertyGridPropertyLineWidth* property, CComboBoxDummy* combo)
@@ -861,8 +817,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPropertiesWndMessageMap(CPropertiesWnd* propertiesWnd)
     {
-        AFX_MSGMAP* result = Module1.GetPropertiesWndThisMessageMap();
-        return result;
+        return Module1.GetPropertiesWndThisMessageMap();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -870,8 +825,7 @@ internal partial class Module1
     {
         // Only index 0 counts as defaults. Every other index, including one that is not a valid
         // item, counts as element mode.
-        bool result = (Module1.CComboBoxGetCurSel((CComboBox*)((byte*)propertiesWnd + 920)) == 0);
-        return result;
+        return (Module1.CComboBoxGetCurSel((CComboBox*)((byte*)propertiesWnd + 920)) == 0);
     }
 
     internal static unsafe void ShowSelectedElementProperties(CPropertiesWnd* propertiesWnd)
@@ -1064,8 +1018,7 @@ internal partial class Module1
         // Each entry takes 8 bytes: a 4-byte font style followed by a 4-byte string reference at
         // +4. The count is therefore (end - begin) >> 3. For example, begin 0x1000 and end 0x1018
         // span 24 bytes, which is 3 entries.
-        uint result = (uint)(*(int*)((byte*)vector + 16) - *(int*)((byte*)vector + 12) >> 3);
-        return result;
+        return (uint)(*(int*)((byte*)vector + 16) - *(int*)((byte*)vector + 12) >> 3);
     }
 
     internal static unsafe ValueEntry* ValueVectorAt(ValueVector* vector, uint _Pos)
@@ -1078,8 +1031,7 @@ internal partial class Module1
         }
         // The entry address is begin + pos * 8. For example, position 2 on a vector beginning at
         // 0x1000 yields 0x1010.
-        ValueEntry* result = (ValueEntry*)(*(int*)((byte*)vector + 12) + (int)_Pos * 8);
-        return result;
+        return (ValueEntry*)(*(int*)((byte*)vector + 12) + (int)_Pos * 8);
     }
 
     internal static unsafe ValueEntry* ConstructValueEntry(ValueEntry* entry, Gdiplus.FontStyle* _Val1, CStringRef* _Val2)
@@ -1092,16 +1044,14 @@ internal partial class Module1
     internal static unsafe CSpinButtonCtrl* CreateSpinControl(PropertyGridPropertyBaseSpin* property, CRect rectSpin)
     {
         // This returns the spin control already stored at +188. The rectangle is not used.
-        CSpinButtonCtrl* result = (CSpinButtonCtrl*)(*(int*)((byte*)property + 188));
-        return result;
+        return (CSpinButtonCtrl*)(*(int*)((byte*)property + 188));
     }
 
     internal static unsafe int OnEditPropertyBase(PropertyGridPropertyBase* property, tagPOINT* pt)
     {
         // InPlaceEditActive is true only between the start of an edit here and the reset in the end-edit path.
         Module1.InPlaceEditActive = true;
-        int result = Module1.GridPropertyOnClickValue((CMFCPropertyGridProperty*)property, pt);
-        return result;
+        return Module1.GridPropertyOnClickValue((CMFCPropertyGridProperty*)property, pt);
     }
 
     internal static unsafe int OnEndEditPropertyBase(PropertyGridPropertyBase* property)
@@ -1109,8 +1059,7 @@ internal partial class Module1
         // ApplyPropertyBaseEditText runs while InPlaceEditActive is still true, and the flag is cleared before the base end-edit call.
         Module1.ApplyPropertyBaseEditText(property);
         Module1.InPlaceEditActive = false;
-        int result = Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);
-        return result;
+        return Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyAlignCombo(PropertyGridPropertyAlignBase* property, CComboBoxDummy* combo)
@@ -1218,8 +1167,7 @@ internal partial class Module1
     internal static unsafe int OnEditObjectName(PropertyGridPropertyObjectNameBase* property, tagPOINT* pt)
     {
         Module1.InPlaceEditActive = true;
-        int result = Module1.GridPropertyOnClickValue((CMFCPropertyGridProperty*)property, pt);
-        return result;
+        return Module1.GridPropertyOnClickValue((CMFCPropertyGridProperty*)property, pt);
     }
 
     internal static unsafe int OnEndEditObjectName(PropertyGridPropertyObjectNameBase* property)
@@ -1227,8 +1175,7 @@ internal partial class Module1
         // ApplyObjectNameEditText runs while InPlaceEditActive is still true, and the flag is cleared before the base end-edit call.
         Module1.ApplyObjectNameEditText(property);
         Module1.InPlaceEditActive = false;
-        int result = Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);
-        return result;
+        return Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);
     }
 
     internal static unsafe void ApplyColorValue(PropertyGridColorPropertyBase* property, int value)

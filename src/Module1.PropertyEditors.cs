@@ -13,8 +13,7 @@ internal partial class Module1
     internal unsafe static int HitTestPropertyGrid(PropertyGridPropertyTextBase* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     /// <summary>
     /// The edited text is applied while the flag is still set. The flag is then cleared before the
@@ -24,8 +23,7 @@ internal partial class Module1
     {
         ApplyTextPropertyValue(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     /// <summary>
     /// Forwards to the proxy base, which this owner is cast to.
@@ -67,8 +65,7 @@ internal partial class Module1
             // the filled part ending at +16. Entries are 8 bytes, so a 32-byte span gives 4.
             num = *(int*)((int)pThis + 20) - *(int*)((int)pThis + 12) >> 3;
         }
-        uint result = (uint)num;
-        return result;
+        return (uint)num;
     }
     internal unsafe static std.ValueIterator* GetBeginIterator(std.ValueVector* pThis, std.ValueIterator* iterator)
     {
@@ -138,8 +135,7 @@ internal partial class Module1
     internal unsafe static std.ValueEntry* UninitializedFillN(std.ValueVector* pThis, std.ValueEntry* _Ptr, uint _Count, std.ValueEntry* _Val)
     {
         UninitializedFillValues(_Ptr, _Count, _Val, (std.NativePairE*)((int)pThis + 8));
-        std.ValueEntry* result = (std.ValueEntry*)((int)_Ptr + (int)(_Count * 8u));
-        return result;
+        return (std.ValueEntry*)((int)_Ptr + (int)(_Count * 8u));
     }
     internal unsafe static std.NativePairE* GetAllocator(std.NativePairE* pThis)
     {
@@ -175,8 +171,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint GetCapacity(std.ValueVector* pThis)
     {
-        uint result = GetMaxSize((std.NativePairE*)((int)pThis + 8));
-        return result;
+        return GetMaxSize((std.NativePairE*)((int)pThis + 8));
     }
     internal unsafe static void DestroyRange(std.ValueVector* pThis, std.ValueEntry* _First, std.ValueEntry* _Last)
     {
@@ -191,8 +186,7 @@ internal partial class Module1
     }
     internal unsafe static std.ValueEntry* AllocateBuffer(std.NativePairE* pThis, uint _Count)
     {
-        std.ValueEntry* result = AllocateValues(_Count, null);
-        return result;
+        return AllocateValues(_Count, null);
     }
     internal unsafe static void ReleaseSpinBase(PropertyGridPropertyBaseSpin* pThis)
     {
@@ -216,8 +210,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int result = *(int*)((int)pThis + 4) - *(int*)((int)_Right + 4) >> 3;
-        return result;
+        return *(int*)((int)pThis + 4) - *(int*)((int)_Right + 4) >> 3;
     }
     /// <summary>
     /// Inherits the same-container check from IteratorEquals.
@@ -334,16 +327,14 @@ internal partial class Module1
     /// </summary>
     internal unsafe static double* CopyDoubles(std.DoubleVector* pThis, std.DoubleIterator _First, std.DoubleIterator _Last, double* _Ptr)
     {
-        double* result = CopyDoubleRange(_First, _Last, _Ptr, (std.DoubleAllocator*)((int)pThis + 8));
-        return result;
+        return CopyDoubleRange(_First, _Last, _Ptr, (std.DoubleAllocator*)((int)pThis + 8));
     }
     /// <summary>
     /// Copies through the entry allocator at +8.
     /// </summary>
     internal unsafe static std.ValueEntry* CopyElements(std.ValueVector* pThis, std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Ptr)
     {
-        std.ValueEntry* result = CopyValueRange(_First, _Last, _Ptr, (std.NativePairE*)((int)pThis + 8));
-        return result;
+        return CopyValueRange(_First, _Last, _Ptr, (std.NativePairE*)((int)pThis + 8));
     }
     internal unsafe static std.EmptyBase* CreateDefaultAllocator(std.EmptyBase* pThis, std.NativePairE* other)
     {
@@ -355,57 +346,48 @@ internal partial class Module1
     /// </summary>
     internal unsafe static CSpinButtonCtrl* GetSpinButtonControl(SpinPropertyA* pThis, CRect rectSpin)
     {
-        CSpinButtonCtrl* result = (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
-        return result;
+        return (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
     }
     internal unsafe static int HitTestSpinEdit(SpinEditPropertyA* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitSpinEdit(SpinEditPropertyA* pThis)
     {
         ApplySpinEditValueA(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     internal unsafe static CSpinButtonCtrl* GetSpinButtonControlB(SpinPropertyB* pThis, CRect rectSpin)
     {
-        CSpinButtonCtrl* result = (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
-        return result;
+        return (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
     }
     internal unsafe static int HitTestSpinEditB(SpinEditPropertyB* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitSpinEditB(SpinEditPropertyB* pThis)
     {
         ApplySpinEditValueB(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     internal unsafe static CSpinButtonCtrl* GetSpinButtonControlC(SpinPropertyC* pThis, CRect rectSpin)
     {
-        CSpinButtonCtrl* result = (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
-        return result;
+        return (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
     }
     internal unsafe static int HitTestSpinEditC(SpinEditPropertyC* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitSpinEditC(SpinEditPropertyC* pThis)
     {
         ApplySpinEditValueC(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     /// <summary>
     /// Nothing is added to the list here, so the combo shows whatever the base class put there.
@@ -423,21 +405,18 @@ internal partial class Module1
     }
     internal unsafe static CSpinButtonCtrl* GetSpinButtonControlD(SpinPropertyD* pThis, CRect rectSpin)
     {
-        CSpinButtonCtrl* result = (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
-        return result;
+        return (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
     }
     internal unsafe static int HitTestSpinEditD(SpinEditPropertyD* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitSpinEditD(SpinEditPropertyD* pThis)
     {
         ApplySpinEditValueD(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     internal unsafe static void FillComboB(ComboPropertyB* pThis, CComboBoxDummy* combo)
     {
@@ -450,15 +429,13 @@ internal partial class Module1
     internal unsafe static int HitTestEditA(EditPropertyA* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitEditA(EditPropertyA* pThis)
     {
         ApplyEditValueA(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     internal unsafe static void FillComboC(ComboPropertyC* pThis, CComboBoxDummy* combo)
     {
@@ -470,21 +447,18 @@ internal partial class Module1
     }
     internal unsafe static CSpinButtonCtrl* GetSpinButtonControlE(SpinPropertyE* pThis, CRect rectSpin)
     {
-        CSpinButtonCtrl* result = (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
-        return result;
+        return (CSpinButtonCtrl*)*(int*)((int)pThis + 188);
     }
     internal unsafe static int HitTestSpinEditE(SpinEditPropertyE* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitSpinEditE(SpinEditPropertyE* pThis)
     {
         ApplySpinEditValueE(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     internal unsafe static void FillComboD(ComboPropertyD* pThis, CComboBoxDummy* combo)
     {
@@ -497,15 +471,13 @@ internal partial class Module1
     internal unsafe static int HitTestEditB(EditPropertyB* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitEditB(EditPropertyB* pThis)
     {
         ApplyEditValueB(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     internal unsafe static void FillComboE(ComboPropertyE* pThis, CComboBoxDummy* combo)
     {
@@ -518,15 +490,13 @@ internal partial class Module1
     internal unsafe static int HitTestEditC(EditPropertyC* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitEditC(EditPropertyC* pThis)
     {
         ApplyEditValueC(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     internal unsafe static void FillComboF(ComboPropertyF* pThis, CComboBoxDummy* combo)
     {
@@ -539,15 +509,13 @@ internal partial class Module1
     internal unsafe static int HitTestEditD(EditPropertyD* pThis, tagPOINT* point)
     {
         bSpinButtonClicked = true;
-        int num = CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
-        return num;
+        return CMFCPropertyGridProperty_OnClickValue((CMFCPropertyGridProperty*)pThis, point);
     }
     internal unsafe static int CommitEditD(EditPropertyD* pThis)
     {
         ApplyEditValueD(pThis);
         bSpinButtonClicked = false;
-        int num = CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
-        return num;
+        return CMFCPropertyGridProperty_OnEndEdit((CMFCPropertyGridProperty*)pThis);
     }
     /// <summary>
     /// Each property type is torn down through the common property-grid destructor.
@@ -792,8 +760,7 @@ internal partial class Module1
     internal unsafe static std.ValueEntry* UnwrapIterator(std.ValueEntry** _It)
     {
         std._Unchanged_checked_iterator_base_type_tag tag = default(std._Unchanged_checked_iterator_base_type_tag);
-        std.ValueEntry* result = UnwrapIterator(_It, tag);
-        return result;
+        return UnwrapIterator(_It, tag);
     }
     internal unsafe static std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* category, std.ValueEntry** first, std.ValueEntry** last)
     {
@@ -801,8 +768,7 @@ internal partial class Module1
     }
     internal unsafe static std._Nonscalar_ptr_iterator_tag PointerCategory(std.ValueEntry** first, std.ValueEntry** last)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
     internal unsafe static void DestroyElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.NativePairE* _Al, std._Nonscalar_ptr_iterator_tag category)
     {
@@ -824,8 +790,7 @@ internal partial class Module1
     }
     internal unsafe static std._Undefined_move_tag MoveCategory(std.ValueEntry** iterator)
     {
-        std._Undefined_move_tag result = default(std._Undefined_move_tag);
-        return result;
+        return default(std._Undefined_move_tag);
     }
     /// <summary>
     /// An entry is 8 bytes: an int at offset 0 and a string reference at +4. Both parts are copied.
@@ -850,13 +815,11 @@ internal partial class Module1
     internal unsafe static double* UnwrapDoubleIterator(std.DoubleIterator* _It)
     {
         std._Different_checked_iterator_base_type_tag tag = default(std._Different_checked_iterator_base_type_tag);
-        double* result = UnwrapDoubleIterator(_It, tag);
-        return result;
+        return UnwrapDoubleIterator(_It, tag);
     }
     internal unsafe static std._Scalar_ptr_iterator_tag DoublePointerCategory(std.DoubleIterator* iterator, double** pointer)
     {
-        std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
     /// <summary>
     /// Copies a block of doubles with memmove_s, so overlapping source and destination ranges are
@@ -877,8 +840,7 @@ internal partial class Module1
     }
     internal unsafe static std.ValueEntry* UnwrapIterator(std.ValueEntry** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        std.ValueEntry* result = *_It;
-        return result;
+        return *_It;
     }
     /// <summary>
     /// Copies front to back by assignment, so the destination slots must already hold constructed
@@ -896,8 +858,7 @@ internal partial class Module1
     }
     internal unsafe static std.ValueEntry* MoveElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.NativePairE* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
-        std.ValueEntry* result = UninitializedCopyElements(_First, _Last, _Dest, _Al);
-        return result;
+        return UninitializedCopyElements(_First, _Last, _Dest, _Al);
     }
     internal unsafe static void DestroyValue(std.ValueEntry* _Ptr)
     {
@@ -919,8 +880,7 @@ internal partial class Module1
     }
     internal unsafe static double* UnwrapDoubleIterator(std.DoubleIterator* _It, std._Different_checked_iterator_base_type_tag tag)
     {
-        double* result = GetDoublePointer(_It);
-        return result;
+        return GetDoublePointer(_It);
     }
     /// <summary>
     /// Walks from the end toward the start, so a destination that overlaps the source from above is
@@ -941,8 +901,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static double* GetDoublePointer(std.DoubleIterator* pThis)
     {
-        double* result = (double*)*(int*)((int)pThis + 4);
-        return result;
+        return (double*)*(int*)((int)pThis + 4);
     }
     /// <summary>
     /// Reports a change only when the two colour fields at +228 and +232 differ.
@@ -1004,8 +963,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int GetButtonState(CMFCToolBar* pThis, CMFCToolBarButton* button)
     {
-        int result = *(int*)((int)pThis + 2680);
-        return result;
+        return *(int*)((int)pThis + 2680);
     }
     /// <summary>
     /// Fixed answers: no button is reported visible or enabled, none hidden, and no locking or
@@ -1047,8 +1005,7 @@ internal partial class Module1
     }
     internal unsafe static int GetToolBarStyle(CMFCToolBar* pThis)
     {
-        int result = *(int*)((int)pThis + 2652);
-        return result;
+        return *(int*)((int)pThis + 2652);
     }
     /// <summary>
     /// A nonzero bHorz selects the field at +440. Zero selects the one at +444.
@@ -1125,8 +1082,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int HasPaneFlag(CBasePane* pThis)
     {
-        int result = *(int*)((int)pThis + 116) & 2;
-        return result;
+        return *(int*)((int)pThis + 116) & 2;
     }
     /// <summary>
     /// The toolbar counts as empty when the field at +2640 is zero.
@@ -1170,8 +1126,7 @@ internal partial class Module1
     }
     internal unsafe static int GetToolBarHeight(CMFCToolBar* pThis)
     {
-        int result = *(int*)((int)pThis + 2660);
-        return result;
+        return *(int*)((int)pThis + 2660);
     }
     /// <summary>
     /// Returns a pointer into the property itself rather than a copy, so it is only usable while
@@ -1179,8 +1134,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static COleVariant* GetPropertyValue(CMFCPropertyGridProperty* pThis)
     {
-        COleVariant* result = (COleVariant*)((int)pThis + 4);
-        return result;
+        return (COleVariant*)((int)pThis + 4);
     }
     /// <summary>
     /// Every property reports itself enabled, visible and editable, and owns any edit window asked

@@ -19,8 +19,7 @@ internal partial class Module1
 		{
 			result2 = 1U;
 		}
-		uint result3 = result2;
-		return result3;
+		return result2;
 	}
 
 	internal unsafe static void DestroyListOwner(ListOwner* owner)
@@ -54,44 +53,37 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static DevSdk.Ge.Point3d* Point3dVectorUcopy(std.Point3dVector* vector, std.Point3dConstIterator _First, std.Point3dConstIterator _Last, DevSdk.Ge.Point3d* _Ptr)
 	{
-		DevSdk.Ge.Point3d* result = Module1.UninitializedCopyPoint3dRange(_First, _Last, _Ptr, (std.Point3dAllocator*)((byte*)vector + 8));
-		return result;
+		return Module1.UninitializedCopyPoint3dRange(_First, _Last, _Ptr, (std.Point3dAllocator*)((byte*)vector + 8));
 	}
 
 	internal unsafe static DevSdk.Ge.Point2d* Point2dVectorUcopy(std.Point2dVector* vector, std.Point2dConstIterator _First, std.Point2dConstIterator _Last, DevSdk.Ge.Point2d* _Ptr)
 	{
-		DevSdk.Ge.Point2d* result = Module1.UninitializedCopyPoint2dRange(_First, _Last, _Ptr, (std.Point2dAllocator*)((byte*)vector + 8));
-		return result;
+		return Module1.UninitializedCopyPoint2dRange(_First, _Last, _Ptr, (std.Point2dAllocator*)((byte*)vector + 8));
 	}
 
 	internal unsafe static DevSdk.Ge.Vector3d* Vector3dVectorUcopy(std.Vector3dVector* vector, std.Vector3dConstIterator _First, std.Vector3dConstIterator _Last, DevSdk.Ge.Vector3d* _Ptr)
 	{
-		DevSdk.Ge.Vector3d* result = Module1.UninitializedCopyVector3dRange(_First, _Last, _Ptr, (std.Vector3dAllocator*)((byte*)vector + 8));
-		return result;
+		return Module1.UninitializedCopyVector3dRange(_First, _Last, _Ptr, (std.Vector3dAllocator*)((byte*)vector + 8));
 	}
 
 	internal unsafe static DevSdk.Ge.Vector2d* Vector2dVectorUcopy(std.Vector2dVector* vector, std.Vector2dConstIterator _First, std.Vector2dConstIterator _Last, DevSdk.Ge.Vector2d* _Ptr)
 	{
-		DevSdk.Ge.Vector2d* result = Module1.UninitializedCopyVector2dRange(_First, _Last, _Ptr, (std.Vector2dAllocator*)((byte*)vector + 8));
-		return result;
+		return Module1.UninitializedCopyVector2dRange(_First, _Last, _Ptr, (std.Vector2dAllocator*)((byte*)vector + 8));
 	}
 
 	internal unsafe static DevSdk.Tp.TpFace** TpFaceVectorUcopy(std.TpFaceVector* vector, std.TpFaceConstIterator _First, std.TpFaceConstIterator _Last, DevSdk.Tp.TpFace** _Ptr)
 	{
-		DevSdk.Tp.TpFace** result = Module1.UninitializedCopyTpFaceRange(_First, _Last, _Ptr, (std.TpFaceAllocator*)((byte*)vector + 8));
-		return result;
+		return Module1.UninitializedCopyTpFaceRange(_First, _Last, _Ptr, (std.TpFaceAllocator*)((byte*)vector + 8));
 	}
 
 	internal unsafe static int* IntVectorUcopy(std.IntVector* vector, std.IntConstIterator _First, std.IntConstIterator _Last, int* _Ptr)
 	{
-		int* result = Module1.UninitializedCopyIntRange(_First, _Last, _Ptr, (std.IntAllocator*)((byte*)vector + 8));
-		return result;
+		return Module1.UninitializedCopyIntRange(_First, _Last, _Ptr, (std.IntAllocator*)((byte*)vector + 8));
 	}
 
 	internal unsafe static DevSdk.Ds.DsObjectA** DsObjectVectorUcopy(std.DsObjectVector* vector, std.DsObjectConstIterator _First, std.DsObjectConstIterator _Last, DevSdk.Ds.DsObjectA** _Ptr)
 	{
-		DevSdk.Ds.DsObjectA** result = Module1.UninitializedCopyDsObjectRange(_First, _Last, _Ptr, (std.DsObjectAllocator*)((byte*)vector + 8));
-		return result;
+		return Module1.UninitializedCopyDsObjectRange(_First, _Last, _Ptr, (std.DsObjectAllocator*)((byte*)vector + 8));
 	}
 
 	/// <summary>
@@ -367,8 +359,7 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Ge.Point3d* UnwrapPoint3dIterator(std.Point3dConstIterator* _It)
 	{
-		DevSdk.Ge.Point3d* ptr = Module1.UnwrapPoint3dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
-		return ptr;
+		return Module1.UnwrapPoint3dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 	}
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag Point3dPointerCategory(std.Point3dConstIterator* _this, DevSdk.Ge.Point3d** _Unchecked_next)
@@ -378,8 +369,7 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Ge.Point2d* UnwrapPoint2dIterator(std.Point2dConstIterator* _It)
 	{
-		DevSdk.Ge.Point2d* ptr = Module1.UnwrapPoint2dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
-		return ptr;
+		return Module1.UnwrapPoint2dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 	}
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag Point2dPointerCategory(std.Point2dConstIterator* _this, DevSdk.Ge.Point2d** _Unchecked_next)
@@ -389,8 +379,7 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Ge.Vector3d* UnwrapVector3dIterator(std.Vector3dConstIterator* _It)
 	{
-		DevSdk.Ge.Vector3d* ptr = Module1.UnwrapVector3dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
-		return ptr;
+		return Module1.UnwrapVector3dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 	}
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag Vector3dPointerCategory(std.Vector3dConstIterator* _this, DevSdk.Ge.Vector3d** _Unchecked_next)
@@ -400,8 +389,7 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Ge.Vector2d* UnwrapVector2dIterator(std.Vector2dConstIterator* _It)
 	{
-		DevSdk.Ge.Vector2d* ptr = Module1.UnwrapVector2dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
-		return ptr;
+		return Module1.UnwrapVector2dIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 	}
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag Vector2dPointerCategory(std.Vector2dConstIterator* _this, DevSdk.Ge.Vector2d** _Unchecked_next)
@@ -411,8 +399,7 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Tp.TpFace** UnwrapTpFaceIterator(std.TpFaceConstIterator* _It)
 	{
-		DevSdk.Tp.TpFace** ptr = Module1.UnwrapTpFaceIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
-		return ptr;
+		return Module1.UnwrapTpFaceIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 	}
 
 	internal unsafe static std._Scalar_ptr_iterator_tag TpFacePointerCategory(std.TpFaceConstIterator* _this, DevSdk.Tp.TpFace*** _Unchecked_next)
@@ -438,8 +425,7 @@ internal partial class Module1
 
 	internal unsafe static int* UnwrapIntIterator(std.IntConstIterator* _It)
 	{
-		int* ptr = Module1.UnwrapIntIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
-		return ptr;
+		return Module1.UnwrapIntIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 	}
 
 	internal unsafe static std._Scalar_ptr_iterator_tag IntPointerCategory(std.IntConstIterator* _this, int** _Unchecked_next)
@@ -460,8 +446,7 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Ds.DsObjectA** UnwrapDsObjectIterator(std.DsObjectConstIterator* _It)
 	{
-		DevSdk.Ds.DsObjectA** ptr = Module1.UnwrapDsObjectIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
-		return ptr;
+		return Module1.UnwrapDsObjectIteratorTagged(_It, default(std._Different_checked_iterator_base_type_tag));
 	}
 
 	internal unsafe static std._Scalar_ptr_iterator_tag DsObjectPointerCategory(std.DsObjectConstIterator* _this, DevSdk.Ds.DsObjectA*** _Unchecked_next)
@@ -498,44 +483,37 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Ge.Point3d* UnwrapPoint3dIteratorTagged(std.Point3dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Point3d* result = Module1.ReadPoint3dIteratorPointer(_It);
-		return result;
+		return Module1.ReadPoint3dIteratorPointer(_It);
 	}
 
 	internal unsafe static DevSdk.Ge.Point2d* UnwrapPoint2dIteratorTagged(std.Point2dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Point2d* result = Module1.ReadPoint2dIteratorPointer(_It);
-		return result;
+		return Module1.ReadPoint2dIteratorPointer(_It);
 	}
 
 	internal unsafe static DevSdk.Ge.Vector3d* UnwrapVector3dIteratorTagged(std.Vector3dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Vector3d* result = Module1.ReadVector3dIteratorPointer(_It);
-		return result;
+		return Module1.ReadVector3dIteratorPointer(_It);
 	}
 
 	internal unsafe static DevSdk.Ge.Vector2d* UnwrapVector2dIteratorTagged(std.Vector2dConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ge.Vector2d* result = Module1.ReadVector2dIteratorPointer(_It);
-		return result;
+		return Module1.ReadVector2dIteratorPointer(_It);
 	}
 
 	internal unsafe static DevSdk.Tp.TpFace** UnwrapTpFaceIteratorTagged(std.TpFaceConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Tp.TpFace** result = Module1.ReadTpFaceIteratorPointer(_It);
-		return result;
+		return Module1.ReadTpFaceIteratorPointer(_It);
 	}
 
 	internal unsafe static int* UnwrapIntIteratorTagged(std.IntConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		int* result = Module1.ReadIntIteratorPointer(_It);
-		return result;
+		return Module1.ReadIntIteratorPointer(_It);
 	}
 
 	internal unsafe static DevSdk.Ds.DsObjectA** UnwrapDsObjectIteratorTagged(std.DsObjectConstIterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		DevSdk.Ds.DsObjectA** result = Module1.ReadDsObjectIteratorPointer(_It);
-		return result;
+		return Module1.ReadDsObjectIteratorPointer(_It);
 	}
 
 	/// <summary>
@@ -578,14 +556,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetChildFrameBaseClass()
 	{
-		CRuntimeClass* result = Module1.GetChildFrameBaseRuntimeClass();
-		return result;
+		return Module1.GetChildFrameBaseRuntimeClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* GetChildFrameMessageMap(CChildFrame* _this)
 	{
-		AFX_MSGMAP* result = Module1.GetChildFrameThisMessageMap();
-		return result;
+		return Module1.GetChildFrameThisMessageMap();
 	}
 
 	/// <summary>
@@ -601,32 +577,27 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MdiChildIsReadOnly(CMDIChildWndEx* param_0)
 	{
-		int num = 0;
-		return num;
+		return 0;
 	}
 
 	internal unsafe static int MdiChildCanShowOnMdiTabs(CMDIChildWndEx* param_0)
 	{
-		int num = 1;
-		return num;
+		return 1;
 	}
 
 	internal unsafe static int CanShowOnWindowsMenu(CMDIChildWndEx* param_0)
 	{
-		int num = 1;
-		return num;
+		return 1;
 	}
 
 	internal unsafe static int GetToolbarButtonToolTipText(CMDIChildWndEx* param_0, CMFCToolBarButton* param_2, ATL.CStringRef* param_1)
 	{
-		int num = 0;
-		return num;
+		return 0;
 	}
 
 	internal unsafe static void* CObjectOperatorNew(uint nSize)
 	{
-		void* result = @new(nSize);
-		return result;
+		return @new(nSize);
 	}
 
 	/// <summary>
@@ -648,8 +619,7 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		DevSdk.File.Element2dA** result = (DevSdk.File.Element2dA**)(*(int*)((byte*)_this + 12) + (int)(_Pos * 4U));
-		return result;
+		return (DevSdk.File.Element2dA**)(*(int*)((byte*)_this + 12) + (int)(_Pos * 4U));
 	}
 
 	/// <summary>
@@ -657,8 +627,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int CComboBoxSetCurSel(CComboBox* comboBox, int nSelect)
 	{
-		int result = Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 334U, (uint)nSelect, 0);
-		return result;
+		return Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 334U, (uint)nSelect, 0);
 	}
 
 	/// <summary>
@@ -666,8 +635,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int CComboBoxGetCount(CComboBox* comboBox)
 	{
-		int result = Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 326U, 0U, 0);
-		return result;
+		return Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 326U, 0U, 0);
 	}
 
 	internal unsafe static int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam)
@@ -680,14 +648,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int CComboBoxGetCurSel(CComboBox* comboBox)
 	{
-		int result = Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 327U, 0U, 0);
-		return result;
+		return Module1.SendMessage((HWND__*)(*(int*)((byte*)comboBox + 32)), 327U, 0U, 0);
 	}
 
 	internal unsafe static KReportDoc* GetCurrentReportDoc()
 	{
-		KReportDoc* result = (KReportDoc*)Module1.GetActiveCDocument();
-		return result;
+		return (KReportDoc*)Module1.GetActiveCDocument();
 	}
 
 	internal unsafe static void DestroyDlgCommon(DevSdk.Dlg.DlgCommon* _this)
@@ -707,8 +673,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetConfigMessageMap(CDlgConfig* _this)
 	{
-		AFX_MSGMAP* result = Module1.GetConfigThisMessageMap();
-		return result;
+		return Module1.GetConfigThisMessageMap();
 	}
 
 	/// <summary>
@@ -766,8 +731,7 @@ internal partial class Module1
 
 	internal unsafe static DevSdk.Ut.UndoUnit** DereferenceUndoUnitIterator(std.UndoUnitIterator* _this)
 	{
-		DevSdk.Ut.UndoUnit** result = Module1.DereferenceUndoUnitConstIterator((std.UndoUnitConstIterator*)_this);
-		return result;
+		return Module1.DereferenceUndoUnitConstIterator((std.UndoUnitConstIterator*)_this);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
