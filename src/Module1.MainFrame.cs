@@ -458,8 +458,7 @@ internal unsafe partial class Module1
 		}
 		else
 		{
-			bool flag = Module1.GetMaxSize(vector) < _Capacity;
-			if (flag)
+			if (Module1.GetMaxSize(vector) < _Capacity)
 			{
 				Module1.ThrowLengthError();
 			}
@@ -480,8 +479,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void ReleaseBuffer(std.ComboBoxVector *vector)
 	{
-		bool flag = *(int*)((IntPtr)vector + 12) != 0;
-		if (flag)
+		if (*(int*)((IntPtr)vector + 12) != 0)
 		{
 			Module1.DestroyRange(vector, (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12)), (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 16)));
 			Module1.DeallocateBuffer((std.NativePairD*)((IntPtr)vector + 8), (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12)), (uint)(*(int*)((IntPtr)vector + 20) - *(int*)((IntPtr)vector + 12) >> 2));
@@ -547,8 +545,7 @@ internal unsafe partial class Module1
 	{
 		// Both iterators must belong to the same container. The byte distance is shifted right by
 		// 2 to count 4-byte slots, so a gap of 12 bytes gives 3.
-		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)iterator) || !Module1.IteratorsEqual((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right);
-		if (flag)
+		if (!Module1.HasContainer((std._Iterator_base_aux*)iterator) || !Module1.IteratorsEqual((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -560,8 +557,7 @@ internal unsafe partial class Module1
 		// 1073741823 is 2^30 - 1, the largest count whose byte size fits in 32 bits: 1073741823 *
 		// 4 = 4294967292.
 		uint result = 1073741823U;
-		bool flag = result < 1U;
-		if (flag)
+		if (result < 1U)
 		{
 			result = 1U;
 		}
@@ -580,8 +576,7 @@ internal unsafe partial class Module1
 		// The container must be non-null and _Ptr must lie between its first and last pointers,
 		// both ends included, so the position one past the last element is accepted as an end
 		// position.
-		bool flag = _Pvector == null || (uint)(*(int*)((IntPtr)_Pvector + 12)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((IntPtr)_Pvector + 16));
-		if (flag)
+		if (_Pvector == null || (uint)(*(int*)((IntPtr)_Pvector + 12)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((IntPtr)_Pvector + 16)))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -604,16 +599,14 @@ internal unsafe partial class Module1
 
 	internal static std.ComboBoxConstIterator *AdvanceIterator(std.ComboBoxConstIterator *iterator, int _Off)
 	{
-		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)iterator);
-		if (flag)
+		if (!Module1.HasContainer((std._Iterator_base_aux*)iterator))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
 		// The bound check runs before the move, so the stored pointer is only advanced once the
 		// target is known to lie between the container's first and last pointers. The offset is in
 		// elements: _Off of -2 moves the pointer 8 bytes back.
-		bool flag2 = (uint)(*(int*)((IntPtr)iterator + 4) + _Off * 4) > (uint)(*(int*)((IntPtr)Module1.GetIteratorContainer((std._Iterator_base_aux*)iterator) + 16)) || (uint)(*(int*)((IntPtr)iterator + 4) + _Off * 4) < (uint)(*(int*)((IntPtr)Module1.GetIteratorContainer((std._Iterator_base_aux*)iterator) + 12));
-		if (flag2)
+		if ((uint)(*(int*)((IntPtr)iterator + 4) + _Off * 4) > (uint)(*(int*)((IntPtr)Module1.GetIteratorContainer((std._Iterator_base_aux*)iterator) + 16)) || (uint)(*(int*)((IntPtr)iterator + 4) + _Off * 4) < (uint)(*(int*)((IntPtr)Module1.GetIteratorContainer((std._Iterator_base_aux*)iterator) + 12)))
 		{
 			Module1._invalid_parameter_noinfo();
 		}
@@ -695,8 +688,7 @@ internal unsafe partial class Module1
 	{
 		int count = (int)_Last - (int)_First >> 2;
 		DevSdk.Ct.ComboBoxExEx** ptr = (DevSdk.Ct.ComboBoxExEx**)((IntPtr)_Dest - count * 4);
-		bool flag = count > 0;
-		if (flag)
+		if (count > 0)
 		{
 			Module1.memmove_s(ptr, (uint)(count * 4), _First, (uint)(count * 4));
 		}
@@ -728,8 +720,7 @@ internal unsafe partial class Module1
 	internal static DevSdk.Ct.ComboBoxExEx **MoveForwardRange(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Dest, std.NativePairD *allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag checkedTag)
 	{
 		uint count = (uint)((int)_Last - (int)_First >> 2);
-		bool flag = count > 0U;
-		if (flag)
+		if (count > 0U)
 		{
 			Module1.memmove_s(_Dest, count * 4U, _First, count * 4U);
 		}

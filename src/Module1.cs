@@ -147,13 +147,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SerializeElements(CArchive* _this, uint* value, int num)
 	{
-		bool flag = num != 0 && value == null;
-		if (flag)
+		if (num != 0 && value == null)
 		{
 			Module1.AfxThrowInvalidArgException();
 		}
-		bool flag2 = Module1.CArchiveIsStoring(_this) != 0;
-		if (flag2)
+		if (Module1.CArchiveIsStoring(_this) != 0)
 		{
 			uint num2 = (uint)num;
 			uint* ptr = value;
@@ -614,8 +612,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static DevSdk.File.Element2dA** GetElementAt(std.Element2dVector* _this, uint _Pos)
 	{
-		bool flag = _Pos >= Module1.GetElementCount(_this);
-		if (flag)
+		if (_Pos >= Module1.GetElementCount(_this))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -795,13 +792,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static DevSdk.Ut.UndoUnit** DereferenceUndoUnitConstIterator(std.UndoUnitConstIterator* _this)
 	{
-		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this);
-		if (flag)
+		if (!Module1.HasContainer((std._Iterator_base_aux*)_this))
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = (uint)(*(int*)((byte*)_this + 4)) >= (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 16));
-		if (flag2)
+		if ((uint)(*(int*)((byte*)_this + 4)) >= (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -811,8 +806,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool UndoUnitIteratorsEqual(std.UndoUnitConstIterator* _this, std.UndoUnitConstIterator* _Right)
 	{
-		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this) || !Module1.IteratorsEqual((std._Iterator_base_aux*)_this, (std._Iterator_base_aux*)_Right);
-		if (flag)
+		if (!Module1.HasContainer((std._Iterator_base_aux*)_this) || !Module1.IteratorsEqual((std._Iterator_base_aux*)_this, (std._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -834,8 +828,7 @@ internal partial class Module1
 	internal unsafe static std.UndoUnitConstIterator* InitUndoUnitConstIterator(std.UndoUnitConstIterator* _this, DevSdk.Ut.UndoUnit** _Ptr, std._Container_base_aux* _Pvector)
 	{
 		Module1.ResetUndoUnitIteratorBase((std.UndoUnitIteratorBase*)_this);
-		bool flag = _Pvector == null || (uint)(*(int*)((byte*)_Pvector + 12)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((byte*)_Pvector + 16));
-		if (flag)
+		if (_Pvector == null || (uint)(*(int*)((byte*)_Pvector + 12)) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)((byte*)_Pvector + 16)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -850,14 +843,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.UndoUnitConstIterator* AdvanceUndoUnitConstIterator(std.UndoUnitConstIterator* _this, int _Off)
 	{
-		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this);
-		if (flag)
+		if (!Module1.HasContainer((std._Iterator_base_aux*)_this))
 		{
 			_invalid_parameter_noinfo();
 		}
 		uint num = (uint)(*(int*)((byte*)_this + 4) + _Off * 4);
-		bool flag2 = num > (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 16)) || num < (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 12));
-		if (flag2)
+		if (num > (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 16)) || num < (uint)(*(int*)((byte*)Module1.GetMyContainer((std._Iterator_base_aux*)_this) + 12)))
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -867,8 +858,7 @@ internal partial class Module1
 
 	internal unsafe static int GetUndoUnitIteratorDistance(std.UndoUnitConstIterator* _this, std.UndoUnitConstIterator* _Right)
 	{
-		bool flag = !Module1.HasContainer((std._Iterator_base_aux*)_this) || !Module1.IteratorsEqual((std._Iterator_base_aux*)_this, (std._Iterator_base_aux*)_Right);
-		if (flag)
+		if (!Module1.HasContainer((std._Iterator_base_aux*)_this) || !Module1.IteratorsEqual((std._Iterator_base_aux*)_this, (std._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
