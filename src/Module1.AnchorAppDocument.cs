@@ -237,7 +237,7 @@ internal unsafe partial class Module1
     internal static Gdiplus.Status SetBrushStatus(Gdiplus.Brush* a, Gdiplus.Status status)
     {
         Gdiplus.Status result;
-        if (status != 0)
+        if (status != Gdiplus.Status.Ok)
         {
             a->lastResult = status;
             result = status;
@@ -261,7 +261,7 @@ internal unsafe partial class Module1
     internal static Gdiplus.Status SetGraphicsStatus(Gdiplus.Graphics* a, Gdiplus.Status status)
     {
         Gdiplus.Status result;
-        if (status != 0)
+        if (status != Gdiplus.Status.Ok)
         {
             a->lastResult = status;
             result = status;
@@ -281,7 +281,7 @@ internal unsafe partial class Module1
     internal static Gdiplus.Status SetImageStatus(Gdiplus.Image* a, Gdiplus.Status status)
     {
         Gdiplus.Status result;
-        if (status != 0)
+        if (status != Gdiplus.Status.Ok)
         {
             a->lastResult = status;
             result = status;

@@ -126,9 +126,9 @@ internal unsafe partial class Module1 {
 
     internal static int PreTranslateMessage(CDlgConfigDisp* self, tagMSG* pMsg)
     {
-        // 256 is WM_KEYDOWN. Enter (13) and Escape (27) return 0 without reaching CDialogPreTranslateMessage, so they are
-        // not translated here and go on to normal dispatch.
-        if (pMsg->message == 256)
+        // Enter (13) and Escape (27) return 0 without reaching CDialogPreTranslateMessage, so they
+        // are not translated here and go on to normal dispatch.
+        if (pMsg->message == WM_KEYDOWN)
         {
             switch (pMsg->wParam)
             {
@@ -169,7 +169,7 @@ internal unsafe partial class Module1 {
 
     internal static int PreTranslateMessageSnap(CDlgConfigSnap* self, tagMSG* pMsg)
     {
-        if (pMsg->message == 256)
+        if (pMsg->message == WM_KEYDOWN)
         {
             switch (pMsg->wParam)
             {
@@ -190,7 +190,7 @@ internal unsafe partial class Module1 {
 
     internal static int PreTranslateMessageTab(DlgConfigTab* self, tagMSG* pMsg)
     {
-        if (pMsg->message == 256)
+        if (pMsg->message == WM_KEYDOWN)
         {
             switch (pMsg->wParam)
             {
@@ -549,7 +549,7 @@ internal unsafe partial class Module1 {
 
     internal static int PreTranslateFind(DlgFindTxt* self, tagMSG* pMsg)
     {
-        if (pMsg->message == 256)
+        if (pMsg->message == WM_KEYDOWN)
         {
             // F3 (114) runs FindNext and then returns 0, so the key press is still dispatched
             // afterwards.

@@ -688,8 +688,8 @@ internal partial class Module1
 	internal unsafe static int OnInitConfigDialog(CDlgConfig* dialog)
 	{
 		Module1.DlgCommonOnInitDialog((DevSdk.Dlg.DlgCommon*)dialog);
-		Module1.AddTabPage((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 61463U, 231U, (CDialog*)((byte*)dialog + 128));
-		Module1.AddTabPage((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 33022U, 235U, (CDialog*)((byte*)dialog + 832));
+		Module1.AddTabPage((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 61463U, Resource.IDD_CONFIG_SNAP, (CDialog*)((byte*)dialog + 128));
+		Module1.AddTabPage((DevSdk.Ct.AutoTabCtrl*)((byte*)dialog + 1088), 33022U, Resource.IDD_CONFIG_DISP, (CDialog*)((byte*)dialog + 832));
 		bool flag = *(int*)((byte*)dialog + 124) != 0;
 		int num;
 		if (flag)

@@ -271,7 +271,7 @@ internal unsafe partial class Module1
                 window.Items.Clear();
                 window.Selection = -1;
                 return 0;
-            case 1035: // SB_SETTEXTW
+            case SB_SETTEXTW:
                 window.Items.Add(new string((char*)lParam));
                 Screen("status " + (wParam & 255) + " " + window.Items[window.Items.Count - 1]);
                 return 1;

@@ -61,7 +61,7 @@ public unsafe class DialogTests
         Assert.Equal(images[2].Replace("1015", "1016"), images[3]);
         Assert.NotEqual(images[0], images[2]);
         Assert.Contains("text edit 1001 \"210\"", screen);
-        Assert.Equal(new[] { 297, 210, 1, 15, 1, 0 }, new[] { doc->m_paper.width, doc->m_paper.height, doc->m_paper.orientation, doc->m_paper.left, doc->m_paper.check1034, doc->m_paper.check1035 });
+        Assert.Equal(new[] { 297, 210, (int)KReport.ORIENT.ORIENT_HORIZONTAL, 15, 1, 0 }, new[] { doc->m_paper.width, doc->m_paper.height, doc->m_paper.orientation, doc->m_paper.left, doc->m_paper.check1034, doc->m_paper.check1035 });
         Assert.Contains("check 1034 1", Run(Resource.ID_PAGE_SETTINGS, ""));
     }
 
@@ -71,7 +71,7 @@ public unsafe class DialogTests
         KReportDoc* doc = StartTests.Start();
         DevSdk.File.Element2dA* text = Module1.NewElement(Module1.ElementTypeText, sizeof(DevSdk.File.Element2dTextA));
         ATL.CStringRef.Set((ATL.CStringRef*)((byte*)text + 136), "Old");
-        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(1, sizeof(DevSdk.File.Element2dA)));
+        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(Module1.ElementTypeLine, sizeof(DevSdk.File.Element2dA)));
         Module1.AppendElement(&doc->@base.elements, text);
         StartTests.Input("command " + Resource.ID_EDIT_SELECT_ALL);
         Assert.Contains("text edit 1001 \"Old\"", Run(Resource.ID_TEXT_BOX, "text 1001 Cancelled\n"));

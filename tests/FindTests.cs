@@ -37,7 +37,7 @@ public unsafe class FindTests
     static List<string> Find(string[] texts, params string[] lines)
     {
         KReportDoc* doc = StartTests.Start();
-        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(1, sizeof(DevSdk.File.Element2dA)));
+        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(Module1.ElementTypeLine, sizeof(DevSdk.File.Element2dA)));
         foreach (string text in texts)
         {
             DevSdk.File.Element2dA* element = Module1.NewElement(Module1.ElementTypeText, sizeof(DevSdk.File.Element2dTextA));

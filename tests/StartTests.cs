@@ -96,7 +96,7 @@ public unsafe class StartTests
     public void OpeningAMissingFileFailsAndKeepsTheReport()
     {
         KReportDoc* doc = Start();
-        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(1, sizeof(DevSdk.File.Element2dA)));
+        Module1.AppendElement(&doc->@base.elements, Module1.NewElement(Module1.ElementTypeLine, sizeof(DevSdk.File.Element2dA)));
         doc->m_snap.gridX = 9;
         fixed (char* missing = "/nonexistent/report.rep")
         {
