@@ -433,8 +433,7 @@ internal unsafe partial class Module1
 
     internal static TreeNod._Node** LeftMost(StringMapTree* a)
     {
-        var nodePtr = LeftOf(a->_Myhead);
-        return nodePtr;
+        return LeftOf(a->_Myhead);
     }
 
     /// <summary>
@@ -467,14 +466,12 @@ internal unsafe partial class Module1
 
     internal static TreeNod._Node** RightMost(StringMapTree* a)
     {
-        var pNode = RightOf(a->_Myhead);
-        return pNode;
+        return RightOf(a->_Myhead);
     }
 
     internal static TreeNod._Node** Root(StringMapTree* a)
     {
-        var pNode = ParentOf(a->_Myhead);
-        return pNode;
+        return ParentOf(a->_Myhead);
     }
 
     /// <summary>
@@ -536,15 +533,13 @@ internal unsafe partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        var result = a->_Ptr == _Right->_Ptr;
-        return result;
+        return a->_Ptr == _Right->_Ptr;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IteratorNotEquals(StringMapTree.const_iterator* a, StringMapTree.const_iterator* _Right)
     {
-        var result = !IteratorEquals(a, _Right);
-        return result;
+        return !IteratorEquals(a, _Right);
     }
 
     /// <summary>
@@ -747,8 +742,7 @@ internal unsafe partial class Module1
 
     internal static int OnWorkspaceIdle(CWinAppEx* a, CWnd* b)
     {
-        var result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -814,14 +808,12 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* GetDocRuntimeClass()
     {
-        var classReal = GetDocumentBaseRuntimeClass();
-        return classReal;
+        return GetDocumentBaseRuntimeClass();
     }
 
     internal static AFX_MSGMAP* GetDocMessageMap(KReportDoc* a)
     {
-        var result = GetDocThisMessageMap();
-        return result;
+        return GetDocThisMessageMap();
     }
 
     internal static void DestroyUimg(DevSdk.File.Element2dUimg* a) => DestroyElement2dImage((DevSdk.File.Element2dImage*)a);

@@ -277,8 +277,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        var unit = units->field_C + (int)_Pos;
-        return unit;
+        return units->field_C + (int)_Pos;
     }
 
     /// <summary>
@@ -357,8 +356,7 @@ internal partial class Module1
     internal unsafe static DevSdk.File.Element2dA** FillElementsAndAdvance(std.Element2dVector* vec, DevSdk.File.Element2dA** _Ptr, uint _Count, DevSdk.File.Element2dA** _Val)
     {
         UninitializedFillNElement2d(_Ptr, _Count, _Val, &vec->field_8);
-        var end = _Ptr + (int)_Count;
-        return end;
+        return _Ptr + (int)_Count;
     }
 
     internal unsafe static NativePairB* AllocatorIdentity(NativePairB* allocator)
@@ -452,8 +450,7 @@ internal partial class Module1
     internal unsafe static stDrag** AllocateDragBlock(std.DragVector* list, stDrag** _Ptr, uint _Count, stDrag** _Val)
     {
         UninitializedFillNDrag(_Ptr, _Count, _Val, &list->field_8);
-        var end = _Ptr + (int)_Count;
-        return end;
+        return _Ptr + (int)_Count;
     }
 
     internal unsafe static NativePairC* DragAllocatorIdentity(NativePairC* allocator)
@@ -495,8 +492,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        var element = it->field_4;
-        return element;
+        return it->field_4;
     }
 
     /// <summary>
@@ -593,14 +589,12 @@ internal partial class Module1
 
     internal unsafe static uint GetVectorMaxSize(std.Element2dVector* vec)
     {
-        var maxSize = GetElementMaxCount(&vec->field_8);
-        return maxSize;
+        return GetElementMaxCount(&vec->field_8);
     }
 
     internal unsafe static DevSdk.File.Element2dA** AllocateElementBlock(NativePairB* allocator, uint _Count)
     {
-        var block = AllocateElement2dPointers(_Count, 0);
-        return block;
+        return AllocateElement2dPointers(_Count, 0);
     }
 
     internal unsafe static std.DragIterator* GetDragListBegin(std.DragVector* list, std.DragIterator* result)
@@ -611,8 +605,7 @@ internal partial class Module1
 
     internal unsafe static uint GetDragListMaxSize(std.DragVector* list)
     {
-        var maxSize = GetDragMaxCount(&list->field_8);
-        return maxSize;
+        return GetDragMaxCount(&list->field_8);
     }
 
     internal unsafe static void FreeDragRange(std.DragVector* list, stDrag** _First, stDrag** _Last)
@@ -627,8 +620,7 @@ internal partial class Module1
 
     internal unsafe static stDrag** AllocateDragStorage(NativePairC* allocator, uint _Count)
     {
-        var block = AllocateDragPointers(_Count, 0);
-        return block;
+        return AllocateDragPointers(_Count, 0);
     }
 
     /// <summary>
@@ -679,8 +671,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        var distance = (int)(it->field_4 - _Right->field_4);
-        return distance;
+        return (int)(it->field_4 - _Right->field_4);
     }
 
     internal unsafe static std.DragIterator* InitDragIterator(std.DragIterator* it, stDrag** _Ptr, std._Container_base_aux* _Pvector)
@@ -696,8 +687,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        var distance = (int)(it->field_4 - _Right->field_4);
-        return distance;
+        return (int)(it->field_4 - _Right->field_4);
     }
 
     internal unsafe static std.Element2dVectorIteratorBase* ResetElementIteratorBase(std.Element2dVectorIteratorBase* it)
@@ -881,20 +871,17 @@ internal partial class Module1
 
     internal unsafe static DevSdk.File.Element2dA** RelocateElementRange(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        var end = UninitializedCopyElement2dRange(_First, _Last, _Ptr, &vec->field_8);
-        return end;
+        return UninitializedCopyElement2dRange(_First, _Last, _Ptr, &vec->field_8);
     }
 
     internal unsafe static DevSdk.File.Element2dA** RelocateIteratorRange(std.Element2dVector* vec, std.Element2dVectorConstIterator _First, std.Element2dVectorConstIterator _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        var end = UninitializedCopyElement2dIteratorRange(_First, _Last, _Ptr, &vec->field_8);
-        return end;
+        return UninitializedCopyElement2dIteratorRange(_First, _Last, _Ptr, &vec->field_8);
     }
 
     internal unsafe static DevSdk.File.Element2dA** RelocateElementRangeAlt(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        var end = UncheckedUninitializedMoveElement2d(_First, _Last, _Ptr, &vec->field_8);
-        return end;
+        return UncheckedUninitializedMoveElement2d(_First, _Last, _Ptr, &vec->field_8);
     }
 
     internal unsafe static EmptyBase* CastAllocatorBaseA(EmptyBase* self, NativePairB* allocator)
@@ -904,8 +891,7 @@ internal partial class Module1
 
     internal unsafe static stDrag** RelocateDragRange(std.DragVector* list, stDrag** _First, stDrag** _Last, stDrag** _Ptr)
     {
-        var end = UninitializedCopyDragRange(_First, _Last, _Ptr, &list->field_8);
-        return end;
+        return UninitializedCopyDragRange(_First, _Last, _Ptr, &list->field_8);
     }
 
     internal unsafe static EmptyBase* CastAllocatorBaseB(EmptyBase* self, NativePairC* allocator)
@@ -955,8 +941,7 @@ internal partial class Module1
 
     internal unsafe static sbyte* GetNarrowStringPointer(ATL.NarrowTempBuffer* buffer)
     {
-        var pointer = buffer->field_0;
-        return pointer;
+        return buffer->field_0;
     }
 
     internal unsafe static ATL.WideTempBuffer* InitWideStringBuffer(ATL.WideTempBuffer* buffer, uint nElements)
@@ -976,14 +961,12 @@ internal partial class Module1
 
     internal unsafe static char* GetWideStringPointer(ATL.WideTempBuffer* buffer)
     {
-        var pointer = buffer->field_0;
-        return pointer;
+        return buffer->field_0;
     }
 
     internal unsafe static sbyte* AllocateNarrowBuffer(ATL.NarrowTempBuffer* buffer, uint nElements)
     {
-        var pointer = AllocateNarrowBufferInternal(buffer, AtlMultiplyThrowUInt(nElements, 1));
-        return pointer;
+        return AllocateNarrowBufferInternal(buffer, AtlMultiplyThrowUInt(nElements, 1));
     }
 
     internal unsafe static void FreeNarrowBuffer(ATL.NarrowTempBuffer* buffer)
@@ -993,8 +976,7 @@ internal partial class Module1
 
     internal unsafe static char* AllocateWideBuffer(ATL.WideTempBuffer* buffer, uint nElements)
     {
-        var pointer = AllocateWideBufferInternal(buffer, AtlMultiplyThrowUInt(nElements, 2));
-        return pointer;
+        return AllocateWideBufferInternal(buffer, AtlMultiplyThrowUInt(nElements, 2));
     }
 
     internal unsafe static void FreeWideBuffer(ATL.WideTempBuffer* buffer)
@@ -1088,15 +1070,13 @@ internal partial class Module1
     internal unsafe static DevSdk.File.Element2dA** GetCheckedIterator(std.Element2dVectorIterator* _It)
     {
         std._Different_checked_iterator_base_type_tag tag = default;
-        var baseIterator = GetElement2dBase((std.Element2dConstIterator*)_It, tag);
-        return baseIterator;
+        return GetElement2dBase((std.Element2dConstIterator*)_It, tag);
     }
 
     internal unsafe static DevSdk.File.Element2dA** GetUncheckedIterator(DevSdk.File.Element2dA*** _It)
     {
         std._Unchanged_checked_iterator_base_type_tag tag = default;
-        var baseIterator = GetElement2dIteratorBase(_It, tag);
-        return baseIterator;
+        return GetElement2dIteratorBase(_It, tag);
     }
 
     internal unsafe static std.random_access_iterator_tag* PassThroughIteratorTag(std.random_access_iterator_tag* tag, DevSdk.File.Element2dA*** first, DevSdk.File.Element2dA*** last)
