@@ -27,7 +27,7 @@ internal unsafe struct CMainFrame
     [FieldOffset(0)] internal CMDIFrameWndEx @base;
     [FieldOffset(33024)] internal KReportStatusBar m_wndStatusBar;
     [FieldOffset(33280)] internal COutputWnd m_wndOutput;
-    [FieldOffset(0xB3A4)] internal CPropertiesWnd field_B3A4;
+    [FieldOffset(0xB3A4)] internal CPropertiesWnd m_wndProperties;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 1024)]
@@ -46,10 +46,10 @@ internal unsafe struct KReportDoc
 {
     [FieldOffset(0)] internal DevSdk.Mfc.MFCDocumentCommon @base;
     [FieldOffset(0x1A4)] internal int curEditFunc;
-    [FieldOffset(0x1A8)] internal int field_1A8;
+    [FieldOffset(0x1A8)] internal int curViewMode;
     [FieldOffset(0x1AC)] internal int dataLoaded;
     [FieldOffset(0x1C4)] internal std.DragVector vecDataExUnit;
-    [FieldOffset(0x1DC)] internal DevSdk.Ut.UndoHandle* field_1DC;
+    [FieldOffset(0x1DC)] internal DevSdk.Ut.UndoHandle* pUndoHandle;
     [FieldOffset(0x100)] internal CPaper m_paper;
     [FieldOffset(0x140)] internal CSnap m_snap;
     [FieldOffset(0x160)] internal CDisp m_disp;
@@ -91,7 +91,7 @@ internal unsafe struct KReportStatusBar
 internal unsafe struct COutputWnd
 {
     [FieldOffset(0)] internal CDockablePane @base;
-    [FieldOffset(816)] internal COutputList field_330;
+    [FieldOffset(816)] internal COutputList m_wndOutputList;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 128)]

@@ -14,9 +14,9 @@ using System.Runtime.InteropServices;
 internal unsafe struct CDlgConfig
 {
     [FieldOffset(0)] internal DevSdk.Dlg.DlgCommon @base;
-    [FieldOffset(128)] internal CDlgConfigSnap field_80;
-    [FieldOffset(832)] internal CDlgConfigDisp field_340;
-    [FieldOffset(1088)] internal DevSdk.Ct.AutoTabCtrl field_440;
+    [FieldOffset(128)] internal CDlgConfigSnap m_pageSnap;
+    [FieldOffset(832)] internal CDlgConfigDisp m_pageDisp;
+    [FieldOffset(1088)] internal DevSdk.Ct.AutoTabCtrl m_tabCtrl;
     [FieldOffset(1172)] internal std.ContainerStorage pages;
 }
 
@@ -66,7 +66,7 @@ internal unsafe struct CDlgConfigUimg
 internal unsafe struct CDlgObjectConf
 {
     [FieldOffset(0)] internal CDialog @base;
-    [FieldOffset(156)] internal DevSdk.Ct.AutoTabCtrl field_9C;
+    [FieldOffset(156)] internal DevSdk.Ct.AutoTabCtrl m_tabCtrl;
     [FieldOffset(240)] internal CWndVector pages;
     [FieldOffset(264)] internal DevSdk.File.Element2dA* element;
 }
@@ -98,7 +98,7 @@ internal unsafe struct CDlgObjectConfDraw
 internal unsafe struct CDlgObjectConfFillet
 {
     [FieldOffset(0)] internal CDialog @base;
-    [FieldOffset(688)] internal CFilletRectSample field_2B0;
+    [FieldOffset(688)] internal CFilletRectSample m_staticSample;
 }
 
 /// <summary>
@@ -135,7 +135,7 @@ internal unsafe struct CDlgObjectConfLine
 internal unsafe struct CDlgObjectConfName
 {
     [FieldOffset(0)] internal CDialog @base;
-    [FieldOffset(208)] internal ATL.CStringRef field_D0;
+    [FieldOffset(208)] internal ATL.CStringRef m_strName;
 }
 
 /// <summary>
@@ -147,8 +147,8 @@ internal unsafe struct CDlgObjectConfName
 internal unsafe struct CDlgPageConf
 {
     [FieldOffset(0)] internal CDialog @base;
-    [FieldOffset(124)] internal CBitmap field_7C;
-    [FieldOffset(132)] internal CBitmap field_84;
+    [FieldOffset(124)] internal CBitmap m_bmpPortrait;
+    [FieldOffset(132)] internal CBitmap m_bmpLandscape;
 }
 
 /// <summary>

@@ -73,8 +73,8 @@ internal unsafe partial class Module1
         *(void***)frame = mainFrameVtable;
         *(void***)&frame->m_wndStatusBar = statusBarVtable != null ? statusBarVtable : statusBarVtable = MakeVtable((delegate*<KReportStatusBar*, AFX_MSGMAP*>)&GetStatusBarMessageMap);
         *(void***)&frame->m_wndOutput = outputWndVtable != null ? outputWndVtable : outputWndVtable = MakeVtable((delegate*<COutputWnd*, AFX_MSGMAP*>)&GetOutputWndMessageMap);
-        *(void***)&frame->m_wndOutput.field_330 = outputListVtable != null ? outputListVtable : outputListVtable = MakeVtable((delegate*<COutputList*, AFX_MSGMAP*>)&GetOutputListMessageMap);
-        *(void***)&frame->field_B3A4 = propertiesWndVtable != null ? propertiesWndVtable : propertiesWndVtable = MakeVtable((delegate*<CPropertiesWnd*, AFX_MSGMAP*>)&GetPropertiesWndMessageMap);
+        *(void***)&frame->m_wndOutput.m_wndOutputList = outputListVtable != null ? outputListVtable : outputListVtable = MakeVtable((delegate*<COutputList*, AFX_MSGMAP*>)&GetOutputListMessageMap);
+        *(void***)&frame->m_wndProperties = propertiesWndVtable != null ? propertiesWndVtable : propertiesWndVtable = MakeVtable((delegate*<CPropertiesWnd*, AFX_MSGMAP*>)&GetPropertiesWndMessageMap);
         return frame;
     }
 
@@ -97,7 +97,7 @@ internal unsafe partial class Module1
             CreateWnd(bar, hWnd, Resource.ID_BAR1 + i, "toolbar", "Bar " + (i + 1));
             ShowWnd(bar, 5);
         }
-        CPropertiesWnd* properties = &frame->field_B3A4;
+        CPropertiesWnd* properties = &frame->m_wndProperties;
         CreateWnd(properties, hWnd, Resource.ID_PROPERTIES_WND, "pane", "Properties");
         CreateWnd(null, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE, "combobox", "");
         *(HWND__**)((byte*)properties + 920 + 32) = GetDlgItem(GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_MODE);
@@ -107,8 +107,8 @@ internal unsafe partial class Module1
         CreateWindowStandIn((byte*)properties + 4080, GetSafeHwnd((CWnd*)properties), Resource.ID_PROPERTIES_GRID, "propertygrid", "");
         InitPropertiesWnd(frame);
         CreateWnd(&frame->m_wndOutput, hWnd, Resource.ID_OUTPUT_WND, "pane", "Output");
-        CreateWnd(&frame->m_wndOutput.field_330, GetSafeHwnd((CWnd*)&frame->m_wndOutput), Resource.ID_OUTPUT_LIST, "listbox", "");
-        ShowWnd((CWnd*)&frame->m_wndOutput.field_330, 5);
+        CreateWnd(&frame->m_wndOutput.m_wndOutputList, GetSafeHwnd((CWnd*)&frame->m_wndOutput), Resource.ID_OUTPUT_LIST, "listbox", "");
+        ShowWnd((CWnd*)&frame->m_wndOutput.m_wndOutputList, 5);
         ShowWnd((CWnd*)&frame->m_wndOutput, 5);
         var menu = (CMenu*)@new((uint)sizeof(CMenu));
         LoadMenuResource(menu, Resource.IDR_MAINFRAME);
@@ -138,8 +138,8 @@ internal unsafe partial class Module1
         doc->m_paper = new KReportDoc.CPaper { width = 210, height = 297, orientation = (int)KReport.ORIENT.ORIENT_VERTICAL };
         doc->m_snap = new KReportDoc.CSnap { snap = 1, gridX = 5, gridY = 5 };
         doc->m_disp = new KReportDoc.CDisp { showGrid = 1, showPaper = 1 };
-        doc->field_1DC = (DevSdk.Ut.UndoHandle*)@new((uint)sizeof(DevSdk.Ut.UndoHandle));
-        doc->field_1DC->field_1C = -1;
+        doc->pUndoHandle = (DevSdk.Ut.UndoHandle*)@new((uint)sizeof(DevSdk.Ut.UndoHandle));
+        doc->pUndoHandle->cursor = -1;
         return doc;
     }
 
@@ -353,8 +353,8 @@ internal unsafe partial class Module1
     {
         if (CanUndo(handle))
         {
-            SwapUndoUnit(*GetUndoUnitAt(&handle->field_4, (uint)handle->field_1C));
-            handle->field_1C--;
+            SwapUndoUnit(*GetUndoUnitAt(&handle->units, (uint)handle->cursor));
+            handle->cursor--;
         }
     }
 
@@ -363,8 +363,8 @@ internal unsafe partial class Module1
     {
         if (HasNextEntry(handle))
         {
-            handle->field_1C++;
-            SwapUndoUnit(*GetUndoUnitAt(&handle->field_4, (uint)handle->field_1C));
+            handle->cursor++;
+            SwapUndoUnit(*GetUndoUnitAt(&handle->units, (uint)handle->cursor));
         }
     }
 

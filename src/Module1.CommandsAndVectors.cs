@@ -6,12 +6,12 @@ using std;
 internal partial class Module1
 {
     /// <summary>
-    /// The mode is stored in field_1A8 before ClearStaleDataUnits runs, so the calls that follow run with the new
-    /// mode already set. The same order holds in the other SetViewMode methods.
+    /// The mode is stored in curViewMode before ClearStaleDataUnits runs, so the calls that follow
+    /// run with the new mode already set. The same order holds in the other SetViewMode methods.
     /// </summary>
     internal unsafe static void SetViewMode15(KReportDoc* doc)
     {
-        doc->field_1A8 = 15;
+        doc->curViewMode = 15;
         ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
@@ -19,7 +19,7 @@ internal partial class Module1
 
     internal unsafe static void SetViewMode16(KReportDoc* doc)
     {
-        doc->field_1A8 = 16;
+        doc->curViewMode = 16;
         ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
@@ -27,7 +27,7 @@ internal partial class Module1
 
     internal unsafe static void SetViewMode17(KReportDoc* doc)
     {
-        doc->field_1A8 = 17;
+        doc->curViewMode = 17;
         ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
@@ -35,7 +35,7 @@ internal partial class Module1
 
     internal unsafe static void SetViewMode1(KReportDoc* doc)
     {
-        doc->field_1A8 = 1;
+        doc->curViewMode = 1;
         ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
@@ -43,7 +43,7 @@ internal partial class Module1
 
     internal unsafe static void SetViewMode0(KReportDoc* doc)
     {
-        doc->field_1A8 = 0;
+        doc->curViewMode = 0;
         ClearStaleDataUnits(doc);
         FlushMfcView();
         ResetPropertiesWnd(GetMainFrame());
@@ -90,10 +90,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void SelectPropertyAndRefresh(KReportDoc* doc)
     {
-        UndoEdit(doc->field_1DC);
+        UndoEdit(doc->pUndoHandle);
         ClearStaleDataUnits(doc);
         CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
-        if (enumProperty.select_object_not != GetPropertiesWndMode(&GetMainFrame()->field_B3A4))
+        if (enumProperty.select_object_not != GetPropertiesWndMode(&GetMainFrame()->m_wndProperties))
         {
             ResetPropertiesWnd(GetMainFrame());
         }
@@ -101,10 +101,10 @@ internal partial class Module1
 
     internal unsafe static void SelectAltPropertyAndRefresh(KReportDoc* doc)
     {
-        RedoEdit(doc->field_1DC);
+        RedoEdit(doc->pUndoHandle);
         ClearStaleDataUnits(doc);
         CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
-        if (enumProperty.select_object_not != GetPropertiesWndMode(&GetMainFrame()->field_B3A4))
+        if (enumProperty.select_object_not != GetPropertiesWndMode(&GetMainFrame()->m_wndProperties))
         {
             ResetPropertiesWnd(GetMainFrame());
         }
@@ -148,30 +148,30 @@ internal partial class Module1
             }
             else if (GetElementCount(_Right) <= GetElementCount(vec))
             {
-                DevSdk.File.Element2dA** newLast = UncheckedCopyElement2d(_Right->field_0C, _Right->field_10, vec->field_0C);
-                DestroyElementRange(vec, newLast, vec->field_10);
-                vec->field_10 = vec->field_0C + (int)GetElementCount(_Right);
+                DevSdk.File.Element2dA** newLast = UncheckedCopyElement2d(_Right->_Myfirst, _Right->_Mylast, vec->_Myfirst);
+                DestroyElementRange(vec, newLast, vec->_Mylast);
+                vec->_Mylast = vec->_Myfirst + (int)GetElementCount(_Right);
             }
             else if (GetElementCount(_Right) <= GetVectorSize(vec))
             {
-                DevSdk.File.Element2dA** middle = _Right->field_0C + (int)GetElementCount(vec);
-                UncheckedCopyElement2d(_Right->field_0C, middle, vec->field_0C);
-                vec->field_10 = RelocateElementRange(vec, middle, _Right->field_10, vec->field_10);
+                DevSdk.File.Element2dA** middle = _Right->_Myfirst + (int)GetElementCount(vec);
+                UncheckedCopyElement2d(_Right->_Myfirst, middle, vec->_Myfirst);
+                vec->_Mylast = RelocateElementRange(vec, middle, _Right->_Mylast, vec->_Mylast);
             }
             else
             {
                 // The old block is destroyed and freed before ReserveVectorCapacity runs. That
                 // call nulls all three pointers first, so doing it in the other order would lose
                 // the old block.
-                if (vec->field_0C != null)
+                if (vec->_Myfirst != null)
                 {
-                    DestroyElementRange(vec, vec->field_0C, vec->field_10);
-                    FreeElementBlock(&vec->field_8, vec->field_0C, (uint)(vec->field_14 - vec->field_0C));
+                    DestroyElementRange(vec, vec->_Myfirst, vec->_Mylast);
+                    FreeElementBlock(&vec->_Alval, vec->_Myfirst, (uint)(vec->_Myend - vec->_Myfirst));
                 }
 
                 if (ReserveVectorCapacity(vec, GetElementCount(_Right)))
                 {
-                    vec->field_10 = RelocateElementRange(vec, _Right->field_0C, _Right->field_10, vec->field_0C);
+                    vec->_Mylast = RelocateElementRange(vec, _Right->_Myfirst, _Right->_Mylast, vec->_Myfirst);
                 }
 
             }
@@ -182,13 +182,13 @@ internal partial class Module1
 
     internal unsafe static std.Element2dVectorIterator* GetVectorBegin(std.Element2dVector* vec, std.Element2dVectorIterator* result)
     {
-        InitVectorIterator(result, vec->field_0C, (std._Container_base_aux*)vec);
+        InitVectorIterator(result, vec->_Myfirst, (std._Container_base_aux*)vec);
         return result;
     }
 
     internal unsafe static std.Element2dVectorIterator* GetVectorEnd(std.Element2dVector* vec, std.Element2dVectorIterator* result)
     {
-        InitVectorIterator(result, vec->field_10, (std._Container_base_aux*)vec);
+        InitVectorIterator(result, vec->_Mylast, (std._Container_base_aux*)vec);
         return result;
     }
 
@@ -204,12 +204,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The zero test comes first. Field_1C is the cursor, and -1 means before the first entry.
+    /// The zero test comes first. The cursor is the position, and -1 means before the first entry.
     /// Example: with 3 entries, cursors -1, 0 and 1 report a next entry, and cursor 2 does not.
     /// </summary>
     internal unsafe static bool HasNextEntry(UndoHandle* handle)
     {
-        if (GetUndoUnitCount(&handle->field_4) != 0 && handle->field_1C < GetUndoUnitCount(&handle->field_4) - 1)
+        if (GetUndoUnitCount(&handle->units) != 0 && handle->cursor < GetUndoUnitCount(&handle->units) - 1)
         {
             return true;
         }
@@ -221,10 +221,10 @@ internal partial class Module1
 
     internal unsafe static void ResetUndoCursor(UndoHandle* handle)
     {
-        ClearUndoUnits(&handle->field_4);
+        ClearUndoUnits(&handle->units);
         // -1 puts the cursor before index 0, so HasNextEntry reports true whenever there is at
         // least one entry.
-        handle->field_1C = -1;
+        handle->cursor = -1;
         FreeUndoUnitStorage(handle);
     }
 
@@ -277,23 +277,23 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        return units->field_C + (int)_Pos;
+        return units->_Myfirst + (int)_Pos;
     }
 
     /// <summary>
-    /// Measures field_0C to field_14, the allocated capacity in elements, not the filled part that
-    /// ends at field_10. Storage that was never allocated counts as 0.
+    /// Measures _Myfirst to _Myend, the allocated capacity in elements, not the filled part that
+    /// ends at _Mylast. Storage that was never allocated counts as 0.
     /// </summary>
     internal unsafe static uint GetVectorSize(std.Element2dVector* vec)
     {
         uint size;
-        if (vec->field_0C == null)
+        if (vec->_Myfirst == null)
         {
             size = 0;
         }
         else
         {
-            size = (uint)(vec->field_14 - vec->field_0C);
+            size = (uint)(vec->_Myend - vec->_Myfirst);
         }
         return size;
     }
@@ -305,9 +305,9 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool ReserveVectorCapacity(std.Element2dVector* vec, uint _Capacity)
     {
-        vec->field_0C = null;
-        vec->field_10 = null;
-        vec->field_14 = null;
+        vec->_Myfirst = null;
+        vec->_Mylast = null;
+        vec->_Myend = null;
         if (_Capacity == 0)
         {
             return false;
@@ -320,11 +320,11 @@ internal partial class Module1
             }
             else
             {
-                vec->field_0C = AllocateElementBlock(&vec->field_8, _Capacity);
-                vec->field_10 = vec->field_0C;
-                // field_10 equals field_0C, so the vector is empty; field_14 marks the end of
-                // capacity. Example: capacity 8 gives field_14 = field_0C + 8 elements.
-                vec->field_14 = vec->field_0C + (int)_Capacity;
+                vec->_Myfirst = AllocateElementBlock(&vec->_Alval, _Capacity);
+                vec->_Mylast = vec->_Myfirst;
+                // _Mylast equals _Myfirst, so the vector is empty; _Myend marks the end of
+                // capacity. Example: capacity 8 gives _Myend = _Myfirst + 8 elements.
+                vec->_Myend = vec->_Myfirst + (int)_Capacity;
             }
         }
 
@@ -333,7 +333,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyElementRange(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last)
     {
-        DestroyElement2dRange(_First, _Last, &vec->field_8);
+        DestroyElement2dRange(_First, _Last, &vec->_Alval);
     }
 
     /// <summary>
@@ -342,20 +342,20 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ClearVector(std.Element2dVector* vec)
     {
-        if (vec->field_0C != null)
+        if (vec->_Myfirst != null)
         {
-            DestroyElementRange(vec, vec->field_0C, vec->field_10);
-            FreeElementBlock(&vec->field_8, vec->field_0C, (uint)(vec->field_14 - vec->field_0C));
+            DestroyElementRange(vec, vec->_Myfirst, vec->_Mylast);
+            FreeElementBlock(&vec->_Alval, vec->_Myfirst, (uint)(vec->_Myend - vec->_Myfirst));
         }
 
-        vec->field_0C = null;
-        vec->field_10 = null;
-        vec->field_14 = null;
+        vec->_Myfirst = null;
+        vec->_Mylast = null;
+        vec->_Myend = null;
     }
 
     internal unsafe static DevSdk.File.Element2dA** FillElementsAndAdvance(std.Element2dVector* vec, DevSdk.File.Element2dA** _Ptr, uint _Count, DevSdk.File.Element2dA** _Val)
     {
-        UninitializedFillNElement2d(_Ptr, _Count, _Val, &vec->field_8);
+        UninitializedFillNElement2d(_Ptr, _Count, _Val, &vec->_Alval);
         return _Ptr + (int)_Count;
     }
 
@@ -384,20 +384,20 @@ internal partial class Module1
     internal unsafe static uint GetDragListSize(std.DragVector* list)
     {
         uint size;
-        if (list->field_0C == null)
+        if (list->_Myfirst == null)
         {
             size = 0;
         }
         else
         {
-            size = (uint)(list->field_14 - list->field_0C);
+            size = (uint)(list->_Myend - list->_Myfirst);
         }
         return size;
     }
 
     internal unsafe static std.DragIterator* GetDragListEnd(std.DragVector* list, std.DragIterator* result)
     {
-        InitDragIterator(result, list->field_10, (std._Container_base_aux*)list);
+        InitDragIterator(result, list->_Mylast, (std._Container_base_aux*)list);
         return result;
     }
 
@@ -407,9 +407,9 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool ReserveDragListCapacity(std.DragVector* list, uint _Capacity)
     {
-        list->field_0C = null;
-        list->field_10 = null;
-        list->field_14 = null;
+        list->_Myfirst = null;
+        list->_Mylast = null;
+        list->_Myend = null;
         if (_Capacity == 0)
         {
             return false;
@@ -422,9 +422,9 @@ internal partial class Module1
             }
             else
             {
-                list->field_0C = AllocateDragStorage(&list->field_8, _Capacity);
-                list->field_10 = list->field_0C;
-                list->field_14 = list->field_0C + (int)_Capacity;
+                list->_Myfirst = AllocateDragStorage(&list->_Alval, _Capacity);
+                list->_Mylast = list->_Myfirst;
+                list->_Myend = list->_Myfirst + (int)_Capacity;
             }
         }
 
@@ -436,20 +436,20 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ClearDragList(std.DragVector* list)
     {
-        if (list->field_0C != null)
+        if (list->_Myfirst != null)
         {
-            FreeDragRange(list, list->field_0C, list->field_10);
-            FreeDragBlock(&list->field_8, list->field_0C, (uint)(list->field_14 - list->field_0C));
+            FreeDragRange(list, list->_Myfirst, list->_Mylast);
+            FreeDragBlock(&list->_Alval, list->_Myfirst, (uint)(list->_Myend - list->_Myfirst));
         }
 
-        list->field_0C = null;
-        list->field_10 = null;
-        list->field_14 = null;
+        list->_Myfirst = null;
+        list->_Mylast = null;
+        list->_Myend = null;
     }
 
     internal unsafe static stDrag** AllocateDragBlock(std.DragVector* list, stDrag** _Ptr, uint _Count, stDrag** _Val)
     {
-        UninitializedFillNDrag(_Ptr, _Count, _Val, &list->field_8);
+        UninitializedFillNDrag(_Ptr, _Count, _Val, &list->_Alval);
         return _Ptr + (int)_Count;
     }
 
@@ -487,12 +487,12 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)it->field_4 >= (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10)
+        if ((uint)it->_Myptr >= (uint)GetMyContainer((std._Iterator_base_aux*)it)->_Mylast)
         {
             _invalid_parameter_noinfo();
         }
 
-        return it->field_4;
+        return it->_Myptr;
     }
 
     /// <summary>
@@ -506,7 +506,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (it->field_4 == _Right->field_4)
+        if (it->_Myptr == _Right->_Myptr)
         {
             return true;
         }
@@ -527,9 +527,9 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool ReserveSetCapacity(std.UndoUnitVector* set, uint _Capacity)
     {
-        set->field_C = null;
-        set->field_10 = null;
-        set->field_14 = null;
+        set->_Myfirst = null;
+        set->_Mylast = null;
+        set->_Myend = null;
         if (_Capacity == 0)
         {
             return false;
@@ -542,9 +542,9 @@ internal partial class Module1
             }
             else
             {
-                set->field_C = AllocateUndoUnits(&set->field_8, _Capacity);
-                set->field_10 = set->field_C;
-                set->field_14 = set->field_C + (int)_Capacity;
+                set->_Myfirst = AllocateUndoUnits(&set->_Alval, _Capacity);
+                set->_Mylast = set->_Myfirst;
+                set->_Myend = set->_Myfirst + (int)_Capacity;
             }
         }
 
@@ -553,15 +553,15 @@ internal partial class Module1
 
     internal unsafe static void ClearSetStorage(std.UndoUnitVector* set)
     {
-        if (set->field_C != null)
+        if (set->_Myfirst != null)
         {
-            DestroyUndoUnitRange(set, set->field_C, set->field_10);
-            DeallocateUndoUnits(&set->field_8, set->field_C, (uint)(set->field_14 - set->field_C));
+            DestroyUndoUnitRange(set, set->_Myfirst, set->_Mylast);
+            DeallocateUndoUnits(&set->_Alval, set->_Myfirst, (uint)(set->_Myend - set->_Myfirst));
         }
 
-        set->field_C = null;
-        set->field_10 = null;
-        set->field_14 = null;
+        set->_Myfirst = null;
+        set->_Mylast = null;
+        set->_Myend = null;
     }
 
     internal unsafe static AllocatorRef* SetAllocatorIdentity(AllocatorRef* allocator)
@@ -577,19 +577,19 @@ internal partial class Module1
 
     internal unsafe static std.Element2dVectorConstIterator* GetVectorBeginIterator(std.Element2dVector* vec, std.Element2dVectorConstIterator* result)
     {
-        InitElementIterator(result, vec->field_0C, (std._Container_base_aux*)vec);
+        InitElementIterator(result, vec->_Myfirst, (std._Container_base_aux*)vec);
         return result;
     }
 
     internal unsafe static std.Element2dVectorConstIterator* GetVectorEndIterator(std.Element2dVector* vec, std.Element2dVectorConstIterator* result)
     {
-        InitElementIterator(result, vec->field_10, (std._Container_base_aux*)vec);
+        InitElementIterator(result, vec->_Mylast, (std._Container_base_aux*)vec);
         return result;
     }
 
     internal unsafe static uint GetVectorMaxSize(std.Element2dVector* vec)
     {
-        return GetElementMaxCount(&vec->field_8);
+        return GetElementMaxCount(&vec->_Alval);
     }
 
     internal unsafe static DevSdk.File.Element2dA** AllocateElementBlock(NativePairB* allocator, uint _Count)
@@ -599,18 +599,18 @@ internal partial class Module1
 
     internal unsafe static std.DragIterator* GetDragListBegin(std.DragVector* list, std.DragIterator* result)
     {
-        InitDragIterator(result, list->field_0C, (std._Container_base_aux*)list);
+        InitDragIterator(result, list->_Myfirst, (std._Container_base_aux*)list);
         return result;
     }
 
     internal unsafe static uint GetDragListMaxSize(std.DragVector* list)
     {
-        return GetDragMaxCount(&list->field_8);
+        return GetDragMaxCount(&list->_Alval);
     }
 
     internal unsafe static void FreeDragRange(std.DragVector* list, stDrag** _First, stDrag** _Last)
     {
-        DestroyDragRange(_First, _Last, &list->field_8);
+        DestroyDragRange(_First, _Last, &list->_Alval);
     }
 
     internal unsafe static void FreeDragBlock(NativePairC* allocator, stDrag** _Ptr, uint count)
@@ -624,24 +624,24 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The base is reset first. _Ptr must lie between field_0C and field_10 inclusive, so an end
+    /// The base is reset first. _Ptr must lie between _Myfirst and _Mylast inclusive, so an end
     /// iterator is accepted. The comparisons cast the pointers to uint and are therefore unsigned.
     /// </summary>
     internal unsafe static std.Element2dVectorConstIterator* InitElementIterator(std.Element2dVectorConstIterator* it, DevSdk.File.Element2dA** _Ptr, std._Container_base_aux* _Pvector)
     {
         ResetElementIteratorBase((std.Element2dVectorIteratorBase*)it);
-        if (_Pvector == null || (uint)_Pvector->field_0C > (uint)_Ptr || !((uint)_Ptr <= (uint)_Pvector->field_10))
+        if (_Pvector == null || (uint)_Pvector->_Myfirst > (uint)_Ptr || !((uint)_Ptr <= (uint)_Pvector->_Mylast))
         {
             _invalid_parameter_noinfo();
         }
 
         SetIteratorContainer((std._Iterator_base_aux*)it, _Pvector);
-        it->field_4 = _Ptr;
+        it->_Myptr = _Ptr;
         return it;
     }
 
     /// <summary>
-    /// Stepping is rejected once field_4 has reached field_10, so the iterator never moves past
+    /// Stepping is rejected once _Myptr has reached _Mylast, so the iterator never moves past
     /// end.
     /// </summary>
     internal unsafe static std.Element2dVectorConstIterator* IncrementElementIterator(std.Element2dVectorConstIterator* it)
@@ -651,12 +651,12 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)it->field_4 >= (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10)
+        if ((uint)it->_Myptr >= (uint)GetMyContainer((std._Iterator_base_aux*)it)->_Mylast)
         {
             _invalid_parameter_noinfo();
         }
 
-        it->field_4 = it->field_4 + 1;
+        it->_Myptr = it->_Myptr + 1;
         return it;
     }
 
@@ -671,7 +671,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        return (int)(it->field_4 - _Right->field_4);
+        return (int)(it->_Myptr - _Right->_Myptr);
     }
 
     internal unsafe static std.DragIterator* InitDragIterator(std.DragIterator* it, stDrag** _Ptr, std._Container_base_aux* _Pvector)
@@ -687,7 +687,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        return (int)(it->field_4 - _Right->field_4);
+        return (int)(it->_Myptr - _Right->_Myptr);
     }
 
     internal unsafe static std.Element2dVectorIteratorBase* ResetElementIteratorBase(std.Element2dVectorIteratorBase* it)
@@ -748,13 +748,13 @@ internal partial class Module1
     internal unsafe static std.DragConstIterator* InitDragIteratorFull(std.DragConstIterator* it, stDrag** _Ptr, std._Container_base_aux* _Pvector)
     {
         ResetDragIteratorBase((std.DragIteratorBase*)it);
-        if (_Pvector == null || (uint)_Pvector->field_0C > (uint)_Ptr || !((uint)_Ptr <= (uint)_Pvector->field_10))
+        if (_Pvector == null || (uint)_Pvector->_Myfirst > (uint)_Ptr || !((uint)_Ptr <= (uint)_Pvector->_Mylast))
         {
             _invalid_parameter_noinfo();
         }
 
         SetIteratorContainer((std._Iterator_base_aux*)it, _Pvector);
-        it->field_4 = _Ptr;
+        it->_Myptr = _Ptr;
         return it;
     }
 
@@ -771,7 +771,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The target may equal field_10 (end) but may not lie past it or before field_0C. Example:
+    /// The target may equal _Mylast (end) but may not lie past it or before _Myfirst. Example:
     /// with begin at 0 and end at 5, offsets that land on 0 through 5 are accepted.
     /// </summary>
     internal unsafe static std.Element2dVectorConstIterator* OffsetElementIterator(std.Element2dVectorConstIterator* it, int _Off)
@@ -781,12 +781,12 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)(it->field_4 + _Off) > (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10 || (uint)(it->field_4 + _Off) < (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_0C)
+        if ((uint)(it->_Myptr + _Off) > (uint)GetMyContainer((std._Iterator_base_aux*)it)->_Mylast || (uint)(it->_Myptr + _Off) < (uint)GetMyContainer((std._Iterator_base_aux*)it)->_Myfirst)
         {
             _invalid_parameter_noinfo();
         }
 
-        it->field_4 = it->field_4 + _Off;
+        it->_Myptr = it->_Myptr + _Off;
         return it;
     }
 
@@ -797,12 +797,12 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)(it->field_4 + _Off) > (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_10 || (uint)(it->field_4 + _Off) < (uint)GetMyContainer((std._Iterator_base_aux*)it)->field_0C)
+        if ((uint)(it->_Myptr + _Off) > (uint)GetMyContainer((std._Iterator_base_aux*)it)->_Mylast || (uint)(it->_Myptr + _Off) < (uint)GetMyContainer((std._Iterator_base_aux*)it)->_Myfirst)
         {
             _invalid_parameter_noinfo();
         }
 
-        it->field_4 = it->field_4 + _Off;
+        it->_Myptr = it->_Myptr + _Off;
         return it;
     }
 
@@ -871,17 +871,17 @@ internal partial class Module1
 
     internal unsafe static DevSdk.File.Element2dA** RelocateElementRange(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        return UninitializedCopyElement2dRange(_First, _Last, _Ptr, &vec->field_8);
+        return UninitializedCopyElement2dRange(_First, _Last, _Ptr, &vec->_Alval);
     }
 
     internal unsafe static DevSdk.File.Element2dA** RelocateIteratorRange(std.Element2dVector* vec, std.Element2dVectorConstIterator _First, std.Element2dVectorConstIterator _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        return UninitializedCopyElement2dIteratorRange(_First, _Last, _Ptr, &vec->field_8);
+        return UninitializedCopyElement2dIteratorRange(_First, _Last, _Ptr, &vec->_Alval);
     }
 
     internal unsafe static DevSdk.File.Element2dA** RelocateElementRangeAlt(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
     {
-        return UncheckedUninitializedMoveElement2d(_First, _Last, _Ptr, &vec->field_8);
+        return UncheckedUninitializedMoveElement2d(_First, _Last, _Ptr, &vec->_Alval);
     }
 
     internal unsafe static EmptyBase* CastAllocatorBaseA(EmptyBase* self, NativePairB* allocator)
@@ -891,7 +891,7 @@ internal partial class Module1
 
     internal unsafe static stDrag** RelocateDragRange(std.DragVector* list, stDrag** _First, stDrag** _Last, stDrag** _Ptr)
     {
-        return UninitializedCopyDragRange(_First, _Last, _Ptr, &list->field_8);
+        return UninitializedCopyDragRange(_First, _Last, _Ptr, &list->_Alval);
     }
 
     internal unsafe static EmptyBase* CastAllocatorBaseB(EmptyBase* self, NativePairC* allocator)
@@ -920,20 +920,20 @@ internal partial class Module1
 
     internal unsafe static ATL.NarrowTempBuffer* InitNarrowStringBuffer(ATL.NarrowTempBuffer* buffer, uint nElements)
     {
-        // field_0 is nulled before allocating, so it never holds a stale value if the allocation
+        // m_p is nulled before allocating, so it never holds a stale value if the allocation
         // raises.
-        buffer->field_0 = null;
+        buffer->m_p = null;
         AllocateNarrowBuffer(buffer, nElements);
         return buffer;
     }
 
     /// <summary>
-    /// Only a heap block is freed. When field_0 points at the inline storage in field_4, nothing is
+    /// Only a heap block is freed. When m_p points at the inline storage in m_abFixedBuffer, nothing is
     /// released.
     /// </summary>
     internal unsafe static void ReleaseNarrowStringBuffer(ATL.NarrowTempBuffer* buffer)
     {
-        if (buffer->field_0 != &buffer->field_4)
+        if (buffer->m_p != &buffer->m_abFixedBuffer)
         {
             FreeNarrowBuffer(buffer);
         }
@@ -941,19 +941,19 @@ internal partial class Module1
 
     internal unsafe static sbyte* GetNarrowStringPointer(ATL.NarrowTempBuffer* buffer)
     {
-        return buffer->field_0;
+        return buffer->m_p;
     }
 
     internal unsafe static ATL.WideTempBuffer* InitWideStringBuffer(ATL.WideTempBuffer* buffer, uint nElements)
     {
-        buffer->field_0 = null;
+        buffer->m_p = null;
         AllocateWideBuffer(buffer, nElements);
         return buffer;
     }
 
     internal unsafe static void ReleaseWideStringBuffer(ATL.WideTempBuffer* buffer)
     {
-        if (buffer->field_0 != &buffer->field_4)
+        if (buffer->m_p != &buffer->m_abFixedBuffer)
         {
             FreeWideBuffer(buffer);
         }
@@ -961,7 +961,7 @@ internal partial class Module1
 
     internal unsafe static char* GetWideStringPointer(ATL.WideTempBuffer* buffer)
     {
-        return buffer->field_0;
+        return buffer->m_p;
     }
 
     internal unsafe static sbyte* AllocateNarrowBuffer(ATL.NarrowTempBuffer* buffer, uint nElements)
@@ -971,7 +971,7 @@ internal partial class Module1
 
     internal unsafe static void FreeNarrowBuffer(ATL.NarrowTempBuffer* buffer)
     {
-        FreeBuffer(buffer->field_0);
+        FreeBuffer(buffer->m_p);
     }
 
     internal unsafe static char* AllocateWideBuffer(ATL.WideTempBuffer* buffer, uint nElements)
@@ -981,7 +981,7 @@ internal partial class Module1
 
     internal unsafe static void FreeWideBuffer(ATL.WideTempBuffer* buffer)
     {
-        FreeBuffer(buffer->field_0);
+        FreeBuffer(buffer->m_p);
     }
 
     internal unsafe static bool IsDragIteratorNotEqual(std.DragConstIterator* it, std.DragConstIterator* _Right)
@@ -997,7 +997,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Requests of 128 bytes or fewer use the inline storage at field_4. Only larger ones take a
+    /// Requests of 128 bytes or fewer use the inline storage at m_abFixedBuffer. Only larger ones take a
     /// heap block.
     /// </summary>
     internal unsafe static sbyte* AllocateNarrowBufferInternal(ATL.NarrowTempBuffer* buffer, uint nBytes)
@@ -1008,9 +1008,9 @@ internal partial class Module1
         }
         else
         {
-            buffer->field_0 = &buffer->field_4;
+            buffer->m_p = &buffer->m_abFixedBuffer;
         }
-        return buffer->field_0;
+        return buffer->m_p;
     }
 
     internal unsafe static char* AllocateWideBufferInternal(ATL.WideTempBuffer* buffer, uint nBytes)
@@ -1021,10 +1021,10 @@ internal partial class Module1
         }
         else
         {
-            buffer->field_0 = &buffer->field_4;
+            buffer->m_p = &buffer->m_abFixedBuffer;
         }
 
-        return buffer->field_0;
+        return buffer->m_p;
     }
 
     internal unsafe static bool AreDragIteratorsEqual(std.DragConstIterator* it, std.DragConstIterator* _Right)
@@ -1034,7 +1034,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (it->field_4 == _Right->field_4)
+        if (it->_Myptr == _Right->_Myptr)
         {
             return true;
         }
@@ -1045,7 +1045,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A null result goes to AtlThrowHresult with a fixed code. field_0 is assigned only after that check.
+    /// A null result goes to AtlThrowHresult with a fixed code. m_p is assigned only after that
+    /// check.
     /// </summary>
     internal unsafe static void GrowNarrowBuffer(ATL.NarrowTempBuffer* buffer, uint nBytes)
     {
@@ -1054,7 +1055,7 @@ internal partial class Module1
         {
             AtlThrowHresult(unchecked((int)0x8007000E));
         }
-        buffer->field_0 = result;
+        buffer->m_p = result;
     }
 
     internal unsafe static void GrowWideBuffer(ATL.WideTempBuffer* buffer, uint nBytes)
@@ -1064,7 +1065,7 @@ internal partial class Module1
         {
             AtlThrowHresult(unchecked((int)0x8007000E));
         }
-        buffer->field_0 = result;
+        buffer->m_p = result;
     }
 
     internal unsafe static DevSdk.File.Element2dA** GetCheckedIterator(std.Element2dVectorIterator* _It)

@@ -52,13 +52,13 @@ internal unsafe partial class Module1
             dispPageVtable = MakeVtable((delegate*<CDlgConfigDisp*, AFX_MSGMAP*>)&GetMessageMap, null, (delegate*<CDlgConfigDisp*, tagMSG*, int>)&PreTranslateMessage, null, (delegate*<CDlgConfigDisp*, CDataExchange*, void>)&DoDataExchange);
             dispPageVtable[(int)Vt.Apply] = (delegate*<CDlgConfigDisp*, int>)&OnInitDialog;
         }
-        ConstructDialog(&dialog->field_80, Resource.IDD_CONFIG_SNAP, snapPageVtable);
-        InitAutoSpin((DevSdk.Ct.AutoSpin*)((byte*)&dialog->field_80 + 120));
-        InitAutoSpin((DevSdk.Ct.AutoSpin*)((byte*)&dialog->field_80 + 472));
-        ConstructDialog(&dialog->field_340, Resource.IDD_CONFIG_DISP, dispPageVtable);
+        ConstructDialog(&dialog->m_pageSnap, Resource.IDD_CONFIG_SNAP, snapPageVtable);
+        InitAutoSpin((DevSdk.Ct.AutoSpin*)((byte*)&dialog->m_pageSnap + 120));
+        InitAutoSpin((DevSdk.Ct.AutoSpin*)((byte*)&dialog->m_pageSnap + 472));
+        ConstructDialog(&dialog->m_pageDisp, Resource.IDD_CONFIG_DISP, dispPageVtable);
         ReserveTabs(&dialog->pages, 2);
-        AddConfigPage(dialog, (DlgConfigTab*)&dialog->field_80);
-        AddConfigPage(dialog, (DlgConfigTab*)&dialog->field_340);
+        AddConfigPage(dialog, (DlgConfigTab*)&dialog->m_pageSnap);
+        AddConfigPage(dialog, (DlgConfigTab*)&dialog->m_pageDisp);
         return dialog;
     }
 
@@ -72,8 +72,8 @@ internal unsafe partial class Module1
     internal static void DestroyDlgConfig(CDlgConfig* dialog)
     {
         FreeTabs(&dialog->pages);
-        OnCleanup((DlgConfigTab*)&dialog->field_340);
-        OnCleanup((DlgConfigTab*)&dialog->field_80);
+        OnCleanup((DlgConfigTab*)&dialog->m_pageDisp);
+        OnCleanup((DlgConfigTab*)&dialog->m_pageSnap);
         DestroyDlgCommon((DevSdk.Dlg.DlgCommon*)dialog);
         delete(dialog);
     }
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A new tab chosen in the tab control (TCM_GETCURSEL) shows its page.</summary>
-    internal static void OnConfigTabChange(CDlgConfig* dialog) => SetTabCurSel(&dialog->field_440, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_440), 4875, 0, 0));
+    internal static void OnConfigTabChange(CDlgConfig* dialog) => SetTabCurSel(&dialog->m_tabCtrl, SendMessageW(GetSafeHwnd((CWnd*)&dialog->m_tabCtrl), 4875, 0, 0));
 
     internal static AFX_MSGMAP* GetConfigThisMessageMap() => configMap != null ? configMap : configMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
         Command(IDOK, (delegate*<CDlgConfig*, void>)&OnConfigOK),
@@ -112,10 +112,10 @@ internal unsafe partial class Module1
     {
         KReportDoc* doc = GetCurrentReportDoc();
         CDlgConfig* dialog = NewDlgConfig();
-        byte* snap = (byte*)&dialog->field_80;
+        byte* snap = (byte*)&dialog->m_pageSnap;
         var gridX = (DevSdk.Ct.AutoSpin*)(snap + 120);
         var gridY = (DevSdk.Ct.AutoSpin*)(snap + 472);
-        var disp = (KReportDoc.CDisp*)((byte*)&dialog->field_340 + 244);
+        var disp = (KReportDoc.CDisp*)((byte*)&dialog->m_pageDisp + 244);
         *(int*)(snap + 696) = doc->m_snap.snap;
         SetSpinValue(gridX, doc->m_snap.gridX);
         SetSpinValue(gridY, doc->m_snap.gridY);
@@ -161,8 +161,8 @@ internal unsafe partial class Module1
         {
             InitAutoSpin(PageSpin(dialog, i));
         }
-        LoadBitmap(&dialog->field_7C, Resource.IDB_PAGE_PORTRAIT);
-        LoadBitmap(&dialog->field_84, Resource.IDB_PAGE_LANDSCAPE);
+        LoadBitmap(&dialog->m_bmpPortrait, Resource.IDB_PAGE_PORTRAIT);
+        LoadBitmap(&dialog->m_bmpLandscape, Resource.IDB_PAGE_LANDSCAPE);
         return dialog;
     }
 
@@ -256,7 +256,7 @@ internal unsafe partial class Module1
             CStringAssign(&dialog->m_strText, (ATL.CStringRef*)((byte*)element + 136));
             if (DoModal((CDialog*)dialog) == IDOK)
             {
-                RecordUndo(doc->field_1DC, &doc->@base);
+                RecordUndo(doc->pUndoHandle, &doc->@base);
                 ApplyText(null, (DevSdk.File.Element2dTextA*)element, *(DevSdk.File.Element2dTextA**)((byte*)*DragAt(&doc->vecDataExUnit, i) + 4), &dialog->m_strText);
                 CDocumentUpdateAllViews((CDocument*)doc, 0, 0, 0);
                 ResetPropertiesWnd(frame);

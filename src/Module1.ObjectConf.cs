@@ -130,18 +130,18 @@ internal unsafe partial class Module1
         {
             CWnd* page = *GetCWndAt(&dialog->pages, i);
             uint templateId = *(uint*)((byte*)page + 84);
-            AddTabPage(&dialog->field_9C, templateId, templateId, (CDialog*)page);
+            AddTabPage(&dialog->m_tabCtrl, templateId, templateId, (CDialog*)page);
             void* show = Virtual(page, Vt.ShowElement);
             if (show != null)
             {
                 ((delegate*<CWnd*, Element2dA*, void>)show)(page, dialog->element);
             }
         }
-        SetTabCurSel(&dialog->field_9C, 0);
+        SetTabCurSel(&dialog->m_tabCtrl, 0);
         return result;
     }
 
-    internal static void OnObjectTabChange(CDlgObjectConf* dialog) => SetTabCurSel(&dialog->field_9C, SendMessageW(GetSafeHwnd((CWnd*)&dialog->field_9C), 4875, 0, 0));
+    internal static void OnObjectTabChange(CDlgObjectConf* dialog) => SetTabCurSel(&dialog->m_tabCtrl, SendMessageW(GetSafeHwnd((CWnd*)&dialog->m_tabCtrl), 4875, 0, 0));
 
     /// <summary>
     /// OK: an undo unit is recorded, then every page in turn writes its values into the element;
@@ -149,12 +149,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void OnObjectConfOK(CDlgObjectConf* dialog)
     {
-        RecordUndo(GetCurrentReportDoc()->field_1DC, &GetCurrentReportDoc()->@base);
+        RecordUndo(GetCurrentReportDoc()->pUndoHandle, &GetCurrentReportDoc()->@base);
         for (uint i = 0; i < GetCWndSize(&dialog->pages); i++)
         {
             CWnd* page = *GetCWndAt(&dialog->pages, i);
             void* apply = Virtual(page, Vt.Apply);
-            if (apply != null && ((delegate*<CWnd*, Element2dA*, AutoTabCtrl*, int>)apply)(page, dialog->element, &dialog->field_9C) == 0)
+            if (apply != null && ((delegate*<CWnd*, Element2dA*, AutoTabCtrl*, int>)apply)(page, dialog->element, &dialog->m_tabCtrl) == 0)
             {
                 return;
             }
@@ -256,7 +256,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyNamePage(CDlgObjectConfName* page)
     {
-        DestroyCString(&page->field_D0);
+        DestroyCString(&page->m_strName);
         DestroyCDialog((CDialog*)page);
     }
 

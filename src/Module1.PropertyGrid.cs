@@ -68,7 +68,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void InitPropertiesWnd(CMainFrame* frame)
     {
-        CPropertiesWnd* propertiesWnd = &frame->field_B3A4;
+        CPropertiesWnd* propertiesWnd = &frame->m_wndProperties;
         FillTable(&propertiesWnd->m_fontSizes, fontSizes);
         FillTable(&propertiesWnd->m_alphas, alphas);
         FillTable(&propertiesWnd->m_lineWidths, lineWidths);
@@ -304,7 +304,7 @@ internal unsafe partial class Module1
             ((delegate*<void*, void*, void>)Virtual(property, Vt.SetDefault))(property, value);
             return;
         }
-        RecordUndo(GetCurrentReportDoc()->field_1DC, &GetCurrentReportDoc()->@base);
+        RecordUndo(GetCurrentReportDoc()->pUndoHandle, &GetCurrentReportDoc()->@base);
         std.DragVector* units = &GetCurrentReportDoc()->vecDataExUnit;
         for (uint i = 0; i < GetDragVectorSize(units); i++)
         {
@@ -321,7 +321,7 @@ internal unsafe partial class Module1
             ((delegate*<void*, int, void>)Virtual(property, Vt.SetDefault))(property, property->m_Color);
             return 1;
         }
-        RecordUndo(GetCurrentReportDoc()->field_1DC, &GetCurrentReportDoc()->@base);
+        RecordUndo(GetCurrentReportDoc()->pUndoHandle, &GetCurrentReportDoc()->@base);
         std.DragVector* units = &GetCurrentReportDoc()->vecDataExUnit;
         for (uint i = 0; i < GetDragVectorSize(units); i++)
         {

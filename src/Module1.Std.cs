@@ -326,10 +326,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ClearElement2dVector(std.Element2dVector* vec)
     {
-        if (vec->field_0C != vec->field_10)
+        if (vec->_Myfirst != vec->_Mylast)
         {
-            DestroyElementRange(vec, vec->field_0C, vec->field_10);
-            vec->field_10 = vec->field_0C;
+            DestroyElementRange(vec, vec->_Myfirst, vec->_Mylast);
+            vec->_Mylast = vec->_Myfirst;
         }
     }
 
@@ -371,8 +371,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static DevSdk.File.Element2dA** UninitializedCopyElement2dIteratorRange(std.Element2dVectorConstIterator _First, std.Element2dVectorConstIterator _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
     {
-        DevSdk.File.Element2dA** first = _First.field_4;
-        DevSdk.File.Element2dA** last = _Last.field_4;
+        DevSdk.File.Element2dA** first = _First._Myptr;
+        DevSdk.File.Element2dA** last = _Last._Myptr;
         return CopyElement2dRange(first, last, _Dest, _Al, GetScalarIteratorTag(&first, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
@@ -413,10 +413,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ClearDragVector(std.DragVector* vec)
     {
-        if (vec->field_0C != vec->field_10)
+        if (vec->_Myfirst != vec->_Mylast)
         {
-            FreeDragRange(vec, vec->field_0C, vec->field_10);
-            vec->field_10 = vec->field_0C;
+            FreeDragRange(vec, vec->_Myfirst, vec->_Mylast);
+            vec->_Mylast = vec->_Myfirst;
         }
     }
 

@@ -61,15 +61,15 @@ namespace std
 
     /// <summary>
     /// Any container seen through its checked base: the aux pointer at +0, and for vectors the
-    /// first and last element pointers at +12 (field_0C) and +16 (field_10) that the iterator
+    /// first and last element pointers at +12 (_Myfirst) and +16 (_Mylast) that the iterator
     /// range checks read.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     internal unsafe struct _Container_base_aux
     {
         [FieldOffset(0)] internal _Aux_cont* _Myownedaux;
-        [FieldOffset(12)] internal void* field_0C;
-        [FieldOffset(16)] internal void* field_10;
+        [FieldOffset(12)] internal void* _Myfirst;
+        [FieldOffset(16)] internal void* _Mylast;
     }
 
     /// <summary>
@@ -102,10 +102,10 @@ namespace std
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     internal unsafe struct Element2dVector
     {
-        [FieldOffset(8)] internal NativePairB field_8;
-        [FieldOffset(12)] internal DevSdk.File.Element2dA** field_0C;
-        [FieldOffset(16)] internal DevSdk.File.Element2dA** field_10;
-        [FieldOffset(20)] internal DevSdk.File.Element2dA** field_14;
+        [FieldOffset(8)] internal NativePairB _Alval;
+        [FieldOffset(12)] internal DevSdk.File.Element2dA** _Myfirst;
+        [FieldOffset(16)] internal DevSdk.File.Element2dA** _Mylast;
+        [FieldOffset(20)] internal DevSdk.File.Element2dA** _Myend;
     }
 
     /// <summary>
@@ -114,25 +114,23 @@ namespace std
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     internal unsafe struct UndoUnitVector
     {
-        [FieldOffset(8)] internal AllocatorRef field_8;
-        [FieldOffset(12)] internal DevSdk.Ut.UndoUnit** field_C;
-        [FieldOffset(16)] internal DevSdk.Ut.UndoUnit** field_10;
-        [FieldOffset(20)] internal DevSdk.Ut.UndoUnit** field_14;
+        [FieldOffset(8)] internal AllocatorRef _Alval;
+        [FieldOffset(12)] internal DevSdk.Ut.UndoUnit** _Myfirst;
+        [FieldOffset(16)] internal DevSdk.Ut.UndoUnit** _Mylast;
+        [FieldOffset(20)] internal DevSdk.Ut.UndoUnit** _Myend;
     }
 
     /// <summary>
-    /// vector&lt;stDrag*&gt; (the document's data units): allocator at +8, first +12 (also
-    /// _Myfirst), last +16 (also _Mylast), end of storage +20.
+    /// vector&lt;stDrag*&gt; (the document's data units): allocator at +8, first +12, last +16,
+    /// end of storage +20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     internal unsafe struct DragVector
     {
-        [FieldOffset(8)] internal NativePairC field_8;
+        [FieldOffset(8)] internal NativePairC _Alval;
         [FieldOffset(12)] internal stDrag** _Myfirst;
         [FieldOffset(16)] internal stDrag** _Mylast;
-        [FieldOffset(12)] internal stDrag** field_0C;
-        [FieldOffset(16)] internal stDrag** field_10;
-        [FieldOffset(20)] internal stDrag** field_14;
+        [FieldOffset(20)] internal stDrag** _Myend;
     }
 
     // A vector's _Vector_val (12 bytes) and _Container_base_aux_alloc_real (8 bytes), destructor
@@ -194,7 +192,7 @@ namespace std
     [StructLayout(LayoutKind.Explicit, Size = 8)]
     internal unsafe struct Element2dVectorConstIterator
     {
-        [FieldOffset(4)] internal DevSdk.File.Element2dA** field_4;
+        [FieldOffset(4)] internal DevSdk.File.Element2dA** _Myptr;
     }
 
     /// <summary>
@@ -203,7 +201,7 @@ namespace std
     [StructLayout(LayoutKind.Explicit, Size = 8)]
     internal unsafe struct DragConstIterator
     {
-        [FieldOffset(4)] internal stDrag** field_4;
+        [FieldOffset(4)] internal stDrag** _Myptr;
     }
 
     // Elements: pair<int, CString> (the int at +0, the string at +4).

@@ -180,8 +180,8 @@ namespace ATL
     [StructLayout(LayoutKind.Explicit, Size = 132)]
     internal unsafe struct NarrowTempBuffer
     {
-        [FieldOffset(0)] internal sbyte* field_0;
-        [FieldOffset(4)] internal sbyte field_4;
+        [FieldOffset(0)] internal sbyte* m_p;
+        [FieldOffset(4)] internal sbyte m_abFixedBuffer;
     }
 
     /// <summary>
@@ -190,8 +190,8 @@ namespace ATL
     [StructLayout(LayoutKind.Explicit, Size = 132)]
     internal unsafe struct WideTempBuffer
     {
-        [FieldOffset(0)] internal char* field_0;
-        [FieldOffset(4)] internal char field_4;
+        [FieldOffset(0)] internal char* m_p;
+        [FieldOffset(4)] internal char m_abFixedBuffer;
     }
 }
 

@@ -221,8 +221,8 @@ namespace DevSdk.Ut
     [StructLayout(LayoutKind.Explicit, Size = 32)]
     internal unsafe struct UndoHandle
     {
-        [FieldOffset(4)] public std.UndoUnitVector field_4;
-        [FieldOffset(28)] public int field_1C;
+        [FieldOffset(4)] public std.UndoUnitVector units;
+        [FieldOffset(28)] public int cursor;
     }
 
     /// <summary>
@@ -345,9 +345,9 @@ internal unsafe partial class Module1
         ReserveVectorCapacity(longer, count + 1);
         for (uint i = 0; i < count; i++)
         {
-            *longer->field_10++ = *GetElementAt(vector, i);
+            *longer->_Mylast++ = *GetElementAt(vector, i);
         }
-        *longer->field_10++ = element;
+        *longer->_Mylast++ = element;
         AssignElementVector(vector, longer);
         ClearVector(longer);
         delete(longer);
@@ -541,14 +541,14 @@ internal unsafe partial class Module1
     {
         while (GetUndoUnitCount(units) > keep)
         {
-            DevSdk.Ut.UndoUnit* unit = *--units->field_10;
+            DevSdk.Ut.UndoUnit* unit = *--units->_Mylast;
             DestroyUndoEntryA((DevSdk.Ut.EditUndoUnit*)unit);
             delete(unit);
         }
     }
 
     /// <summary>Frees the storage of the handle's unit vector.</summary>
-    internal static void FreeUndoUnitStorage(DevSdk.Ut.UndoHandle* handle) => ClearSetStorage(&handle->field_4);
+    internal static void FreeUndoUnitStorage(DevSdk.Ut.UndoHandle* handle) => ClearSetStorage(&handle->units);
 
     /// <summary>~UndoUnit: the snapshot's elements are deleted with their vector.</summary>
     internal static void DestroyUndoUnit(DevSdk.Ut.UndoUnit* unit)
@@ -566,8 +566,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void RecordUndo(DevSdk.Ut.UndoHandle* handle, DevSdk.Mfc.MFCDocumentCommon* document)
     {
-        std.UndoUnitVector* units = &handle->field_4;
-        DropUndoUnits(units, (uint)(handle->field_1C + 1));
+        std.UndoUnitVector* units = &handle->units;
+        DropUndoUnits(units, (uint)(handle->cursor + 1));
         var unit = (DevSdk.Ut.UndoUnit*)@new((uint)sizeof(DevSdk.Ut.EditUndoUnit));
         unit->elements = &document->elements;
         for (uint i = 0; i < GetElementCount(&document->elements); i++)
@@ -577,25 +577,25 @@ internal unsafe partial class Module1
         std.UndoUnitVector longer;
         uint count = GetUndoUnitCount(units);
         ReserveSetCapacity(&longer, count + 1);
-        longer.field_10 = UninitializedCopyUndoUnits(&longer, units->field_C, units->field_10, longer.field_C);
-        *longer.field_10++ = unit;
+        longer._Mylast = UninitializedCopyUndoUnits(&longer, units->_Myfirst, units->_Mylast, longer._Myfirst);
+        *longer._Mylast++ = unit;
         ClearSetStorage(units);
-        units->field_C = longer.field_C;
-        units->field_10 = longer.field_10;
-        units->field_14 = longer.field_14;
-        handle->field_1C = (int)count;
+        units->_Myfirst = longer._Myfirst;
+        units->_Mylast = longer._Mylast;
+        units->_Myend = longer._Myend;
+        handle->cursor = (int)count;
     }
 
     /// <summary>Undo and redo of a unit: its snapshot and the document's elements change places.</summary>
     internal static void SwapUndoUnit(DevSdk.Ut.UndoUnit* unit)
     {
         std.Element2dVector held = unit->snapshot;
-        unit->snapshot.field_0C = unit->elements->field_0C;
-        unit->snapshot.field_10 = unit->elements->field_10;
-        unit->snapshot.field_14 = unit->elements->field_14;
-        unit->elements->field_0C = held.field_0C;
-        unit->elements->field_10 = held.field_10;
-        unit->elements->field_14 = held.field_14;
+        unit->snapshot._Myfirst = unit->elements->_Myfirst;
+        unit->snapshot._Mylast = unit->elements->_Mylast;
+        unit->snapshot._Myend = unit->elements->_Myend;
+        unit->elements->_Myfirst = held._Myfirst;
+        unit->elements->_Mylast = held._Mylast;
+        unit->elements->_Myend = held._Myend;
     }
 
 }

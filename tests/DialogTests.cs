@@ -76,7 +76,7 @@ public unsafe class DialogTests
         StartTests.Input("command " + Resource.ID_EDIT_SELECT_ALL);
         Assert.Contains("text edit 1001 \"Old\"", Run(Resource.ID_TEXT_BOX, "text 1001 Cancelled\n"));
         Assert.Equal("Old", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)text + 136)));
-        Assert.False(Module1.CanUndo(doc->field_1DC));
+        Assert.False(Module1.CanUndo(doc->pUndoHandle));
         Run(Resource.ID_TEXT_BOX, "text 1001 New title\nok\n");
         Assert.Equal("New title", ATL.CStringRef.ToManaged((ATL.CStringRef*)((byte*)text + 136)));
         Assert.Equal("New title", ATL.CStringRef.ToManaged((ATL.CStringRef*)(*(byte**)((byte*)*Module1.DragAt(&doc->vecDataExUnit, 1) + 4) + 136)));

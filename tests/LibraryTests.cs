@@ -12,7 +12,7 @@ public unsafe class LibraryTests
             Module1.ReserveVectorCapacity(vector, (uint)pointers.Length);
             foreach (int pointer in pointers)
             {
-                *vector->field_10++ = (DevSdk.File.Element2dA*)pointer;
+                *vector->_Mylast++ = (DevSdk.File.Element2dA*)pointer;
             }
         }
         return vector;
@@ -26,7 +26,7 @@ public unsafe class LibraryTests
         Module1.AssignElementVector(vector, larger);
         Assert.Equal(3U, Module1.GetElementCount(vector));
         Assert.Equal(3, (int)*Module1.GetElementAt(vector, 2));
-        Assert.NotEqual((IntPtr)larger->field_0C, (IntPtr)vector->field_0C);
+        Assert.NotEqual((IntPtr)larger->_Myfirst, (IntPtr)vector->_Myfirst);
 
         Module1.AssignElementVector(vector, NewVector(9));
         Assert.Equal(1U, Module1.GetElementCount(vector));

@@ -25,13 +25,13 @@ public unsafe class StartTests
         KReportDoc* doc = Start();
         var frame = (CMainFrame*)Module1.AfxGetMainWnd();
         Assert.Equal(0, doc->curEditFunc);
-        Assert.Equal(0, doc->field_1A8);
+        Assert.Equal(0, doc->curViewMode);
         Assert.Equal(0U, Module1.GetElementCount(&doc->@base.elements));
         Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)frame)));
-        Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)&frame->field_B3A4)));
+        Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)&frame->m_wndProperties)));
         Assert.Equal(1, Module1.IsWindowVisible(Module1.GetSafeHwnd((CWnd*)&frame->m_wndOutput)));
         Assert.Equal("Ready", Module1.FindWindow(Module1.GetSafeHwnd((CWnd*)&frame->m_wndStatusBar)).Items[0]);
-        Assert.Equal(0, Module1.IsUnattached((CDockablePane*)&frame->field_B3A4));
+        Assert.Equal(0, Module1.IsUnattached((CDockablePane*)&frame->m_wndProperties));
         Assert.Equal(200, Module1.afxTooltipParams->m_nMaxDescrWidth);
     }
 
@@ -45,7 +45,7 @@ public unsafe class StartTests
         Assert.Equal(0U, Module1.DragCount(&doc->vecDataExUnit));
         AddDataUnit(doc);
         Input("command " + Resource.ID_VIEW_MODE16);
-        Assert.Equal(16, doc->field_1A8);
+        Assert.Equal(16, doc->curViewMode);
         Assert.Equal(0U, Module1.DragCount(&doc->vecDataExUnit));
         Module1.AppendElement(&doc->@base.elements, Module1.NewElement(Module1.ElementTypeRect, sizeof(DevSdk.File.Element2dRect)));
         Input("command " + Resource.ID_EDIT_SELECT_ALL);
@@ -115,7 +115,7 @@ public unsafe class StartTests
         var frame = (CMainFrame*)Module1.AfxGetMainWnd();
         Input("size 800 600");
         tagRECT list;
-        Module1.GetClientRect(Module1.GetSafeHwnd((CWnd*)&frame->m_wndOutput.field_330), &list);
+        Module1.GetClientRect(Module1.GetSafeHwnd((CWnd*)&frame->m_wndOutput.m_wndOutputList), &list);
         Assert.Equal(800, list.right);
         Assert.Equal(150, list.bottom);
     }

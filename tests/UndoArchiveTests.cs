@@ -32,10 +32,10 @@ public unsafe class UndoArchiveTests
         Rename(doc, "second");
         StartTests.Input("command " + Resource.ID_EDIT_UNDO);
         Assert.Equal("first", Name(doc));
-        Assert.True(Module1.HasNextEntry(doc->field_1DC));
+        Assert.True(Module1.HasNextEntry(doc->pUndoHandle));
         StartTests.Input("command " + Resource.ID_EDIT_REDO);
         Assert.Equal("second", Name(doc));
-        Assert.False(Module1.HasNextEntry(doc->field_1DC));
+        Assert.False(Module1.HasNextEntry(doc->pUndoHandle));
     }
 
     [Fact]
@@ -44,18 +44,18 @@ public unsafe class UndoArchiveTests
         KReportDoc* doc = StartWithElement("a");
         Rename(doc, "b");
         Rename(doc, "c");
-        Module1.UndoEdit(doc->field_1DC);
-        Module1.UndoEdit(doc->field_1DC);
-        Module1.UndoEdit(doc->field_1DC);
+        Module1.UndoEdit(doc->pUndoHandle);
+        Module1.UndoEdit(doc->pUndoHandle);
+        Module1.UndoEdit(doc->pUndoHandle);
         Assert.Equal("a", Name(doc));
-        Assert.False(Module1.CanUndo(doc->field_1DC));
-        Module1.RedoEdit(doc->field_1DC);
+        Assert.False(Module1.CanUndo(doc->pUndoHandle));
+        Module1.RedoEdit(doc->pUndoHandle);
         Assert.Equal("b", Name(doc));
         Rename(doc, "d");
-        Assert.False(Module1.HasNextEntry(doc->field_1DC));
-        Module1.RedoEdit(doc->field_1DC);
+        Assert.False(Module1.HasNextEntry(doc->pUndoHandle));
+        Module1.RedoEdit(doc->pUndoHandle);
         Assert.Equal("d", Name(doc));
-        Module1.UndoEdit(doc->field_1DC);
+        Module1.UndoEdit(doc->pUndoHandle);
         Assert.Equal("b", Name(doc));
     }
 
@@ -63,16 +63,16 @@ public unsafe class UndoArchiveTests
     public void AnEmptyOrResetHistoryHasNoNextEntryAndUndoesNothing()
     {
         KReportDoc* doc = StartWithElement("kept");
-        Assert.False(Module1.HasNextEntry(doc->field_1DC));
+        Assert.False(Module1.HasNextEntry(doc->pUndoHandle));
         Rename(doc, "renamed");
-        Module1.UndoEdit(doc->field_1DC);
-        Module1.ResetUndoCursor(doc->field_1DC);
-        Assert.False(Module1.HasNextEntry(doc->field_1DC));
-        Assert.False(Module1.CanUndo(doc->field_1DC));
-        Module1.RedoEdit(doc->field_1DC);
-        Module1.UndoEdit(doc->field_1DC);
+        Module1.UndoEdit(doc->pUndoHandle);
+        Module1.ResetUndoCursor(doc->pUndoHandle);
+        Assert.False(Module1.HasNextEntry(doc->pUndoHandle));
+        Assert.False(Module1.CanUndo(doc->pUndoHandle));
+        Module1.RedoEdit(doc->pUndoHandle);
+        Module1.UndoEdit(doc->pUndoHandle);
         Assert.Equal("kept", Name(doc));
-        Assert.Equal(0U, Module1.GetUndoUnitCount(&doc->field_1DC->field_4));
+        Assert.Equal(0U, Module1.GetUndoUnitCount(&doc->pUndoHandle->units));
     }
 
     static CArchive* Archive(MemoryStream stream, int loading)
