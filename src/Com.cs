@@ -4,10 +4,10 @@ using System.Runtime.InteropServices;
 // VBScript RegExp interfaces and IDispatch, and _bstr_t. Each smart pointer is one interface
 // pointer (0 when empty); _bstr_t is one pointer to its shared Data_t.
 
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ComPointerA { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ComPointerB { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ComPointerC { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct DispatchPointer { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IMatchCollectionPtr { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IMatchPtr { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IRegExpPtr { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IDispatchPtr { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal unsafe struct _bstr_t

@@ -612,7 +612,7 @@ internal unsafe partial class Module1 {
         FindAll(self);
     }
 
-    internal static ComPointerA* InitComPointer(ComPointerA* self, int @null)
+    internal static IMatchCollectionPtr* InitMatchCollectionPtr(IMatchCollectionPtr* self, int @null)
     {
         *(int*)self = 0;
         if (@null != 0)
@@ -621,12 +621,12 @@ internal unsafe partial class Module1 {
         return self;
     }
 
-    internal static void ReleaseComPointer(ComPointerA* self)
+    internal static void ReleaseMatchCollectionPtr(IMatchCollectionPtr* self)
     {
         ReleaseMatchCollection(self);
     }
 
-    internal static IMatchCollection* GetPointer(ComPointerA* self)
+    internal static IMatchCollection* GetMatchCollection(IMatchCollectionPtr* self)
     {
         // Dereferencing an empty pointer raises E_POINTER instead of returning null.
         if (*(int*)self == 0)
@@ -635,7 +635,7 @@ internal unsafe partial class Module1 {
         return *(IMatchCollection**)self;
     }
 
-    internal static ComPointerB* InitComPointerB(ComPointerB* self, int @null)
+    internal static IMatchPtr* InitMatchPtr(IMatchPtr* self, int @null)
     {
         *(int*)self = 0;
         if (@null != 0)
@@ -644,12 +644,12 @@ internal unsafe partial class Module1 {
         return self;
     }
 
-    internal static void ReleaseComPointerB(ComPointerB* self)
+    internal static void ReleaseMatchPtr(IMatchPtr* self)
     {
         ReleaseMatch(self);
     }
 
-    internal static IMatch* GetPointerB(ComPointerB* self)
+    internal static IMatch* GetMatch(IMatchPtr* self)
     {
         if (*(int*)self == 0)
             _com_issue_error(-2147467261);
@@ -657,7 +657,7 @@ internal unsafe partial class Module1 {
         return *(IMatch**)self;
     }
 
-    internal static ComPointerC* InitComPointerC(ComPointerC* self, int @null)
+    internal static IRegExpPtr* InitRegExpPtr(IRegExpPtr* self, int @null)
     {
         *(int*)self = 0;
         if (@null != 0)
@@ -666,12 +666,12 @@ internal unsafe partial class Module1 {
         return self;
     }
 
-    internal static void ReleaseComPointerC(ComPointerC* self)
+    internal static void ReleaseRegExpPtr(IRegExpPtr* self)
     {
         ReleaseRegExp(self);
     }
 
-    internal static IRegExp* GetPointerC(ComPointerC* self)
+    internal static IRegExp* GetRegExp(IRegExpPtr* self)
     {
         if (*(int*)self == 0)
             _com_issue_error(-2147467261);
@@ -679,19 +679,19 @@ internal unsafe partial class Module1 {
         return *(IRegExp**)self;
     }
 
-    internal static _GUID* GetGuid()
+    internal static _GUID* GetRegExpIid()
     {
         return UuidOfRegExp();
     }
 
-    internal static DispatchPointer* AssignDispatch(DispatchPointer* self, DispatchPointer* cp)
+    internal static IDispatchPtr* AssignDispatch(IDispatchPtr* self, IDispatchPtr* cp)
     {
         *(int*)self = *(int*)cp;
         AddRefDispatch(self);
         return self;
     }
 
-    internal static IDispatch* GetDispatch(DispatchPointer* self)
+    internal static IDispatch* GetDispatch(IDispatchPtr* self)
     {
         if (*(int*)self == 0)
             _com_issue_error(-2147467261);
@@ -700,39 +700,39 @@ internal unsafe partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNull(DispatchPointer* self, int @null)
+    internal static bool IsDispatchNotNull(IDispatchPtr* self, int @null)
     {
-        // This is the negation of IsNullCheck, so it returns true when an interface is held.
-        return !(IsNullCheck(self, @null));
+        // This is the negation of IsDispatchNull, so it returns true when an interface is held.
+        return !(IsDispatchNull(self, @null));
     }
 
-    internal static _GUID* GetIid()
+    internal static _GUID* GetMatchCollectionIid()
     {
         return UuidOfMatchCollection();
     }
 
-    internal static void Attach(ComPointerA* self, IMatchCollection* pInterface)
+    internal static void AttachMatchCollection(IMatchCollectionPtr* self, IMatchCollection* pInterface)
     {
-        // The held interface is passed to the same routine ReleaseComPointer uses before being
+        // The held interface is passed to the same routine ReleaseMatchCollectionPtr uses before being
         // overwritten. The new one is stored with no further call, so the caller's reference
         // becomes this pointer's.
         ReleaseMatchCollection(self);
         *(IMatchCollection**)self = pInterface;
     }
 
-    internal static _GUID* GetIidAlt()
+    internal static _GUID* GetMatchIid()
     {
         return UuidOfMatch();
     }
 
-    internal static void AttachAlt(ComPointerB* self, IMatch* pInterface)
+    internal static void AttachMatch(IMatchPtr* self, IMatch* pInterface)
     {
         ReleaseMatch(self);
         *(IMatch**)self = pInterface;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullCheck(DispatchPointer* self, int @null)
+    internal static bool IsDispatchNull(IDispatchPtr* self, int @null)
     {
         // Comparing against anything but a null literal raises E_POINTER.
         if (@null != 0)
@@ -774,7 +774,7 @@ internal unsafe partial class Module1 {
         return lp;
     }
 
-    internal static DispatchPointer* AssignDispatch(DispatchPointer* self, IDispatch* pInterface, [MarshalAs(UnmanagedType.U1)] bool fAddRef)
+    internal static IDispatchPtr* AssignDispatch(IDispatchPtr* self, IDispatch* pInterface, [MarshalAs(UnmanagedType.U1)] bool fAddRef)
     {
         *(IDispatch**)self = pInterface;
         if (fAddRef)
@@ -783,7 +783,7 @@ internal unsafe partial class Module1 {
         return self;
     }
 
-    internal static void ReleaseRef(DispatchPointer* self)
+    internal static void ReleaseRef(IDispatchPtr* self)
     {
         ReleaseDispatch(self);
     }

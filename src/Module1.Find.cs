@@ -18,18 +18,18 @@ internal unsafe partial class Module1
         if (hr < 0) _com_issue_error(hr);
     }
 
-    internal static void ReleaseMatchCollection(ComPointerA* ptr)
+    internal static void ReleaseMatchCollection(IMatchCollectionPtr* ptr)
     {
         if (*(int*)ptr != 0) ((delegate*<void*, uint>)ComSlot(*(void**)ptr, 2))(*(void**)ptr);
     }
 
-    internal static void ReleaseMatch(ComPointerB* ptr) => ReleaseMatchCollection((ComPointerA*)ptr);
+    internal static void ReleaseMatch(IMatchPtr* ptr) => ReleaseMatchCollection((IMatchCollectionPtr*)ptr);
 
-    internal static void ReleaseRegExp(ComPointerC* ptr) => ReleaseMatchCollection((ComPointerA*)ptr);
+    internal static void ReleaseRegExp(IRegExpPtr* ptr) => ReleaseMatchCollection((IMatchCollectionPtr*)ptr);
 
-    internal static void ReleaseDispatch(DispatchPointer* ptr) => ReleaseMatchCollection((ComPointerA*)ptr);
+    internal static void ReleaseDispatch(IDispatchPtr* ptr) => ReleaseMatchCollection((IMatchCollectionPtr*)ptr);
 
-    internal static void AddRefDispatch(DispatchPointer* ptr)
+    internal static void AddRefDispatch(IDispatchPtr* ptr)
     {
         if (*(int*)ptr != 0) ((delegate*<void*, uint>)ComSlot(*(void**)ptr, 1))(*(void**)ptr);
     }
@@ -74,31 +74,31 @@ internal unsafe partial class Module1
         int hr = ((delegate*<IRegExp*, char*, IDispatch**, int>)ComSlot(regExp, 13))(regExp, GetWideString(&source), &result);
         ResetBstrWrapper(&source);
         ComCheck(hr);
-        DispatchPointer dispatch;
+        IDispatchPtr dispatch;
         AssignDispatch(&dispatch, result, false);
-        ComPointerA matches;
-        InitComPointer(&matches, 0);
+        IMatchCollectionPtr matches;
+        InitMatchCollectionPtr(&matches, 0);
         IMatchCollection* collection;
-        ComCheck(((delegate*<IDispatch*, _GUID*, IMatchCollection**, int>)ComSlot(GetDispatch(&dispatch), 0))(GetDispatch(&dispatch), GetIid(), &collection));
-        Attach(&matches, collection);
+        ComCheck(((delegate*<IDispatch*, _GUID*, IMatchCollection**, int>)ComSlot(GetDispatch(&dispatch), 0))(GetDispatch(&dispatch), GetMatchCollectionIid(), &collection));
+        AttachMatchCollection(&matches, collection);
         int count;
-        ComCheck(((delegate*<IMatchCollection*, int*, int>)ComSlot(GetPointer(&matches), 8))(GetPointer(&matches), &count));
+        ComCheck(((delegate*<IMatchCollection*, int*, int>)ComSlot(GetMatchCollection(&matches), 8))(GetMatchCollection(&matches), &count));
         if (count > 0)
         {
-            DispatchPointer item;
-            ComCheck(((delegate*<IMatchCollection*, int, IDispatch**, int>)ComSlot(GetPointer(&matches), 7))(GetPointer(&matches), 0, &result));
+            IDispatchPtr item;
+            ComCheck(((delegate*<IMatchCollection*, int, IDispatch**, int>)ComSlot(GetMatchCollection(&matches), 7))(GetMatchCollection(&matches), 0, &result));
             AssignDispatch(&item, result, false);
-            ComPointerB match;
-            InitComPointerB(&match, 0);
+            IMatchPtr match;
+            InitMatchPtr(&match, 0);
             IMatch* first;
-            ComCheck(((delegate*<IDispatch*, _GUID*, IMatch**, int>)ComSlot(GetDispatch(&item), 0))(GetDispatch(&item), GetIidAlt(), &first));
-            AttachAlt(&match, first);
-            ComCheck(((delegate*<IMatch*, int*, int>)ComSlot(GetPointerB(&match), 8))(GetPointerB(&match), (int*)((byte*)dialog + 132)));
-            ComCheck(((delegate*<IMatch*, int*, int>)ComSlot(GetPointerB(&match), 9))(GetPointerB(&match), (int*)((byte*)dialog + 136)));
-            ReleaseComPointerB(&match);
+            ComCheck(((delegate*<IDispatch*, _GUID*, IMatch**, int>)ComSlot(GetDispatch(&item), 0))(GetDispatch(&item), GetMatchIid(), &first));
+            AttachMatch(&match, first);
+            ComCheck(((delegate*<IMatch*, int*, int>)ComSlot(GetMatch(&match), 8))(GetMatch(&match), (int*)((byte*)dialog + 132)));
+            ComCheck(((delegate*<IMatch*, int*, int>)ComSlot(GetMatch(&match), 9))(GetMatch(&match), (int*)((byte*)dialog + 136)));
+            ReleaseMatchPtr(&match);
             ReleaseRef(&item);
         }
-        ReleaseComPointer(&matches);
+        ReleaseMatchCollectionPtr(&matches);
         ReleaseRef(&dispatch);
         return count > 0;
     }
@@ -114,10 +114,10 @@ internal unsafe partial class Module1
         std.Element2dVector* elements = &doc->@base.elements;
         int count = (int)GetElementCount(elements);
         int start = UndoUnitIterator ? 0 : *(int*)((byte*)dialog + 128);
-        ComPointerC regExp;
-        InitComPointerC(&regExp, 0);
-        ComCheck(CoCreateInstance(GetGuid(), null, 23, IID_IRegExp, (void**)&regExp));
-        IRegExp* re = GetPointerC(&regExp);
+        IRegExpPtr regExp;
+        InitRegExpPtr(&regExp, 0);
+        ComCheck(CoCreateInstance(GetRegExpIid(), null, 23, IID_IRegExp, (void**)&regExp));
+        IRegExp* re = GetRegExp(&regExp);
         fixed (char* text = FindPattern(dialog))
         {
             _bstr_t pattern = NewBstr(text);
@@ -153,7 +153,7 @@ internal unsafe partial class Module1
                 CWndMessageBox((CWnd*)dialog, message, null, 0);
             }
         }
-        ReleaseComPointerC(&regExp);
+        ReleaseRegExpPtr(&regExp);
         RefreshReportDoc(doc);
         ResetPropertiesWnd(GetMainFrame());
         return found;
