@@ -1131,12 +1131,12 @@ internal unsafe partial class Module1
 		return Module1.LoadIconW(Module1.AfxFindResourceHandle((ushort)nIDResource, 14), (ushort)nIDResource);
 	}
 
-	internal static uint GetToolBarButtonState(CToolBarCtrl *toolBar, uint nID)
+	internal static uint CommandToIndex(CToolBarCtrl *toolBar, uint nID)
 	{
 		return (uint)Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1049U, nID, 0);
 	}
 
-	internal static int GetToolBarItemIndex(CToolBarCtrl *toolBar, int nIndex)
+	internal static int DeleteToolBarButton(CToolBarCtrl *toolBar, int nIndex)
 	{
 		return Module1.SendMessage(*(HWND__**)((IntPtr)toolBar + 32), 1046U, (uint)nIndex, 0);
 	}

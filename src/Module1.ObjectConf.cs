@@ -24,7 +24,7 @@ internal unsafe partial class Module1
 
     internal static readonly void** objectConfVtable = MakeVtable((delegate*<CDlgObjectConf*, AFX_MSGMAP*>)&GetMessageMapObject, null, null, (delegate*<CDlgObjectConf*, int>)&OnInitObjectConf, (delegate*<CDlgObjectConf*, CDataExchange*, void>)&DoDataExchangeObject);
     internal static readonly void** filletSampleVtable = MakeVtable((delegate*<CFilletRectSample*, AFX_MSGMAP*>)&GetFilletRectSampleMessageMap);
-    internal static readonly void** namePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfName*, AFX_MSGMAP*>)&GetNameMessageMap, (delegate*<CDlgObjectConfName*, int>)&OnInitNameDialog, (delegate*<CDlgObjectConfName*, CDataExchange*, void>)&DoNameDataExchange, (delegate*<CDlgObjectConfName*, Element2dA*, void>)&SaveNameToElement, (delegate*<CDlgObjectConfName*, Element2dA*, AutoTabCtrl*, int>)&ApplyNamePage, (delegate*<CDlgObjectConfName*, void>)&DestroyNamePage);
+    internal static readonly void** namePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfName*, AFX_MSGMAP*>)&GetNameMessageMap, (delegate*<CDlgObjectConfName*, int>)&OnInitNameDialog, (delegate*<CDlgObjectConfName*, CDataExchange*, void>)&DoNameDataExchange, (delegate*<CDlgObjectConfName*, Element2dA*, void>)&LoadNameFromElement, (delegate*<CDlgObjectConfName*, Element2dA*, AutoTabCtrl*, int>)&ApplyNamePage, (delegate*<CDlgObjectConfName*, void>)&DestroyNamePage);
     internal static readonly void** linePageVtable = ObjectPageVtable((delegate*<CDlgObjectConfLine*, AFX_MSGMAP*>)&GetLineMessageMap, (delegate*<CDlgObjectConfLine*, int>)&OnInitLineDialog, (delegate*<CDlgObjectConfLine*, CDataExchange*, void>)&DoLineDataExchange, (delegate*<CDlgObjectConfLine*, Element2dA*, void>)&ShowLinePage, (delegate*<CDlgObjectConfLine*, Element2dA*, AutoTabCtrl*, int>)&ApplyLinePage, (delegate*<CDlgObjectConfLine*, void>)&DestroyLinePage);
     internal static readonly void** drawPageVtable = ObjectPageVtable((delegate*<CDlgObjectConfDraw*, AFX_MSGMAP*>)&GetDrawMessageMap, (delegate*<CDlgObjectConfDraw*, int>)&OnInitDrawDialog, (delegate*<CDlgObjectConfDraw*, CDataExchange*, void>)&DoDrawDataExchange, (delegate*<CDlgObjectConfDraw*, Element2dA*, void>)&ShowDrawPage, (delegate*<CDlgObjectConfDraw*, Element2dA*, AutoTabCtrl*, int>)&ApplyDrawPage, (delegate*<CDlgObjectConfDraw*, void>)&DestroyDrawPage);
     internal static readonly void** filletPageVtable = ObjectPageVtable((delegate*<CDlgObjectConfFillet*, AFX_MSGMAP*>)&GetFilletMessageMap, (delegate*<CDlgObjectConfFillet*, int>)&OnInitFilletDialog, (delegate*<CDlgObjectConfFillet*, CDataExchange*, void>)&DoFilletDataExchange, (delegate*<CDlgObjectConfFillet*, Element2dA*, void>)&ShowFilletPage, (delegate*<CDlgObjectConfFillet*, Element2dA*, AutoTabCtrl*, int>)&ApplyFilletPage, (delegate*<CDialog*, void>)&DestroyCDialog);
@@ -243,14 +243,14 @@ internal unsafe partial class Module1
 
     // The pages: what each shows of the element and writes back.
 
-    /// <summary>The name goes in with SaveNameToElement and back with LoadNameFromElement, once ValidateNamePage lets it.</summary>
+    /// <summary>The name goes back with SaveNameToElement, once ValidateNamePage lets it.</summary>
     internal static int ApplyNamePage(CDlgObjectConfName* page, Element2dA* ptr, AutoTabCtrl* tab)
     {
         if (ValidateNamePage(page, ptr) == 0)
         {
             return 0;
         }
-        LoadNameFromElement(page, ptr);
+        SaveNameToElement(page, ptr);
         return 1;
     }
 

@@ -1057,20 +1057,20 @@ internal unsafe partial class Module1
       return b;
     }
 
-    internal static unsafe void LoadNameFromElement(CDlgObjectConfName* a, Element2dA* ptr)
+    internal static unsafe void SaveNameToElement(CDlgObjectConfName* a, Element2dA* ptr)
     {
 
       CWndUpdateData((CWnd*)a, 1);
-      // Load calls CWndUpdateData with 1 before copying the element's name in, while SaveNameToElement copies
-      // out before calling CWndUpdateData with 0.
+      // Save calls CWndUpdateData with 1 before copying the dialog's name into the element, while
+      // LoadNameFromElement copies the element's name in before calling CWndUpdateData with 0.
       CStringAssign((CStringRef*)((nint)ptr + 40), (CStringRef*)((nint)a + 208));
       return;
     }
 
-    internal static unsafe void SaveNameToElement(CDlgObjectConfName* a, Element2dA* ptr)
+    internal static unsafe void LoadNameFromElement(CDlgObjectConfName* a, Element2dA* ptr)
     {
 
-      // This is the same string pair as LoadNameFromElement with the arguments swapped. The
+      // This is the same string pair as SaveNameToElement with the arguments swapped. The
       // element's name lives at offset 40 and the dialog copy at 208.
       CStringAssign((CStringRef*)((nint)a + 208), (CStringRef*)((nint)ptr + 40));
       CWndUpdateData((CWnd*)a, 0);

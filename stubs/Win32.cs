@@ -275,8 +275,6 @@ internal unsafe partial class Module1
                 window.Items.Add(new string((char*)lParam));
                 Screen("status " + (wParam & 255) + " " + window.Items[window.Items.Count - 1]);
                 return 1;
-            case 1046: // TB_GETSTATE
-                return window.Enabled ? 4 : 0;
             case 1049: // TB_COMMANDTOINDEX
                 return window.Items.IndexOf(wParam.ToString());
         }
