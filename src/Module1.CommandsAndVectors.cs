@@ -152,7 +152,7 @@ internal partial class Module1
                 DestroyElementRange(vec, newLast, vec->_Mylast);
                 vec->_Mylast = vec->_Myfirst + (int)GetElementCount(_Right);
             }
-            else if (GetElementCount(_Right) <= GetVectorSize(vec))
+            else if (GetElementCount(_Right) <= GetElement2dCapacity(vec))
             {
                 DevSdk.File.Element2dA** middle = _Right->_Myfirst + (int)GetElementCount(vec);
                 UncheckedCopyElement2d(_Right->_Myfirst, middle, vec->_Myfirst);
@@ -284,7 +284,7 @@ internal partial class Module1
     /// Measures _Myfirst to _Myend, the allocated capacity in elements, not the filled part that
     /// ends at _Mylast. Storage that was never allocated counts as 0.
     /// </summary>
-    internal unsafe static uint GetVectorSize(std.Element2dVector* vec)
+    internal unsafe static uint GetElement2dCapacity(std.Element2dVector* vec)
     {
         uint size;
         if (vec->_Myfirst == null)

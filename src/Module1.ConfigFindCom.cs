@@ -303,7 +303,7 @@ internal unsafe partial class Module1 {
         return *(int*)(std.DoubleIterator*)((int)_Left + 4) - *(int*)(std.DoubleIterator*)((int)_Right + 4) >> 3;
     }
 
-    internal static uint GetVectorSize(std.DoubleVector* self)
+    internal static uint GetDoubleCapacity(std.DoubleVector* self)
     {
         int _Index = (*(int*)((int)self + 12) == 0) ? 0 : *(int*)(std.DoubleVector*)((int)self + 20) - *(int*)(std.DoubleVector*)((int)self + 12) >> 3;
         return (uint)_Index;
@@ -333,7 +333,7 @@ internal unsafe partial class Module1 {
         return AllocateDoubleValues(_Count, 0);
     }
 
-    internal static uint GetCapacity(std.DoubleVector* self)
+    internal static uint GetDoubleCount(std.DoubleVector* self)
     {
         return (uint)(*(int*)(std.DoubleVector*)((int)self + 16) - *(int*)(std.DoubleVector*)((int)self + 12)) >> 3;
     }

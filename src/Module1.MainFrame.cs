@@ -381,11 +381,11 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Elements are 8-byte doubles, so position 3 is 24 bytes past the first pointer at offset 12.
-	/// The bound compared against comes from GetCapacity.
+	/// The bound compared against comes from GetDoubleCount.
 	/// </summary>
 	internal static double *ElementAtChecked(std.DoubleVector *vector, uint _Pos)
 	{
-		if (_Pos >= Module1.GetCapacity(vector))
+		if (_Pos >= Module1.GetDoubleCount(vector))
 		{
 			Module1._invalid_parameter_noinfo();
 		}

@@ -50,7 +50,7 @@ internal partial class Module1
         InitIterator(iterator, (double*)*(int*)((int)pThis + 16), (std._Container_base_aux*)pThis);
         return iterator;
     }
-    internal unsafe static uint GetVectorSize(std.ValueVector* pThis)
+    internal unsafe static uint GetValueCapacity(std.ValueVector* pThis)
     {
         int num;
         // A null start pointer means no buffer has been allocated, so 0 is returned without
@@ -96,7 +96,7 @@ internal partial class Module1
         {
             // The limit here comes from GetMaxSize, which is 536870911 entries. Anything larger
             // goes to ThrowLengthError before any memory is requested.
-            if (GetCapacity(pThis) < _Capacity)
+            if (GetValueMaxSize(pThis) < _Capacity)
             {
                 ThrowLengthError();
             }
@@ -169,7 +169,7 @@ internal partial class Module1
     /// <summary>
     /// Despite the name, this returns the allocator's maximum entry count, not the reserved span.
     /// </summary>
-    internal unsafe static uint GetCapacity(std.ValueVector* pThis)
+    internal unsafe static uint GetValueMaxSize(std.ValueVector* pThis)
     {
         return GetMaxSize((std.NativePairE*)((int)pThis + 8));
     }
