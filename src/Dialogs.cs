@@ -17,7 +17,7 @@ internal unsafe struct CDlgConfig
     [FieldOffset(128)] internal CDlgConfigSnap m_pageSnap;
     [FieldOffset(832)] internal CDlgConfigDisp m_pageDisp;
     [FieldOffset(1088)] internal DevSdk.Ct.AutoTabCtrl m_tabCtrl;
-    [FieldOffset(1172)] internal std.ContainerStorage pages;
+    [FieldOffset(1172)] internal std.ConfigTabVector pages;
 }
 
 /// <summary>

@@ -357,10 +357,10 @@ internal unsafe partial class Module1
 
     internal static void DestroyTreePtr(MapTraits* a) => DestroyTreeContainerAux((TreeContainerBase*)a);
 
-    internal static NativePairA* GetAllocator(StringMapTree* a, NativePairA* b)
+    internal static StringMapPairAllocator* GetAllocator(StringMapTree* a, StringMapPairAllocator* b)
     {
         // The allocator is taken from byte offset 20 of the tree.
-        InitAllocator(b, (NativePairA*)((byte*)a + 20));
+        InitAllocator(b, (StringMapPairAllocator*)((byte*)a + 20));
         return b;
     }
 
@@ -401,9 +401,9 @@ internal unsafe partial class Module1
         a->_Mysize = 0;
     }
 
-    internal static NativePairA* InitAllocator(NativePairA* a) => a;
+    internal static StringMapPairAllocator* InitAllocator(StringMapPairAllocator* a) => a;
 
-    internal static NativePairA* InitAllocator(NativePairA* a, NativePairA* b) => a;
+    internal static StringMapPairAllocator* InitAllocator(StringMapPairAllocator* a, StringMapPairAllocator* b) => a;
 
     /// <summary>
     /// Node layout assumes 4-byte pointers: left child at 0, parent at 4, right at 8, the stored
@@ -680,13 +680,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static TreeNodePtrAllocator* InitNodePointerAllocator(TreeNodePtrAllocator* a, NativePairA* b) => a;
+    internal static TreeNodePtrAllocator* InitNodePointerAllocator(TreeNodePtrAllocator* a, StringMapPairAllocator* b) => a;
 
     internal static void DestroyPointer(TreeNod._Node** _Ptr)
     {
     }
 
-    internal static TreeNodeAllocator* InitNodeAllocator(TreeNodeAllocator* a, NativePairA* b) => a;
+    internal static TreeNodeAllocator* InitNodeAllocator(TreeNodeAllocator* a, StringMapPairAllocator* b) => a;
 
     internal static void ConstructPointer(TreeNod._Node** _Ptr, TreeNod._Node** _Val)
     {
@@ -706,7 +706,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyObject(TreeNod._Node* _Ptr) => DestructNode(_Ptr, 0);
 
-    internal static EmptyBase* InitEmptyBase(EmptyBase* a, NativePairA* b) => a;
+    internal static AuxContAllocator* InitEmptyBase(AuxContAllocator* a, StringMapPairAllocator* b) => a;
 
     /// <summary>
     /// Bit 0 of b asks for the node memory to be freed after its value is destroyed.

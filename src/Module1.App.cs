@@ -268,12 +268,12 @@ internal unsafe partial class Module1
         Command(Resource.ID_VIEW_REFRESH_STATE, (delegate*<KReportDoc*, void>)&RefreshDocumentState),
         Command(Resource.ID_VIEW_REDRAW, (delegate*<KReportDoc*, void>)&RedrawDocumentView),
         Command(Resource.ID_VIEW_PROPERTIES, (delegate*<KReportDoc*, void>)&ActivateMainFrame),
-        Command(Resource.ID_EDIT_UNDO, (delegate*<KReportDoc*, void>)&SelectPropertyAndRefresh),
-        Command(Resource.ID_EDIT_REDO, (delegate*<KReportDoc*, void>)&SelectAltPropertyAndRefresh),
-        Command(Resource.ID_DOC_COMMAND1, (delegate*<KReportDoc*, void>)&NoOpHandlerOne),
-        Command(Resource.ID_DOC_COMMAND2, (delegate*<KReportDoc*, void>)&NoOpHandlerTwo),
-        Command(Resource.ID_DOC_COMMAND3, (delegate*<KReportDoc*, void>)&NoOpHandlerThree),
-        Command(Resource.ID_DOC_COMMAND4, (delegate*<KReportDoc*, void>)&NoOpHandlerFour),
+        Command(Resource.ID_EDIT_UNDO, (delegate*<KReportDoc*, void>)&UndoEditAndRefresh),
+        Command(Resource.ID_EDIT_REDO, (delegate*<KReportDoc*, void>)&RedoEditAndRefresh),
+        Command(Resource.ID_DOC_COMMAND1, (delegate*<KReportDoc*, void>)&OnDocCommand1),
+        Command(Resource.ID_DOC_COMMAND2, (delegate*<KReportDoc*, void>)&OnDocCommand2),
+        Command(Resource.ID_DOC_COMMAND3, (delegate*<KReportDoc*, void>)&OnDocCommand3),
+        Command(Resource.ID_DOC_COMMAND4, (delegate*<KReportDoc*, void>)&OnDocCommand4),
         Command(Resource.ID_EDIT_SELECT_ALL, (delegate*<KReportDoc*, void>)&SelectAllElements));
 
     internal static AFX_MSGMAP* GetAppThisMessageMap() => reportAppMap != null ? reportAppMap : reportAppMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetAppBaseMessageMap,

@@ -77,18 +77,18 @@ internal partial class Module1
         ShowPropertiesPane(mainFrame);
     }
 
-    internal unsafe static void NoOpHandlerOne(KReportDoc* doc)
+    internal unsafe static void OnDocCommand1(KReportDoc* doc)
     {
     }
 
-    internal unsafe static void NoOpHandlerTwo(KReportDoc* doc)
+    internal unsafe static void OnDocCommand2(KReportDoc* doc)
     {
     }
 
     /// <summary>
     /// The properties window is reset only when GetPropertiesWndMode reports something other than select_object_not.
     /// </summary>
-    internal unsafe static void SelectPropertyAndRefresh(KReportDoc* doc)
+    internal unsafe static void UndoEditAndRefresh(KReportDoc* doc)
     {
         UndoEdit(doc->pUndoHandle);
         ClearStaleDataUnits(doc);
@@ -99,7 +99,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void SelectAltPropertyAndRefresh(KReportDoc* doc)
+    internal unsafe static void RedoEditAndRefresh(KReportDoc* doc)
     {
         RedoEdit(doc->pUndoHandle);
         ClearStaleDataUnits(doc);
@@ -110,11 +110,11 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void NoOpHandlerThree(KReportDoc* doc)
+    internal unsafe static void OnDocCommand3(KReportDoc* doc)
     {
     }
 
-    internal unsafe static void NoOpHandlerFour(KReportDoc* doc)
+    internal unsafe static void OnDocCommand4(KReportDoc* doc)
     {
     }
 
@@ -252,12 +252,12 @@ internal partial class Module1
         DestroyElement2dVectorAux((std.Element2dContainerBase*)adapter);
     }
 
-    internal unsafe static void ReleaseAdapterB(std.DragVectorVal* adapter)
+    internal unsafe static void DestroyDragVectorVal(std.DragVectorVal* adapter)
     {
         DestroyDragVectorAux((std.DragContainerBase*)adapter);
     }
 
-    internal unsafe static void DestroyUndoEntryA(DevSdk.Ut.EditUndoUnit* entry)
+    internal unsafe static void DestroyEditUndoUnit(DevSdk.Ut.EditUndoUnit* entry)
     {
         DestroyUndoUnit((DevSdk.Ut.UndoUnit*)entry);
     }
@@ -359,7 +359,7 @@ internal partial class Module1
         return _Ptr + (int)_Count;
     }
 
-    internal unsafe static NativePairB* AllocatorIdentity(NativePairB* allocator)
+    internal unsafe static Element2dAllocator* InitElement2dAllocator(Element2dAllocator* allocator)
     {
         return allocator;
     }
@@ -368,7 +368,7 @@ internal partial class Module1
     /// The allocator carries no state here. Assignment returns the left operand unchanged.
     /// </summary>
     [SpecialName]
-    internal unsafe static NativePairB* AllocatorAssign(NativePairB* allocator, NativePairB* other)
+    internal unsafe static Element2dAllocator* AllocatorAssign(Element2dAllocator* allocator, Element2dAllocator* other)
     {
         return allocator;
     }
@@ -376,7 +376,7 @@ internal partial class Module1
     /// <summary>
     /// The count argument is ignored; the whole block goes to delete.
     /// </summary>
-    internal unsafe static void FreeElementBlock(NativePairB* allocator, DevSdk.File.Element2dA** _Ptr, uint count)
+    internal unsafe static void FreeElementBlock(Element2dAllocator* allocator, DevSdk.File.Element2dA** _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -453,13 +453,13 @@ internal partial class Module1
         return _Ptr + (int)_Count;
     }
 
-    internal unsafe static NativePairC* DragAllocatorIdentity(NativePairC* allocator)
+    internal unsafe static DragAllocator* InitDragAllocator(DragAllocator* allocator)
     {
         return allocator;
     }
 
     [SpecialName]
-    internal unsafe static NativePairC* DragAllocatorAssign(NativePairC* allocator, NativePairC* other)
+    internal unsafe static DragAllocator* DragAllocatorAssign(DragAllocator* allocator, DragAllocator* other)
     {
         return allocator;
     }
@@ -564,7 +564,7 @@ internal partial class Module1
         set->_Myend = null;
     }
 
-    internal unsafe static AllocatorRef* SetAllocatorIdentity(AllocatorRef* allocator)
+    internal unsafe static AllocatorRef* InitUndoUnitAllocator(AllocatorRef* allocator)
     {
         return allocator;
     }
@@ -592,7 +592,7 @@ internal partial class Module1
         return GetElementMaxCount(&vec->_Alval);
     }
 
-    internal unsafe static DevSdk.File.Element2dA** AllocateElementBlock(NativePairB* allocator, uint _Count)
+    internal unsafe static DevSdk.File.Element2dA** AllocateElementBlock(Element2dAllocator* allocator, uint _Count)
     {
         return AllocateElement2dPointers(_Count, 0);
     }
@@ -613,12 +613,12 @@ internal partial class Module1
         DestroyDragRange(_First, _Last, &list->_Alval);
     }
 
-    internal unsafe static void FreeDragBlock(NativePairC* allocator, stDrag** _Ptr, uint count)
+    internal unsafe static void FreeDragBlock(DragAllocator* allocator, stDrag** _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal unsafe static stDrag** AllocateDragStorage(NativePairC* allocator, uint _Count)
+    internal unsafe static stDrag** AllocateDragStorage(DragAllocator* allocator, uint _Count)
     {
         return AllocateDragPointers(_Count, 0);
     }
@@ -705,7 +705,7 @@ internal partial class Module1
     /// <summary>
     /// maxCount starts at 0, so this always returns 1073741823. The allocator argument is not read.
     /// </summary>
-    internal unsafe static uint GetElementMaxCount(NativePairB* allocator)
+    internal unsafe static uint GetElementMaxCount(Element2dAllocator* allocator)
     {
         uint maxCount = 0;
         if (maxCount < 1073741823)
@@ -719,7 +719,7 @@ internal partial class Module1
         return maxCount;
     }
 
-    internal unsafe static uint GetDragMaxCount(NativePairC* allocator)
+    internal unsafe static uint GetDragMaxCount(DragAllocator* allocator)
     {
         uint maxCount = 0;
         if (maxCount < 1073741823)
@@ -879,12 +879,12 @@ internal partial class Module1
         return UninitializedCopyElement2dIteratorRange(_First, _Last, _Ptr, &vec->_Alval);
     }
 
-    internal unsafe static DevSdk.File.Element2dA** RelocateElementRangeAlt(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
+    internal unsafe static DevSdk.File.Element2dA** UninitializedMoveElementRange(std.Element2dVector* vec, DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Ptr)
     {
         return UncheckedUninitializedMoveElement2d(_First, _Last, _Ptr, &vec->_Alval);
     }
 
-    internal unsafe static EmptyBase* CastAllocatorBaseA(EmptyBase* self, NativePairB* allocator)
+    internal unsafe static AuxContAllocator* RebindElement2dAllocator(AuxContAllocator* self, Element2dAllocator* allocator)
     {
         return self;
     }
@@ -894,12 +894,12 @@ internal partial class Module1
         return UninitializedCopyDragRange(_First, _Last, _Ptr, &list->_Alval);
     }
 
-    internal unsafe static EmptyBase* CastAllocatorBaseB(EmptyBase* self, NativePairC* allocator)
+    internal unsafe static AuxContAllocator* RebindDragAllocator(AuxContAllocator* self, DragAllocator* allocator)
     {
         return self;
     }
 
-    internal unsafe static EmptyBase* CastAllocatorBaseC(EmptyBase* self, AllocatorRef* allocator)
+    internal unsafe static AuxContAllocator* RebindUndoUnitAllocator(AuxContAllocator* self, AllocatorRef* allocator)
     {
         return self;
     }
@@ -1105,11 +1105,11 @@ internal partial class Module1
         return end;
     }
 
-    internal unsafe static void NoOpRangeDestroy(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, NativePairB* _Al, std._Scalar_ptr_iterator_tag scalarTag)
+    internal unsafe static void NoOpRangeDestroy(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, Element2dAllocator* _Al, std._Scalar_ptr_iterator_tag scalarTag)
     {
     }
 
-    internal unsafe static void FillRangeElements(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, NativePairB* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
+    internal unsafe static void FillRangeElements(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, Element2dAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
         FillNElement2d(_First, _Count, _Val);
     }
@@ -1119,7 +1119,7 @@ internal partial class Module1
         return default;
     }
 
-    internal unsafe static void FillDragRange(stDrag** _First, uint _Count, stDrag** _Val, NativePairC* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
+    internal unsafe static void FillDragRange(stDrag** _First, uint _Count, stDrag** _Val, DragAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
         FillNDrag(_First, _Count, _Val);
     }

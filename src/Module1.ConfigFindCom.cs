@@ -204,21 +204,21 @@ internal unsafe partial class Module1 {
         return CDialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
-    internal static uint GetSize(std.VectorBase* self)
+    internal static uint GetSize(std.CDialogVector* self)
     {
         // Pointer vectors here keep first at +12, last at +16 and end of storage at +20; (last -
         // first) >> 2 gives the count of 4-byte slots, e.g. 12 bytes gives 3.
-        return (uint)(*(int*)(std.VectorBase*)((int)self + 16) - *(int*)(std.VectorBase*)((int)self + 12)) >> 2;
+        return (uint)(*(int*)(std.CDialogVector*)((int)self + 16) - *(int*)(std.CDialogVector*)((int)self + 12)) >> 2;
     }
 
-    internal static CDialog** GetItemAt(std.VectorBase* self, uint _Pos)
+    internal static CDialog** GetItemAt(std.CDialogVector* self, uint _Pos)
     {
         // An index equal to or past the count goes to _invalid_parameter_noinfo; a valid one adds
         // 4 bytes per slot, so position 2 is first + 8.
         if (_Pos >= GetSize(self))
             _invalid_parameter_noinfo();
 
-        return (CDialog**)(*(int*)(std.VectorBase*)((int)self + 12) + (int)(_Pos * 4U));
+        return (CDialog**)(*(int*)(std.CDialogVector*)((int)self + 12) + (int)(_Pos * 4U));
     }
 
     internal static void SetSelection(CEdit* self, int nStartChar, int nEndChar, int bNoScroll)
@@ -267,9 +267,9 @@ internal unsafe partial class Module1 {
         return 0.000000001 > fabs(*(double*)self - *value);
     }
 
-    internal static void Clear(std.VectorHolder* _Al)
+    internal static void Clear(std.DoubleVectorVal* _Al)
     {
-        DestroyDoubleVectorAux((std.VectorHolderBase*)_Al);
+        DestroyDoubleVectorAux((std.DoubleContainerBase*)_Al);
     }
 
     internal static void ClearVector(std.DoubleVector* self)
@@ -427,7 +427,7 @@ internal unsafe partial class Module1 {
         return default(std._Undefined_move_tag);
     }
 
-    internal static std.random_access_iterator_tag* PassTagThree(std.random_access_iterator_tag* pRetVal, double** first, double** last)
+    internal static std.random_access_iterator_tag* GetDoubleRandomAccessTag(std.random_access_iterator_tag* pRetVal, double** first, double** last)
     {
         return pRetVal;
     }
@@ -476,15 +476,15 @@ internal unsafe partial class Module1 {
         return _Bx;
     }
 
-    internal static std.IteratorBase2* IncrementIterator(std.IteratorBase2* self)
+    internal static std.DoubleIteratorCore* IncrementIterator(std.DoubleIteratorCore* self)
     {
         ConstructIteratorBaseAux((std._Iterator_base_aux*)self);
         return self;
     }
 
-    internal static std.IteratorWrapper2* IncrementIteratorBase(std.IteratorWrapper2* self)
+    internal static std.DoubleIteratorBase* IncrementIteratorBase(std.DoubleIteratorBase* self)
     {
-        IncrementIterator((std.IteratorBase2*)(std.IteratorWrapper2*)((int)self));
+        IncrementIterator((std.DoubleIteratorCore*)(std.DoubleIteratorBase*)((int)self));
         return self;
     }
 
@@ -492,7 +492,7 @@ internal unsafe partial class Module1 {
     {
         // The iterator base is set up before the checks, and the owner and position are stored
         // only after they pass.
-        IncrementIteratorBase((std.IteratorWrapper2*)(std.DoubleIterator*)((int)self));
+        IncrementIteratorBase((std.DoubleIteratorBase*)(std.DoubleIterator*)((int)self));
         // A null owner, or a pointer outside [first, last], is rejected; last itself is accepted
         // as the end position.
         if (_Pvector == null || (uint)*(int*)(std._Container_base_aux*)((int)_Pvector + 12) > (uint)_Ptr || (uint)_Ptr > (uint)(*(int*)(std._Container_base_aux*)((int)_Pvector + 16)))
@@ -918,17 +918,17 @@ internal unsafe partial class Module1 {
         ShowHtmlHelp(*(int*)((int)self + 32));
     }
 
-    internal static uint GetTabCount(std.ContainerStorage* self)
+    internal static uint GetTabCount(std.ConfigTabVector* self)
     {
-        return (uint)(*(int*)(std.ContainerStorage*)((int)self + 16) - *(int*)(std.ContainerStorage*)((int)self + 12)) >> 2;
+        return (uint)(*(int*)(std.ConfigTabVector*)((int)self + 16) - *(int*)(std.ConfigTabVector*)((int)self + 12)) >> 2;
     }
 
-    internal static DlgConfigTab** GetTabAt(std.ContainerStorage* self, uint _Pos)
+    internal static DlgConfigTab** GetTabAt(std.ConfigTabVector* self, uint _Pos)
     {
         if (_Pos >= GetTabCount(self))
             _invalid_parameter_noinfo();
 
-        return (DlgConfigTab**)(*(int*)(std.ContainerStorage*)((int)self + 12) + (int)(_Pos * 4U));
+        return (DlgConfigTab**)(*(int*)(std.ConfigTabVector*)((int)self + 12) + (int)(_Pos * 4U));
     }
 
     internal static void ClearTabs(std.TabVectorHolder* _Al)
@@ -936,24 +936,24 @@ internal unsafe partial class Module1 {
         DestroyConfigTabVectorAux((std.TabVectorAllocator*)_Al);
     }
 
-    internal static uint GetTabCapacity(std.ContainerStorage* self)
+    internal static uint GetTabCapacity(std.ConfigTabVector* self)
     {
-        int _Index = (*(int*)((int)self + 12) == 0) ? 0 : *(int*)(std.ContainerStorage*)((int)self + 20) - *(int*)(std.ContainerStorage*)((int)self + 12) >> 2;
+        int _Index = (*(int*)((int)self + 12) == 0) ? 0 : *(int*)(std.ConfigTabVector*)((int)self + 20) - *(int*)(std.ConfigTabVector*)((int)self + 12) >> 2;
         return (uint)_Index;
     }
 
-    internal static std.IteratorWrapper* CopyTabsTo(std.ContainerStorage* self, std.IteratorWrapper* _Bx)
+    internal static std.ConfigTabIteratorWrapper* CopyTabsTo(std.ConfigTabVector* self, std.ConfigTabIteratorWrapper* _Bx)
     {
         InitIterator(_Bx, *(DlgConfigTab***)((int)self + 16), (std._Container_base_aux*)self);
         return _Bx;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ReserveTabs(std.ContainerStorage* self, uint _Capacity)
+    internal static bool ReserveTabs(std.ConfigTabVector* self, uint _Capacity)
     {
-        *(int*)(std.ContainerStorage*)((int)self + 12) = 0;
-        *(int*)(std.ContainerStorage*)((int)self + 16) = 0;
-        *(int*)(std.ContainerStorage*)((int)self + 20) = 0;
+        *(int*)(std.ConfigTabVector*)((int)self + 12) = 0;
+        *(int*)(std.ConfigTabVector*)((int)self + 16) = 0;
+        *(int*)(std.ConfigTabVector*)((int)self + 20) = 0;
         if (_Capacity == 0U)
             return false;
 
@@ -964,26 +964,26 @@ internal unsafe partial class Module1 {
         }
         else
         {
-            *(int*)(std.ContainerStorage*)((int)self + 12) = (int)Allocate((std.ElementAllocator*)(std.ContainerStorage*)((int)self + 8), _Capacity);
-            *(int*)(std.ContainerStorage*)((int)self + 16) = *(int*)(std.ContainerStorage*)((int)self + 12);
-            *(int*)(std.ContainerStorage*)((int)self + 20) = *(int*)(std.ContainerStorage*)((int)self + 12) + (int)_Capacity * 4;
+            *(int*)(std.ConfigTabVector*)((int)self + 12) = (int)Allocate((std.ElementAllocator*)(std.ConfigTabVector*)((int)self + 8), _Capacity);
+            *(int*)(std.ConfigTabVector*)((int)self + 16) = *(int*)(std.ConfigTabVector*)((int)self + 12);
+            *(int*)(std.ConfigTabVector*)((int)self + 20) = *(int*)(std.ConfigTabVector*)((int)self + 12) + (int)_Capacity * 4;
         }
 
         return true;
     }
 
-    internal static void FreeTabs(std.ContainerStorage* self)
+    internal static void FreeTabs(std.ConfigTabVector* self)
     {
         if (*(int*)((int)self + 12) != 0)
         {
             // Elements are destroyed before the block is released. The count given to Deallocate
             // is the full capacity, (end - first) >> 2, not the element count.
-            DestroyRange(self, *(DlgConfigTab***)(std.ContainerStorage*)((int)self + 12), *(DlgConfigTab***)(std.ContainerStorage*)((int)self + 16));
-            Deallocate((std.ElementAllocator*)(std.ContainerStorage*)((int)self + 8), *(DlgConfigTab***)((int)self + 12), (uint)(*(int*)(std.ContainerStorage*)((int)self + 20) - *(int*)(std.ContainerStorage*)((int)self + 12)) >> 2);
+            DestroyRange(self, *(DlgConfigTab***)(std.ConfigTabVector*)((int)self + 12), *(DlgConfigTab***)(std.ConfigTabVector*)((int)self + 16));
+            Deallocate((std.ElementAllocator*)(std.ConfigTabVector*)((int)self + 8), *(DlgConfigTab***)((int)self + 12), (uint)(*(int*)(std.ConfigTabVector*)((int)self + 20) - *(int*)(std.ConfigTabVector*)((int)self + 12)) >> 2);
         }
 
-        *(int*)(std.ContainerStorage*)((int)self + 12) = 0;
-        *(int*)(std.ContainerStorage*)((int)self + 16) = 0;
-        *(int*)(std.ContainerStorage*)((int)self + 20) = 0;
+        *(int*)(std.ConfigTabVector*)((int)self + 12) = 0;
+        *(int*)(std.ConfigTabVector*)((int)self + 16) = 0;
+        *(int*)(std.ConfigTabVector*)((int)self + 20) = 0;
     }
 }

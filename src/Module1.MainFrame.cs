@@ -464,7 +464,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				*(int*)((IntPtr)vector + 12) = (int)Module1.AllocateBuffer((std.NativePairD*)((IntPtr)vector + 8), _Capacity);
+				*(int*)((IntPtr)vector + 12) = (int)Module1.AllocateBuffer((std.ComboBoxAllocator*)((IntPtr)vector + 8), _Capacity);
 				*(int*)((IntPtr)vector + 16) = *(int*)((IntPtr)vector + 12);
 				*(int*)((IntPtr)vector + 20) = *(int*)((IntPtr)vector + 12) + (int)_Capacity * 4;
 			}
@@ -482,7 +482,7 @@ internal unsafe partial class Module1
 		if (*(int*)((IntPtr)vector + 12) != 0)
 		{
 			Module1.DestroyRange(vector, (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12)), (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 16)));
-			Module1.DeallocateBuffer((std.NativePairD*)((IntPtr)vector + 8), (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12)), (uint)(*(int*)((IntPtr)vector + 20) - *(int*)((IntPtr)vector + 12) >> 2));
+			Module1.DeallocateBuffer((std.ComboBoxAllocator*)((IntPtr)vector + 8), (DevSdk.Ct.ComboBoxExEx**)(*(int*)((IntPtr)vector + 12)), (uint)(*(int*)((IntPtr)vector + 20) - *(int*)((IntPtr)vector + 12) >> 2));
 		}
 		*(int*)((IntPtr)vector + 12) = 0;
 		*(int*)((IntPtr)vector + 16) = 0;
@@ -494,17 +494,17 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal unsafe static DevSdk.Ct.ComboBoxExEx **UninitializedFillN(std.ComboBoxVector *vector, DevSdk.Ct.ComboBoxExEx **_Ptr, uint _Count, DevSdk.Ct.ComboBoxExEx **_Val)
 	{
-		Module1.UninitializedFill(_Ptr, _Count, _Val, (std.NativePairD*)((IntPtr)vector + 8));
+		Module1.UninitializedFill(_Ptr, _Count, _Val, (std.ComboBoxAllocator*)((IntPtr)vector + 8));
 		return (DevSdk.Ct.ComboBoxExEx**)((IntPtr)_Ptr + (int)(_Count * 4U));
 	}
 
-	internal static std.NativePairD *GetAllocator(std.NativePairD *allocator)
+	internal static std.ComboBoxAllocator *GetAllocator(std.ComboBoxAllocator *allocator)
 	{
 		return allocator;
 	}
 
 	[SpecialName]
-	internal static std.NativePairD *CopyAllocator(std.NativePairD *allocator, std.NativePairD *other)
+	internal static std.ComboBoxAllocator *CopyAllocator(std.ComboBoxAllocator *allocator, std.ComboBoxAllocator *other)
 	{
 		return allocator;
 	}
@@ -517,20 +517,20 @@ internal unsafe partial class Module1
 
 	internal static uint GetMaxSize(std.ComboBoxVector *vector)
 	{
-		return Module1.MaxAllocationCount((std.NativePairD*)((IntPtr)vector + 8));
+		return Module1.MaxAllocationCount((std.ComboBoxAllocator*)((IntPtr)vector + 8));
 	}
 
 	internal unsafe static void DestroyRange(std.ComboBoxVector *vector, DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last)
 	{
-		Module1.DestroyTrivialRange(_First, _Last, (std.NativePairD*)((IntPtr)vector + 8), default);
+		Module1.DestroyTrivialRange(_First, _Last, (std.ComboBoxAllocator*)((IntPtr)vector + 8), default);
 	}
 
-	internal static void DeallocateBuffer(std.NativePairD *allocator, DevSdk.Ct.ComboBoxExEx **_Ptr, uint count)
+	internal static void DeallocateBuffer(std.ComboBoxAllocator *allocator, DevSdk.Ct.ComboBoxExEx **_Ptr, uint count)
 	{
 		Module1.@delete(_Ptr);
 	}
 
-	internal static DevSdk.Ct.ComboBoxExEx **AllocateBuffer(std.NativePairD *allocator, uint _Count)
+	internal static DevSdk.Ct.ComboBoxExEx **AllocateBuffer(std.ComboBoxAllocator *allocator, uint _Count)
 	{
 		return Module1.AllocateComboBoxPointers(_Count, 0);
 	}
@@ -552,7 +552,7 @@ internal unsafe partial class Module1
 		return *(int*)((IntPtr)iterator + 4) - *(int*)((IntPtr)_Right + 4) >> 2;
 	}
 
-	internal static uint MaxAllocationCount(std.NativePairD *allocator)
+	internal static uint MaxAllocationCount(std.ComboBoxAllocator *allocator)
 	{
 		// 1073741823 is 2^30 - 1, the largest count whose byte size fits in 32 bits: 1073741823 *
 		// 4 = 4294967292.
@@ -616,10 +616,10 @@ internal unsafe partial class Module1
 
 	internal unsafe static DevSdk.Ct.ComboBoxExEx **CopyRangeInto(std.ComboBoxVector *vector, DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Ptr)
 	{
-		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std.NativePairD*)((IntPtr)vector + 8));
+		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std.ComboBoxAllocator*)((IntPtr)vector + 8));
 	}
 
-	internal unsafe static std.EmptyBase *GetSelf(std.EmptyBase *self, std.NativePairD *allocator)
+	internal unsafe static std.AuxContAllocator *GetSelf(std.AuxContAllocator *self, std.ComboBoxAllocator *allocator)
 	{
 		return self;
 	}
@@ -629,7 +629,7 @@ internal unsafe partial class Module1
 		return default(std._Scalar_ptr_iterator_tag);
 	}
 
-	internal static void FillRangeChecked(DevSdk.Ct.ComboBoxExEx **_First, uint _Count, DevSdk.Ct.ComboBoxExEx **_Val, std.NativePairD *allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag checkedTag)
+	internal static void FillRangeChecked(DevSdk.Ct.ComboBoxExEx **_First, uint _Count, DevSdk.Ct.ComboBoxExEx **_Val, std.ComboBoxAllocator *allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag checkedTag)
 	{
 		Module1.FillN(_First, _Count, _Val);
 	}
@@ -637,7 +637,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Pointer elements need no destruction, so destroying a range does nothing.
 	/// </summary>
-	internal unsafe static void DestroyTrivialRange(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, std.NativePairD *_Al, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal unsafe static void DestroyTrivialRange(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, std.ComboBoxAllocator *_Al, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 	}
 
@@ -669,7 +669,7 @@ internal unsafe partial class Module1
 		return default(std._Undefined_move_tag);
 	}
 
-	internal static DevSdk.Ct.ComboBoxExEx **MoveRangeChecked(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Dest, std.NativePairD *_Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
+	internal static DevSdk.Ct.ComboBoxExEx **MoveRangeChecked(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Dest, std.ComboBoxAllocator *_Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
 	{
 		return Module1.UninitializedMove(_First, _Last, _Dest, _Al);
 	}
@@ -717,7 +717,7 @@ internal unsafe partial class Module1
 	/// This copies front to back with memmove_s, so overlapping ranges are allowed. It returns one
 	/// past the last slot written, and an empty range skips the copy.
 	/// </summary>
-	internal static DevSdk.Ct.ComboBoxExEx **MoveForwardRange(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Dest, std.NativePairD *allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag checkedTag)
+	internal static DevSdk.Ct.ComboBoxExEx **MoveForwardRange(DevSdk.Ct.ComboBoxExEx **_First, DevSdk.Ct.ComboBoxExEx **_Last, DevSdk.Ct.ComboBoxExEx **_Dest, std.ComboBoxAllocator *allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag checkedTag)
 	{
 		uint count = (uint)((int)_Last - (int)_First >> 2);
 		if (count > 0U)

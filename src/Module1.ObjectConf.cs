@@ -50,14 +50,14 @@ internal unsafe partial class Module1
 
     /// <summary>The mode radios 1007 to 1009, the corner checks 1022 to 1025 and the radius edit each refresh the page.</summary>
     internal static AFX_MSGMAP* GetObjectConfFilletThisMessageMap() => filletPageMap != null ? filletPageMap : filletPageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap,
-        Command(1007, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand1),
-        Command(1008, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand2),
-        Command(1009, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand3),
-        Command(1022, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand4),
-        Command(1023, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand5),
-        Command(1024, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand6),
-        Command(1025, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand7),
-        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 0x300, nID = 1026, nLastID = 1026, nSig = (int)AfxSig.vv, pfn = (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCommand8 });
+        Command(1007, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletModeNone),
+        Command(1008, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletModeRound),
+        Command(1009, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletModeCut),
+        Command(1022, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCorner4),
+        Command(1023, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCorner2),
+        Command(1024, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCorner3),
+        Command(1025, (delegate*<CDlgObjectConfFillet*, void>)&OnFilletCorner1),
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = 0x300, nID = 1026, nLastID = 1026, nSig = (int)AfxSig.vv, pfn = (delegate*<CDlgObjectConfFillet*, void>)&OnFilletRadiusChange });
 
     internal static AFX_MSGMAP* GetObjectConfFontThisMessageMap() => fontPageMap != null ? fontPageMap : fontPageMap = MakeMessageMap((delegate*<AFX_MSGMAP*>)&GetDialogBaseMessageMap);
 

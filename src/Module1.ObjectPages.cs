@@ -9,7 +9,7 @@ using DevSdk.File;
 
 internal unsafe partial class Module1
 {
-    internal static unsafe DlgConfigTab** UninitializedCopyCount(ContainerStorage* a, DlgConfigTab** _Ptr, uint _Count, DlgConfigTab** _Val)
+    internal static unsafe DlgConfigTab** UninitializedCopyCount(ConfigTabVector* a, DlgConfigTab** _Ptr, uint _Count, DlgConfigTab** _Val)
     {
       UninitializedFillNConfigTab(_Ptr, _Count, _Val, (ElementAllocator*)((nint)a + 8));
       // Returns the slot just past the filled run, so a _Count of 3 advances _Ptr by 12 bytes.
@@ -30,7 +30,7 @@ internal unsafe partial class Module1
       return a;
     }
 
-    internal static unsafe IteratorWrapper* BeginFromContainer(ContainerStorage* a, IteratorWrapper* b)
+    internal static unsafe ConfigTabIteratorWrapper* BeginFromContainer(ConfigTabVector* a, ConfigTabIteratorWrapper* b)
     {
       // The begin iterator takes the first pointer at offset 12. ResetIterator then checks that it
       // lies inside the container.
@@ -40,14 +40,14 @@ internal unsafe partial class Module1
       return c;
     }
 
-    internal static unsafe uint GetContainerMaxSize(ContainerStorage* a)
+    internal static unsafe uint GetContainerMaxSize(ConfigTabVector* a)
     {
       uint b = GetAllocatorMaxSize((ElementAllocator*)((nint)a + 8));
 
       return b;
     }
 
-    internal static unsafe void DestroyRange(ContainerStorage* a, DlgConfigTab** _First, DlgConfigTab** _Last)
+    internal static unsafe void DestroyRange(ConfigTabVector* a, DlgConfigTab** _First, DlgConfigTab** _Last)
     {
 
       DestroyConfigTabRange(_First, _Last, (ElementAllocator*)((nint)a + 8));
@@ -66,7 +66,7 @@ internal unsafe partial class Module1
       return b;
     }
 
-    internal static unsafe IteratorWrapper* InitIterator(IteratorWrapper* a, DlgConfigTab** _Ptr, _Container_base_aux* _Pvector)
+    internal static unsafe ConfigTabIteratorWrapper* InitIterator(ConfigTabIteratorWrapper* a, DlgConfigTab** _Ptr, _Container_base_aux* _Pvector)
     {
       ResetIterator((ConfigTabIterator*)a, _Ptr, _Pvector);
 
@@ -114,7 +114,7 @@ internal unsafe partial class Module1
       return c;
     }
 
-    internal static unsafe IteratorWrapper* OffsetIteratorWrapper(IteratorWrapper* a, int _Off)
+    internal static unsafe ConfigTabIteratorWrapper* OffsetIteratorWrapper(ConfigTabIteratorWrapper* a, int _Off)
     {
       AdvanceIterator((ConfigTabIterator*)a, _Off);
       var b = a;
@@ -124,7 +124,7 @@ internal unsafe partial class Module1
 
     internal static unsafe ConfigTabIterator* ResetIterator(ConfigTabIterator* a, DlgConfigTab** _Ptr, _Container_base_aux* _Pvector)
     {
-      ResetIteratorBase((IteratorBase*)a);
+      ResetIteratorBase((ConfigTabIteratorBase*)a);
       // The pointer must lie between the container's first slot (offset 12) and its last (offset
       // 16). Last itself is allowed so an end iterator can be built. A null container is rejected
       // as well.
@@ -140,14 +140,14 @@ internal unsafe partial class Module1
       return a;
     }
 
-    internal static unsafe IteratorBase* ResetIteratorBase(IteratorBase* a)
+    internal static unsafe ConfigTabIteratorBase* ResetIteratorBase(ConfigTabIteratorBase* a)
     {
 
-      ResetIteratorCore((IteratorCore*)a);
+      ResetIteratorCore((ConfigTabIteratorCore*)a);
       return a;
     }
 
-    internal static unsafe IteratorCore* ResetIteratorCore(IteratorCore* a)
+    internal static unsafe ConfigTabIteratorCore* ResetIteratorCore(ConfigTabIteratorCore* a)
     {
 
       ConstructIteratorBaseAux((_Iterator_base_aux*)a);
@@ -177,14 +177,14 @@ internal unsafe partial class Module1
       return b;
     }
 
-    internal static unsafe DlgConfigTab** CopyRangeInto(ContainerStorage* a, DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Ptr)
+    internal static unsafe DlgConfigTab** CopyRangeInto(ConfigTabVector* a, DlgConfigTab** _First, DlgConfigTab** _Last, DlgConfigTab** _Ptr)
     {
       DlgConfigTab** b = UninitializedCopyConfigTabRange(_First, _Last, _Ptr, (ElementAllocator*)((nint)a + 8));
 
       return b;
     }
 
-    internal static unsafe EmptyBase* GetEmptyBase(EmptyBase* a, ElementAllocator* b)
+    internal static unsafe AuxContAllocator* GetEmptyBase(AuxContAllocator* a, ElementAllocator* b)
     {
 
       return a;
@@ -565,23 +565,23 @@ internal unsafe partial class Module1
       return c;
     }
 
-    internal static unsafe CheckedIteratorBase* ResetCheckedIteratorBase(CheckedIteratorBase* a)
+    internal static unsafe CWndIteratorCore* ResetCheckedIteratorBase(CWndIteratorCore* a)
     {
 
       ConstructIteratorBaseAux((_Iterator_base_aux*)a);
       return a;
     }
 
-    internal static unsafe CheckedIterator* ResetCheckedIterator(CheckedIterator* a)
+    internal static unsafe CWndIteratorBase* ResetCheckedIterator(CWndIteratorBase* a)
     {
 
-      ResetCheckedIteratorBase((CheckedIteratorBase*)a);
+      ResetCheckedIteratorBase((CWndIteratorCore*)a);
       return a;
     }
 
     internal static unsafe CWndIterator* InitCWndIterator(CWndIterator* a, CWnd** _Ptr, _Container_base_aux* _Pvector)
     {
-      ResetCheckedIterator((CheckedIterator*)a);
+      ResetCheckedIterator((CWndIteratorBase*)a);
       if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)_Ptr || !((nuint)_Ptr <= (uint)(*(int*)((nint)_Pvector + 16))))
       {
 
@@ -678,7 +678,7 @@ internal unsafe partial class Module1
       *(int*)((nint)a + 20) = 0;
     }
 
-    internal static unsafe EmptyBase* GetCWndEmptyBase(EmptyBase* a, CWndAllocator* b)
+    internal static unsafe AuxContAllocator* GetCWndEmptyBase(AuxContAllocator* a, CWndAllocator* b)
     {
 
       return a;
@@ -690,10 +690,10 @@ internal unsafe partial class Module1
       return a;
     }
 
-    internal static unsafe void ResetVectorBase(VectorBase2* a)
+    internal static unsafe void ResetVectorBase(CWndVectorVal* a)
     {
 
-      DestroyCWndVectorAux((VectorCore*)a);
+      DestroyCWndVectorAux((CWndContainerBase*)a);
     }
 
     internal static unsafe uint GetCWndAllocatorMaxSize(CWndAllocator* a)
@@ -876,7 +876,7 @@ internal unsafe partial class Module1
       return b;
     }
 
-    internal static unsafe void OnFilletCommand1(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletModeNone(CDlgObjectConfFillet* a)
     {
 
       // All eight command handlers share this refresh, so any of them recomputes the state of
@@ -884,43 +884,43 @@ internal unsafe partial class Module1
       UpdateFilletControls(a);
     }
 
-    internal static unsafe void OnFilletCommand2(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletModeRound(CDlgObjectConfFillet* a)
     {
 
       UpdateFilletControls(a);
     }
 
-    internal static unsafe void OnFilletCommand3(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletModeCut(CDlgObjectConfFillet* a)
     {
 
       UpdateFilletControls(a);
     }
 
-    internal static unsafe void OnFilletCommand4(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletCorner4(CDlgObjectConfFillet* a)
     {
 
       UpdateFilletControls(a);
     }
 
-    internal static unsafe void OnFilletCommand5(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletCorner2(CDlgObjectConfFillet* a)
     {
 
       UpdateFilletControls(a);
     }
 
-    internal static unsafe void OnFilletCommand6(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletCorner3(CDlgObjectConfFillet* a)
     {
 
       UpdateFilletControls(a);
     }
 
-    internal static unsafe void OnFilletCommand7(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletCorner1(CDlgObjectConfFillet* a)
     {
 
       UpdateFilletControls(a);
     }
 
-    internal static unsafe void OnFilletCommand8(CDlgObjectConfFillet* a)
+    internal static unsafe void OnFilletRadiusChange(CDlgObjectConfFillet* a)
     {
 
       UpdateFilletControls(a);

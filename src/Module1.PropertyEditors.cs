@@ -30,7 +30,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ReleaseContainer(std.ContainerProxyOwner* pThis)
     {
-        DestroyContainerProxy((std.ContainerProxyBase*)pThis);
+        DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)pThis);
     }
     /// <summary>
     /// The begin iterator is bound to the start pointer at +12 and checked against the same
@@ -102,7 +102,7 @@ internal partial class Module1
             }
             else
             {
-                *(int*)((int)pThis + 12) = (int)AllocateBuffer((std.NativePairE*)((int)pThis + 8), _Capacity);
+                *(int*)((int)pThis + 12) = (int)AllocateBuffer((std.ValueAllocator*)((int)pThis + 8), _Capacity);
                 *(int*)((int)pThis + 16) = *(int*)((int)pThis + 12);
                 *(int*)((int)pThis + 20) = *(int*)((int)pThis + 12) + (int)_Capacity * 8;
             }
@@ -122,7 +122,7 @@ internal partial class Module1
             // destroyed. The count passed to DeallocateBuffer covers the full reserved span up to
             // +20.
             DestroyRange(pThis, (std.ValueEntry*)*(int*)((int)pThis + 12), (std.ValueEntry*)*(int*)((int)pThis + 16));
-            DeallocateBuffer((std.NativePairE*)((int)pThis + 8), (std.ValueEntry*)*(int*)((int)pThis + 12), (uint)(*(int*)((int)pThis + 20) - *(int*)((int)pThis + 12) >> 3));
+            DeallocateBuffer((std.ValueAllocator*)((int)pThis + 8), (std.ValueEntry*)*(int*)((int)pThis + 12), (uint)(*(int*)((int)pThis + 20) - *(int*)((int)pThis + 12) >> 3));
         }
         *(int*)((int)pThis + 12) = 0;
         *(int*)((int)pThis + 16) = 0;
@@ -134,10 +134,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static std.ValueEntry* UninitializedFillN(std.ValueVector* pThis, std.ValueEntry* _Ptr, uint _Count, std.ValueEntry* _Val)
     {
-        UninitializedFillValues(_Ptr, _Count, _Val, (std.NativePairE*)((int)pThis + 8));
+        UninitializedFillValues(_Ptr, _Count, _Val, (std.ValueAllocator*)((int)pThis + 8));
         return (std.ValueEntry*)((int)_Ptr + (int)(_Count * 8u));
     }
-    internal unsafe static std.NativePairE* GetAllocator(std.NativePairE* pThis)
+    internal unsafe static std.ValueAllocator* GetAllocator(std.ValueAllocator* pThis)
     {
         return pThis;
     }
@@ -145,7 +145,7 @@ internal partial class Module1
     /// Returns pThis unchanged, so no allocator state is copied from other.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    internal unsafe static std.NativePairE* AssignAllocator(std.NativePairE* pThis, std.NativePairE* other)
+    internal unsafe static std.ValueAllocator* AssignAllocator(std.ValueAllocator* pThis, std.ValueAllocator* other)
     {
         return pThis;
     }
@@ -158,7 +158,7 @@ internal partial class Module1
         AutoSpinStep((DevSdk.Ct.AutoSpin*)pThis, bUp);
         ReleaseSpinBase((PropertyGridPropertyBaseSpin*)*(int*)((int)pThis + 136));
     }
-    internal unsafe static void ReleaseAutoEdit(PropertyGridPropertyBaseSpin.AutoEdit2* pThis)
+    internal unsafe static void ReleaseAutoEdit(PropertyGridPropertyBaseSpin.EditControl* pThis)
     {
         DestroyAutoEdit((DevSdk.Ct.AutoEdit*)pThis);
     }
@@ -171,20 +171,20 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint GetValueMaxSize(std.ValueVector* pThis)
     {
-        return GetMaxSize((std.NativePairE*)((int)pThis + 8));
+        return GetMaxSize((std.ValueAllocator*)((int)pThis + 8));
     }
     internal unsafe static void DestroyRange(std.ValueVector* pThis, std.ValueEntry* _First, std.ValueEntry* _Last)
     {
-        DestroyElements(_First, _Last, (std.NativePairE*)((int)pThis + 8), default);
+        DestroyElements(_First, _Last, (std.ValueAllocator*)((int)pThis + 8), default);
     }
     /// <summary>
     /// The matching release for AllocateBuffer.
     /// </summary>
-    internal unsafe static void DeallocateBuffer(std.NativePairE* pThis, std.ValueEntry* _Ptr, uint count)
+    internal unsafe static void DeallocateBuffer(std.ValueAllocator* pThis, std.ValueEntry* _Ptr, uint count)
     {
         delete(_Ptr);
     }
-    internal unsafe static std.ValueEntry* AllocateBuffer(std.NativePairE* pThis, uint _Count)
+    internal unsafe static std.ValueEntry* AllocateBuffer(std.ValueAllocator* pThis, uint _Count)
     {
         return AllocateValues(_Count, null);
     }
@@ -236,7 +236,7 @@ internal partial class Module1
         AssignStringRef((ATL.CStringRef*)((int)pThis + 4), (ATL.CStringRef*)((int)other + 4));
         return pThis;
     }
-    internal unsafe static uint GetMaxSize(std.NativePairE* pThis)
+    internal unsafe static uint GetMaxSize(std.ValueAllocator* pThis)
     {
         // 536870911 entries of 8 bytes is 4294967288 bytes, the largest multiple of 8 that fits in
         // 32 bits. The comparison with zero is always true, so this value is always returned.
@@ -334,9 +334,9 @@ internal partial class Module1
     /// </summary>
     internal unsafe static std.ValueEntry* CopyElements(std.ValueVector* pThis, std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Ptr)
     {
-        return CopyValueRange(_First, _Last, _Ptr, (std.NativePairE*)((int)pThis + 8));
+        return CopyValueRange(_First, _Last, _Ptr, (std.ValueAllocator*)((int)pThis + 8));
     }
-    internal unsafe static std.EmptyBase* CreateDefaultAllocator(std.EmptyBase* pThis, std.NativePairE* other)
+    internal unsafe static std.AuxContAllocator* CreateDefaultAllocator(std.AuxContAllocator* pThis, std.ValueAllocator* other)
     {
         return pThis;
     }
@@ -691,7 +691,7 @@ internal partial class Module1
         AutoSpinStep((DevSdk.Ct.AutoSpin*)pThis, bUp);
         UpdateSpinPropertyE((SpinPropertyE*)*(int*)((int)pThis + 136));
     }
-    internal unsafe static void ReleaseAutoEditA(SpinPropertyA.AutoEdit2* pThis)
+    internal unsafe static void ReleaseAutoEditA(SpinPropertyA.EditControl* pThis)
     {
         DestroyAutoEdit((DevSdk.Ct.AutoEdit*)pThis);
     }
@@ -699,7 +699,7 @@ internal partial class Module1
     {
         DestroyAutoSpin((DevSdk.Ct.AutoSpin*)pThis);
     }
-    internal unsafe static void ReleaseAutoEditB(SpinPropertyB.AutoEdit2* pThis)
+    internal unsafe static void ReleaseAutoEditB(SpinPropertyB.EditControl* pThis)
     {
         DestroyAutoEdit((DevSdk.Ct.AutoEdit*)pThis);
     }
@@ -707,7 +707,7 @@ internal partial class Module1
     {
         DestroyAutoSpin((DevSdk.Ct.AutoSpin*)pThis);
     }
-    internal unsafe static void ReleaseAutoEditC(SpinPropertyC.AutoEdit2* pThis)
+    internal unsafe static void ReleaseAutoEditC(SpinPropertyC.EditControl* pThis)
     {
         DestroyAutoEdit((DevSdk.Ct.AutoEdit*)pThis);
     }
@@ -715,7 +715,7 @@ internal partial class Module1
     {
         DestroyAutoSpin((DevSdk.Ct.AutoSpin*)pThis);
     }
-    internal unsafe static void ReleaseAutoEditD(SpinPropertyD.AutoEdit2* pThis)
+    internal unsafe static void ReleaseAutoEditD(SpinPropertyD.EditControl* pThis)
     {
         DestroyAutoEdit((DevSdk.Ct.AutoEdit*)pThis);
     }
@@ -723,7 +723,7 @@ internal partial class Module1
     {
         DestroyAutoSpin((DevSdk.Ct.AutoSpin*)pThis);
     }
-    internal unsafe static void ReleaseAutoEditE(SpinPropertyE.AutoEdit2* pThis)
+    internal unsafe static void ReleaseAutoEditE(SpinPropertyE.EditControl* pThis)
     {
         DestroyAutoEdit((DevSdk.Ct.AutoEdit*)pThis);
     }
@@ -770,7 +770,7 @@ internal partial class Module1
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
-    internal unsafe static void DestroyElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.NativePairE* _Al, std._Nonscalar_ptr_iterator_tag category)
+    internal unsafe static void DestroyElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueAllocator* _Al, std._Nonscalar_ptr_iterator_tag category)
     {
         // Steps 8 bytes at a time, so _Last must be an exact whole number of entries past _First,
         // or the loop never meets it.
@@ -801,11 +801,11 @@ internal partial class Module1
         CopyStringRef((ATL.CStringRef*)((int)pThis + 4), (ATL.CStringRef*)((int)other + 4));
         return pThis;
     }
-    internal unsafe static void ConstructElement(std.NativePairE* pThis, std.ValueEntry* _Ptr, std.ValueEntry* _Val)
+    internal unsafe static void ConstructElement(std.ValueAllocator* pThis, std.ValueEntry* _Ptr, std.ValueEntry* _Val)
     {
         ConstructValue(_Ptr, _Val);
     }
-    internal unsafe static void DestroyElement(std.NativePairE* pThis, std.ValueEntry* _Ptr)
+    internal unsafe static void DestroyElement(std.ValueAllocator* pThis, std.ValueEntry* _Ptr)
     {
         DestroyValue(_Ptr);
     }
@@ -856,7 +856,7 @@ internal partial class Module1
         }
         return _Dest;
     }
-    internal unsafe static std.ValueEntry* MoveElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.NativePairE* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
+    internal unsafe static std.ValueEntry* MoveElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.ValueAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
         return UninitializedCopyElements(_First, _Last, _Dest, _Al);
     }

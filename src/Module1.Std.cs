@@ -68,7 +68,7 @@ internal unsafe partial class Module1
     /// Frees the container's _Aux_cont (the first word) and clears the word, so a second call or a
     /// container that never had one does nothing.
     /// </summary>
-    internal static void DestroyContainerProxy(std.ContainerProxyBase* container)
+    internal static void DestroyContainerProxy(std.ContainerBaseAuxAllocReal* container)
     {
         std._Container_base_aux* self = (std._Container_base_aux*)container;
         std._Aux_cont* aux = self->_Myownedaux;
@@ -76,21 +76,21 @@ internal unsafe partial class Module1
         delete(aux);
     }
 
-    internal static void TidyContainer(std.ComboBoxContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void TidyContainer(std.ComboBoxContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
-    internal static void ReleaseVectorBase(std.DocumentContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void ReleaseVectorBase(std.DocumentContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
-    internal static void DestroyDoubleVectorAux(std.VectorHolderBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyDoubleVectorAux(std.DoubleContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
-    internal static void DestroyConfigTabVectorAux(std.TabVectorAllocator* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyConfigTabVectorAux(std.TabVectorAllocator* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
-    internal static void DestroyCWndVectorAux(VectorCore* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyCWndVectorAux(CWndContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
-    internal static void DestroyElement2dVectorAux(std.Element2dContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyElement2dVectorAux(std.Element2dContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
-    internal static void DestroyDragVectorAux(std.DragContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyDragVectorAux(std.DragContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
-    internal static void DestroyUndoUnitVectorAux(std.UndoUnitContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyUndoUnitVectorAux(std.UndoUnitContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 
     // ---- vector::_Xlen: reserving past max_size ----
 
@@ -299,7 +299,7 @@ internal unsafe partial class Module1
 
     // ---- vector<ComboBoxExEx*> ----
 
-    internal static void UninitializedFill(DevSdk.Ct.ComboBoxExEx** _First, uint _Count, DevSdk.Ct.ComboBoxExEx** _Val, std.NativePairD* _Al)
+    internal static void UninitializedFill(DevSdk.Ct.ComboBoxExEx** _First, uint _Count, DevSdk.Ct.ComboBoxExEx** _Val, std.ComboBoxAllocator* _Al)
     {
         FillRangeChecked(_First, _Count, _Val, _Al, GetScalarIteratorTag(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
@@ -309,12 +309,12 @@ internal unsafe partial class Module1
         FillCount(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
 
-    internal static DevSdk.Ct.ComboBoxExEx** UninitializedCopy(DevSdk.Ct.ComboBoxExEx** _First, DevSdk.Ct.ComboBoxExEx** _Last, DevSdk.Ct.ComboBoxExEx** _Dest, std.NativePairD* _Al)
+    internal static DevSdk.Ct.ComboBoxExEx** UninitializedCopy(DevSdk.Ct.ComboBoxExEx** _First, DevSdk.Ct.ComboBoxExEx** _Last, DevSdk.Ct.ComboBoxExEx** _Dest, std.ComboBoxAllocator* _Al)
     {
         return MoveForwardRange(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static DevSdk.Ct.ComboBoxExEx** UninitializedMove(DevSdk.Ct.ComboBoxExEx** _First, DevSdk.Ct.ComboBoxExEx** _Last, DevSdk.Ct.ComboBoxExEx** _Dest, std.NativePairD* _Al)
+    internal static DevSdk.Ct.ComboBoxExEx** UninitializedMove(DevSdk.Ct.ComboBoxExEx** _First, DevSdk.Ct.ComboBoxExEx** _Last, DevSdk.Ct.ComboBoxExEx** _Dest, std.ComboBoxAllocator* _Al)
     {
         return MoveForwardRange(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -342,12 +342,12 @@ internal unsafe partial class Module1
         return CopyRangeToElements(_First, _Last, _Dest, *PassThroughIteratorTag(&category, &_First, &_Dest), GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static void DestroyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, std.NativePairB* _Al)
+    internal static void DestroyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, std.Element2dAllocator* _Al)
     {
         NoOpRangeDestroy(_First, _Last, _Al, GetScalarIteratorTag(&_First, &_First));
     }
 
-    internal static void UninitializedFillNElement2d(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, std.NativePairB* _Al)
+    internal static void UninitializedFillNElement2d(DevSdk.File.Element2dA** _First, uint _Count, DevSdk.File.Element2dA** _Val, std.Element2dAllocator* _Al)
     {
         FillRangeElements(_First, _Count, _Val, _Al, GetScalarIteratorTag(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
@@ -360,7 +360,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copies into raw storage; returns the end of what was written.
     /// </summary>
-    internal static DevSdk.File.Element2dA** UninitializedCopyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    internal static DevSdk.File.Element2dA** UninitializedCopyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.Element2dAllocator* _Al)
     {
         return CopyElement2dRange(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -369,7 +369,7 @@ internal unsafe partial class Module1
     /// Copies the range between two checked iterators into raw storage: their positions are taken
     /// as they are.
     /// </summary>
-    internal static DevSdk.File.Element2dA** UninitializedCopyElement2dIteratorRange(std.Element2dVectorConstIterator _First, std.Element2dVectorConstIterator _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    internal static DevSdk.File.Element2dA** UninitializedCopyElement2dIteratorRange(std.Element2dVectorConstIterator _First, std.Element2dVectorConstIterator _Last, DevSdk.File.Element2dA** _Dest, std.Element2dAllocator* _Al)
     {
         DevSdk.File.Element2dA** first = _First._Myptr;
         DevSdk.File.Element2dA** last = _Last._Myptr;
@@ -379,12 +379,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Moves into raw storage, which for pointers is a copy.
     /// </summary>
-    internal static DevSdk.File.Element2dA** UncheckedUninitializedMoveElement2d(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    internal static DevSdk.File.Element2dA** UncheckedUninitializedMoveElement2d(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.Element2dAllocator* _Al)
     {
         return MoveElement2dRange(_First, _Last, _Dest, _Al, GetUndefinedMoveTag(&_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static DevSdk.File.Element2dA** UncheckedUninitializedCopyElement2d(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al)
+    internal static DevSdk.File.Element2dA** UncheckedUninitializedCopyElement2d(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.Element2dAllocator* _Al)
     {
         return CopyElement2dRangeChecked(_First, _Last, _Dest, _Al, GetScalarIteratorTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -420,7 +420,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void UninitializedFillNDrag(stDrag** _First, uint _Count, stDrag** _Val, std.NativePairC* _Al)
+    internal static void UninitializedFillNDrag(stDrag** _First, uint _Count, stDrag** _Val, std.DragAllocator* _Al)
     {
         FillDragRange(_First, _Count, _Val, _Al, GetScalarDragTag(&_First, &_First), default(std._Range_checked_iterator_tag));
     }
@@ -433,17 +433,17 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroying pointer elements does nothing.
     /// </summary>
-    internal static void DestroyDragRange(stDrag** _First, stDrag** _Last, std.NativePairC* _Al)
+    internal static void DestroyDragRange(stDrag** _First, stDrag** _Last, std.DragAllocator* _Al)
     {
-        CopyPointerRangeNoop(_First, _Last, _Al, GetScalarDragTag(&_First, &_First));
+        DestroyDragElements(_First, _Last, _Al, GetScalarDragTag(&_First, &_First));
     }
 
-    internal static stDrag** UninitializedCopyDragRange(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* _Al)
+    internal static stDrag** UninitializedCopyDragRange(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.DragAllocator* _Al)
     {
         return CopyDragRangeChecked(_First, _Last, _Dest, _Al, GetScalarDragTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
 
-    internal static stDrag** UncheckedUninitializedCopyDrag(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* _Al)
+    internal static stDrag** UncheckedUninitializedCopyDrag(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.DragAllocator* _Al)
     {
         return CopyDragRangeChecked(_First, _Last, _Dest, _Al, GetScalarDragTag(&_First, &_Dest), default(std._Range_checked_iterator_tag));
     }
@@ -475,7 +475,7 @@ internal unsafe partial class Module1
     /// Builds _Count copies of _Val in raw storage. If a copy throws, the ones already built are
     /// destroyed before the exception goes on.
     /// </summary>
-    internal static void UninitializedFillValues(std.ValueEntry* _First, uint _Count, std.ValueEntry* _Val, std.NativePairE* _Al)
+    internal static void UninitializedFillValues(std.ValueEntry* _First, uint _Count, std.ValueEntry* _Val, std.ValueAllocator* _Al)
     {
         std.ValueEntry* next = _First;
         try
@@ -500,7 +500,7 @@ internal unsafe partial class Module1
     /// Builds copies of [_First, _Last) in raw storage at _Dest and returns the end of them. If a
     /// copy throws, the ones already built are destroyed before the exception goes on.
     /// </summary>
-    internal static std.ValueEntry* UninitializedCopyElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.NativePairE* _Al)
+    internal static std.ValueEntry* UninitializedCopyElements(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.ValueAllocator* _Al)
     {
         std.ValueEntry* next = _Dest;
         try
@@ -522,7 +522,7 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static std.ValueEntry* CopyValueRange(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.NativePairE* _Al)
+    internal static std.ValueEntry* CopyValueRange(std.ValueEntry* _First, std.ValueEntry* _Last, std.ValueEntry* _Dest, std.ValueAllocator* _Al)
     {
         return UninitializedCopyElements(_First, _Last, _Dest, _Al);
     }
@@ -791,5 +791,5 @@ internal unsafe partial class Module1
         DestroyTree((TreeVal*)tree);
     }
       /// ~_Container_base_aux_alloc_real of the tree.
-    internal static void DestroyTreeContainerAux(TreeContainerBase* container) => DestroyContainerProxy((std.ContainerProxyBase*)container);
+    internal static void DestroyTreeContainerAux(TreeContainerBase* container) => DestroyContainerProxy((std.ContainerBaseAuxAllocReal*)container);
 }

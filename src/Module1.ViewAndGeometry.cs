@@ -6,7 +6,7 @@ internal partial class Module1
     private const uint SB_SETTEXTW = 1035u;
     private const int WS_EX_ACCEPTFILES = 0x10;
 
-    internal static unsafe void CopyPointerRangeNoop(stDrag** _First, stDrag** _Last, std.NativePairC* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
+    internal static unsafe void DestroyDragElements(stDrag** _First, stDrag** _Last, std.DragAllocator* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
     {
     }
 
@@ -44,7 +44,7 @@ internal partial class Module1
         return *_It;
     }
 
-    internal static unsafe DevSdk.File.Element2dA** CopyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe DevSdk.File.Element2dA** CopyElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.Element2dAllocator* allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag rangeTag)
     {
         // The range is half-open [_First, _Last), and the return value is one past the last
         // pointer written. An empty range copies nothing and returns _Dest.
@@ -69,7 +69,7 @@ internal partial class Module1
         return default(std._Scalar_ptr_iterator_tag);
     }
 
-    internal static unsafe DevSdk.File.Element2dA** CopyElement2dRangeChecked(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe DevSdk.File.Element2dA** CopyElement2dRangeChecked(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.Element2dAllocator* allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag rangeTag)
     {
         uint count = (uint)(_Last - _First);
         uint byteCount = count * (uint)sizeof(DevSdk.File.Element2dA*);
@@ -80,7 +80,7 @@ internal partial class Module1
         return _Dest + count;
     }
 
-    internal static unsafe DevSdk.File.Element2dA** MoveElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.NativePairB* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe DevSdk.File.Element2dA** MoveElement2dRange(DevSdk.File.Element2dA** _First, DevSdk.File.Element2dA** _Last, DevSdk.File.Element2dA** _Dest, std.Element2dAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
         return UncheckedUninitializedCopyElement2d(_First, _Last, _Dest, _Al);
     }
@@ -100,7 +100,7 @@ internal partial class Module1
         return start;
     }
 
-    internal static unsafe stDrag** MoveDragRange(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe stDrag** MoveDragRange(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.DragAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
         return UncheckedUninitializedCopyDrag(_First, _Last, _Dest, _Al);
     }
@@ -177,7 +177,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe stDrag** CopyDragRangeChecked(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.NativePairC* allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe stDrag** CopyDragRangeChecked(stDrag** _First, stDrag** _Last, stDrag** _Dest, std.DragAllocator* allocator, std._Scalar_ptr_iterator_tag iteratorTag, std._Range_checked_iterator_tag rangeTag)
     {
         uint count = (uint)(_Last - _First);
         uint byteCount = count * (uint)sizeof(stDrag*);
@@ -771,7 +771,7 @@ internal partial class Module1
         return *(int*)((byte*)dc + 12);
     }
 
-    internal static unsafe int GetDeviceCaps2(CDC* dc, int nIndex)
+    internal static unsafe int CDCGetDeviceCaps(CDC* dc, int nIndex)
     {
         return GetDeviceCaps(*(HDC__**)((byte*)dc + 8), nIndex);
     }
@@ -832,12 +832,12 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.EmptyBase* PassThroughHe(std.EmptyBase* value, std.DoubleAllocator* allocator)
+    internal static unsafe std.AuxContAllocator* RebindDoubleAllocator(std.AuxContAllocator* value, std.DoubleAllocator* allocator)
     {
         return value;
     }
 
-    internal static unsafe std.DoubleAllocator* PassThroughOv(std.DoubleAllocator* allocator)
+    internal static unsafe std.DoubleAllocator* InitDoubleAllocator(std.DoubleAllocator* allocator)
     {
         return allocator;
     }

@@ -89,37 +89,37 @@ internal partial class Module1
 	/// <summary>
 	/// These allocator conversions carry no state, so the result is returned untouched.
 	/// </summary>
-	internal unsafe static std.EmptyBase* RebindPoint3dAllocator(std.EmptyBase* result, std.Point3dAllocator* other)
+	internal unsafe static std.AuxContAllocator* RebindPoint3dAllocator(std.AuxContAllocator* result, std.Point3dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* RebindPoint2dAllocator(std.EmptyBase* result, std.Point2dAllocator* other)
+	internal unsafe static std.AuxContAllocator* RebindPoint2dAllocator(std.AuxContAllocator* result, std.Point2dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* RebindVector3dAllocator(std.EmptyBase* result, std.Vector3dAllocator* other)
+	internal unsafe static std.AuxContAllocator* RebindVector3dAllocator(std.AuxContAllocator* result, std.Vector3dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* RebindVector2dAllocator(std.EmptyBase* result, std.Vector2dAllocator* other)
+	internal unsafe static std.AuxContAllocator* RebindVector2dAllocator(std.AuxContAllocator* result, std.Vector2dAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* RebindTpFaceAllocator(std.EmptyBase* result, std.TpFaceAllocator* other)
+	internal unsafe static std.AuxContAllocator* RebindTpFaceAllocator(std.AuxContAllocator* result, std.TpFaceAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* RebindIntAllocator(std.EmptyBase* result, std.IntAllocator* other)
+	internal unsafe static std.AuxContAllocator* RebindIntAllocator(std.AuxContAllocator* result, std.IntAllocator* other)
 	{
 		return result;
 	}
 
-	internal unsafe static std.EmptyBase* RebindDsObjectAllocator(std.EmptyBase* result, std.DsObjectAllocator* other)
+	internal unsafe static std.AuxContAllocator* RebindDsObjectAllocator(std.AuxContAllocator* result, std.DsObjectAllocator* other)
 	{
 		return result;
 	}

@@ -56,7 +56,7 @@ internal unsafe struct PropertyGridPropertyBaseSpin
 
     /// <summary>An auto-spin control that keeps its owning property at +136.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 140)] internal unsafe struct SpinControl { [FieldOffset(0)] internal DevSdk.Ct.AutoSpin @base; }
-    [StructLayout(LayoutKind.Explicit)] internal unsafe struct AutoEdit2 { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
+    [StructLayout(LayoutKind.Explicit)] internal unsafe struct EditControl { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
 }
 
 /// <summary>Keeps its radius at +232 (a double).</summary>
@@ -120,7 +120,7 @@ internal unsafe struct SpinPropertyA
 
     /// <summary>An auto-spin control that keeps its owning property at +136.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 140)] internal unsafe struct SpinControl { [FieldOffset(0)] internal DevSdk.Ct.AutoSpin @base; }
-    [StructLayout(LayoutKind.Explicit)] internal unsafe struct AutoEdit2 { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
+    [StructLayout(LayoutKind.Explicit)] internal unsafe struct EditControl { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
 }
 
 /// <summary>The spin control's pointer is kept at +188 (GetSpinButtonControl).</summary>
@@ -131,7 +131,7 @@ internal unsafe struct SpinPropertyB
 
     /// <summary>An auto-spin control that keeps its owning property at +136.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 140)] internal unsafe struct SpinControl { [FieldOffset(0)] internal DevSdk.Ct.AutoSpin @base; }
-    [StructLayout(LayoutKind.Explicit)] internal unsafe struct AutoEdit2 { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
+    [StructLayout(LayoutKind.Explicit)] internal unsafe struct EditControl { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
 }
 
 /// <summary>The spin control's pointer is kept at +188 (GetSpinButtonControl).</summary>
@@ -142,7 +142,7 @@ internal unsafe struct SpinPropertyC
 
     /// <summary>An auto-spin control that keeps its owning property at +136.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 140)] internal unsafe struct SpinControl { [FieldOffset(0)] internal DevSdk.Ct.AutoSpin @base; }
-    [StructLayout(LayoutKind.Explicit)] internal unsafe struct AutoEdit2 { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
+    [StructLayout(LayoutKind.Explicit)] internal unsafe struct EditControl { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
 }
 
 /// <summary>The spin control's pointer is kept at +188 (GetSpinButtonControl).</summary>
@@ -153,7 +153,7 @@ internal unsafe struct SpinPropertyD
 
     /// <summary>An auto-spin control that keeps its owning property at +136.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 140)] internal unsafe struct SpinControl { [FieldOffset(0)] internal DevSdk.Ct.AutoSpin @base; }
-    [StructLayout(LayoutKind.Explicit)] internal unsafe struct AutoEdit2 { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
+    [StructLayout(LayoutKind.Explicit)] internal unsafe struct EditControl { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
 }
 
 /// <summary>The spin control's pointer is kept at +188 (GetSpinButtonControl).</summary>
@@ -164,7 +164,7 @@ internal unsafe struct SpinPropertyE
 
     /// <summary>An auto-spin control that keeps its owning property at +136.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 140)] internal unsafe struct SpinControl { [FieldOffset(0)] internal DevSdk.Ct.AutoSpin @base; }
-    [StructLayout(LayoutKind.Explicit)] internal unsafe struct AutoEdit2 { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
+    [StructLayout(LayoutKind.Explicit)] internal unsafe struct EditControl { [FieldOffset(0)] internal DevSdk.Ct.AutoEdit @base; }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 228)] internal unsafe struct ComboPropertyA { [FieldOffset(0)] internal CMFCPropertyGridProperty @base; }

@@ -36,11 +36,11 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct DocumentAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct DoubleAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct ElementAllocator { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct EmptyBase { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairB { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairC { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairD { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairE { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct AuxContAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Element2dAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct DragAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct ComboBoxAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct ValueAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Point3dAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Point2dAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct Vector3dAllocator { }
@@ -83,11 +83,11 @@ namespace std
 
     // Vectors (24 bytes).
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct ComboBoxVector { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct ContainerStorage { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct ConfigTabVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct DocumentVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct DoubleVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct ValueVector { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct VectorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct CDialogVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct Point3dVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct Point2dVector { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct DsObjectVector { }
@@ -102,7 +102,7 @@ namespace std
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     internal unsafe struct Element2dVector
     {
-        [FieldOffset(8)] internal NativePairB _Alval;
+        [FieldOffset(8)] internal Element2dAllocator _Alval;
         [FieldOffset(12)] internal DevSdk.File.Element2dA** _Myfirst;
         [FieldOffset(16)] internal DevSdk.File.Element2dA** _Mylast;
         [FieldOffset(20)] internal DevSdk.File.Element2dA** _Myend;
@@ -127,7 +127,7 @@ namespace std
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     internal unsafe struct DragVector
     {
-        [FieldOffset(8)] internal NativePairC _Alval;
+        [FieldOffset(8)] internal DragAllocator _Alval;
         [FieldOffset(12)] internal stDrag** _Myfirst;
         [FieldOffset(16)] internal stDrag** _Mylast;
         [FieldOffset(20)] internal stDrag** _Myend;
@@ -138,13 +138,13 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct ComboBoxContainer { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ComboBoxContainerBase { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct ContainerProxyOwner { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ContainerProxyBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ContainerBaseAuxAllocReal { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct DocumentVectorVal { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct DocumentContainerBase { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct TabVectorHolder { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct TabVectorAllocator { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct VectorHolder { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct VectorHolderBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct DoubleVectorVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct DoubleContainerBase { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct UndoUnitVectorVal { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct UndoUnitContainerBase { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct Element2dVectorVal { }
@@ -161,9 +161,9 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct DoubleIteratorRef { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Element2dConstIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct Element2dIterator { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct IteratorWrapper { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IteratorWrapper2 { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IteratorBase2 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ConfigTabIteratorWrapper { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct DoubleIteratorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct DoubleIteratorCore { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ValueConstIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ValueIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ValueIteratorBase { }
@@ -214,15 +214,15 @@ namespace std
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct CWndAllocator { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct CWndIterator { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct CWndIteratorWrapper { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct CheckedIterator { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct CheckedIteratorBase { }
-[StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct VectorBase2 { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct VectorCore { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct CWndIteratorBase { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct CWndIteratorCore { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal unsafe struct CWndVectorVal { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct CWndContainerBase { }
 
 // vector<DlgConfigTab*>'s iterator and its bases.
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal unsafe struct ConfigTabIterator { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IteratorBase { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct IteratorCore { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ConfigTabIteratorBase { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct ConfigTabIteratorCore { }
 
 /// <summary>
 /// MFC's CList of 4-byte values: +0 vtable, +4 head node, +8 tail node, +12 count, +16 free
@@ -300,4 +300,4 @@ internal unsafe struct TreeNod
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct TreeIteratorBase { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal unsafe struct TreeIteratorCore { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct StringLess { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct NativePairA { }
+[StructLayout(LayoutKind.Sequential, Size = 1)] internal unsafe struct StringMapPairAllocator { }

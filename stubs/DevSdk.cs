@@ -542,7 +542,7 @@ internal unsafe partial class Module1
         while (GetUndoUnitCount(units) > keep)
         {
             DevSdk.Ut.UndoUnit* unit = *--units->_Mylast;
-            DestroyUndoEntryA((DevSdk.Ut.EditUndoUnit*)unit);
+            DestroyEditUndoUnit((DevSdk.Ut.EditUndoUnit*)unit);
             delete(unit);
         }
     }
