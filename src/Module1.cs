@@ -142,8 +142,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Writes or reads num 4-byte values in chunks, and which one depends on CArchiveIsStoring. A null buffer is
-	/// rejected only when num is nonzero, so (null, 0) passes and moves nothing.
+	/// Writes or reads num 4-byte values in chunks, and which one depends on CArchiveIsStoring. A
+	/// null buffer is rejected only when num is nonzero, so (null, 0) passes and moves nothing.
 	/// </summary>
 	internal unsafe static void SerializeElements(CArchive* _this, uint* value, int num)
 	{
@@ -153,49 +153,47 @@ internal partial class Module1
 		}
 		if (Module1.CArchiveIsStoring(_this) != 0)
 		{
-			uint num2 = (uint)num;
-			uint* ptr = value;
-			while (num2 > 0U)
+			uint remaining = (uint)num;
+			uint* cursor = value;
+			while (remaining > 0U)
 			{
-				uint num3;
-				// A chunk is capped at 536870911 values so that num4 * 4 (2147483644 bytes) still
+				uint chunkCount;
+				// A chunk is capped at 536870911 values so that chunkCount * 4 (2147483644 bytes) still
 				// fits in the uint size argument. For example, 600000000 values go as 536870911
 				// and then 63129089.
-				if (num2 < 536870911U)
+				if (remaining < 536870911U)
 				{
-					num3 = num2;
+					chunkCount = remaining;
 				}
 				else
 				{
-					num3 = 536870911U;
+					chunkCount = 536870911U;
 				}
-				uint num4 = num3;
-				Module1.CArchiveWrite(_this, ptr, num4 * 4U);
-				num2 -= num4;
-				ptr += (ulong)num4;
+				Module1.CArchiveWrite(_this, cursor, chunkCount * 4U);
+				remaining -= chunkCount;
+				cursor += (ulong)chunkCount;
 			}
 		}
 		else
 		{
-			uint num5 = (uint)num;
-			uint* ptr2 = value;
-			while (num5 > 0U)
+			uint remaining = (uint)num;
+			uint* cursor = value;
+			while (remaining > 0U)
 			{
-				uint num6;
-				if (num5 < 536870911U)
+				uint chunkCount;
+				if (remaining < 536870911U)
 				{
-					num6 = num5;
+					chunkCount = remaining;
 				}
 				else
 				{
-					num6 = 536870911U;
+					chunkCount = 536870911U;
 				}
-				uint num7 = num6;
-				Module1.CArchiveRead(_this, ptr2, num7 * 4U);
-				num5 -= num7;
-				// Advances by the same byte count just passed to CArchiveRead, which is num7 elements of 4
-				// bytes.
-				ptr2 = (uint*)((byte*)ptr2 + (ulong)(num7 * 4U));
+				Module1.CArchiveRead(_this, cursor, chunkCount * 4U);
+				remaining -= chunkCount;
+				// Advances by the same byte count just passed to CArchiveRead, which is chunkCount
+				// elements of 4 bytes.
+				cursor = (uint*)((byte*)cursor + (ulong)(chunkCount * 4U));
 			}
 		}
 	}
