@@ -86,7 +86,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The properties window is reset only when GetPropertiesWndMode reports something other than select_object_not.
+    /// The properties window is reset only when GetPropertiesWndMode reports something other than
+    /// select_object_not.
     /// </summary>
     internal unsafe static void UndoEditAndRefresh(KReportDoc* doc)
     {
@@ -835,8 +836,8 @@ internal partial class Module1
 
     /// <summary>
     /// Each slot is tested as an int for nonzero before it is read as a pointer. Flag 1 makes
-    /// DestroyDragNode delete the node after DestroyDragUnit. The vector itself is handed to ClearDragVector only after
-    /// every node is gone.
+    /// DestroyDragNode delete the node after DestroyDragUnit. The vector itself is handed to
+    /// ClearDragVector only after every node is gone.
     /// </summary>
     internal unsafe static void ReleaseDragVector(std.DragVector* vec)
     {

@@ -747,8 +747,8 @@ internal unsafe partial class Module1
       else
       {
         // GetCWndCapacity returns the allocator maximum, so requests above 2^30 - 1 slots go to
-        // ThrowCWndVectorTooLong instead of allocating. Otherwise the new vector starts empty: last equals first, and
-        // end is first plus _Capacity * 4 bytes (5 slots give 20).
+        // ThrowCWndVectorTooLong instead of allocating. Otherwise the new vector starts empty: last
+        // equals first, and end is first plus _Capacity * 4 bytes (5 slots give 20).
         if (GetCWndCapacity(a) < _Capacity)
         {
 

@@ -1056,7 +1056,8 @@ internal partial class Module1
 
     internal static unsafe int OnEndEditPropertyBase(PropertyGridPropertyBase* property)
     {
-        // ApplyPropertyBaseEditText runs while InPlaceEditActive is still true, and the flag is cleared before the base end-edit call.
+        // ApplyPropertyBaseEditText runs while InPlaceEditActive is still true, and the flag is
+        // cleared before the base end-edit call.
         Module1.ApplyPropertyBaseEditText(property);
         Module1.InPlaceEditActive = false;
         return Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);
@@ -1068,8 +1069,8 @@ internal partial class Module1
 
     internal static unsafe void OnSelectAlignCombo(PropertyGridPropertyAlignBase* property)
     {
-        // The derived handler (ApplyAlignComboSelection) runs before the base selection handling in GridPropertyOnSelectCombo. Each OnSelect
-        // method below follows this order.
+        // The derived handler (ApplyAlignComboSelection) runs before the base selection handling in
+        // GridPropertyOnSelectCombo. Each OnSelect method below follows this order.
         Module1.ApplyAlignComboSelection(property);
         Module1.GridPropertyOnSelectCombo((CMFCPropertyGridProperty*)property);
     }
@@ -1172,7 +1173,8 @@ internal partial class Module1
 
     internal static unsafe int OnEndEditObjectName(PropertyGridPropertyObjectNameBase* property)
     {
-        // ApplyObjectNameEditText runs while InPlaceEditActive is still true, and the flag is cleared before the base end-edit call.
+        // ApplyObjectNameEditText runs while InPlaceEditActive is still true, and the flag is
+        // cleared before the base end-edit call.
         Module1.ApplyObjectNameEditText(property);
         Module1.InPlaceEditActive = false;
         return Module1.GridPropertyOnEndEdit((CMFCPropertyGridProperty*)property);

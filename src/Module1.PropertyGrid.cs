@@ -271,8 +271,9 @@ internal unsafe partial class Module1
         return count;
     }
 
-    // The kinds ShowSelectedElementProperties matches against the number of data units. CountSelectedTextsAsFlag and
-    // CountSelectedImagesAsFlag are used as flags: texts get no fillet, images neither line nor fill; CountSelectedImages less CountSelectedUserImages are
+    // The kinds ShowSelectedElementProperties matches against the number of data units.
+    // CountSelectedTextsAsFlag and CountSelectedImagesAsFlag are used as flags: texts get no
+    // fillet, images neither line nor fill; CountSelectedImages less CountSelectedUserImages are
     // the plain images; CountSelectedSelRects's result is unused.
     internal unsafe static int CountSelectedLines() => CountSelected(ElementTypeLine);
     internal unsafe static int CountSelectedTexts() => CountSelected(ElementTypeText);

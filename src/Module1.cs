@@ -513,7 +513,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The raw element pointer sits at offset 4 of the iterator. The same holds for ReadPoint2dIteratorPointer to ReadDsObjectIteratorPointer.
+	/// The raw element pointer sits at offset 4 of the iterator. The same holds for
+	/// ReadPoint2dIteratorPointer to ReadDsObjectIteratorPointer.
 	/// </summary>
 	internal unsafe static DevSdk.Ge.Point3d* ReadPoint3dIteratorPointer(std.Point3dConstIterator* src)
 	{
@@ -569,7 +570,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Fixed answers for the child frame hooks: 0 here and in GetToolbarButtonToolTipText, 1 in MdiChildCanShowOnMdiTabs and CanShowOnWindowsMenu.
+	/// Fixed answers for the child frame hooks: 0 here and in GetToolbarButtonToolTipText, 1 in
+	/// MdiChildCanShowOnMdiTabs and CanShowOnWindowsMenu.
 	/// </summary>
 	internal unsafe static int MdiChildIsReadOnly(CMDIChildWndEx* param_0)
 	{
@@ -704,8 +706,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// begin() wraps the pointer at +12 and end() (GetUndoUnitVectorEnd) wraps the one at +16. Both are tied to this
-	/// vector for checking.
+	/// begin() wraps the pointer at +12 and end() (GetUndoUnitVectorEnd) wraps the one at +16. Both
+	/// are tied to this vector for checking.
 	/// </summary>
 	internal unsafe static std.UndoUnitIterator* GetUndoUnitVectorBegin(std.UndoUnitVector* vector, std.UndoUnitIterator* result)
 	{

@@ -277,8 +277,8 @@ internal unsafe struct StringMapTree
     }
 }
 
-// The map (StringMap) and the tree's destructor chain: _Tree_val (TreeVal), _Tree_ptr (TreePtr), _Tree_nod (TreeNod),
-// the map traits (MapTraits) and the aux base (TreeContainerBase).
+// The map (StringMap) and the tree's destructor chain: _Tree_val (TreeVal), _Tree_ptr (TreePtr),
+// _Tree_nod (TreeNod), the map traits (MapTraits) and the aux base (TreeContainerBase).
 [StructLayout(LayoutKind.Sequential, Size = 32)] internal unsafe struct StringMap { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal unsafe struct TreeVal { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal unsafe struct TreePtr { }

@@ -241,7 +241,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A key while a dialog is up goes first to PreTranslateMessage of the focus window and of each
-    /// window above it up to the dialog (CDialog's, CDialogPreTranslateMessage, where a dialog has none); 1 when one took it.
+    /// window above it up to the dialog (CDialog's, CDialogPreTranslateMessage, where a dialog has
+    /// none); 1 when one took it.
     /// </summary>
     internal static int DialogKey(uint vk)
     {
